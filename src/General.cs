@@ -1,0 +1,211 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Collections;
+using System.IO;
+using System.Drawing.Imaging;
+
+namespace Graph_Magics
+{
+	/// <summary>
+	/// Global functions
+	/// </summary>
+	public class General
+	{
+
+		public static frmMain frmMain;
+
+		public static int ColorToInt(Color col)
+		{
+			return (col.R << 16)+(col.G << 8)+col.B;
+		}
+		public static Color IntToColor(int col)
+		{
+			return Color.FromArgb(col >> 16, (col >> 8) % 256, col % 256);
+		}
+		public static Color SetBrightness(Color col, double ratio)
+		{
+			return Color.FromArgb(
+				(int)Math.Min(255, col.R * ratio),
+				(int)Math.Min(255, col.G * ratio),
+				(int)Math.Min(255, col.B * ratio));
+		}
+		public static Font SetFontSize(Font src, float size)
+		{
+			return new Font(src.FontFamily, Math.Max(1, size), src.Style);
+		}
+		public static ImageCodecInfo GetEncoderInfo(string type)
+		{
+			if (String.Compare(type, "jpg", true)==0) type="jpeg";
+			ImageCodecInfo[] encoders = ImageCodecInfo.GetImageEncoders();   
+			foreach (ImageCodecInfo enc in encoders)
+				if (String.Compare(enc.FormatDescription, type, true)==0)
+					return enc;
+			return null;
+		}
+
+		public static string SetNodeName(Graph g)
+		{
+			return SetNodeName(g, g.n);
+		}
+		public static string SetNodeName(Graph g, int nr)
+		{
+			int r;
+			string itext;
+			while(true)
+			{
+				if (Graph_Magics.frmMain.PrefGUI.NodeNames==NodeNameEntry.Numbers) 
+					itext=Convert.ToString(nr+1); else
+					itext=new string((char)(nr%26+'a'), nr/26+1);
+				if(Graph_Magics.frmMain.PrefGUI.AddPrefix) itext = Graph_Magics.frmMain.PrefGUI.Prefix + itext;
+				if(Graph_Magics.frmMain.PrefGUI.AddSuffix) itext += Graph_Magics.frmMain.PrefGUI.Suffix;
+				bool b=false;
+				for (r=0;r<g.n;r++)
+					if (itext==g.nodes[r].text) { b=true; break;}
+				if (!b) break;
+				nr++;
+			}
+			return itext;
+		}
+
+		static readonly char[] EndChars={' ', '\n'};
+		public static int IndexOfSeparator(string text, int start)
+		{
+			int i;
+			for (i=start;i<text.Length;i++)
+				if(Array.IndexOf(EndChars, text[i])>=0) return i;
+			return text.Length;
+		}
+
+		/// <summary>
+		/// Performs bold-text conversion (emulates the HTML bold tag)
+		/// </summary>
+		public static void FormatText(string text, RichTextBox target)
+		{
+			int i=0, st;
+			int deleted=0;
+			if(text==null) text="";
+			string newtext=text;
+			newtext=newtext.Replace("</b>", "");
+			newtext=newtext.Replace("<b>", "");
+			newtext=newtext.Replace("<B>", "");
+			target.Clear();
+			target.Text=newtext;
+			for(i=0;i<text.Length-2;i++)
+			{
+				string c1=text.Substring(i, 3);
+				string c2;
+				if (i<text.Length-3) c2=text.Substring(i, 4); else c2="";
+				if(c1=="<b>" || c1=="<B>") 
+				{ 
+					if (c1=="<b>") st=text.IndexOf("</b>", i+3);
+					else st=IndexOfSeparator(text, i);
+					if (st<0) st=text.Length;
+					target.SelectionStart=i-deleted;
+					target.SelectionLength=st-i-3;
+					target.SelectionFont=new Font(target.Font, FontStyle.Bold);
+					deleted+=3;
+					i+=2;
+				}
+				else if(c2=="</b>") deleted+=4;
+			}
+			target.SelectionLength=0;
+		}
+
+
+		/// <summary>
+		/// Generates a text-based table. Input: array of column lists, output: string.
+		/// </summary>
+		public static string StrMakeCols(ArrayList[] cols)
+		{
+			return StrMakeCols(cols, "", "");
+		}
+		public static string StrMakeCols(ArrayList[] cols, string colAlign, string itemAlign)
+		{
+			string spaces;
+			int i, j;
+			int nr = cols.Length;
+			int itemcount=cols[0].Count;
+			int maxlen=0;
+			int[] poss=new int[cols.Length];
+			string result=colAlign;
+			for (i=0;i<nr;i++)
+			{
+				maxlen=0;
+				spaces=ColSep;
+				for (j=1;j<itemcount;j++) maxlen=Math.Max(maxlen, ((string)cols[i][j]).Length);
+				j=((string)cols[i][0]).Length;
+				if (maxlen+3>j+spaces.Length) 
+					spaces=new string(' ', maxlen+3-j);
+				result+=(string)cols[i][0]+spaces;
+				if (i+1<nr) poss[i+1]=result.Length;
+			}
+			result+="\n";
+			for (j=1;j<itemcount;j++)
+			{
+				string act=colAlign;
+				for (i=0;i<nr;i++)
+				{
+					if(i>0) act+=new string(' ', poss[i]-act.Length);
+					act+=itemAlign+(string)cols[i][j];
+				}
+				result+=act+"\n";
+			}
+			return result;
+		}
+
+
+
+		public static string ColSep=new string(' ', 8);
+
+		public static string Merge(string src)
+		{
+			return src.Replace("\r\n", "||");
+		}
+
+		public static string GetMNodeText(Graph.node_struct node)
+		{
+			return node.text.Replace("\r\n", "||");
+		}
+
+
+
+
+
+
+		private static void SetLineConstants(double x1, double y1, double x2, double y2, out double a, out double b, out double c)
+		{
+			a=y1-y2;
+			b=x2-x1;
+			c=x1*y2-y1*x2;
+		}
+
+		public static int IntersectLines(int x1, int y1, int x2, int y2, int x3, int y3, int x4, int y4, out int x, out int y)
+		{
+			double a1, b1, c1;
+			SetLineConstants(x1, y1, x2, y2, out a1, out b1, out c1);
+			double a2, b2, c2;
+			SetLineConstants(x3, y3, x4, y4, out a2, out b2, out c2);
+			x=y=0;
+			if (a1*b2==a2*b1) return 0; // they're parallel!
+			double ox=(c2*b1-c1*b2)/((a1)*b2-a2*b1);
+			double oy;
+			if (b1!=0) oy=(int)(-(a1*ox+c1)/b1); else oy=(int)(-(a2*ox+c2)/b2);
+			x=(int)ox; y=(int)oy;
+			if ((x1-x)*(x2-x)<=0 && (y1-y)*(y2-y)<=0) return 1;
+			return 0;
+		}
+
+		public static void CopySubmenus(MenuItem src, MenuItem dest)
+		{
+			for (int i=0;i<src.MenuItems.Count;i++)
+				dest.MenuItems.Add(src.MenuItems[i].CloneMenu());
+		}
+
+		public static string GetFileTitle(string Path)
+		{
+			FileInfo f=new FileInfo(Path);
+			return f.Name;
+		}
+	}
+}

@@ -1,0 +1,770 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Management;
+using System.IO;
+
+namespace Graph_Magics
+{
+	public partial class frmMain : System.Windows.Forms.Form
+	{
+		private void InitializeMyComponent ()
+		{
+			LoadCursors ();
+
+			General.frmMain=this;
+
+			AppPath=Application.StartupPath+"\\";
+			dg.StartInfo.FileName=AppPath+"Graph Magics.chm";
+			
+			fs.BringToFront();
+
+			hg.Dock=hh.Dock=DockStyle.Fill;
+			hi.Dock=fs.Dock=DockStyle.Fill;
+
+			fe.Parent=C70A1;
+			fe.BringToFront ();
+			fe.Left=ke.Width+B21AA.Width+4;
+			fe.Top=4;
+
+			if (RNume=="") this.Text="Graph Magics (Unregistered)";
+				else this.Text="Graph Magics - "+RNume;
+
+			// RData counts trial days already used, so 12 shows "18 days more". -1 means expired
+			// and -2 means registered, which shows no message.
+			if (RData>=0) MessageBox.Show (this, "This is a trial version. You can use it for "+(30-RData)+" days more.", "Graph Magics", MessageBoxButtons.OK, MessageBoxIcon.Information);
+			else if (RData==-1)
+			{
+				MessageBox.Show (this, "You trial time has expired. In order to use this application you'll have to register it now.", "Graph Magics", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				CH1A1.ShowDialog (this);
+				// Still unregistered after the dialog. Clearing General.frmMain makes Main skip
+				// Application.Run.
+				if (RNume.Length==0)
+				{
+					General.frmMain=null;
+					Application.Exit ();
+				}
+				this.Text="Graph Magics - "+RNume;
+			}
+
+			// Merge menus
+			dp.MergeMenu (jc);
+			bp.MergeMenu (jc);
+
+			// Setup variables
+			graph.frmMain=this;
+			lm.frmMain=this;
+
+			// Each layout gets position and style arrays sized to MaxN.
+			for (int i=0;i<lays.Length;i++)
+			{
+				lays[i].PosX1=new int[MaxN];
+				lays[i].PosX2=new int[MaxN];
+				lays[i].PosY1=new int[MaxN];
+				lays[i].PosY2=new int[MaxN];
+				lays[i].styles=new short[MaxN];
+				lays[i].zoom=1;
+			}
+
+			// setup prefs
+			mw ();
+			// mw runs first so fields the file never reaches keep defaults; if mu fails partway,
+			// some fields are already overwritten, so mw runs again to restore a consistent
+			// default set.
+			if (mu ()!=0) mw();
+			mt ();
+
+			// Update GUI
+			CDAA1 ();
+
+			// Update data..
+			PrefGUI.PrettyG=true;
+			if (!ShowTlbMain) {ShowTlbMain=true; C9AA1(null, null);}
+			if (!ShowTlbView) {ShowTlbView=true; qy(null, null);}
+			if (!ShowStatusBar) {ShowStatusBar=true; qz(null, null);}
+			ij.Pushed=AddDirectedEdges;
+			rf ();
+			ed.Pushed=df.Checked=ku;
+
+			// Set the default layout as current
+			laycur=lays[kj];
+			C10A1 (lays[kj].NodesLayout, false);
+			un (lays[kj].NodesStyle);
+			switch (kj)
+			{
+				case 0: ch.Checked=true; break;
+				case 1: ci.Checked=true; break;
+				case 2: cj.Checked=true; break;
+			}
+			ee.Pushed=bo.Checked=laycur.SizeToName;
+
+			ll=pnlMain.CreateGraphics ();
+			dd.Document=db.Document=dc;
+
+			// The clones give bj and cf their own font instances, separate from le and lg.
+			le=new Font (this.Font.Name, 7f);
+			ld=(Font) le.Clone ();
+			lg=new Font (this.Font.Name, 8f);
+			lf=(Font) lg.Clone ();
+			bj.Font=ld;
+			cf.Font=lf;
+			bj.Parent=pnlMain;
+			cf.Parent=pnlMain;
+			
+			CH0A1.Pushed=BG0AA.Checked=ShowAlgo;
+
+			qr ();
+			gu.Pushed=gy.Checked=uc ();
+			gw.Pushed=gz.Checked=B00AA ();
+			gx.Pushed=ha.Checked=C00A1 ();
+
+			eg.DropDownMenu=new ContextMenu ();
+			eg.DropDownMenu.MergeMenu (cg);
+
+			eh.DropDownMenu=new ContextMenu ();
+			eh.DropDownMenu.MergeMenu (cl);
+
+			C21A1.DropDownMenu=new ContextMenu ();
+			C21A1.DropDownMenu.MergeMenu (gg);
+
+			bx.MergeMenu (en);
+			kh=new MenuItem ("&Paste", new EventHandler (vu));
+			// Paste and a separator go in at positions 3 and 4, after the items merged from en.
+			bx.MenuItems.Add (3, kh);
+			bx.MenuItems.Add(4, new MenuItem ("-"));
+			kh.Enabled=false;
+			vi ();
+
+			C1AA1 (ba, new ToolBarButtonClickEventArgs (ba));
+
+			// parse the command line
+			string[] sArg=Environment.GetCommandLineArgs ();
+			// Element 0 is the program path, so a file given on the command line is at index 1.
+			if (sArg.Length>1)
+				rm (sArg[1]);
+		}
+
+		void LoadCursors ()
+		{
+			cursor_add=new Cursor (GetType(), "AddCursor.cur");
+		}
+
+		private void mt ()
+		{
+			pnlMain.BackColor=PrefGUI.BackColor;
+		}
+
+		/// <summary>
+		/// Read order must match the write order in mv exactly, because the tokenizer reads values
+		/// by position. Returns 0 on success and 1 if the file is missing or any value fails to
+		/// parse.
+		/// </summary>
+		private int mu ()
+		{
+			try
+			{
+				System.IO.StreamReader sr=new System.IO.StreamReader (File.OpenRead (AppPath+"graph magics.ini"));
+				StringTokenizer st=new StringTokenizer (sr);
+
+				try
+				{
+					PrefGUI.CircRad=st.ParseInt32 ();
+					PrefGUI.ColHSpace=st.ParseInt32 ();
+					PrefGUI.ColVSpace=st.ParseInt32 ();
+					PrefGUI.ColWidth=st.ParseInt32 ();
+					PrefGUI.ColHeight=st.ParseInt32 ();
+					PrefGUI.ColsNr=st.ParseInt32 ();
+					PrefGUI.GridW=st.ParseInt32 ();
+					PrefGUI.GridH=st.ParseInt32 ();
+					PrefGUI.ShowGrid=st.ParseBool ();
+					PrefGUI.AlignGrid=st.ParseBool ();
+					PrefGUI.DefWeight=st.ParseInt32 ();
+					PrefGUI.DefCap=st.ParseInt32 ();
+					PrefGUI.NodeNames=st.ParseInt32 ();
+					PrefGUI.AddPrefix=st.ParseBool ();
+					PrefGUI.AddSuffix=st.ParseBool ();
+					PrefGUI.Prefix=st.ReadLine ();
+					PrefGUI.Suffix=st.ReadLine ();
+					PrefGUI.Delay=st.ParseInt32 ();
+					PrefGUI.PrettyG=st.ParseBool ();
+					PrefGUI.EdgesStyle=st.ParseInt32 ();
+					PrefGUI.BackColor=General.IntToColor (st.ParseInt32());
+					PrefGUI.NodeColor=General.IntToColor (st.ParseInt32());
+					PrefGUI.EdgeColor=General.IntToColor (st.ParseInt32());
+					ku=st.ParseBool ();
+					ShowAlgo=st.ParseBool ();
+					AddDirectedEdges=st.ParseBool ();
+					ShowTlbMain=st.ParseBool ();
+					ShowTlbView=st.ParseBool ();
+					ShowStatusBar=st.ParseBool ();
+					ImgPaintBorderW=st.ParseInt32 ();
+					ImgPaintMarginW=st.ParseInt32 ();
+					ImgPaintQuality=st.ParseInt32 ();
+					ImgPaintCompression=st.ParseInt32 ();
+					ImgPaintColorDepth=st.ParseInt32 ();
+					ImgPaintBorderColor=General.IntToColor (st.ParseInt32());
+					bURMB=st.ParseBool ();
+					limURMB=st.ParseInt32 ();
+					bURS=st.ParseBool ();
+					limURS=st.ParseInt32 ();
+					PrefGen.NodeRnd=st.ParseBool ();
+					PrefGen.Node=st.ParseInt32 ();
+					PrefGen.Node1=st.ParseInt32 ();
+					PrefGen.Node2=st.ParseInt32 ();
+					PrefGen.EdgeRnd=st.ParseBool ();
+					PrefGen.Edge=st.ParseInt32 ();
+					PrefGen.Edge1=st.ParseInt32 ();
+					PrefGen.Edge2=st.ParseInt32 ();
+					PrefGen.WeightRnd=st.ParseBool ();
+					PrefGen.Weight=st.ParseInt32 ();
+					PrefGen.Weight1=st.ParseInt32 ();
+					PrefGen.Weight2=st.ParseInt32 ();
+					PrefGen.CapRnd=st.ParseBool ();
+					PrefGen.Cap=st.ParseInt32 ();
+					PrefGen.Cap1=st.ParseInt32 ();
+					PrefGen.Cap2=st.ParseInt32 ();
+					PrefGen.TreeMaxLevels=st.ParseInt32();
+					PrefGen.Type=st.ParseInt32 ();
+					PrefGen.Connected=st.ParseBool ();
+					PrefGen.Directed=st.ParseBool ();
+					PrefGen.Loops=st.ParseBool ();
+					
+					// Discards the rest of the generator line so the export/import settings line
+					// can be read whole and split on spaces.
+					st.ReadLine ();
+					string str=st.ReadLine();
+					string[] tokens=str.Split (' ');
+					PrefGUI.ExpType=Convert.ToInt32 (tokens[0]);
+					PrefGUI.ExpAdiacentaNegativ=Convert.ToBoolean (tokens[1]);
+					PrefGUI.ExpMuchiiCaps=Convert.ToBoolean (tokens[2]);
+					PrefGUI.ImpType=Convert.ToInt32 (tokens[3]);
+					PrefGUI.ImpMuchiiCaps=Convert.ToBoolean (tokens[4]);
+					// Files with only five tokens on this line keep the default separator types.
+					if (tokens.Length>5) PrefGUI.ExpSeparatorType=Convert.ToInt32 (tokens[5]);
+					if (tokens.Length>6) PrefGUI.ImpSeparatorType=Convert.ToInt32 (tokens[6]);
+					// A custom separator has its own line only when its type is 4, matching what
+					// mv writes.
+					if (PrefGUI.ExpSeparatorType==4) PrefGUI.ExpSeparatorCustom=st.ReadLine ();
+					if (PrefGUI.ImpSeparatorType==4) PrefGUI.ImpSeparatorCustom=st.ReadLine ();
+
+					md=st.ParseInt32 ();
+
+					// Consumes the rest of the line holding md before the md entries of me, one
+					// per line.
+					st.ReadLine ();
+
+					for (int i=0;i<md;i++)
+						me[i]=st.ReadLine ();
+
+					for (int i=0;i<lays.Length;i++)
+					{
+						lays[i].NodesStyle=st.ParseInt32 ();
+						lays[i].SizeToName=st.ParseBool ();
+						lays[i].ShowProcess=st.ParseBool ();
+						// The stored EdgeWeights and NodesLayout values are read and discarded, so
+						// every load resets both to 1.
+						lays[i].EdgeWeights=1;
+						st.ParseInt32 ();
+						lays[i].NodesLayout=1;
+						st.ParseInt32 ();
+					}
+
+					st.Close ();
+					return 0;
+				}
+				catch
+				{
+					st.Close ();
+					return 1;
+				}
+			}
+			catch
+			{
+				return 1;
+			}
+		}
+
+		/// <summary>
+		/// Field order here defines the file format read by mu. Returns 0 on success, 1 on failure.
+		/// </summary>
+		private int mv ()
+		{
+			try
+			{
+				// FileMode.Create truncates an existing file, so a failed write can leave it
+				// incomplete.
+				System.IO.StreamWriter sw=new System.IO.StreamWriter (File.Open (AppPath+"graph magics.ini", FileMode.Create, FileAccess.Write));
+
+				try
+				{
+					// The current layout's settings are stored back into the array first so the
+					// per-layout lines below include them.
+					lays[kj]=laycur;
+
+					sw.WriteLine (PrefGUI.CircRad+" "+PrefGUI.ColHSpace+" "+PrefGUI.ColVSpace+" "+PrefGUI.ColWidth+" "+PrefGUI.ColHeight+" "+PrefGUI.ColsNr);
+					sw.WriteLine (PrefGUI.GridW+" "+PrefGUI.GridH+" "+PrefGUI.ShowGrid+" "+PrefGUI.AlignGrid);
+					sw.WriteLine (PrefGUI.DefWeight+" "+PrefGUI.DefCap+" "+PrefGUI.NodeNames+" "+PrefGUI.AddPrefix+" "+PrefGUI.AddSuffix);
+					sw.WriteLine (PrefGUI.Prefix);
+					sw.WriteLine (PrefGUI.Suffix);
+					sw.WriteLine (PrefGUI.Delay+" "+PrefGUI.PrettyG+" "+PrefGUI.EdgesStyle+" "+General.ColorToInt(PrefGUI.BackColor)+" "+General.ColorToInt(PrefGUI.NodeColor)+" "+General.ColorToInt (PrefGUI.EdgeColor));
+					sw.WriteLine (ku+" "+ShowAlgo+" "+AddDirectedEdges+" "+ShowTlbMain+" "+ShowTlbView+" "+ShowStatusBar);
+					sw.WriteLine (ImgPaintBorderW+" "+ImgPaintMarginW+" "+ImgPaintQuality+" "+ImgPaintCompression+" "+ImgPaintColorDepth+" "+General.ColorToInt (ImgPaintBorderColor));
+					sw.WriteLine (bURMB+" "+limURMB+" "+bURS+" "+limURS);
+					sw.WriteLine (PrefGen.NodeRnd+" "+PrefGen.Node+" "+PrefGen.Node1+" "+PrefGen.Node2);
+					sw.WriteLine (PrefGen.EdgeRnd+" "+PrefGen.Edge+" "+PrefGen.Edge1+" "+PrefGen.Edge2);
+					sw.WriteLine (PrefGen.WeightRnd+" "+PrefGen.Weight+" "+PrefGen.Weight1+" "+PrefGen.Weight2);
+					sw.WriteLine (PrefGen.CapRnd+" "+PrefGen.Cap+" "+PrefGen.Cap1+" "+PrefGen.Cap2);
+					// The trailing space ends this line; mu skips to the next line after Loops.
+					sw.WriteLine (PrefGen.TreeMaxLevels+" "+PrefGen.Type+" "+PrefGen.Connected+" "+PrefGen.Directed+" "+PrefGen.Loops+" ");
+					sw.WriteLine (PrefGUI.ExpType+" "+PrefGUI.ExpAdiacentaNegativ+" "+PrefGUI.ExpMuchiiCaps+" "+PrefGUI.ImpType+" "+PrefGUI.ImpMuchiiCaps+" "+PrefGUI.ExpSeparatorType+" "+PrefGUI.ImpSeparatorType);
+					if (PrefGUI.ExpSeparatorType==4) sw.WriteLine (PrefGUI.ExpSeparatorCustom);
+					if (PrefGUI.ImpSeparatorType==4) sw.WriteLine (PrefGUI.ImpSeparatorCustom);
+					sw.WriteLine (md);
+
+					for (int i=0;i<md;i++)
+						sw.WriteLine (me[i]);
+
+					sw.WriteLine ();
+
+					for (int i=0;i<lays.Length;i++)
+						sw.WriteLine (lays[i].NodesStyle+" "+lays[i].SizeToName+" "+lays[i].ShowProcess+" "+lays[i].EdgeWeights+" "+lays[i].NodesLayout);
+
+					sw.Close ();
+					return 0;
+				}
+				catch
+				{
+					sw.Close ();
+					return 1;
+				}
+			}
+			catch
+			{
+				return 1;
+			}
+		}
+
+		/// <summary>
+		/// Defaults for every persisted setting. md=0 leaves the me list empty.
+		/// </summary>
+		private void mw ()
+		{
+			md=0;
+
+			PrefGUI.EdgesStyle=1;
+			PrefGUI.CircRad=300;
+			PrefGUI.ColHSpace=B50AA;
+			PrefGUI.ColVSpace=75;
+			PrefGUI.ColWidth=30;
+			PrefGUI.ColHeight=30;
+			PrefGUI.GridW=PrefGUI.GridH=10;
+			PrefGUI.ShowGrid=false;
+			PrefGUI.AlignGrid=true;
+			PrefGUI.ColsNr=5;
+			PrefGUI.Delay=MaxN;
+			PrefGUI.PrettyG=true;
+
+			PrefGUI.BackColor=DefBackColor;
+			PrefGUI.NodeColor=DefNodeColor;
+			PrefGUI.EdgeColor=DefEdgeColor;
+
+			ku=false;
+			ShowAlgo=false;
+			AddDirectedEdges=false;
+			ShowStatusBar=ShowTlbView=ShowTlbMain=true;
+
+			PrefGUI.DefWeight=1;
+			PrefGUI.DefCap=1;
+			PrefGUI.NodeNames=1;
+			PrefGUI.AddPrefix=false;
+			PrefGUI.AddSuffix=false;
+			PrefGUI.Prefix="";
+			PrefGUI.Suffix="";
+			PrefGUI.ExpType=PrefGUI.ImpType=1;
+			PrefGUI.ImpMuchiiCaps=PrefGUI.ExpMuchiiCaps=PrefGUI.ExpAdiacentaNegativ=false;
+			PrefGUI.ExpSeparatorType=0;
+			PrefGUI.ExpSeparatorCustom=",";
+			
+			PrefGen.NodeRnd=false;
+			PrefGen.Node=B50AA;
+			PrefGen.Node1=10;
+			PrefGen.Node2=100;
+			PrefGen.EdgeRnd=false;
+			PrefGen.Edge=100;
+			PrefGen.Edge1=B50AA;
+			PrefGen.Edge2=MaxN;
+			PrefGen.WeightRnd=false;
+			PrefGen.Weight=PrefGen.Weight1=1;
+			PrefGen.Weight2=MaxN;
+			PrefGen.CapRnd=false;
+			PrefGen.Cap=PrefGen.Cap1=1;
+			PrefGen.Cap2=MaxN;
+			PrefGen.TreeMaxLevels=10;
+			PrefGen.Type=3;
+			PrefGen.Connected=true;
+			PrefGen.Directed=false;
+			PrefGen.Loops=false;
+						
+			ImgPaintBorderW=0;
+			ImgPaintMarginW=10;
+			ImgPaintQuality=65;
+			ImgPaintCompression=2;
+			ImgPaintColorDepth=24;
+			ImgPaintBorderColor=Color.Black;
+
+			bURMB=true;
+			bURS=false;
+			limURMB=50;
+			limURS=10;
+
+			for (int i=0;i<lays.Length;i++)
+			{
+				lays[i].NodesStyle=1;
+				lays[i].SizeToName=true;
+				lays[i].ShowProcess=true;
+				lays[i].EdgeWeights=1;
+				lays[i].NodesLayout=1;
+			}
+		}
+
+		/// <summary>
+		/// The main entry point for the application.
+		/// </summary>
+		[STAThread]
+		private static void Main() 
+		{
+			// Any exception during the check is swallowed and the application ends without showing
+			// a window.
+			int for_cnt;
+
+			try
+			{
+				// Open the reg key
+				string rk1="{83G9B4RX";
+				string rk2=rk1+"-74DGR";
+				string rk3=rk2+"-9FH38";
+				string rk4=rk3+"-47513";
+				string rk5=rk4+"-893FKT93JQ}";
+				Microsoft.Win32.RegistryKey rk=Microsoft.Win32.Registry.CurrentUser.OpenSubKey ("Software\\WinRgam\\"+rk5+"\\Proc64", true);
+				if (rk==null) rk=Microsoft.Win32.Registry.CurrentUser.CreateSubKey ("Software\\WinRgam\\"+rk5+"\\Proc64");
+
+				if (rk!=null)
+				{
+					// Check the 2nd reg
+					string sKey3="{581UIT33-POETQ-91523-OQMNF-NAF915LPN195}";
+					Microsoft.Win32.RegistryKey rk2nd=Microsoft.Win32.Registry.CurrentUser.OpenSubKey ("Software\\WinRgam\\"+sKey3+"\\Server64", true);
+
+					byte[] rk_read=new byte[20];
+					byte[] rk_read1=new byte[100];
+					byte[] bRK =null;
+					object oRK;
+					object oRK1=new byte [20];
+
+					// RData stays -1 (expired) on every path that does not set it.
+					RData=-1;
+					int dat=0;
+					int x;
+					int len=rk_read1.Length;
+					int pk=3;
+
+					// See if rk contains date data
+					oRK=rk.GetValue ("Rec");
+					if (oRK!=null)
+					{
+						bRK=(byte[]) oRK;
+						len=bRK.Length;
+						bRK.CopyTo (rk_read1, 0);
+					}
+					else len=0;
+
+					// This start time is recorded on every launch; only a first run or a four-byte
+					// Rec writes it into the registry.
+					License.TrialStartDate=DateTime.Now.Ticks;
+					
+					// No rec value in the first reg key and no 2nd reg key
+					if (oRK==null && rk2nd==null)
+					{
+						REndApp=1;						
+						frmTrial dlg=new frmTrial ();
+						dlg.ShowDialog ();
+						// REndApp stays 1 unless the trial dialog changes it, in which case the
+						// application ends here.
+						if (REndApp==1) return;
+						
+						// write new reg
+						if (RNume=="")
+						{
+							byte[] xr=new byte [4];
+							xr[0]=0; xr[1]=168; xr[2]=124; xr[3]=125;
+							rk.SetValue ("Rec", xr);
+							rk_read1=(byte[]) rk.GetValue ("Rec");
+							len=rk_read1.Length;
+						}
+
+						rk2nd=Microsoft.Win32.Registry.CurrentUser.CreateSubKey ("Software\\WinRgam\\"+sKey3+"\\Server64");
+						if (rk2nd==null) return;
+					}
+
+					if (rk_read1!=null && rk2nd!=null)
+					{
+						// The length of Rec selects the branch: 4 bytes, 20 bytes with two dates,
+						// or 100 bytes holding a registration.
+						if (len==0x4)
+						{
+							// no recorded date
+							dat=rk_read1[0]*256*256*256+rk_read1[1]*256*256+rk_read1[2]*256+rk_read1[3];
+							if (dat==11041917)
+							{
+								byte[] dm=RegK.date_cript (License.TrialStartDate);
+								
+								bRK=new byte[20];
+								bRK[0]=rk_read1[0];
+								bRK[1]=rk_read1[1];
+								bRK[2]=rk_read1[2];
+								bRK[3]=rk_read1[3];
+								for (for_cnt=4;for_cnt<12;for_cnt++)
+									bRK[for_cnt]=dm[for_cnt-4];
+								for (for_cnt=12;for_cnt<20;for_cnt++)
+									bRK[for_cnt]=dm[for_cnt-12];
+								rk.SetValue ("Rec", bRK);
+
+								len=rk_read.Length;
+								pk=3;
+								
+								// see if 2nd reg has date
+								oRK1=rk2nd.GetValue ("Server64");
+								if (oRK1==null)
+								{
+									// no date recorded
+									bRK=new byte[8];
+									for (for_cnt=0;for_cnt<8;for_cnt++)
+										bRK[for_cnt]=dm[for_cnt];
+									rk2nd.SetValue ("Server64", bRK);
+									RData=0;
+								}
+								else
+								{
+									// date recorded
+									byte[] rk_dat=new byte[8];
+									for (for_cnt=0;for_cnt<8;for_cnt++)
+										rk_dat[for_cnt]=rk_read[for_cnt];
+
+									long dat2=RegK.date_decript (rk_dat);
+									// A stored date later than now is treated as expired (RData
+									// stays -1).
+									if (dat2<=DateTime.Now.Ticks)
+									{
+										TimeSpan ts=new TimeSpan (DateTime.Now.Ticks-dat2);
+										// Example: 31 elapsed days gives RData=-1. 12 days gives
+										// RData=12.
+										if (ts.Ticks<0 || ts.Days>=30) RData=-1;
+										else RData=ts.Days;
+									}
+								}
+							}
+						}
+						else if (len==0x14)
+						{
+							// we have 2 dates
+							len=rk_read.Length;
+							pk=3;
+
+							oRK1=rk2nd.GetValue ("Server64");
+							bRK=(byte[]) oRK1;
+							len=bRK.Length;
+							bRK.CopyTo (rk_read, 0);
+							
+							dat=rk_read1[0]*256*256*256+rk_read1[1]*256*256+rk_read1[2]*256+rk_read1[3];
+							if (dat==11041917)
+							{
+								byte[] dm1=new byte [8];
+								
+								for (x=12;x<20;x++)
+									dm1[x-12]=rk_read1[x];
+
+								byte[] dm2=new byte [8];
+								for (x=0;x<8;x++)
+									dm2[x]=rk_read[x];
+
+								long dat1=RegK.date_decript (dm1);
+								long dat2=RegK.date_decript (dm2);
+								// If either date is later than now, RData stays -1.
+								if (dat1<=DateTime.Now.Ticks && dat2<=DateTime.Now.Ticks)
+								{
+									for (x=4;x<12;x++)
+										dm1[x-4]=rk_read1[x];
+									long dat3=RegK.date_decript (dm1);
+									TimeSpan ts=new TimeSpan (DateTime.Now.Ticks-dat3);
+									TimeSpan ts2=new TimeSpan (DateTime.Now.Ticks-dat2);
+									// Expired if either span is negative or 30 days or more.
+									// Otherwise the larger day count is used.
+									if (ts.Days>=30 || ts.Ticks<0 || ts2.Ticks<0 || ts2.Days>=30)
+										RData=-1;
+									else RData=Math.Max (ts.Days, ts2.Days);
+								}
+							}
+						}
+						else if (len==100)
+						{
+							byte[] rand=new byte[17];
+							byte[] rnm=new byte[0x47];
+
+							int rep;
+							for (rep=0;rep<16;rep++)
+								rand[rep]=rk_read1[rep];
+							for (rep=B50AA;rep<0x5F;rep++)
+								rnm[rep-B50AA]=rk_read1[rep];
+							rnm[0x46]=rk_read1[99];
+
+							RegK.decript (ref rand);
+							RegK.decript (ref rnm);
+
+							uint xo;
+							string Name, Reg2;
+							Name="";
+							Reg2="";
+							xo=1;  // inv code
+
+							// The last byte holds the name length and must be 1 to 0x46. Otherwise
+							// xo stays 1 and the registration is ignored.
+							if (rnm[rnm.Length-1]>0 && rnm[rnm.Length-1]<=0x46)
+							{
+								for (x=0;x<rand.Length-1;x++)
+									Reg2=Reg2+((char)rand[x]);
+								
+								for (x=0;x<rnm[rnm.Length-1];x++)
+									Name=Name+((char)rnm[x]);
+
+								RegK.opreg (Name, Reg2, out xo);
+
+							}
+							// xo==0 means opreg accepted the name and code. RData=-2 marks the
+							// copy as registered.
+							if (xo==0)
+							{
+								RNume=Name;
+								RData=-2;
+							}
+						}
+					}
+
+					frmMain frm=new frmMain ();
+					// Construction clears General.frmMain when the user declines to register, so
+					// the window is not run.
+					if(General.frmMain!=null)
+						Application.Run (frm);
+				}
+			}
+			catch
+			{
+			}
+
+			return;
+		}
+
+		/// <summary>
+		/// Does nothing once registered. Otherwise it overwrites bytes 12-19 of Rec with the
+		/// encoded current time. If Rec is missing or shorter than 20 bytes, the exception is
+		/// swallowed.
+		/// </summary>
+		void my ()
+		{
+			try
+			{
+				if (RNume.Length!=0) return;
+
+				// Open the reg key
+				string rk1="{83G9B4RX";
+				string rk2=rk1+"-74DGR";
+				string rk3=rk2+"-9FH38";
+				string rk4=rk3+"-47513";
+				string rk5=rk4+"-893FKT93JQ}";
+				Microsoft.Win32.RegistryKey rk=Microsoft.Win32.Registry.CurrentUser.OpenSubKey ("Software\\WinRgam\\"+rk5+"\\Proc64", true);
+				if (rk==null) return;
+				
+				int x;
+				int len=3;
+				int pk=20;
+
+				byte[] dat=new byte[pk];
+				dat=(byte[]) rk.GetValue ("Rec");
+
+				byte[] dm=RegK.date_cript (DateTime.Now.Ticks);
+
+				for (x=12;x<20;x++)
+					dat[x]=dm[x-12];
+				rk.SetValue ("Rec", dat);
+			}
+			catch
+			{
+			}
+		}
+		
+		// EDITARE
+		void BAAAA (object sender, System.EventArgs e)
+		{
+			// Copies the selection if there is one, otherwise the whole result, as plain text. The
+			// true flag keeps the data on the clipboard after exit.
+			Clipboard.SetDataObject (txtDataAlgoResult.SelectionLength>0?txtDataAlgoResult.SelectedText:txtDataAlgoResult.Text, true);
+		}
+
+		void CAAA1 (object sender, System.EventArgs e)
+		{
+			// Same as the plain-text copy but in RTF, keeping formatting.
+			Clipboard.SetDataObject (txtDataAlgoResult.SelectionLength>0?txtDataAlgoResult.SelectedRtf:txtDataAlgoResult.Rtf, true);
+		}
+
+		// EVENTURI
+		void mz (object sender, System.EventArgs e)
+		{
+			// Stretches these controls to the right edge of hg, keeping their left offset.
+			it.Width=C41A1.Width=B41AA.Width=hg.ClientSize.Width-B41AA.Left;
+			it.Height=hg.ClientSize.Height-it.Top;
+		}
+
+		void na (object sender, System.EventArgs e)
+		{
+			txtDataAlgoResult.Size=new Size (hi.ClientSize.Width-txtDataAlgoResult.Left, hi.ClientSize.Height-txtDataAlgoResult.Top);
+		}
+
+		void nb (object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			B01AA.BorderStyle=StatusBarPanelBorderStyle.Sunken;
+		}
+
+		void nc (object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			C1AA1 (null, new ToolBarButtonClickEventArgs (fo));
+		}
+
+		void nd (object sender, System.EventArgs e)
+		{
+		}
+
+		/// <summary>
+		/// Enables or disables the editing controls together, including the drawing panel.
+		/// </summary>
+		private void ne (bool a)
+		{
+			B70AA.Enabled=a;
+			for (int i=0;i<ax.MenuItems.Count;i++)
+				ax.MenuItems[i].Enabled=a;
+
+			pl (aw, a);
+
+			jd.Enabled=a;
+
+			pnlMain.Enabled=a;
+		}
+
+		/// <summary>
+		/// Adds the ticks elapsed since ls to lt, so lt accumulates across stop/start runs.
+		/// </summary>
+		public void StopAlgoTime() 
+		{
+			AlgoTimeStop=true;
+			lt+=DateTime.Now.Ticks-ls;
+		}
+	}
+}

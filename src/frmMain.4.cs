@@ -1,0 +1,1190 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Graph_Magics
+{
+ 	public partial class frmMain : System.Windows.Forms.Form
+	{
+
+        void img_GraphStyle(object sender, EventArgs e)
+        {
+            int i;
+            // Defaults to 4 when the sender is neither menu item, so an unknown sender sets style
+            // 4.
+            short ns = 4;
+
+            if (sender == mnuRect)
+                ns = 3;
+            else
+                if (sender == mnuEllipse)
+                    ns = 4;
+
+            // Applies to every selected node; with no selection only the redraw happens.
+            IDictionaryEnumerator enm = SelectedNodes.GetEnumerator();
+            while (enm.MoveNext())
+            {
+                i = (int)enm.Value;
+                nodedata[i].style = ns;
+                // Squares the bounding box by widening it to the larger of its width and height,
+                // so a 40x20 box at (10,10) becomes 40x40 with PosX2 = 50 and PosY2 = 50.
+                nodedata[i].PosX2 = nodedata[i].PosX1 + Math.Max(nodedata[i].PosX2 - nodedata[i].PosX1, nodedata[i].PosY2 - nodedata[i].PosY1);
+                // Uses the already-updated width, so the height always equals the new width.
+                nodedata[i].PosY2 = nodedata[i].PosY1 + (nodedata[i].PosX2 - nodedata[i].PosX1);
+                // The node's live graph copy is only updated while tab 0 is active; other tabs
+                // keep their own sizes in nodedata.
+                if (MainTab == 0)
+                {
+                    graph.nodes[i].style = ns;
+                    // Copies the squared size onto the graph node's own origin, which may differ
+                    // from the nodedata origin.
+                    graph.nodes[i].PosX2 = graph.nodes[i].PosX1 + (nodedata[i].PosX2 - nodedata[i].PosX1);
+                    graph.nodes[i].PosY2 = graph.nodes[i].PosY1 + (nodedata[i].PosY2 - nodedata[i].PosY1);
+                }
+            }
+            Redraw(1, DR_VIEW );
+        }
+
+        void mnuArrangeCircle_Click(object sender, EventArgs e)
+        {
+            AddUndo(DR_VIEW, "Arrange in Circle");
+            LayoutCircular(GetSelection(SelectedNodes), false);
+            ScrollViewToNode(true);
+            Redraw(1, DR_VIEW );
+        }
+
+        void mnuArrangeBipartite_Click(object sender, EventArgs e)
+        {
+            AddUndo(DR_VIEW, "Arrange in Bipartite");
+            LayoutBipartite(GetSelection(SelectedNodes), false);
+            ScrollViewToNode(true);
+            Redraw(1, DR_VIEW );
+        }
+
+        void mnuArrangeOrg_Click(object sender, EventArgs e)
+        {
+            AddUndo(DR_VIEW, "Arrange in Tree");
+            LayoutTree(GetSelection(SelectedNodes), 0, false);
+            ScrollViewToNode(true);
+            Redraw(1, DR_VIEW );
+        }
+
+        void mnuArrangeGrid_Click(object sender, EventArgs e)
+        {
+            AddUndo(DR_VIEW, "Arrange in Grid");
+            LayoutMatrix(GetSelection(SelectedNodes), PrefGUI.ColsNr, false);
+            ScrollViewToNode(true);
+            Redraw(1, DR_VIEW);
+        }
+
+        void mnuSetAsRoot_Click(object sender, EventArgs e)
+        {
+            AddUndo(DR_VIEW, "set Vertex as Root of the Tree");
+            LayoutTree(GetSelection(RightSelectedNode), Right_Node, true);
+            ScrollViewToNode(true);
+            timGrUpdate();
+        }
+
+        void mnuSetAsEntry_Click(object sender, EventArgs e)
+        {
+            if (Right_Node < 0)
+                return;
+            // Clicking on the node that is already the entry clears it, so the command toggles.
+            if (graph.StartNode == Right_Node)
+                graph.StartNode = -1;
+            else
+                graph.StartNode = Right_Node;
+            // A node cannot be both entry and exit, so making it the entry clears a matching exit.
+            if (graph.EndNode == Right_Node)
+                graph.EndNode = -1;
+            Redraw(2, DR_VIEW );
+        }
+
+        void mnuSetAsExit_Click(object sender, EventArgs e)
+        {
+            if (Right_Node < 0)
+                return;
+            if (graph.EndNode == Right_Node)
+                graph.EndNode = -1;
+            else
+                graph.EndNode = Right_Node;
+            // Mirror of the entry rule: making a node the exit clears a matching entry.
+            if (graph.StartNode == Right_Node)
+                graph.StartNode = -1;
+            Redraw(2, DR_VIEW );
+        }
+
+        void mnuAddLoop_Click(object sender, EventArgs e)
+        {
+            IDictionaryEnumerator itr = SelectedNodes.GetEnumerator();
+            // Stays -1 when nothing is selected, in which case neither focus call below runs.
+            int j = -1;
+
+            AddUndo(DR_CONN, "Add Loop (Self-Edge)");
+
+            while (itr.MoveNext())
+            {
+                j = (int)itr.Value;
+                // A loop is stored on the diagonal of the adjacency matrix, with default weight
+                // and capacity.
+                graph.map[j, j] = 1;
+                graph.dist[j, j] = PrefGUI.DefWeight;
+                graph.cap[j, j] = PrefGUI.DefCap;
+            }
+
+            Redraw(1, DR_VIEW );
+
+            // With one selected node, j holds that node from the loop, so its own loop gets the
+            // focus; with several, only the general focus reset runs.
+            if (SelectedNodes.Count > 1)
+                SelectedNodeLostFocus();
+            else if (SelectedNodes.Count == 1)
+                SelectedNodeLostFocus(j, j);
+        }
+
+        void mnuRemoveLoop_Click(object sender, EventArgs e)
+        {
+            IDictionaryEnumerator itr = SelectedNodes.GetEnumerator();
+
+            AddUndo(DR_CONN, "Remove Loop (Self-Edge)");
+
+            int j = -1;
+            while (itr.MoveNext())
+            {
+                j = (int)itr.Value;
+                // Only the map entry is cleared; the weight and capacity on the diagonal are left
+                // as they were.
+                graph.map[j, j] = 0;
+            }
+
+            Redraw(1, DR_VIEW );
+
+            if (SelectedNodes.Count > 1)
+                SelectedNodeLostFocus();
+            else if (SelectedNodes.Count == 1)
+                SelectedNodeLostFocus(j, j);
+        }
+
+        void mnuNodeStyle_Popup(object sender, EventArgs e)
+        {
+            // Ends as the shared style when every selected node has the same one, otherwise -1,
+            // which unchecks every style item below.
+            int nstyle = -1;
+            IDictionaryEnumerator enm = SelectedNodes.GetEnumerator();
+            while (enm.MoveNext())
+            {
+                if (nstyle < 0)
+                    nstyle = nodedata[(int)enm.Value].style;
+                else
+                    if (nstyle != nodedata[(int)enm.Value].style)
+                    {
+                        nstyle = -1;
+                        break;
+                    }
+            }
+
+            // A second pass over the same enumerator, restarted with Reset.
+            enm.Reset();
+            // Bit 1 is set when some selected node has a loop and bit 2 when some has none; 3
+            // means a mix and 0 means no selection.
+            int loops = 0;
+            while (enm.MoveNext())
+            {
+                if (graph.map[(int)enm.Value, (int)enm.Value] > 0)
+                    loops |= 1;
+                else
+                    loops |= 2;
+            }
+
+            // "Add loop" is off only when every selected node already has one; "remove loop" is
+            // off only when none has.
+            btnSetAsLoop.Enabled = !IsProcessing() && loops != 1;
+            btnSetAsNotLoop.Enabled = !IsProcessing() && loops != 2;
+
+            mnuCircle.Checked = (nstyle == 1);
+            mnuEllipse.Checked = (nstyle == 4);
+            mnuPentagon .Checked = (nstyle == 2);
+            mnuRect .Checked = (nstyle == 3);
+            mnuHexagon .Checked = (nstyle == 5);
+
+            mnuBatchAlgo.Enabled = (IsProcessing() == false && laycur. NodesLayout == 4);
+
+            // Refreshes the shared graph entries here too.
+            mnuGraphPopup_Popup(null, null);
+
+            if (laycur.NodesLayout == 1 && IsProcessing() == false)
+                mnuAddRmvArrow.Enabled = true;
+            else
+                mnuAddRmvArrow.Enabled = false;
+        }
+
+        void mnuGraphPopup_Popup(object sender, EventArgs e)
+        {
+            MnuEditClearEdges.Enabled = graph.nrez > 0;
+
+            if (RightSelectedNode.Count > 0)
+            {
+                mnuGraphSelectAll.Enabled = mnuGraphStatistics.Enabled = true;
+            }
+            else
+            {
+                mnuGraphSelectAll.Enabled = mnuGraphStatistics.Enabled = false;
+                // With no right-selected nodes the start/exit-dependent entries are left as they
+                // were.
+                return;
+            }
+
+            UpdateRightMenuEntries();
+        }
+
+        void UpdateRightMenuEntries()
+        {
+            // These entries need both an entry and an exit node.
+            MnuStart_Node.Enabled = MnuExit_Node.Enabled = MnuModifyNode.Enabled = MnuPathNode.Enabled = graph.StartNode >= 0 && graph.EndNode >= 0;
+            // These entries need only an entry node.
+            MnuDisowns.Enabled = MnuTraverse.Enabled = graph.StartNode >=0;
+        }
+
+        void ShowEditor(bool Show)
+        {
+            // Shows the editor and hides the info panel, or the reverse; does nothing when the
+            // requested panel is already visible.
+            if (Show == true && fedit.Visible == false)
+            {
+                fedit.Visible = true;
+                fedit.BringToFront();
+                hinfo.Visible = false;
+            }
+            else
+                if (Show == false && hinfo.Visible == false)
+                {
+                    hinfo.Visible = true;
+                    hinfo.BringToFront();
+                    fedit.Visible = false;
+                }
+        }
+		
+        void toggleInfoEdit()
+        {
+            bool show = !IsProcessing();
+            // Progress bar visibility marks the current mode: it is visible while the editor is
+            // enabled and hidden while processing, so this block runs only when the mode actually
+            // changes.
+            if (prgProcess.Visible == show)
+            {
+                DataEdit.Enabled = show;
+                ToolbarItems(tlbMain, show);
+                MenuItems(MnM1, show);
+                MenuItems(ViewMenu, show);
+                MenuItems(DataAlgoMenu, show);
+                if (show) ClearHighlights();
+                ShowEditor(show); //show editor
+                // During processing most items were just disabled; these stay usable so the user
+                // can still view and navigate.
+                if (!show)
+                {
+                    mnuEnableUndo.Enabled = MnuEditUndo.Enabled;
+                    mnuEnableRedo.Enabled = MnuEditRedo.Enabled;
+                    btnMoveNodes.Enabled = true;
+                    btnGoToNode.Enabled = true;
+                    btnShowProcess.Enabled = true;
+                    btnSelectVertex.Enabled = true;
+                    menu_ShowEdgeWeights.Enabled = true;
+                    menu_ShowEdgeDistances.Enabled = true;
+                    menu_ShowEdgeCapacities.Enabled = true;
+                    btnShowAlgo.Enabled = true;
+                    mnuEditSnapMove.Enabled = true;
+                    mnuViewGoTo.Enabled = true;
+                    mnuViewRealign.Enabled = true;
+                    mnuGraphSelectAll.Enabled = true;
+                    mnuGraphStatistics.Enabled = true;
+                    mnuShowAlgo.Enabled = true;
+                    mnuShowProcess.Enabled = true;
+                    mnuViewRefresh.Enabled = true;
+                    mnuFilePrint.Enabled = true;
+                    mnuFileExit.Enabled = true;
+                    mnuHelpTopics.Enabled = true;
+                    MnuEditClearEdges.Enabled = true;
+                    // Forces the select tool while processing so no editing tool stays active.
+                    if (btnSelectVertex.Pushed == false)
+                        HandleToolbarClick(null, new ToolBarButtonClickEventArgs(btnSelectVertex));
+
+                    // Widens the tooltip panel to make room for the progress bar.
+                    ToolTipPanel.Width = prgProcess.Width + 6;
+                    ToolTipPanel.BorderStyle = StatusBarPanelBorderStyle.Raised;
+
+                    prgProcess.Visible = true;
+                    txtDataAlgo_TextChanged(null, null);
+                }
+                else
+                {
+                    if (MonitorResizeIsOn() == true && hmonitor.Visible == false)
+                    {
+                        hmonitor.BringToFront();
+                        hmonitor.Visible = true;
+                        pnlMain.Visible = false;
+                    }
+                    prgProcess.Visible = false;
+                    ToolTipPanel.Width = 0;
+                }
+                UpdateStatus();
+            }
+            // After the mode switch, the result panel is shown only when the process view is on
+            // and there is result text.
+            if (btnShowProcess.Pushed && txtDataAlgoResult.Text != "")
+                ShowEditor(false);
+            else
+                ShowEditor(true);
+        }
+
+        void MenuItems(Menu mnu, bool ToEnable)
+        {
+            foreach (MenuItem mi in mnu.MenuItems)
+                mi.Enabled = ToEnable;
+        }
+
+        void ToolbarItems(ToolBar tlb, bool ToEnable)
+        {
+            foreach (ToolBarButton tbb in tlb.Buttons)
+                tbb.Enabled = ToEnable;
+        }
+
+        void MnuArrgCST_ClearAllEdges_Click(object sender, EventArgs e)
+        {
+            IDictionaryEnumerator itr = SelectedNodes.GetEnumerator();
+            while (itr.MoveNext())
+            {
+                ClearOutgoingEdges((int)itr.Value);
+            }
+            Redraw(1, DR_VIEW );
+        }
+
+        void mnuBringToFront_Click(object sender, EventArgs e)
+        {
+            // Only the one node is redrawn; sending to back below redraws all, since nodes above
+            // it must be repainted.
+            graph.BringToFront(Right_Node);
+            RedrawNode(Right_Node, panelGraphics, 1, "");
+        }
+
+        void mnuSendToBack_Click(object sender, EventArgs e)
+        {
+            graph.SendToBack(Right_Node);
+            Redraw(1, DR_VIEW );
+        }
+
+        void menu_ClearAllEdges_Click(object sender, EventArgs e)
+        {
+            AddUndo(DR_CONN, "Clear All Edges");
+            graph.ClearEdges(GetSelection(SelectedNodes));
+            Redraw(2, DR_VIEW );
+            SelectedNodeLostFocus();
+        }
+
+        void menu_CreateCompleteGraph_Click(object sender, EventArgs e)
+        {
+            AddUndo(DR_CONN, "Create Complete Graph");
+            graph.CreateCompleteGraph(GetSelection(SelectedNodes), PrefGUI.DefWeight, PrefGUI.DefCap);
+            Redraw(2, DR_VIEW );
+            SelectedNodeLostFocus();
+        }
+
+        void menu_DeleteOutgoingLinks_Click(object sender, EventArgs e)
+        {
+            AddUndo(DR_CONN, "Delete Out-Going Edges");
+            graph.DelOutEdges(GetSelection(SelectedNodes));
+            Redraw(2, DR_VIEW );
+            SelectedNodeLostFocus();
+        }
+
+        void menu_DeleteIncommingLinks_Click(object sender, EventArgs e)
+        {
+            AddUndo(DR_CONN, "Delete Incoming Edges");
+            graph.DelInEdges(GetSelection(SelectedNodes));
+            Redraw(2, DR_VIEW );
+            SelectedNodeLostFocus();
+        }
+
+        void MnuArrgCST_ClearEdges_Click(object sender, EventArgs e)
+        {
+            AddUndo(DR_CONN, "Clear All Edges");
+            graph.ClearEdges(GetSelection(RightSelectedNode));
+            Redraw(2, DR_VIEW );
+            SelectedNodeLostFocus();
+        }
+
+        void MnuArrgCST_CreateComplGraph_Click(object sender, EventArgs e)
+        {
+            AddUndo(DR_CONN, "Create Complete Graph");
+            graph.CreateCompleteGraph(GetSelection(RightSelectedNode), PrefGUI.DefWeight, PrefGUI.DefCap);
+            Redraw(2, DR_VIEW );
+            SelectedNodeLostFocus();
+        }
+
+        void tab_Entries_Click(object sender, EventArgs e)
+        {
+            SwitchToTab(0, true);
+        }
+
+        void tab_ViewNode_Click(object sender, EventArgs e)
+        {
+            SwitchToTab(1, true);
+        }
+
+        void tab_DataInput_Click(object sender, EventArgs e)
+        {
+            SwitchToTab(2, true);
+        }
+
+        void mnuCopyToEntries_Click(object sender, EventArgs e)
+        {
+            CopyLayoutTo(0);
+        }
+
+        void mnuCopyToViewNode_Click(object sender, EventArgs e)
+        {
+            CopyLayoutTo(1);
+        }
+
+        void mnuCopyToDataInput_Click(object sender, EventArgs e)
+        {
+            CopyLayoutTo(2);
+        }
+
+        /// <summary>
+        /// Copies the current layout into tab slot s; the position and style arrays are copied
+        /// element by element, so the slot keeps its own arrays and assumes they are at least as
+        /// long as the current ones.
+        /// </summary>
+        void CopyLayoutTo(int s)
+        {
+            lays[s].EdgeWeights = laycur.EdgeWeights;
+            lays[s].NodesLayout = laycur.NodesLayout;
+            lays[s].NodesStyle = laycur.NodesStyle;
+            Array.Copy(laycur.PosX1, lays[s].PosX1, laycur.PosX1.Length);
+            Array.Copy(laycur.PosX2, lays[s].PosX2, laycur.PosX2.Length);
+            Array.Copy(laycur.PosY1, lays[s].PosY1, laycur.PosY1.Length);
+            Array.Copy(laycur.PosY2, lays[s].PosY2, laycur.PosY2.Length);
+            lays[s].scrollx = laycur.scrollx;
+            lays[s].scrolly = laycur.scrolly;
+            lays[s].ShowProcess = laycur.ShowProcess;
+            lays[s].SizeToName = laycur.SizeToName;
+            Array.Copy(laycur.styles, lays[s].styles, laycur.styles.Length);
+        }
+
+        void show_Compute_Click(object sender, EventArgs e)
+        {
+            ShowAlgo = !ShowAlgo;
+            mnuShowAlgo.Checked = ShowAlgo;
+            btnShowAlgo.Pushed = ShowAlgo;
+        }
+
+        void snap_Click(object sender, EventArgs e)
+        {
+            gridSnapOn = !gridSnapOn;
+            mnuEditSnapMove.Pushed = btnSnapMove.Checked = gridSnapOn;
+            if (gridSnapOn == false)
+                Catcher.Active = false;
+        }
+
+        void btnNS_Click(object sender, EventArgs e)
+        {
+            int Style = 1;
+
+            if (sender == buttonNSCircle)
+                Style = 1;
+            else
+                if (sender == buttonNSEllipse)
+                    Style = 4;
+            else
+                    if (sender == buttonNSRect)
+                        Style = 3;
+                else
+                        if (sender == buttonNSBoxProd )
+                            Style = 2;
+                else
+                            if(sender == buttonNSHexagon )
+                            Style = 5;
+
+            // Picking the current style again does nothing.
+            if (laycur.NodesStyle == Style)
+                return;
+
+            SetStyle(Style);
+        }
+
+        void mnuLayoutManual_Click(object sender, EventArgs e)
+        {
+            if (laycur.NodesLayout == 1)
+                return;
+            SetGraphLayout(1, true);
+        }
+
+        void mnuLayoutCircular_Click(object sender, EventArgs e)
+        {
+            if (laycur.NodesLayout == 2)
+                return;
+            SetGraphLayout(2, true);
+            // Circular layout switches to the select tool before arranging the nodes.
+            HandleToolbarClick(btnSelectVertex, new System.Windows.Forms.ToolBarButtonClickEventArgs(btnSelectVertex));
+            if (graph.n > 0)
+            {
+                LayoutCircular(GetSelection(RightSelectedNode), true);
+                ScrollViewToNode(true);
+                timGrUpdate();
+            }
+        }
+
+        void mnuLayoutBipartite_Click(object sender, EventArgs e)
+        {
+            if (laycur.NodesLayout == 3)
+                return;
+            SetGraphLayout(3, true);
+            if (graph.n > 0)
+            {
+                LayoutBipartite(GetSelection(RightSelectedNode), true);
+                ScrollViewToNode(true);
+                timGrUpdate();
+            }
+        }
+
+        void mnuLayoutTree_Click(object sender, EventArgs e)
+        {
+            if (laycur.NodesLayout == 4)
+                return;
+            SetGraphLayout(4, true);
+            if (graph.n > 0)
+            {
+                LayoutTree(GetSelection(RightSelectedNode), 0, true);
+                ScrollViewToNode(true);
+                timGrUpdate();
+            }
+        }
+
+        void mnuLayoutGrid_Click(object sender, EventArgs e)
+        {
+            if (laycur.NodesLayout == 5)
+                return;
+            SetGraphLayout(5, true);
+            if (graph.n > 0)
+            {
+                LayoutMatrix(GetSelection(RightSelectedNode), PrefGUI.ColsNr, true);
+                ScrollViewToNode(true);
+                timGrUpdate();
+            }
+        }
+
+        void MnuGraphPlaceRandomly_Click(object sender, EventArgs e)
+        {
+            PlaceNodesRandomly();
+            // Manual layout (1) keeps the random positions without re-layout; other layouts scroll
+            // and redraw.
+            if (laycur.NodesLayout > 1)
+            {
+                ScrollViewToNode(true);
+                timGrUpdate();
+            }
+        }
+
+        void timGrUpdate()
+        {
+            // Set during the redraw so that change handlers fired by it are skipped.
+            ignoreChange = true;
+            Redraw(1, DR_EDIT_GRAPH);
+            ignoreChange = false;
+        }
+
+        void mnuNoNodeName_Click(object sender, EventArgs e)
+        {
+            if (laycur.SizeToName == true)
+                laycur.SizeToName = false;
+            else
+                laycur.SizeToName = true;
+            mnuNoNodeName.Pushed = pmViewNoName.Checked = laycur.SizeToName;
+        }
+
+        void MnuClear_All_Entties_Click(object sender, EventArgs e)
+        {
+            graph.StartNode = graph.EndNode = -1;
+            Redraw(2, DR_VIEW );
+        }
+
+        void MnuGraph_Delete_Click(object sender, EventArgs e)
+        {
+            // Delete is ignored while a text box has focus so the key edits the text instead.
+            if (txtNodeNo.Focused == true || txtEdges.Focused == true)
+                return;
+            DeleteSelectedNodesR();
+            Redraw(1, DR_HIGH_OFF  );
+        }
+
+        void mnuGraphDelNodes_Click(object sender, EventArgs e)
+        {
+            AddUndo(DR_CONN, "Delete Vertices");
+            DelSelectedNodesA();
+            Redraw(1, DR_VIEW );
+            SelectionNodeChanged();
+        }
+
+        void mnuHideWeights_Click(object sender, EventArgs e)
+        {
+            // EdgeWeights is a bit mask: 1 weights, 2 distances, 4 capacities; each command flips
+            // one bit.
+            laycur.EdgeWeights = laycur.EdgeWeights ^ 1;
+            menu_ShowEdgeWeights.Pushed =  pmTggCRD_Weights.Checked = ShowNetWeights();
+            Redraw(2, DR_VIEW );
+        }
+
+        void mnuHideDistance_Click(object sender, EventArgs e)
+        {
+            laycur. EdgeWeights =  laycur. EdgeWeights ^ 2;
+            menu_ShowEdgeDistances.Pushed = pmTggCRD_Distance.Checked = ShowNetDistance();
+            Redraw(2, DR_VIEW );
+        }
+
+        void mnuHideCapacity_Click(object sender, EventArgs e)
+        {
+            laycur.EdgeWeights = laycur.EdgeWeights ^ 4;
+            menu_ShowEdgeCapacities.Pushed = pmTggCRD_Capacity.Checked = ShowNetCapacity();
+            Redraw(2, DR_VIEW );
+        }
+
+        void mnuClearResult_Click(object sender, EventArgs e)
+        {
+            graph.ClearResults();
+            txtDataAlgoResult.Text = "";
+			ShowEditor(true);
+            toggleInfoEdit();
+            Redraw(0, DR_VIEW );
+        }
+
+        void showProcess_Click(object sender, EventArgs e)
+        {
+            laycur.ShowProcess = !laycur.ShowProcess;
+            ShowProcess();
+            btnShowProcess.ImageIndex = laycur.ShowProcess == true ? 12 : 11;
+            toggleInfoEdit();
+            Redraw(1, DR_VIEW );
+        }
+
+        void MnuGraph_SelectAll_Click(object sender, EventArgs e)
+        {
+            UnselectAll();
+            ArrayList x = new ArrayList();
+            for (int i = 0; i < graph.n; i++)
+                if (graph.noderez[i] > 0)
+                    x.Add(i);
+            SelectNodes(x);
+            Redraw(1, DR_HIGH_OFF );
+        }
+
+        void ShowProcess()
+        {
+            btnShowProcess.Pushed = mnuShowProcess.Checked = laycur.ShowProcess;
+            btnShowProcess.ImageIndex = laycur.ShowProcess == true ? 12 : 11;
+        }
+
+        void EdtMnu_Popup(object sender, EventArgs e)
+        {
+            mnuEditPaste.Enabled = graph.n > 0;
+            mnuEditRemoveMarks.Enabled = hscrollView.Visible || vscrollView.Visible;
+        }
+
+        void mnuFileAppend_Click(object sender, EventArgs e)
+        {
+            LoadGraphGenerator.exportat.Clear();
+            LoadGraphGenerator.EnableGrpExport(false);
+            
+            LoadGraphGenerator.ShowDialog(this);
+            int nr = LoadGraphGenerator.exportat.Count;
+
+            if (nr > 0)
+            {
+				// Result counters are zeroed before any generated graph is added.
+				graph.nrez = graph.mrez2 = graph.mrez = 0;
+                frmGenGraph.ExpInfo gginf;
+
+                for (int i = 0; i < nr; i++)
+                {
+                    gginf = (frmGenGraph.ExpInfo)LoadGraphGenerator.exportat[i];
+                    LastGeneratedW = gginf. n1;
+                    // lastws marks that the generated part was placed after existing vertices; it
+                    // is reset after the loop.
+                    lastws = gginf.n1 > 0;
+                    // When the first generated part goes after existing vertices, the manual
+                    // layout is chosen.
+                    if (i == 0 && gginf.n1 > 0)
+                        SetGraphLayout(1, false);
+                    switch (gginf.type)
+                    {
+                        case 1:
+                            // A single generated graph on an empty start switches to that graph's
+                            // own layout; types 3 and 4 both use the tree layout.
+                            if (nr == 1 && gginf.n1 == 0)
+							{
+                                SetGraphLayout(1, false); 
+							}
+                            GenerateGraph(1, gginf.n1, gginf.n2, nr == 1 && gginf.n1 == 0);
+                            break;
+                        case 2:
+                            if (nr == 1 && gginf.n1 == 0)
+							{
+                                SetGraphLayout(3, false); 
+							}
+                            GenerateGraph(3, gginf.n1, gginf.n2, nr == 1 && gginf.n1 == 0);
+                            break;
+                        case 3: case 4:
+                            if (nr == 1 && gginf.n1 == 0)
+							{
+                                SetGraphLayout(4, false); 
+							}
+                            GenerateGraph(4, gginf.n1, gginf.n2, nr == 1 && gginf.n1 == 0);
+                            break;
+                    }
+                }	
+                
+                SelectionNodeChanged();
+                UpdateScrollBars();
+                lastws = false;
+                KeepHist();
+                Redraw(1, DR_VIEW);
+            }
+        }
+
+        void extrasMenu_Click(object sender, EventArgs e)
+        {
+            if (frmExtAlgo == null)
+                frmExtAlgo = new frmExtAlgo();
+            frmExtAlgo.ShowDialog(this);
+        }
+
+        void dflCfgMnu_Click(object sender, EventArgs e)
+        {
+            if (MessageBox.Show(this, "Are you sure you want to reset current configuration set for this program and set it to default ?", "Reset Configuration", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                ResetConfiguration();
+                LoadConfig();
+                pnlMain.BackColor = PrefGUI.BackColor;
+                Redraw(1, DR_VIEW );
+            }
+        }
+
+        void rglView_Click(object sender, EventArgs e)
+        {
+            UpdateScrollBars();
+            ToCenterComponentView(laycur.scrollx, laycur.scrolly);
+            Redraw(1, DR_VIEW );
+        }
+
+        void btnGrStats_Click(object sender, EventArgs e)
+        {
+            string s = "Vertices in graph - " + graph.n.ToString() + "\n\n";
+            s += "Edges in graph - " + graph.GetNEdges() + "\n";
+            s += "Total cost of all edges - " + graph.GetAllEdgesCost() + "\n";
+            MessageBox.Show(this, s, "Graph's Statistics", MessageBoxButtons.OK);
+        }
+
+        void mnuGoTo_Click(object sender, EventArgs e)
+        {
+            if (frmGotoCenter == null)
+                frmGotoCenter = new frmGotoNode();
+            frmGotoCenter.ShowDialog(this);
+
+            int found;
+            if ((found = frmGotoCenter.result) >= 0)
+            {
+                if (frmGotoCenter.Centered == true)
+                {
+                    // Left scroll offset that centres the node: the node's midpoint minus half the
+                    // panel width, plus a 3-pixel margin.
+                    int PosCenterComponentX = (nodedata[found].PosX1 + nodedata[found].PosX2 - pnlMain.Width + 6) / 2;
+                    int PosCenterComponentY = (nodedata[found].PosY1 + nodedata[found].PosY2 - pnlMain.Height + 6) / 2;
+
+                    if (hscrollView.Visible == true)
+                    {
+                        if (PosCenterComponentX < hscrollView.Minimum) PosCenterComponentX = hscrollView.Minimum;
+                        // Clamps to the largest value the scroll bar can reach, Maximum -
+                        // LargeChange.
+                        if (PosCenterComponentX > hscrollView.Maximum - hscrollView.LargeChange) PosCenterComponentX = hscrollView.Maximum - hscrollView.LargeChange;
+                        hscrollView.Value = laycur.scrollx = PosCenterComponentX;
+                    }
+                    else
+                        laycur.scrollx = 0;
+
+                    if (vscrollView.Visible == true)
+                    {
+                        if (PosCenterComponentY < vscrollView.Minimum) PosCenterComponentY = vscrollView.Minimum;
+                        if (PosCenterComponentY > vscrollView.Maximum - vscrollView.LargeChange) PosCenterComponentY = vscrollView.Maximum - vscrollView.LargeChange;
+                        vscrollView.Value = laycur.scrolly = PosCenterComponentY;
+                    }
+                    else
+                        laycur.scrolly = 0;
+                }
+                // Operation 1 replaces the selection with the found node, 2 adds it, and any other
+                // value leaves the selection alone.
+                if (frmGotoCenter.operation == 1)
+                {
+                    UnselectAll();
+                    SelectNodes(found);
+                    Right_Node = found;
+                }
+                else
+                    if (frmGotoCenter.operation == 2)
+                    {
+                        SelectNodes(found);
+                        Right_Node = found;
+                    }
+
+                // A centred view needs a full redraw; a selection change alone only redraws
+                // highlights.
+                if (frmGotoCenter.Centered == true)
+                {
+                    Redraw(1, DR_VIEW );
+                }
+                else
+                    if (frmGotoCenter.operation > 0)
+                        Redraw(1, DR_HIGH_OFF );
+            }
+        }
+
+        void mnuStatusBar_Click(object sender, EventArgs e)
+        {
+            ShowTlbMain = !ShowTlbMain;
+            mnuGraphToolsMain.Checked = ShowTlbMain;
+            tlbMain.Visible = ShowTlbMain;
+            if (this.Visible == true) SetBestSize(true);
+        }
+
+        void mnuShowToolViewTlb_Click(object sender, EventArgs e)
+        {
+            ShowTlbView = !ShowTlbView;
+            mnuGraphToolsView.Checked = ShowTlbView;
+            tlbView.Visible = ShowTlbView;
+            if (this.Visible == true) SetBestSize(true);
+        }
+
+        void mnuShowState_Click(object sender, EventArgs e)
+        {
+            ShowStatusBar = !ShowStatusBar;
+            mnuShowStatusBar.Checked = ShowStatusBar;
+            sbStatus.Visible = ShowStatusBar;
+            if (this.Visible == true) SetBestSize(true);
+        }
+
+        void AddToRecent(string newfile)
+        {
+            int npos;
+            // A file already listed moves to the top instead of being added twice; comparison
+            // ignores case.
+            if ((npos = FindInRecent1(newfile)) >= 0)
+            {
+                ShiftRFiles(npos);
+            }
+            else
+            {
+                // The list holds at most 8 entries; when full, the last one drops off in the shift
+                // below.
+                if (maxFiles < 8)
+                    maxFiles++;
+                for (npos = maxFiles - 1; npos > 0; npos--)
+                    strR[npos] = strR[npos - 1];
+                strR[0] = newfile;
+                ShowRFiles();
+            }
+        }
+
+        int FindInRecent1(string newfile)
+        {
+            for (int npos = 0; npos < maxFiles; npos++)
+                if (String.Compare(newfile, strR[npos], true) == 0)
+                    return npos;
+            return -1;
+        }
+
+        void DelR(int i)
+        {
+            // Removes slot i and closes the gap; assumes 0 <= i < maxFiles.
+            maxFiles--;
+            for (int ii = i; ii < maxFiles; ii++)
+                strR[ii] = strR[ii + 1];
+            ShowRFiles();
+        }
+
+        void ShiftRFiles(int nod)
+        {
+            string newfile = strR[nod];
+            // Moves slot nod to the top and pushes the entries above it down one place.
+            for (int npos = nod; npos > 0; npos--)
+                strR[npos] = strR[npos - 1];
+            strR[0] = newfile;
+            ShowRFiles();
+        }
+
+        void HandleRecentClick(object sender, EventArgs e)
+        {
+            // The recent-file menu text has the form "&N path", so the character at index 1 is the
+            // one-based slot digit; this relies on at most 8 entries, keeping N a single digit.
+            int nod = int.Parse(((MenuItem)sender).Text.Substring(1, 1)) - 1;
+            // The entry moves to the top only when it opens; on failure PromptFileOpen already
+            // removed it.
+            if ((PromptFileOpen(strR[nod])) == 0)
+                ShiftRFiles(nod);
+        }
+
+        void ShowRFiles()
+        {
+            mnuNoRecent.Visible = maxFiles == 0;
+            int i=0;
+            for (; i < maxFiles; i++)
+            {
+                recent[i].Text = "&" + (i + 1) + " " + strR[i];
+                recent[i].Visible = true;
+            }
+            // Hides the unused menu slots up to the fixed eight.
+            for (i = maxFiles; i < 8; i++)
+                recent[i].Visible = false;
+        }
+
+        void mnuShowHelp_Click(object sender, EventArgs e)
+        {
+            bool proc = true;
+            try
+            {
+                // HasExited throws when the process was never started, which is treated as "not
+                // running".
+                proc = helpProcess.HasExited;
+            }
+            catch
+            {
+                proc = true;
+            }
+            // Starts help only when it is not already running, so repeated clicks open no second
+            // copy.
+            if (proc == true)
+            {
+                try { helpProcess.Start(); }
+                catch
+                {
+                    MessageBox.Show(this, "Can't open the help file", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }
+        }
+
+        void mnuViewColors_Click(object sender, EventArgs e)
+        {
+            string backuppath = RNume;
+            frmPrefGFXColors.ShowDialog(this);
+            if (String.Compare(RNume, backuppath) != 0)
+                this.Text = "Graph Magics - " + RNume;
+        }
+
+        void HandlePrintToFile(object sender, EventArgs e)
+        {
+            DialogResult resdlg;
+            resdlg = this.dlgPrintUser.ShowDialog(this);
+            if (resdlg == DialogResult.OK)
+            {
+                if (ProcessGraphImage(this.dlgPrintUser.FileName) != 0)
+                    MessageBox.Show(this, "Error encountered while trying printing to file", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        void EdtMnuPrefs_Click(object sender, EventArgs e)
+        {
+            int oldStyle = PrefGUI.EdgesStyle;
+            Color oldColor = PrefGUI.BackColor;
+            Color oldNodeColor = PrefGUI.NodeColor;
+            Color oldEdgesColor = PrefGUI.EdgeColor;
+            bool oldPretty = PrefGUI.PrettyG;
+            bool oldGrid = PrefGUI.ShowGrid;
+            int oldGridW = PrefGUI.GridW;
+            int oldGridH = PrefGUI.GridH;
+            frmPrefGFXInterface.ShowDialog(this);
+
+            // The grid size matters only when the grid is shown; any other listed setting change
+            // rebuilds and repaints.
+            if (PrefGUI.ShowGrid != oldGrid ||
+                (PrefGUI.ShowGrid == true &&
+                 (oldGridW != PrefGUI.GridW || oldGridH != PrefGUI.GridH)) ||
+                (oldStyle != PrefGUI.EdgesStyle ||
+                 oldPretty != PrefGUI.PrettyG ||
+                 oldColor != PrefGUI.BackColor ||
+                 oldNodeColor != PrefGUI.NodeColor) ||
+                 oldEdgesColor != PrefGUI.EdgeColor)
+            {
+                InitControls();
+                OnPaintPanel(null, null);
+            }
+        }
+
+        void mnu_About_Click(object sender, EventArgs e)
+        {
+            if (frmAbout == null)
+                frmAbout = new frmAbout();
+            frmAbout.ShowDialog(this);
+        }
+
+        void btnNew_Click(object sender, EventArgs e)
+        {
+            // Without a file name yet, Save falls back to Save As.
+            if (hasFile == false)
+                btnNewAs_Click(null, null);
+            else
+                SaveCurrentGraphFile(btnSaveAs.FileName);
+        }
+
+        void btnNewAs_Click(object sender, EventArgs e)
+        {
+            btnSaveAs.FileName = fileTitle;
+            DialogResult resdlg;
+            resdlg = this.btnSaveAs.ShowDialog(this);
+            if (resdlg == DialogResult.OK)
+                if (SaveCurrentGraphFile(btnSaveAs.FileName) == 0)
+                {
+                    hasFile = true;
+                    AddToRecent(btnSaveAs.FileName);
+                }
+        }
+
+        int SaveCurrentGraphFile(string fname)
+        {
+            UpdateMetaFile();
+
+            // Stores the current layout into its tab slot before saving.
+            lays[MainTab] = laycur;
+
+            if (graph.Save(fname) != 0)
+            {
+                MessageBox.Show(this, "Error encountered while saving the graph to a file", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return 1;
+            }
+            fileTitle = General.GetFileTitle(fname);
+            ModifyWindowTitle();
+            return 0;
+        }
+
+        int PromptFileOpen(string fname)
+        {
+            // Opening replaces the graph, so the selection, undo history, highlights and
+            // entry/exit are cleared first.
+            UnselectAll();
+            undoHistory.Clear();
+            ClearHighlights();
+            RightSelectedNode.Clear();
+            graph.StartNode = graph.EndNode = -1;
+
+            int s;
+            if ((s = graph.Open(fname)) == 0)
+            {
+                AddToRecent(fname);
+                SizeF larger;
+                for (int i = 0; i < graph.n; i++)
+                {
+                    // Text size is measured again on this machine's font rather than taken from
+                    // the file.
+                    larger = LargeMetric.MeasureString(graph.nodes[i].text, this.Font);
+                    graph.nodes[i].TextW = (int)larger.Width;
+                    graph.nodes[i].TextH = (int)larger.Height;
+                    // Every loaded vertex becomes right-selected, so later layout commands act on
+                    // the whole graph.
+                    RightSelectedNode.Add(i, i);
+                }
+                txtEdges.Hide();
+                txtNodeNo.Hide();
+                UpdateScrollBars();
+                PlaceNodesOnA(0, graph.n);
+                // -1 makes SwitchToTab treat tab 0 as a new tab and load its layout.
+                MainTab = -1;
+                SwitchToTab(0, false);
+                KeepHist();
+                SelectionNodeChanged();
+                btnSaveAs.FileName = fname;
+                hasFile = true;
+                fileTitle = General.GetFileTitle(fname);
+                ModifyWindowTitle();
+                return 0;
+            }
+            else
+            {
+                MessageBox.Show(this, "Error encountered while opening the graph", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                s = FindInRecent1(fname);
+                if (s >= 0)
+                    DelR(s);
+                // On failure the broken entry is dropped from the recent list and an empty graph
+                // is started.
+                mnuFileNew_Click(mnuFileNew, null);
+                return 1;
+            }
+        }
+
+        int PromptAnyOpen(string fname)
+        {
+            int s;
+            // The vertices already present keep their indices; appended ones start at oldn.
+            int oldn = graph.n;
+            if ((s = graph.Append(fname)) == 0)
+            {
+                AddToRecent(fname);
+                LastGeneratedW = oldn;
+                SizeF larger;
+                // Appended vertices are moved right so their leftmost one starts at the layout
+                // end; with an empty graph minx is 0, so they move by the full layout end.
+                int xnou = LayoutEnd();
+                int minx = 1000000000;
+                {
+                    if (oldn == 0)
+                        minx = 0;
+                    else
+                        for (s = oldn; s < graph.n; s++)
+                            minx = Math.Min(minx, graph.nodes[s].PosX1);
+                    for (s = oldn; s < graph.n; s++)
+                    {
+                        larger = LargeMetric.MeasureString(graph.nodes[s].text, this.Font);
+                        graph.nodes[s].TextW = (int)larger.Width;
+                        graph.nodes[s].TextH = (int)larger.Height;
+                        graph.nodes[s].PosX1 += (xnou - minx);
+                        graph.nodes[s].PosX2 += (xnou - minx);
+                        RightSelectedNode.Add(s, s);
+                    }
+                }
+                PlaceNodesOnA(oldn, graph.n);
+                ScrollViewToNode(true);
+                KeepHist();
+                SelectionNodeChanged();
+                Redraw(1, DR_VIEW);
+                return 0;
+            }
+            else
+            {
+                // Append codes: 1 is a read error and also drops the recent entry, 2 means the
+                // combined vertex count would exceed MaxN, any other is a general failure.
+                if (s == 1)
+                {
+                    MessageBox.Show(this, "Error encountered while opening the graph", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    s = FindInRecent1(fname);
+                    if (s >= 0)
+                        DelR(s);
+                }
+                else
+                    if (s == 2)
+                        MessageBox.Show(this, "The number of vertices of existing and appended graphs exceeds maximum allowed number of " + MaxN + " vertices per graph.", "Append Graph", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    else
+                        MessageBox.Show(this, "Error encountered while appending the graph", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return s;
+            }
+        }
+        
+        void btnOpen_Click(object sender, EventArgs e)
+        {
+            if (OpenFileDialog1.ShowDialog(this) == DialogResult.OK)
+                PromptFileOpen(OpenFileDialog1.FileName);
+        }
+
+        void btnAppend_Click(object sender, EventArgs e)
+        {
+            if (OpenFileDialog1.ShowDialog(this) == DialogResult.OK)
+                PromptAnyOpen(OpenFileDialog1.FileName);
+        }
+	}
+}

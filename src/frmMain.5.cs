@@ -1,0 +1,1292 @@
+namespace Graph_Magics
+{
+	using System;
+	using System.Drawing;
+	using System.Collections;
+	using System.Windows.Forms;
+	public partial class frmMain : System.Windows.Forms.Form
+	{
+		/**
+		 * Method invoked when the user selects "Export Graph" from the menu
+		 * or from the Toolbar.  Set the frmExpImp type to export and prompt for
+		 * the file, attempt the export with the type selected in the
+		 * preferences and display any error messages.
+		 */
+		private void ExportGraph_Click(object sender,System.EventArgs e)
+		{
+			frmExpImp.SetType(0,ko);
+			frmExpImp.ShowDialog(this);
+			if(frmExpImp.DialogResult == DialogResult.OK)
+			{
+				bool mExpOption = false;
+				if(PrefGUI.ExpType == 1)		// Adjacency Matrix
+					mExpOption = PrefGUI.ExpAdiacentaNegativ;
+				else if(PrefGUI.ExpType == 3)	// Edge List
+					mExpOption = PrefGUI.ExpMuchiiCaps;
+				if(graph.Export(frmExpImp.FileName,PrefGUI.ExpType,mExpOption) != 0)
+					MessageBox.Show(this, "Error encountered while exporting the graph", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+		}
+		/// <summary>
+		/// Method invoked when the user selects "Import Graph" from the menu
+		/// or from the Toolbar.  Set the frmExpImp type to import.
+		/// Prompt for file, attempt import then display any error messages.
+		/// </summary>
+		private void ImportGraph_Click(object sender,System.EventArgs e)
+		{
+			frmExpImp.SetType(2,"");
+			frmExpImp.ShowDialog(this);
+			if(frmExpImp.DialogResult == DialogResult.OK)
+			{
+				if(graph.Import(frmExpImp.FileName,PrefGUI.ImpType,PrefGUI.ImpMuchiiCaps) == 0)
+				{
+					UpdateGraphics(1,0,graph.n,true);
+					C10A1(1,false);
+					ResetStatusBar();
+					nl();
+					up();
+					to(1,1);
+					ko="untitled";
+					ShowFileName();
+				}
+				else
+				{
+					MessageBox.Show(this, "Error encountered while importing the graph", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					NewGraph_Click(ao, null);
+				}
+			}
+		}
+		/// <summary>
+		/// Method invoked when the user selects "New Graph" from the menu
+		/// or from the Toolbar.  reset all scrollbars to 0, clear anything
+		/// selected and reset the graph and internal variables back to the
+		/// initial state.
+		/// </summary>
+		private void NewGraph_Click(object sender,System.EventArgs e)
+		{
+			sv();
+			int i;
+			for(i= 0;i<lays.Length;i++)
+			{
+				lays[i].scrollx= 0;
+				lays[i].scrolly= 0;
+				lays[i].NodesLayout = 1;
+			}
+			graph.StartNode=graph.EndNode=-1;
+			graph.nrez=graph.mrez=0;
+			ko="untitled";
+			ShowFileName();
+			CE1A1.Clear();
+			vm();
+			ks.Clear();
+			graph.Init();
+			kj=-1;
+			bj.Visible=cf.Visible=false;
+			uo(0,false);
+			ResetStatusBar();
+			mf = false;
+		}
+		private void DeleteSelectedVertices()
+		{
+			AddUndo(2,"Delete Vertices");
+			DeleteMarkedNodes();
+			graph.ClearResults();
+			ub();
+			RecalculateBounds(true);
+			up();
+			to(1,1);
+		}
+		/// <summary>
+		/// the OnKeyDown method is subscribed to the key down event for the master
+		/// form.  This method deals with some keyboard shortcuts.
+		/// </summary>
+		private void frmMain_KeyDown(object sender,System.Windows.Forms.KeyEventArgs e)
+		{
+			if(e.KeyCode == Keys.Delete && !tn())		// del -> delete vertices
+				DeleteSelectedVertices();
+			else if(e.KeyCode == Keys.Add && fx.Enabled)		// Add-> Zoom in
+				C1AA1(fx, new ToolBarButtonClickEventArgs(fx));
+			else if(e.KeyCode == Keys.Subtract && fy.Enabled)	// Subtract-> Zoom out
+				C1AA1(fy, new ToolBarButtonClickEventArgs(fy));
+		}
+		/// <summary>
+		/// handles a mouse down event in the main panel
+		/// </summary>
+		private void pnlMain_MouseDown(object sender,System.Windows.Forms.MouseEventArgs e)
+		{
+			if (!pnlMain.Focused)
+				pnlMain.Focus();
+			if(e.Button == (MouseButtons.Left|MouseButtons.Right))
+			{
+				// Simultaneous left and right press toggles kt between 1 and 2 (1 -> 2, 2 -> 1,
+				// and any other value -> 1 or 2) and fires the matching toolbar button.
+				kt = kt % 2 + 1;
+				switch (kt)
+				{
+					case 1:
+						C1AA1(ba, new ToolBarButtonClickEventArgs(ba));
+						break;
+					case 2:
+						C1AA1(az, new ToolBarButtonClickEventArgs(az));
+						break;
+				}
+			}
+			// While a drag is in progress (ky set), further presses are not routed to the graph;
+			// mouse coordinates are converted to graph space by adding the current scroll offset.
+			if(!ky)
+				GraphMouseDown(e.X + laycur.scrollx,e.Y + laycur.scrolly,e.Button,e.Clicks);
+		}
+		private void pnlMain_MouseMove(object sender,System.Windows.Forms.MouseEventArgs e)
+		{
+			// Moves are forwarded during a drag, or in mode 1 so hover hit-testing and resize
+			// handle detection run without a button held.
+			if(ky || kt == 1)
+				GraphMouseMove(e.X + laycur.scrollx,e.Y + laycur.scrolly);
+		}
+		private void pnlMain_MouseUp(object sender,System.Windows.Forms.MouseEventArgs e)
+		{
+			if(ky)
+				ss(e.X + laycur.scrollx,e.Y + laycur.scrolly);
+		}
+		#region mouse scroll wheel
+		/// <summary>
+		/// handle the scroll wheel.  Ignore the horizontal scroll bar and scroll vertically.
+		/// </summary>
+		private void frmMain_MouseWheel(object sender,System.Windows.Forms.MouseEventArgs e)
+		{
+			if((e.Delta != 0) && bt.Visible)
+			{ 
+				// mousewheel_move in VB was -120 scrolling up but C# this value is positive
+				int newValue = bt.Value + ((-e.Delta / 120) * 50);		
+				newValue = Math.Max(bt.Minimum, newValue);
+				// The largest reachable scroll value is Maximum - LargeChange, so the value is
+				// clamped there rather than to Maximum.
+				newValue = Math.Min(bt.Maximum - bt.LargeChange, newValue);
+				bt.Value = newValue;
+				// nk is called directly because setting Value from code does not reproduce the
+				// user scroll path that updates the view.
+				nk(null,null);
+			}
+		}
+		#endregion
+		/// <summary>
+		/// repaint the main panel, either through a full refresh of the graph or
+		/// from the saved bitmap
+		/// </summary>
+		private void pnlMain_Paint(object sender,PaintEventArgs e)
+		{
+			// While BG1AA is set the panel repaints from the saved bitmap lh only when lr is set;
+			// otherwise it is redrawn in full.
+			if(!BG1AA)
+				to(2,-1);
+			else if(lr)
+				ll.DrawImage(lh,0,0);
+		}
+		private void UpdateSelectionStatus()
+		{
+		}
+		/// <summary>
+		/// resolve mouseable position of the mouse to its correct position within the graph
+		/// </summary>
+		private void ShowPos(int x,int y)
+		{
+			tf(ref x,ref y);
+			dq.Text="Position: "+x+" , "+y;
+		}
+		/// <summary>
+		/// resolve mouseable offset of the mouse to its correct position within the graph
+		/// </summary>
+		private void ShowOffset(int x,int y)
+		{
+			tf(ref x,ref y);
+			ff.Text="Offset: "+x+" , "+y;
+		}
+		/// <summary>
+		/// show the number of vertices of the graph
+		/// </summary>
+		private void ShowCounting()
+		{
+			dr.Text="Vertices in graph: "+graph.n;
+		}
+		private void ResetStatusBar()
+		{
+			UpdateSelectionStatus();
+			ShowOffset(0,0);
+			ShowCounting();
+		}
+		/// <summary>
+		/// method to display the graph file name
+		/// </summary>
+		private void ShowFileName()
+		{
+			ke.Text = ko;
+		}
+		/// <summary>
+		/// convenience method to show position and graph counting 
+		/// </summary>
+		private void ShowPosCounting()
+		{
+			UpdateSelectionStatus();
+			ShowCounting();
+		}
+		/// <summary>
+		/// Determine the correct size of the current node position used for both 
+		/// drawing and analysis of the graph.
+		/// </summary>
+		/// <param name="index">Index into the node data array to measure</param>
+		private void UpdateNodeSize(int index)
+		{
+			SizeF size=ll.MeasureString(nodedata[index].text,lf);
+			// The 10-pixel padding is added to both dimensions, e.g. a 40x15 text at PosX1=100
+			// gives PosX2=150.
+			nodedata[index].PosX2=nodedata[index].PosX1+(int)size.Width+10;
+			nodedata[index].PosY2=nodedata[index].PosY1+(int)size.Height+10;
+			// Node positions are written back to the graph only when kj is 1.
+			if(kj == 1) {
+				graph.nodes[index].PosX1=nodedata[index].PosX1;
+				graph.nodes[index].PosX2=nodedata[index].PosX2;
+				graph.nodes[index].PosY1=nodedata[index].PosY1;
+				graph.nodes[index].PosY2=nodedata[index].PosY2;
+			}
+		}
+		/// <summary>
+		/// Copy node layout data from graph to screen.
+		/// </summary>
+		/// <param name="start">first index to copy</param>
+		/// <param name="end">last index to copy (+1)</param> 
+		private void CopyNodesFromGraph(int start,int end)
+		{
+			// end is exclusive: copying 0..graph.n covers every node.
+			for(int i=start;i<end;i++)
+				nodedata[i]=graph.nodes[i];
+		}
+		/// <summary>
+		/// Delete Nodes.  graph.DelNode needs an arraylist of ints that mean
+		/// the index of the node to delete.
+		/// Then clear the selector hashtable.
+		/// </summary>
+		private void DeleteSelectedNodes()
+		{
+			graph.DelNode(og(ks));
+			ShowCounting();
+			sv();
+			ks.Clear();
+		}
+		/// <summary>
+		/// Same as Delete Nodes but ignore the selector hashtable.
+		/// </summary>
+		private void DeleteMarkedNodes()
+		{
+			// After deletion ks is refilled with 0..n-1, because indices of the remaining nodes
+			// shift down when nodes are removed.
+			ks.Clear();
+			graph.DelNode(og(kr));
+			ShowCounting();
+			sv();
+			for(int i=0;i<graph.n;i++)
+				ks.Add(i,i);
+		}
+		/// <summary>
+		/// Used just before adding a graph to the screen, all indicies 0-n should be in the table.
+		/// </summary>
+		private void SelectAllNodes()
+		{
+			ks.Clear();
+			for(int i=0;i<graph.n;i++)
+				ks.Add(i,i);
+		}
+		/// <summary>
+		/// Update graphics information.  This involves adding names to nodes,
+		/// setting default style, default ZOrder and calculating the size of the name.
+		/// </summary>
+		/// <param name="layout">if not zero will use one of the Generate Graph functions to
+		///   recalculate the layout</param>
+		/// <param name="start">first index to examine</param>
+		/// <param name="end">last index to examine (+1)</param>
+		/// <param name="clearRefs">convenience parameter to remove selections and
+		///  reset the start and end nodes when the entire graph needs to be redrawn.</param>
+		private void UpdateGraphics(int layout,int start,int end,bool clearRefs)
+		{
+			if(clearRefs)
+			{
+				sv();
+				CE1A1.Clear();
+				vm();
+				ks.Clear();
+				graph.StartNode=graph.EndNode=-1;
+			}
+			mf=false;
+			int i;
+			SizeF size;
+			for(i=start;i<end;i++)
+			{
+				// Every examined index is added to ks; a duplicate key would make Hashtable.Add
+				// throw, which is why ks is cleared first when clearRefs is set.
+				ks.Add(i,i);
+				if(layout>=0)
+				{
+					graph.nodes[i].style=(short)laycur.NodesStyle;
+					graph.nodes[i].text=General.SetNodeName(graph,i);
+					graph.nodes[i].ZOrder=i;
+					size=ll.MeasureString(graph.nodes[i].text,lf);
+					graph.nodes[i].TextW=(int)Math.Round(size.Width);
+					graph.nodes[i].TextH=(int)Math.Round(size.Height);
+				}
+			}
+			// update information like clipping rectangles that depends on max z
+			if(clearRefs)
+			{
+				graph.MinZOrder=0;
+				// With an empty graph MaxZOrder becomes -1.
+				graph.MaxZOrder=graph.n-1;
+			}
+			CopyNodesFromGraph(start,end);
+			ArrayList temp=new ArrayList(end-start);
+			// Indices are collected from end-1 down to start, so layout functions receive them in
+			// descending order.
+			for(i=end-1;i>=start;i--)
+				temp.Add(i);
+			switch(layout)
+			{
+				case 1:
+					uf(of(temp),true);
+					break;
+				case 2:
+					// Layout 2 leaves the current positions unchanged.
+					break;
+				case 3:
+					ug(of(temp),true);
+					break;
+				case 4:
+					uj(of(temp),0,true);
+					break;
+			}
+			um();
+			CopyLayoutToAll();
+			RecalculateBounds(true);
+		}
+		/// <summary>
+		/// copy layout data from current layout to all others
+		/// </summary>
+		private void CopyLayoutToAll()
+		{
+			for(int i=0;i<lays.Length;i++)
+				if(i != kj) {
+					Array.Copy(laycur.PosX1,lays[i].PosX1,lays[i].PosX1.Length);
+					Array.Copy(laycur.PosX2,lays[i].PosX2,lays[i].PosX2.Length);
+					Array.Copy(laycur.PosY1,lays[i].PosY1,lays[i].PosY1.Length);
+					Array.Copy(laycur.PosY2,lays[i].PosY2,lays[i].PosY2.Length);
+					Array.Copy(laycur.styles,lays[i].styles,lays[i].styles.Length);
+				}
+		}
+		/// <summary>
+		/// Determine if the node's clipping rectangle is within/without min/max clipping
+		/// </summary>
+		/// <param name="node">index of the node to check against minmax clipping regions</param> 
+		/// <returns>1 if the minmax clipping regions need redefinition</returns>
+		private int CheckNodeBounds(int node)
+		{
+			int changed=0;
+			// With a single node the minimums are taken unconditionally, so stale bounds from
+			// earlier graphs are replaced.
+			if(graph.n == 1 || te(nodedata[node].PosX1)<kk)
+			{
+				kk=te(nodedata[node].PosX1);
+				changed=1;
+			}
+			if(te(nodedata[node].PosX2)>kl)
+			{
+				kl=te(nodedata[node].PosX2);
+				changed=1;
+			}
+			if(graph.n == 1 || te(nodedata[node].PosY1)<km)
+			{
+				km=te(nodedata[node].PosY1);
+				changed=1;
+			}
+			if(te(nodedata[node].PosY2)>kn)
+			{
+				kn=te(nodedata[node].PosY2);
+				changed=1;
+			}
+			return changed;
+		}
+		/// <summary>
+		/// Iterate through all graph vertices and their edges determining if the graph
+		/// is within/without the min/max clipping regions.
+		/// </summary>
+		/// <param name="optupdate">if true update the scroll bars when the min/max clipping regions
+		///  are updated, false to not</param>
+		/// <returns>1 if the minmax clipping regions needed redefinition</returns>
+		private int RecalculateBounds(bool optupdate)
+		{
+			int oldMinX=kk;
+			int oldMinY=km;
+			int oldMaxX=kl;
+			int oldMaxY=kn;
+			
+			// Bounds start at +/-2,000,000,000 sentinels; with no nodes and no edges they stay
+			// there, and UpdateScrollBars then sees an inverted range.
+			kk=2000000000;
+			kl=-2000000000;
+			km=2000000000;
+			kn=-2000000000;
+			int i;
+			for(i=0;i<graph.n;i++)
+			{
+				kk=Math.Min(kk,te(nodedata[i].PosX1));
+				kl=Math.Max(kl,te(nodedata[i].PosX2));
+				km=Math.Min(km,te(nodedata[i].PosY1));
+				kn=Math.Max(kn,te(nodedata[i].PosY2));
+			}
+			for(i=0;i<graph.n;i++)
+				for(int j=0;j<graph.n;j++)
+			{
+				// Each edge is measured once: a pair with map[j,i]==1 is handled only from the
+				// side where j>=i, while other pairs are measured from both directions.
+				if(graph.map[i,j]>0 && (j>=i || graph.map[j,i]!=1))
+				{
+					// calculate boundings of the edge 
+					Rectangle[] rects=CHAA1(i,j,tl(i),tl(j),ll);
+					te(rects);
+					
+					// for each rectangle select edge label, edge left arrow head
+					// and edge right arrow head
+					for(int r=0;r<3;r++)
+					{
+						if(!rects[r].IsEmpty)
+						{
+							// Edge rectangles are in screen space, so the scroll offset is added
+							// to bring them back to graph space before merging.
+							kk=Math.Min(kk,rects[r].Left+laycur.scrollx);
+							kl=Math.Max(kl,rects[r].Right+laycur.scrollx);
+							km=Math.Min(km,rects[r].Top+laycur.scrolly);
+							kn=Math.Max(kn,rects[r].Bottom+laycur.scrolly);
+						}
+					}
+				}
+			}
+			// Only a change in any of the four bounds triggers a scroll bar update; the return
+			// value signals that change even when optupdate is false.
+			if(oldMinX!=kk || oldMinY!=km || oldMaxX!=kl || oldMaxY!=kn)
+			{
+				if(optupdate)
+					UpdateScrollBars(true);
+				return 1;
+			}
+			else
+				return 0;
+		}
+		/// <summary>
+		/// Get the bottom of the menubar and the label for the Graph
+		/// which is used with the vertical scroll bar
+		/// </summary>
+		private int GetDrawingTop()
+		{
+			int bottom = 0;
+			if(B70AA.Visible) bottom = Math.Max(bottom, B70AA.Bottom);
+			if(fm.Visible) bottom = Math.Max(bottom, fm.Bottom);
+			return bottom;
+		}
+		/// <summary>
+		/// Determine the height of the counting label or the testing panel.
+		/// </summary>
+		private int GetBottomPanelHeight()
+		{
+			if(C70A1.Visible) return C70A1.Height;
+			if(ds.Visible) return ds.Height;
+			return 0;
+		}
+		/// <summary>
+		/// Determine the top of the counting label or the testing panel.
+		/// </summary>
+		private int GetBottomPanelTop()
+		{
+			if(C70A1.Visible) return C70A1.Top;
+			if(ds.Visible) return ds.Top;
+			return ClientSize.Height;
+		}
+		/// <summary>
+		/// the height of the drawing area: the total form height minus 
+		/// the menu and the bottom panels
+		/// </summary>
+		private int GetDrawingHeight()
+		{
+			return this.ClientRectangle.Height - GetDrawingTop() - GetBottomPanelHeight();
+		}
+		/// <summary>
+		/// when the user grabs the slider that controls the relationship between
+		/// the tabbed panel and the graph area we need to change the
+		/// height of the drawing panel
+		/// </summary>
+		private void Splitter_Moved(object sender,System.Windows.Forms.SplitterEventArgs e)
+		{
+			if(jd.Visible)
+			{
+				// because the available drawing area has changed we have to fix the scroll bar ranges.
+				UpdateScrollBars(false);
+				to(2,-1);
+			}
+		}
+		/// <summary>
+		/// size the drawing panel and the scroll bars to the min/max clipping regions
+		/// and recreate the graphics and back buffers
+		/// </summary>
+		/// <param name="optupdate">if TRUE the graphics buffers are kept when both scroll bars
+		///  already had the right visibility.</param>
+		private void UpdateScrollBars(bool optupdate)
+		{
+			// Skipped while minimized, while BG1AA is set, and before the graph exists, since the
+			// client size is then meaningless.
+			if(WindowState == FormWindowState.Minimized || BG1AA || graph == null)
+				return;
+			int ww = ClientSize.Width;
+			int wh = GetBottomPanelTop() - GetDrawingTop() - (hh.Visible ? hh.Height + jd.Height : 0);
+			bool sbx = false;
+			bool sby = false;
+			int unchanged = 0;
+			int kx1 = kk;
+			int kw1 = kl;
+			int ky1 = km;
+			int kh1 = kn;
+			if(graph.n > 0)
+			{
+				// A 75-pixel margin surrounds a non-empty graph, e.g. content from 0 to 500
+				// becomes -75 to 575, forcing a horizontal bar because kx1 < 0.
+				kx1 -= 75;
+				kw1 += 75;
+				ky1 -= 75;
+				kh1 += 75;
+			}
+			// if the graph is wider than the form add a horizontal scroll bar
+			if(ww - 4 < kw1 || kx1 < 0)
+			{
+				sbx = true;
+				// A horizontal bar costs 14 pixels of height, which can in turn make a vertical
+				// bar necessary.
+				wh -= 14;
+			}
+			// if the graph is taller than the form add a vertical scroll bar
+			if(wh - 4 < kh1 || ky1 < 0)
+			{
+				sby = true;
+				ww -= 14;
+			}
+			// the vertical scroll bar may have made the graph wider than the form
+			if(!sbx && ww - 4 < kw1)
+			{
+				sbx = true;
+				wh -= 14;
+			}
+			pnlMain.SetBounds(0, GetDrawingTop(), ww, wh);
+			if(sbx)
+			{
+				bs.SetBounds(0, pnlMain.Bottom, pnlMain.Width, 14);
+				if(kw1 + 14 > pnlMain.Width)
+				{
+					// The range covers the overflow plus one 300-pixel LargeChange, so Maximum -
+					// LargeChange equals the last scrollable position.
+					bs.Maximum = kw1 - pnlMain.Width + 14 + 300;
+					bs.LargeChange = 300;
+					// The minimum is at most 0, and lower when content starts left of the origin,
+					// 8 pixels beyond it.
+					bs.Minimum = Math.Min(kx1 - 8, 0);
+				}
+				else
+				{
+					bs.Maximum = 300;
+					bs.LargeChange = 300;
+					bs.Minimum = kx1 - 8;
+				}
+				// The stored scroll offset is clamped into the new range before being assigned,
+				// because ScrollBar.Value throws outside Minimum..Maximum.
+				if(laycur.scrollx > bs.Maximum - bs.LargeChange) laycur.scrollx = bs.Maximum - bs.LargeChange;
+				if(laycur.scrollx < bs.Minimum) laycur.scrollx = bs.Minimum;
+				bs.Value = laycur.scrollx;
+				if(!bs.Visible)
+					bs.Visible = true;
+				else if(optupdate)
+					unchanged++;
+			}
+			else
+			{
+				// Without a bar the view is pinned to offset 0.
+				laycur.scrollx = 0;
+				if(bs.Visible)
+					bs.Visible = false;
+				else if(optupdate)
+					unchanged++;
+			}
+			if(sby)
+			{
+				bt.SetBounds(pnlMain.Right, GetDrawingTop(), 14, pnlMain.Height);
+				if(kh1 + 14 > pnlMain.Height)
+				{
+					bt.Maximum = kh1 - pnlMain.Height + 14 + 300;
+					bt.LargeChange = 300;
+					bt.Minimum = Math.Min(ky1 - 8, 0);
+				}
+				else
+				{
+					bt.Maximum = 300;
+					bt.LargeChange = 300;
+					bt.Minimum = ky1 - 8;
+				}
+				if(laycur.scrolly > bt.Maximum - bt.LargeChange) laycur.scrolly = bt.Maximum - bt.LargeChange;
+				if(laycur.scrolly < bt.Minimum) laycur.scrolly = bt.Minimum;
+				bt.Value = laycur.scrolly;
+				if(!bt.Visible)
+					bt.Visible = true;
+				else if(optupdate)
+					unchanged++;
+			}
+			else
+			{
+				laycur.scrolly = 0;
+				if(bt.Visible)
+					bt.Visible = false;
+				else if(optupdate)
+					unchanged++;
+			}
+			// A zero-sized panel cannot back a Bitmap, so buffers are not rebuilt.
+			if(pnlMain.Width <= 0 || pnlMain.Height <= 0)
+				return;
+			// finally update the screen label
+			ShowOffset(laycur.scrollx, laycur.scrolly);
+			// create the graphics and backbuffers, note that the bitmaps need to
+			// exist as long as their paired graphics buffers
+			if(unchanged < 2)
+			{
+				// Each Graphics is disposed before its replacement; lj and lk draw into lh and li,
+				// so each bitmap must outlive its paired Graphics.
+				if(ll != null) ll.Dispose();
+				ll = pnlMain.CreateGraphics();
+				CG1A1 = 3;
+				if(lh != null) lh.Dispose();
+				lh = new Bitmap(pnlMain.Width, pnlMain.Height);
+				if(lj != null) lj.Dispose();
+				lj = Graphics.FromImage(lh);
+				if(li != null) li.Dispose();
+				li = new Bitmap(pnlMain.Width, pnlMain.Height);
+				if(lk != null) lk.Dispose();
+				lk = Graphics.FromImage(li);
+			}
+		}
+		/// <summary>
+		/// This method handles a mouse down event anywhere on the graph.
+		/// This method closes the open edit boxes, handles clicks on a node,
+		/// selects and deselects nodes, adds and removes edges, checks for clicks
+		/// on weights, and gets ready to move vertices or scroll.
+		/// </summary>
+		/// <param name="x">x-position of the mouse</param>
+		/// <param name="y">y-position of the mouse</param>
+		/// <param name="button">button(s) that were pressed</param>
+		/// <param name="clicks">number of times mouse button was pressed</param>
+		private void GraphMouseDown(int x,int y,System.Windows.Forms.MouseButtons button,int clicks)
+		{
+			// Open edit boxes are committed with a synthetic Enter before the click is processed,
+			// so their values are stored first.
+			if(BF1AA >=0)
+				od(pnlMain,new KeyEventArgs(Keys.Enter));
+			
+			if(bj.Visible)
+				od(bj, new KeyEventArgs(Keys.Enter));
+			
+			if(cf.Visible)
+				oe();
+			
+			switch(kt)
+			{
+				case 1:	
+					// kw >= 0 means the mouse is over a resize handle found during the last mouse
+					// move; the drag then resizes the selection (kv 3).
+					if(kw>=0 && !tn())
+					{
+						// moving a group of vertices
+						if(tn())
+							return;
+						kv=3;
+						ky=true;
+						kz=x;
+						la=y;
+						lb=-2000000000;
+					}
+					else
+					{
+						int i, j, k;
+						int ctrl, alt;
+						int found=-1;
+						int n=graph.n;
+						kv= 1;
+						// scanning backwards with respect to Z-ordering is critical for
+						// locating the item under the mouse
+						for(i=n-1;i>=0;i--)
+						{
+							if(sz(x, y, graph.SortedZOrder[i])>=0)
+							{
+								found=graph.SortedZOrder[i];
+								break;
+							}
+						}
+
+						if(found>=0)
+						{
+							if(button==System.Windows.Forms.MouseButtons.Left)
+							{
+								// A double click opens the name editor at the node's centre,
+								// converted to screen space by subtracting the scroll offset.
+								if(clicks>1 && !tn())
+								{
+									// user double clicked node/vertex
+									if(kp!=found)
+									{
+										// GetKeyState 17 is Control; shifting right 7 tests the
+										// high bit, which is set while the key is down.
+										if( GetKeyState(17) >> 7 != 0)
+											sw(kp);
+										else if(kq[kp]==0)
+										{
+											sv();
+											su(kp);
+											UpdateSelectionStatus();
+										}
+									}
+									// initialize the name editor box and find the right spot for it.
+									ma=te((nodedata[found].PosX1+nodedata[found].PosX2)/2.0)-laycur.scrollx;
+									mb=te((nodedata[found].PosY1+nodedata[found].PosY2)/2.0)-laycur.scrolly;
+									cf.Text=nodedata[found].text;
+									cf.Visible=true;
+									cf.Focus();
+								}
+								else
+								{
+									// the user simply clicked a node with the left mouse button.
+									kp=found;
+									kz=x;
+									la=y;
+									lb=-2000000000;
+									lc=-2000000000;
+									
+									// do the selection code based on whether the user held the control key or not
+									if( GetKeyState(17) >> 7 != 0)
+										sw(kp);
+									else if(kq[kp]==0)
+									{
+										sv();
+										su(kp);
+										UpdateSelectionStatus();
+									}
+									// if we are working with line graphs move selected vertices as the user drags.
+									if(laycur.NodesLayout==1 && !tn())
+										ky=true;
+									else
+										to(1,-1);
+								}
+							}
+							else if(button==System.Windows.Forms.MouseButtons.Right)
+							{
+								// With nothing selected, or a right click on the active node, the
+								// node context menu is shown instead of changing edges.
+								if(kp==-1 && kr.Count==0 || kp==found || tn())
+								{
+									if(kp==-1)
+									{
+										kp=found;
+										su(kp);
+										UpdateSelectionStatus();
+										to(1,-1);
+									}
+									
+									fa.Show(pnlMain, new Point(x - laycur.scrollx, y - laycur.scrolly));
+								}
+								else
+								{
+									// add or remove edges between every selected vertex and the clicked one
+									IDictionaryEnumerator enums=kr.GetEnumerator();
+									ctrl= GetKeyState(17) >> 7;
+									alt= GetKeyState(18) >> 7;
+									AddUndo(2,"Add/Remove Edges");
+									int edgeType= AddDirectedEdges?1:0;
+									if( GetKeyState(32) >> 7 != 0)
+										// space adds a neutral edge
+										edgeType=0;
+									else if( GetKeyState(88) >> 7 != 0 || GetKeyState(120) >> 7 != 0)
+										edgeType=1;
+									else if( GetKeyState(90) >> 7 != 0 || GetKeyState(122) >> 7 != 0)
+										edgeType=-1;
+									else if( GetKeyState(83) >> 7 != 0 || GetKeyState(118) >> 7 != 0)
+										edgeType=2;
+									else if( GetKeyState(65) >> 7 != 0 || GetKeyState(99) >> 7 != 0)
+										edgeType=-2;
+									
+									while(enums.MoveNext())	// iterate through each selected vertex
+									{
+										k=(int)enums.Value;
+										if(k!=found)
+										{
+											if(edgeType==0)
+											{
+												// For a neutral edge an existing edge is removed
+												// unless Alt is held; a new edge is added only when
+												// the pair is not already fully joined and Alt is
+												// up.
+												if((graph.map[k,found]!=1 || graph.map[found,k]!=1) && alt==0)
+													graph.AddEdge(k, found, PrefGUI.DefWeight, PrefGUI.DefCap, 0);
+												else if(ctrl==0)
+													graph.DelEdge(k, found);
+											}
+											else if(ctrl!=0 || alt==0 && ctrl==0)
+											{
+												// Clicking again with the same edge type removes
+												// that edge, so repeating the gesture toggles it.
+												bool alreadyPresent=
+													(edgeType==1 && graph.map[k,found]==1 && graph.map[found,k]==-1) ||
+													(edgeType==-1 && graph.map[k,found]==-1 && graph.map[found,k]==1) ||
+													(edgeType==2 && graph.map[k,found]==2);
+												if(alreadyPresent)
+													graph.DelEdge(k, found);
+												else if(edgeType==-2 && graph.map[found,k]==2)
+													graph.DelEdge(found, k);
+												else
+													graph.AddEdge(k, found, PrefGUI.DefWeight, PrefGUI.DefCap, edgeType);
+											}
+											else
+												graph.DelEdge(k, found);
+										}
+									}
+									// Shift is checked by raw state: 0 and 1 are the up states
+									// (toggle bit only), any other value means pressed; the
+									// clicked node then becomes the sole selection.
+									short shiftState=GetKeyState(16);
+									if(shiftState!=0 && shiftState!=1)
+									{
+										kp=found;
+										sv();
+										su(kp);
+										UpdateSelectionStatus();
+									}
+									// regenerate circular, grid and two port layouts
+									if(laycur.NodesLayout==3)
+									{
+										ug(og(ks),true);
+										RecalculateBounds(true);
+									}
+									else if(laycur.NodesLayout==4)
+									{
+										uj(og(ks),0,true);
+										RecalculateBounds(true);
+									}
+									else if(laycur.NodesLayout==5)
+									{
+										uk(og(ks),PrefGUI.ColsNr,true);
+										RecalculateBounds(true);
+									}
+									B20AA();
+									to(1,1);
+								}
+							}
+						}
+						else
+						{
+							// check whether an edge label was clicked to edit it
+							if(laycur.EdgeWeights !=0 && !tn())
+							{
+								for(i=0;i<n;i++)
+								{
+									for(j=0;j<n;j++)
+									{
+										// Edge labels are tested once per pair, except type-2
+										// edges, which have separate labels in both directions.
+										if(graph.map[i,j]!=0 && ( j>=i || graph.map[i,j]==2))
+										{
+											Rectangle[] rects=CHAA1(i, j, "", "", ll);
+
+											for(k=0;k<3;k++)
+												if(ud(k) &&
+													tc(x-laycur.scrollx,
+													y-laycur.scrolly,
+													rects[k].Left,rects[k].Top,
+													rects[k].Right,rects[k].Bottom)>=0)
+												{
+													BF1AA=i;
+													CF1A1=j;
+													ma=(rects[k].Left+rects[k].Right)/2;
+													mb=2+(rects[k].Top+rects[k].Bottom)/2;
+													if(k== 0)
+														bj.Text=System.Convert.ToString(graph.dist[i,j]);
+													else if(k== 1)
+														bj.Text=System.Convert.ToString(graph.cap[i,j]);
+													else if(k== 2)
+														bj.Text=System.Convert.ToString(graph.dist[i,j]);
+													bj.MaxLength=(k != 2)?10:50;
+													lz=k;
+													bj.Visible=true;
+													bj.Focus();
+													// Returning here keeps the click from also starting
+													// a selection rectangle.
+													return;
+												}
+										}
+									}
+								}
+							}
+							
+							if(button==System.Windows.Forms.MouseButtons.Left)
+							{
+								// Without Control, a click on empty space clears the selection
+								// before the rubber-band drag starts.
+								if( GetKeyState(17) >> 7 == 0)
+								{
+									kp=-1;
+									sv();
+								}
+								ky=true;
+								kz=x;
+								la=y;
+								lb=-2000000000;
+								kv= 4;
+							}
+							else if(button==System.Windows.Forms.MouseButtons.Right)
+							{
+								// a right mouse click on a null spot on the screen
+								// brings up the master form context menu
+								mg=x - laycur.scrollx;
+								mh=y - laycur.scrolly;
+								bx.Show(pnlMain, new Point(mg, mh));
+							}
+						}
+					}
+					break;
+				case 2:		
+					if(button==System.Windows.Forms.MouseButtons.Right)
+					{
+						C1AA1(ba, new System.Windows.Forms.ToolBarButtonClickEventArgs(ba));
+					}
+					else
+					{
+						kv=2;
+						kz=x;
+						la=y;
+						// With SizeToName the vertex is placed at once; otherwise the user drags
+						// out its size.
+						if(!laycur.SizeToName)
+						{
+							ky=true;
+							lb=-2000000000;
+							lc=-2000000000;
+						}
+						else
+							ss(x,y);
+					}
+					break;
+				case 3:
+					if(button==System.Windows.Forms.MouseButtons.Right)
+					{
+						C1AA1(ba, new System.Windows.Forms.ToolBarButtonClickEventArgs(ba));
+					}
+					else if(bs.Visible || bt.Visible)
+					{
+						kv=6;
+						// Convert to screen coordinates
+						kz=lb=x-laycur.scrollx;
+						la=lc=y-laycur.scrolly;
+						ky=true;
+					}
+					break;
+			}
+		}
+		/// <summary>
+		/// Handle the mouse moving across the main panel.
+		/// </summary>
+		private void GraphMouseMove(int x,int y)
+		{
+			int value;
+			int dy;
+			bool overNode=false;
+
+			ShowPos(x,y);
+
+			if(ky)
+			{
+				switch(kv)
+				{
+					case 1:	
+						// erase the previous outline, then draw the new one
+						value=lb;
+						// lb is reset to the sentinel so the erase call draws the old outline,
+						// then the new outline is drawn; the XOR-style pair leaves only one
+						// outline on screen.
+						lb=-2000000000;
+						if(lc > -2000000000)
+							tz(value-kz,lc-la,0,0,0);
+						tz(x-kz,y-la,0,0,0);
+						lb=x;
+						lc=y;
+						break;
+					case 2:		
+						if(lb > -2000000000)
+							ua(kz,la,lb,lc,laycur.NodesStyle,0,ll,true);
+						ua(kz,la,x,y,laycur.NodesStyle,0,ll,true);
+						lb=x;
+						lc=y;
+						break;
+					case 3:		// resizing the selected vertices in line layout mode
+						if(laycur.NodesLayout==1)
+						{
+							int moveX=0;
+							int moveY=0;
+							int growX=0;
+							int growY=0;
+
+							if(lb>-2000000000)
+							{
+								// erase the previous outline
+								value=lb-kz;
+								dy=lc-la;
+								// kx is the handle grabbed
+								if(kx==0 || kx==6 || kx==7)
+								{
+									moveX=value;
+									growX=-value;
+								}
+								else if(kx!=1 && kx!=5)
+									growX=value;
+								// Handles 0 to 2 are on the top edge; handles 3 and 7 only change
+								// width.
+								if(kx<3)
+								{
+									moveY=dy;
+									growY=-dy;
+								}
+								else if(kx!=3 && kx!=7)
+									growY=dy;
+								tz(moveX,moveY,growX,growY,kx);
+							}
+							value=x-kz;
+							dy=y-la;
+							moveX=0;
+							moveY=0;
+							growX=0;
+							growY=0;
+							if(kx==0 || kx==6 || kx==7)
+							{
+								moveX=value;
+								growX=-value;
+							}
+							else if(kx!=1 && kx!=5)
+								growX=value;
+							if(kx<3)
+							{
+								moveY=dy;
+								growY=-dy;
+							}
+							else if(kx!=3 && kx!=7)
+								growY=dy;
+							tz(moveX,moveY,growX,growY,kx);
+							lb=x;
+							lc=y;
+						}
+						break;
+					case 4:		
+						if(lb > -2000000000)
+							ua(kz,la,lb,lc,1,0,ll,true);
+						ua(kz,la,x,y,1,0,ll,true);
+						lb=x;
+						lc=y;
+						break;
+					case 6:		// the user is dragging the view, recalculate the scroll bar positions
+						// the location is in the clipped coordinates
+						x-=laycur.scrollx;
+						y-=laycur.scrolly;
+						
+						// determine the new position based on how far the user has moved the mouse
+						value=bs.Value-(x-lb);
+						value=Math.Max(bs.Minimum,value);
+						value=Math.Min(bs.Maximum - bs.LargeChange,value);
+						bs.Value=value;
+						value=bt.Value-(y-lc);
+						value=Math.Max(bt.Minimum,value);
+						value=Math.Min(bt.Maximum - bt.LargeChange,value);
+						bt.Value=value;
+						
+						lb=x;
+						lc=y;
+						
+						if(bs.Visible && laycur.scrollx!=bs.Value)
+						{
+							// move the open text boxes along with the graph
+							if(bj.Visible)
+								bj.Left-= bs.Value- laycur.scrollx;
+							if(cf.Visible)
+								cf.Left-= bs.Value- laycur.scrollx;
+							laycur.scrollx=bs.Value;
+						}
+						
+						if(bt.Visible && laycur.scrolly!=bt.Value)
+						{
+							if(bj.Visible)
+								bj.Top-= bt.Value- laycur.scrolly;
+							if(cf.Visible)
+								cf.Top-= bt.Value- laycur.scrolly;
+							laycur.scrolly=bt.Value;
+						}
+						ShowOffset(laycur.scrollx, laycur.scrolly);
+						
+						if(pnlMain.Enabled)
+							to(1, 1);
+						break;
+				}
+			}
+			else
+			{
+				// kw left stale would start a resize on the next click even after the mouse left
+				// the handle.
+				kw=-1; // this must be reset for each mouse move
+				int node=-1;
+				int j;
+
+				// scanning backwards with respect to Z-ordering is critical for
+				// locating the item under the mouse
+				if(!cf.Visible && ku)
+				{
+					for(j=graph.n-1;j>=0;j--)
+					{
+						if(sz(x, y, graph.SortedZOrder[j])>=0)
+						{
+							node=graph.SortedZOrder[j];
+							break;
+						}
+					}
+				}
+
+				string tip;
+				int left, right, top, bottom;
+				IDictionaryEnumerator enums;
+
+				if(node >=0)
+				{
+					// we've matched the mouse position to a node
+					overNode=true;
+					tip="ID: "+nodedata[node].Index+"\n\nName:\n "+nodedata[node].text;
+					if(tip!=B02AA)
+					{
+						B02AA=tip;
+						de.SetToolTip(pnlMain, B02AA);
+					}
+				}
+
+				if(!tn())
+				{
+					// in line layout look for a resize handle of a selected vertex under the mouse
+					if(laycur.NodesLayout==1 && node<0 && !tn())
+					{
+						enums=kr.GetEnumerator();
+						while(enums.MoveNext())
+						{
+							value=(int)enums.Value;
+							left=te(nodedata[value].PosX1);
+							right=te(nodedata[value].PosX2);
+							top=te(nodedata[value].PosY1);
+							bottom=te(nodedata[value].PosY2);
+							// Eight 6-pixel handles surround each selected vertex one pixel
+							// outside its box, numbered clockwise from the top-left corner (0) to
+							// the left middle (7).
+							if(tc(x, y, left-6-1, top-6-1, left-1, top)>=0)
+							{
+								kw=value;
+								kx=0;
+								break;
+							}
+							if(tc(x, y, (left+right-6)/2, top-6-1, (left+right+6)/2, top)>=0)
+							{
+								kw=value;
+								kx=1;
+								break;
+							}
+							if(tc(x, y, right+1, top-6-1, right+1+6, top)>=0)
+							{
+								kw=value;
+								kx=2;
+								break;
+							}
+							if(tc(x, y, right+1, (top+bottom-6)/2, right+6+1, (top+bottom+6)/2)>=0)
+							{
+								kw=value;
+								kx=3;
+								break;
+							}
+							if(tc(x, y, right+1, bottom+1, right+6+1, bottom+6+1)>=0)
+							{
+								kw=value;
+								kx=4;
+								break;
+							}
+							if(tc(x, y, (left+right-6)/2, bottom+1, (left+right+6)/2, bottom+6+1)>=0)
+							{
+								kw=value;
+								kx=5;
+								break;
+							}
+							if(tc(x, y, left-6-1, bottom+1, left-1, bottom+6+1)>=0)
+							{
+								kw=value;
+								kx=6;
+								break;
+							}
+							if(tc(x, y, left-6-1, (top+bottom-6)/2, left-1, (top+bottom+6)/2)>=0)
+							{
+								kw=value;
+								kx=7;
+								break;
+							}
+						}
+					}
+
+					// set the cursor for the handle under the mouse
+					if(kw<0)
+					{
+						pnlMain.Cursor=Cursors.Default;
+						kx=0;
+					}
+					else
+					{
+						switch(kx)
+						{
+							case 0:
+								pnlMain.Cursor=Cursors.SizeNWSE;
+								break;
+							case 1:
+								pnlMain.Cursor=Cursors.SizeNS;
+								break;
+							case 2:
+								pnlMain.Cursor=Cursors.SizeNESW;
+								break;
+							case 3:
+								pnlMain.Cursor=Cursors.SizeWE;
+								break;
+							case 4:
+								pnlMain.Cursor=Cursors.SizeNWSE;
+								break;
+							case 5:
+								pnlMain.Cursor=Cursors.SizeNS;
+								break;
+							case 6:
+								pnlMain.Cursor=Cursors.SizeNESW;
+								break;
+							case 7:
+								pnlMain.Cursor=Cursors.SizeWE;
+								break;
+						}
+					}
+				}
+			}
+			// the tooltip disappears when no node is being pointed at
+			if(de.Active!=overNode)
+			{
+				de.Active=overNode;
+				if(!overNode)
+					B02AA="";
+			}
+		}
+	}
+}

@@ -1,0 +1,823 @@
+using System;
+using System.Drawing;
+using System.Collections;
+using System.Windows.Forms;
+using Graph_Magics;
+using System.Management;
+using System.Collections.Generic;
+
+namespace Graph_Magics {
+    /// <summary>
+    /// Summary description for frmMain.
+    /// </summary>
+    public partial class frmMain : Form {
+
+        /// <summary>
+        /// for undo ops
+        /// </summary>
+        private void ss(int x, int y) {
+            int j;
+            int k;
+            switch (kv) {
+            // move
+            case 1:
+            ky = false;
+            // An undo step is recorded only when the mouse actually moved, so a plain click leaves
+            // no empty "Move" entry.
+            if (x - kz != 0 || y - la != 0) {
+                AddUndo(1, "Move");
+                // Only the mouse offset since the drag began is applied, converted from zoomed
+                // screen pixels back to graph units.
+                st(tf(x - kz), tf(y - la), 0, 0);
+            }
+            sl(true);
+            to(1, 1);
+            break;
+            // add vertice
+            case 2:
+            ky = false;
+            // This is checked before any undo entry is recorded, so a refused add leaves the undo
+            // history untouched.
+            if (graph.n + 1 > frmMain.graph.size) {
+                MessageBox.Show(this, "The graph already has the maximum number of allowed vertices", "Add vertex", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                break;
+            }
+            // Both drag corners are converted from zoomed screen pixels to graph units before the
+            // vertex is created.
+            tf(ref kz, ref la, ref x, ref y);
+            AddUndo(2, "Add Vertex");
+            SizeF sizeF = ll.MeasureString(General.SetNodeName(frmMain.graph), Font);
+            // With SizeToName set, the dragged size is ignored and the box is the measured name
+            // plus 10 units of padding on each axis.
+            if (!(!laycur.SizeToName)) {
+                j = graph.AddNode(kz, la, kz + (int)sizeF.Width + 10, la + (int)sizeF.Height + 10, laycur.NodesStyle, General.SetNodeName(frmMain.graph));
+            } else {
+                j = graph.AddNode(kz, la, x, y, laycur.NodesStyle, General.SetNodeName(frmMain.graph));
+            }
+            sb();
+            graph.nodes[j].TextW = (int)sizeF.Width;
+            graph.nodes[j].TextH = (int)sizeF.Height;
+            nodedata[j] = graph.nodes[j];
+            // The new vertex's box and style are copied into every layout, so switching layouts
+            // never finds it without a position.
+            for (k = 0; k < lays.Length; k++) {
+                lays[k].PosX1[j] = nodedata[j].PosX1;
+                lays[k].PosX2[j] = nodedata[j].PosX2;
+                lays[k].PosY1[j] = nodedata[j].PosY1;
+                lays[k].PosY2[j] = nodedata[j].PosY2;
+                lays[k].styles[j] = nodedata[j].style;
+            }
+            if (sk(j) != 0) {
+                sp(true);
+            }
+            // The new vertex is recorded in ks, and everything else is deselected before it is
+            // selected and made current.
+            ks.Add((object)j, (object)j);
+            sv();
+            su(j);
+            ry();
+            kp = j;
+            up();
+            to(1, 1);
+            break;
+            // resize shape
+            case 3:
+            int n = 0;
+            int o = 0;
+            int p = 0;
+            int q = 0;
+            AddUndo(1, "Resize");
+            j = tf(x - kz);
+            k = tf(y - la);
+            // Handles 0, 6 and 7 drag the left edge: X1 moves by j and the width changes by -j, so
+            // X2 stays put. For example, with kx = 0 and a drag of (-5, -3), X1 and Y1 drop by 5
+            // and 3 while X2 and Y2 are unchanged.
+            if (kx == 0 || kx == 6 || kx == 7) {
+                n = j;
+                p = -j;
+            } else if (kx != 1 && kx != 5) {
+                p = j;
+            }
+            // Handles 0, 1 and 2 drag the top edge, keeping Y2 fixed. Handles 4, 5 and 6 move only
+            // Y2. Handles 3 and 7 leave the height alone.
+            if (kx < 3) {
+                o = k;
+                q = -k;
+            } else if (kx != 7 && kx != 3) {
+                q = k;
+            }
+            // The deltas are in graph units and apply to every vertex in kr, not just the one
+            // under the handle.
+            st(n, o, p, q);
+            pnlMain.Cursor = Cursors.Default;
+            ky = false;
+            sl(true);
+            to(1, 1);
+            break;
+            // select
+            case 4:
+            // The previous rubber band is drawn once more only when lb holds a value above this
+            // sentinel.
+            if (lb > -2000000000) ua(kz, la, lb, lc, 1, 0, ll, true);
+            // The corners are sorted so that (kz, la) is the top-left and (x, y) the bottom-right,
+            // whichever way the user dragged.
+            if (x < kz) {
+                j = x;
+                x = kz;
+                kz = j;
+            }
+            if (y < la) {
+                j = y;
+                y = la;
+                la = j;
+            }
+            // k is 1 when a current vertex already exists. Otherwise the first vertex newly caught
+            // by the rectangle becomes current.
+            if (kp < 0) k = 0; else k = 1;
+            j = 0;
+            while (j < graph.n) {
+                // The rectangle is in zoomed coordinates, so vertex bounds are zoomed before the
+                // overlap test. Touching counts as inside.
+                if (kz <= te(nodedata[j].PosX2) && x >= te(nodedata[j].PosX1) && la <= te(nodedata[j].PosY2) && y >= te(nodedata[j].PosY1)) {
+                    // Vertices that are already selected are skipped, so su is never called twice
+                    // for the same vertex.
+                    if (kq[j] == 0) {
+                        su(j);
+                        if (k == 0) {
+                            k = 1;
+                            kp = j;
+                        }
+                    }
+                }
+                j++;
+            }
+            ry();
+            ky = false;
+            to(1, -1);
+            break;
+            default:
+            ky = false;
+            break;
+            }
+        }
+        /// <summary>
+        /// moves vertices
+        /// </summary>
+        private void st(int dx, int dy, int dw, int dh) {
+            int j;
+            int k;
+            int n;
+            int o;
+            IDictionaryEnumerator enumerator = kr.GetEnumerator();
+            while (enumerator.MoveNext()) {
+                j = (int)enumerator.Value;
+                nodedata[j].PosX1 = nodedata[j].PosX1 + dx;
+                nodedata[j].PosX2 = nodedata[j].PosX2 + dx + dw;
+                nodedata[j].PosY1 = nodedata[j].PosY1 + dy;
+                nodedata[j].PosY2 = nodedata[j].PosY2 + dy + dh;
+                // Styles 3 and 4 are kept square. The larger side, so, wins, and the corner
+                // opposite the dragged handle stays fixed. For example, a 40 x 20 box resized from
+                // handle 4 gets PosY2 = PosY1 + 40.
+                if (nodedata[j].style == 3 || nodedata[j].style == 4) {
+                    k = nodedata[j].PosX1;
+                    n = nodedata[j].PosX2;
+                    int r = nodedata[j].PosY1;
+                    int s = nodedata[j].PosY2;
+                    int so = Math.Max(Math.Abs(n - k), Math.Abs(s - r));
+                    switch (kx) {
+                    // resize from left-top
+                    case 0:
+                    // Sign keeps the edge on the same side of the anchor even when the box is
+                    // currently inverted.
+                    nodedata[j].PosY1 = s - so * Math.Sign(s - r);
+                    nodedata[j].PosX1 = n - so * Math.Sign(n - k);
+                    break;
+                    // resize from right-top
+                    case 2:
+                    nodedata[j].PosY1 = s - so * Math.Sign(s - r);
+                    nodedata[j].PosX2 = k + so * Math.Sign(n - k);
+                    break;
+                    // resize from right-bottom
+                    case 4:
+                    nodedata[j].PosY2 = r + so * Math.Sign(s - r);
+                    nodedata[j].PosX2 = k + so * Math.Sign(n - k);
+                    break;
+                    // resize from left-bottom
+                    case 6:
+                    nodedata[j].PosY2 = r + so * Math.Sign(s - r);
+                    nodedata[j].PosX1 = n - so * Math.Sign(n - k);
+                    break;
+                    // Side handles copy the dragged dimension onto the other one, so a width
+                    // change also sets the height.
+                    case 3:
+                    case 7:
+                    nodedata[j].PosY2 = r + Math.Abs(n - k);
+                    break;
+                    case 1:
+                    case 5:
+                    nodedata[j].PosX2 = k + Math.Abs(s - r);
+                    break;
+                    }
+                }
+                // Resizing past the opposite edge inverts the box. Swapping here keeps PosX1 <=
+                // PosX2 and PosY1 <= PosY2 for the hit tests and for drawing.
+                if (nodedata[j].PosX1 > nodedata[j].PosX2) {
+                    o = nodedata[j].PosX1;
+                    nodedata[j].PosX1 = nodedata[j].PosX2;
+                    nodedata[j].PosX2 = o;
+                }
+                if (nodedata[j].PosY1 > nodedata[j].PosY2) {
+                    o = nodedata[j].PosY1;
+                    nodedata[j].PosY1 = nodedata[j].PosY2;
+                    nodedata[j].PosY2 = o;
+                }
+            }
+        }
+
+        /// <summary>
+        /// select vertex
+        /// </summary>
+        private void su(int node) {
+            kq[node] = 1;
+            kr.Add((object)node, (object)node);
+            vr();
+        }
+
+        /// <summary>
+        /// select vertices in ArrayList
+        /// </summary>
+        private void su(ArrayList nodes) {
+            for (int j = 0; j < nodes.Count; j++) {
+                int k = (int)nodes[j];
+                kq[k] = 1;
+                kr.Add((object)k, (object)k);
+            }
+            ry();
+            vr();
+        }
+
+        /// <summary>
+        /// recovers selected vertices
+        /// </summary>
+        private void BFAAA() {
+            kr.Clear();
+            IDictionaryEnumerator enumerator = ks.GetEnumerator();
+            while (enumerator.MoveNext()) {
+                kq[(int)enumerator.Value] = 1;
+                kr.Add((object)(int)enumerator.Value, (object)(int)enumerator.Value);
+            }
+            ry();
+            vr();
+        }
+
+        /// <summary>
+        /// deselect vertex
+        /// </summary>
+        private void CFAA1(int node) {
+            kq[node] = 0;
+            kr.Remove((object)node);
+            vr();
+        }
+
+        /// <summary>
+        /// deselect all
+        /// </summary>
+        private void sv() {
+            Array.Clear(kq, 0, kq.Length);
+            kr.Clear();
+            ry();
+            vr();
+        }
+
+        /// <summary>
+        /// toggle selection
+        /// </summary>
+        private void sw(int node) {
+            // kq holds only 0 or 1, so 1 - value flips it. kr is updated to match, keeping both
+            // selection records in step.
+            kq[node] = (byte)(1 - kq[node]);
+            if (kq[node] != 0) {
+                kr.Add((object)node, (object)node);
+            } else {
+                kr.Remove((object)node);
+            }
+            vr();
+        }
+
+        /// <summary>
+        /// gets node box-container
+        /// </summary>
+        private void sx(out int x1, out int y1, out int x2, out int y2, int node) {
+            x1 = nodedata[node].PosX1;
+            y1 = nodedata[node].PosY1;
+            // While a longest-path algorithm is shown and tn() holds, the hit box follows the
+            // displayed text of tm(node) plus 10 units of padding instead of the stored box.
+            if (tn() && sy()) {
+                SizeF sizeF = ll.MeasureString(tm(node), lf);
+                x2 = x1 + (int)sizeF.Width + 10;
+                y2 = y1 + (int)sizeF.Height + 10;
+            } else {
+                x2 = nodedata[node].PosX2;
+                y2 = nodedata[node].PosY2;
+            }
+        }
+
+        /// <summary>
+        /// returns if vertices with longest paths has to be drawn
+        /// </summary>
+        private bool sy() {
+            switch (AlgoType) {
+            case 5:
+            case 6:
+            case 7:
+            return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// checks if point is in shape
+        /// </summary>
+        private int sz(int x, int y, int node) {
+            int j;
+            int k;
+            int i;
+            int l;
+            sx(out j, out k, out i, out l, node);
+            // The box is scaled to zoomed coordinates, so x and y must already be zoomed.
+            te(ref j, ref k, ref i, ref l);
+            switch (nodedata[node].style) {
+            case 1:
+            case 4:
+            return tc(x, y, j, k, i, l);
+            case 2:
+            return tb(x, y, j, k, i, l);
+            case 3:
+            return ta(x, y, j, k, i, l);
+            case 5:
+            return td(x, y, j, k, i, l);
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// returns touch with circle
+        /// </summary>
+        private int ta(int x, int y, int x1, int y1, int x2, int y2) {
+            // The box width is used as the diameter, so d1 is the diameter minus twice the
+            // distance from the centre: positive inside, zero on the circle.
+            double d1 = x2 - x1 - 2d * Math.Sqrt(Math.Pow(((double)(x2 + x1) / 2) - x, 2) + Math.Pow(((double)(y2 + y1) / 2) - y, 2));
+            if (d1 == 0) {
+                return 0;
+            } else if (d1 > 0) {
+                return 1;
+            } else {
+                return -1;
+            }
+        }
+
+        /// <summary>
+        /// returns touch with ellipse
+        /// </summary>
+        private int tb(int x, int y, int x1, int y1, int x2, int y2) {
+            // This is the normalised ellipse equation. The sum is below 1 inside, exactly 1 on the
+            // outline and above 1 outside. The midpoint uses integer division.
+            double s = Math.Pow((double)(x - (x1 + x2) / 2) * 2 / (x2 - x1), 2) + Math.Pow((double)(y - (y1 + y2) / 2) * 2 / (y2 - y1), 2);
+            if (s == 1) {
+                return 0;
+            } else if (s > 1) {
+                return -1;
+            } else {
+                return 1;
+            }
+
+        }
+
+        /// <summary>
+        /// returns touch with rectangle
+        /// </summary>
+        private int tc(int x, int y, int x1, int y1, int x2, int y2) {
+            // Strict comparisons mean inside. Points on an edge that lie within the opposite span
+            // count as border, returning 0.
+            if (x > x1 && x < x2 && y > y1 && y < y2) {
+                return 1;
+            } else if ((x == x1 || x == x2) && (y >= y1 && y <= y2) || (y == y1 || y == y2) && x >= x1 && x <= x2) {
+                return 0;
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// returns touch with diamond
+        /// </summary>
+        private int td(int x, int y, int x1, int y1, int x2, int y2) {
+            if (x >= x1 && x <= x2 && y >= y1 && y <= y2) {
+                // A box with zero height or width collapses the diamond to a line, and every point
+                // within the box is treated as border.
+                if (y1 == y2 || x1 == x2) {
+                    return 0;
+                }
+                int k = (y1 + y2) / 2;
+                int j = (x1 + x2) / 2;
+                // i is how far the diamond's left and right edges are pulled in at row y, growing
+                // linearly away from the middle row. For a box 0..20 x 0..10, i is 0 at y = 5 and
+                // 10 at y = 10, so only x = 10 is left there.
+                int i = (int)((double)(j - x1) / (double)(y2 - k) * Math.Abs(y - k));
+                if (x == i + x1 || x == x2 - i) {
+                    return 0;
+                }
+                if (x > i + x1 && x < x2 - i) {
+                    return 1;
+                }
+            }
+            return -1;
+        }
+
+
+        /// <summary>
+        /// converts rectangle coordinates
+        /// </summary>
+        private void te(Rectangle[] rects) {
+
+            for (int j = 0; j < rects.Length; j++) {
+                rects[j] = new Rectangle((int)(rects[j].Left * laycur.zoom), (int)(rects[j].Top * laycur.zoom), (int)(rects[j].Width * laycur.zoom), (int)(rects[j].Height * laycur.zoom));
+            }
+
+        }
+
+        /// <summary>
+        /// converts rectangles coordinates
+        /// </summary>
+        private void te(ref int x1, ref int y1, ref int x2, ref int y2) {
+            x1 = (int)(x1 * laycur.zoom);
+            y1 = (int)(y1 * laycur.zoom);
+            x2 = (int)(x2 * laycur.zoom);
+            y2 = (int)(y2 * laycur.zoom);
+        }
+
+
+        /// <summary>
+        /// converts position to zoom
+        /// </summary>
+        private void te(ref int x, ref int y) {
+            x = (int)(x * laycur.zoom);
+            y = (int)(y * laycur.zoom);
+        }
+
+        /// <summary>
+        /// converts position to zoom
+        /// </summary>
+        private int te(int value) {
+            return (int)(value * laycur.zoom);
+        }
+
+        private int te(double value) {
+            return (int)(value * laycur.zoom);
+        }
+
+
+        /// <summary>
+        /// converts points coordinates
+        /// </summary>
+        private void te(ref Point[] points) {
+            for (int j = 0; j < points.Length; j++) {
+                points[j].X = (int)(points[j].X * laycur.zoom);
+                points[j].Y = (int)(points[j].Y * laycur.zoom);
+            }
+        }
+
+        /// <summary>
+        /// converts point from zoom coordinates
+        /// </summary>
+        private void tf(ref int x, ref int y) {
+            x = (int)(x / laycur.zoom);
+            y = (int)(y / laycur.zoom);
+        }
+
+        /// <summary>
+        /// converts rectangle from zoom coordinates
+        /// </summary>
+        private void tf(ref int x1, ref int y1, ref int x2, ref int y2) {
+            x1 = (int)(x1 / laycur.zoom);
+            y1 = (int)(y1 / laycur.zoom);
+            x2 = (int)(x2 / laycur.zoom);
+            y2 = (int)(y2 / laycur.zoom);
+        }
+
+        /// <summary>
+        /// converts int from zoom
+        /// </summary>
+        private int tf(double value) {
+            return (int)(value / laycur.zoom);
+        }
+    	
+
+        /// <summary>
+        /// draws node with custom border
+        /// </summary>
+        private void tg(int node, Graphics g, int state, string text) {
+            int j;
+            int k;
+            int i;
+            int l;
+            // An empty text means drawing the stored box. Otherwise the box is sized to the given
+            // text plus 10, anchored at the vertex's top-left corner.
+            if (text.Length == 0) {
+                text = nodedata[node].text;
+                if (nodedata[node].PosX1 < nodedata[node].PosX2) {
+                    j = nodedata[node].PosX1;
+                    i = nodedata[node].PosX2 - j;
+                } else {
+                    j = nodedata[node].PosX2;
+                    i = nodedata[node].PosX1 - j;
+                }
+                if (nodedata[node].PosY1 < nodedata[node].PosY2) {
+                    k = nodedata[node].PosY1;
+                    l = nodedata[node].PosY2 - k;
+                } else {
+                    k = nodedata[node].PosY2;
+                    l = nodedata[node].PosY1 - k;
+                }
+            } else {
+                SizeF sizeF = ll.MeasureString(text, lf);
+                i = (int)Math.Round(sizeF.Width) + 10;
+                l = (int)Math.Round(sizeF.Height) + 10;
+                j = nodedata[node].PosX1 < nodedata[node].PosX2 ? nodedata[node].PosX1 : nodedata[node].PosX2;
+                k = nodedata[node].PosY1 < nodedata[node].PosY2 ? nodedata[node].PosY1 : nodedata[node].PosY2;
+            }
+            // Width and height are scaled too, which is valid because zooming is a pure scale.
+            // Scroll is subtracted afterwards, in screen pixels.
+            te(ref j, ref k, ref i, ref l);
+            j -= laycur.scrollx;
+            k -= laycur.scrolly;
+            // With C02A1 set, boxes fully outside the panel are skipped before any GDI objects are
+            // created.
+            if (C02A1 && (j + i < 0 || j > pnlMain.Width || k + l < 0 || k > pnlMain.Height)) {
+                return;
+            }
+            StringFormat stringFormat = new StringFormat();
+            SolidBrush solidBrush = new SolidBrush(Color.Black);
+            SolidBrush solidBrush2 = new SolidBrush(Color.Black);
+            Pen pen = new Pen(Color.Black);
+            Pen pen2 = new Pen(Color.LightGray);
+            Pen pen3 = new Pen(Color.Black);
+            g.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
+            switch (state) {
+            // normal
+            case 1:
+            solidBrush.Color = frmMain.PrefGUI.NodeColor;
+            solidBrush2.Color = Color.Black;
+            if (graph.StartNode == node || graph.EndNode == node) {
+                pen3.Width = 2;
+                pen3.Color = graph.StartNode == node ? Color.Red : Color.Blue;
+                pen.Color = pen3.Color;
+            } else {
+                pen3.Color = General.SetBrightness(solidBrush.Color, 0.75);
+            }
+            break;
+            // selected
+            case 10000:
+            solidBrush.Color = Color.DarkRed;
+            solidBrush2.Color = Color.White;
+            pen3.Color = Color.FromArgb(100, 0, 0);
+            break;
+            // current
+            case 10001:
+            solidBrush.Color = Color.Red;
+            solidBrush2.Color = Color.White;
+            pen3.Color = Color.FromArgb(210, 0, 0);
+            break;
+            // old position
+            case 10002:
+            solidBrush.Color = Color.Blue;
+            solidBrush2.Color = Color.White;
+            pen3.Color = Color.FromArgb(0, 0, 210);
+            break;
+            // ghost deselected
+            case 20000:
+            solidBrush.Color = Color.FromArgb(245, 245, 245);
+            solidBrush2.Color = Color.Gray;
+            pen3.Color = Color.LightGray;
+            break;
+            // ghost selected
+            case 20001:
+            solidBrush.Color = Color.White;
+            solidBrush2.Color = Color.Gray;
+            pen3.Color = Color.LightGray;
+            break;
+            // greedy paths
+            default:
+            // Path ranks map linearly onto shades of red: state 2 gives 75, and state nrez + 2
+            // gives 255. With nrez = 4, state 4 gives 75 + 90 = 165.
+            solidBrush.Color = Color.FromArgb(75 + 180 * (state - 2) / graph.nrez, 0, 0);
+            pen3.Color = Color.FromArgb(75 + 180 * (state - 2) / graph.nrez, 0, 0);
+            solidBrush2.Color = Color.White;
+            break;
+            }
+            switch (nodedata[node].style) {
+            case 1:
+            case 4:
+            // The fill is shrunk by 1 so that the outline drawn with pen falls on the box's last
+            // pixel. The light-grey frame is drawn one pixel outside and pen3 one pixel inside.
+            g.FillRectangle(solidBrush, j, k, i - 1, l - 1);
+            g.DrawLine(pen2, j, k - 1, j + i - 1, k - 1);
+            g.DrawLine(pen2, j, k + l, j + i - 1, k + l);
+            g.DrawLine(pen2, j - 1, k, j - 1, k + l - 1);
+            g.DrawLine(pen2, j + i, k, j + i, k + l - 1);
+            g.DrawLine(pen3, j + 1, k + 1, j + i - 2, k + 1);
+            g.DrawLine(pen3, j + 1, k + l - 2, j + i - 2, k + l - 2);
+            g.DrawLine(pen3, j + 1, k + 1, j + 1, k + l - 2);
+            g.DrawLine(pen3, j + i - 2, k + 1, j + i - 2, k + l - 2);
+            g.DrawRectangle(pen, j, k, i - 1, l - 1);
+            break;
+            case 2:
+            case 3:
+            g.FillEllipse(solidBrush, j, k, i - 1, l - 1);
+            pen2.Width = 2;
+            g.DrawEllipse(pen2, j, k, i - 1, l - 1);
+            // Four offset ellipses thicken the inner border to about two pixels.
+            g.DrawEllipse(pen3, j, k, i - 2, l - 2);
+            g.DrawEllipse(pen3, j + 1, k, i - 2, l - 2);
+            g.DrawEllipse(pen3, j, k + 1, i - 2, l - 2);
+            g.DrawEllipse(pen3, j + 1, k + 1, i - 2, l - 2);
+            g.DrawEllipse(pen, j, k, i - 1, l - 1);
+            break;
+            case 5:
+            Point[] point4 = new Point[] { new Point(j, k + l / 2), new Point(j + i / 2, k), new Point(j + i, k + l / 2), new Point(j + i / 2, k + l) };
+            Point[] point5 = new Point[] { new Point(j + 1, k + l / 2), new Point(j + i / 2, k + 1), new Point(j + i - 1, k + l / 2), new Point(j + i / 2, k + l - 1) };
+            g.FillPolygon(solidBrush, point4);
+            pen2.Width = 2;
+            g.DrawPolygon(pen2, point4);
+            pen3.Width = 2;
+            g.DrawPolygon(pen3, point5);
+            g.DrawPolygon(pen, point4);
+            break;
+            }
+            stringFormat.Alignment = StringAlignment.Center;
+            stringFormat.LineAlignment = StringAlignment.Center;
+            g.DrawString(text, lf, solidBrush2, new Rectangle(new Point(j, k), new Size(i, l)), stringFormat);
+        }
+
+        /// <summary>
+        /// draws edge with state given in state and type given in edgeType between vertices source and target
+        /// </summary>
+        private void th(int source, int target, int state, int edgeType, bool labels, Graphics g, string sourceText, string targetText) {
+            int j, k, i, l, q;
+            double r;
+            ti(source, target, out j, out k, out i, out l, out r, sourceText, targetText);
+            Pen pen;
+            SolidBrush solidBrush;
+            if (!labels) {
+                pen = new Pen(Color.FromArgb(0, 50, 0));
+                solidBrush = new SolidBrush(Color.FromArgb(0, 150, 0));
+                switch (state) {
+                // normal edge
+                case 1:
+                pen.Width = 1f;
+                pen.Color = frmMain.PrefGUI.EdgeColor;
+                solidBrush.Color = General.SetBrightness(frmMain.PrefGUI.EdgeColor, 1.5);
+                break;
+                // NO edge
+                case 10000:
+                pen.Width = 2f;
+                pen.Color = Color.Gray;
+                solidBrush.Color = Color.Gray;
+                break;
+                // selected
+                case 10001:
+                pen.Width = 3f;
+                pen.Color = Color.Red;
+                solidBrush.Color = Color.FromArgb(255, 50, 50);
+                break;
+                // original pos
+                case 10002:
+                pen.Width = 1f;
+                pen.Color = Color.Gray;
+                solidBrush.Color = Color.FromArgb(230, 230, 230);
+                break;
+                // greedy paths
+                default:
+                pen.Width = 2;
+                // Edge path ranks use the same 75 to 255 red ramp, scaled by mrez2.
+                pen.Color = Color.FromArgb(75 + 180 * (state - 2) / graph.mrez2, 0, 0);
+                solidBrush.Color = Color.FromArgb(75 + 180 * (state - 2) / graph.mrez2, 0, 0);
+                break;
+                }
+                // The endpoints from ti are in graph units, so they are zoomed and then shifted by
+                // the scroll offset.
+                te(ref j, ref k, ref i, ref l);
+                j -= laycur.scrollx;
+                i -= laycur.scrollx;
+                k -= laycur.scrolly;
+                l -= laycur.scrolly;
+
+                if (source != target) {
+                    Point point = new Point(j, k);
+                    Point point2 = new Point(i, l);
+                    Point point3 = Point.Empty;
+
+                    // Types 0 to 2 are straight lines. Type 3 and above is a curve bent through
+                    // the point returned by tj.
+                    if (edgeType < 3) {
+                        g.DrawLine(pen, point, point2);
+                    } else {
+                        point3 = tj(point, point2);
+                        g.DrawCurve(pen, new Point[] { point, point3, point2 });
+                    }
+
+                    // For types 1 and 3 the endpoints are swapped, so the arrowhead, always drawn
+                    // at (j, k), lands on the target end. Type 2 keeps it at the source end.
+                    if (edgeType == 1 || edgeType == 3) {
+                        q = j;
+                        j = i;
+                        i = q;
+                        q = k;
+                        k = l;
+                        l = q;
+                    }
+                    // For a curve, the arrow follows the chord from the bend point, and the slope
+                    // is recomputed. The y difference is reversed because screen y grows downward.
+                    if (edgeType == 3) {
+                        i = point3.X;
+                        l = point3.Y;
+                        r = i - j != 0 ? (double)(l - k) / (double)(j - i) : 0;
+                    }
+                    if (edgeType > 0) {
+                        pen.Width = 1;
+                        // Atan gives only -90 to 90 degrees, so the branches below add pi when the
+                        // edge points left and use plus or minus pi/2 when it is vertical.
+                        double d1 = Math.Atan(r);
+                        double d2;
+                        if (i > j) {
+                            d2 = d1;
+                        } else if (j == i) {
+                            d2 = Math.PI / 2 * (k >= l ? 1 : -1);
+                        } else {
+                            d2 = Math.PI + d1;
+                        }
+                        // The arrowhead is a triangle at the tip, with two sides 10 zoomed units
+                        // long at plus and minus 30 degrees from the edge direction. Sin is
+                        // subtracted because screen y points down.
+                        Point[] point4 = new Point[]{new Point(j, k), new Point(j + (int)(te(10) * Math.Cos(d2 + Math.PI / 6)), k - (int)(te(10) * Math.Sin(d2 + Math.PI / 6))), new Point(j + (int)(te(10) * Math.Cos(d2 - (Math.PI / 6))), k - (int)(te(10) * Math.Sin(d2 - (Math.PI / 6))))};
+                        g.FillPolygon(solidBrush, point4);
+                        g.DrawPolygon(pen, point4);
+                    }
+                } else {
+                    pen.Width = 1f;
+                    // A self-loop is a circle of diameter B50AA starting at the vertex point. Its
+                    // arrow is placed on the circle using the BE1AA and ki offsets.
+                    g.DrawEllipse(pen, j, k, te(B50AA), te(B50AA));
+                    j += te(B50AA / 2d * (1d - BE1AA));
+                    k += te(B50AA / 2d * (1d + ki));
+                    double d1 = Math.Atan(r);
+                    double d2 = Math.PI + d1;
+                    Point[] point4 = new Point[]{new Point(j, k), new Point(j + (int)(te(10) * Math.Cos(d2 + (Math.PI / 6))), k - (int)(te(10) * Math.Sin(d2 + (Math.PI / 6)))), new Point(j + (int)(te(10) * Math.Cos(d2 - (Math.PI / 6))), k - (int)(te(10) * Math.Sin(d2 - (Math.PI / 6))))};
+                    g.FillPolygon(solidBrush, point4);
+                    g.DrawPolygon(pen, point4);
+                }
+            } else {
+                // CHAA1 returns three label boxes. An empty rectangle means that label is not
+                // shown and is skipped.
+                Rectangle[] rectangle = CHAA1(source, target, g, j, k, i, l);
+                SolidBrush[] solidBrushAr = new[]{new SolidBrush(Color.FromArgb(0, 200, 0)), new SolidBrush(Color.FromArgb(0, 200, 200)), new SolidBrush(Color.FromArgb(200, 200, 0))};
+                // Any state above 1 gives the weight label a salmon fill. Only 10001 and 20000
+                // also turn the label borders grey.
+                if (state > 1) {
+                    solidBrushAr[0].Color = Color.LightSalmon;
+                }
+                bool flag = false;
+                switch (state) {
+                case 10001:
+                solidBrushAr[0].Color = Color.LightSalmon;
+                flag = true;
+                break;
+                case 20000:
+                solidBrushAr[0].Color = Color.Honeydew;
+                flag = true;
+                break;
+                }
+                Pen[] pen2 = new[]{new Pen(flag ? Color.Gray : General.SetBrightness(solidBrushAr[0].Color, 1.15)), new Pen(flag ? Color.Gray : General.SetBrightness(solidBrushAr[1].Color, 1.15)), new Pen(flag ? Color.Gray : General.SetBrightness(solidBrushAr[2].Color, 1.15))};
+                // The first label shows dist[source, target], the second the text from tk, and the
+                // third is always blank.
+                string[] textAr = new[]{rectangle[0].IsEmpty ? "" : graph.dist[source, target].ToString(), rectangle[1].IsEmpty ? "" : tk(source, target), ""};
+                q = 0;
+                while (q < 3) {
+                    if (!rectangle[q].IsEmpty) {
+                        switch (frmMain.PrefGUI.EdgesStyle) {
+                        case 1:
+                        g.FillRectangle(solidBrushAr[q], rectangle[q].X, rectangle[q].Y, rectangle[q].Width, rectangle[q].Height);
+                        g.DrawRectangle(pen2[q], rectangle[q].X, rectangle[q].Y, rectangle[q].Width, rectangle[q].Height);
+                        break;
+                        case 2:
+                        g.FillEllipse(solidBrushAr[q], rectangle[q].X, rectangle[q].Y, rectangle[q].Width, rectangle[q].Height);
+                        g.DrawEllipse(pen2[q], rectangle[q].X, rectangle[q].Y, rectangle[q].Width, rectangle[q].Height);
+                        break;
+                        }
+                        g.DrawString(textAr[q], ld, Brushes.Black, rectangle[q].X + 2, rectangle[q].Y + 2);
+                    }
+                    q++;
+                }
+            }
+        }
+    }
+}

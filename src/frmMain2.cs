@@ -1,0 +1,1100 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Drawing;
+using System.Collections;
+using System.Windows.Forms;
+using System.Resources;
+using Microsoft.Win32;
+using Math=System.Math;
+
+namespace Graph_Magics
+{
+	public partial class frmMain : System.Windows.Forms.Form
+	{
+        [StructLayout(LayoutKind.Sequential)] public class RECT
+        {
+            public int left, top, right, bottom;
+			
+            public RECT(int left, int top, int right, int bottom)
+            {
+                this.left = left;
+                this.top = top;
+                this.right = right;
+                this.bottom = bottom;
+            }
+        }
+
+		public static uint HKEY_CLASSES_ROOT   = 0x80000000;
+		public static uint HKEY_CURRENT_USER   = 0x80000001;
+		public static uint HKEY_LOCAL_MACHINE  = 0x80000002;
+		public static uint HKEY_USERS          = 0x80000003;
+		public static uint HKEY_CURRENT_CONFIG = 0x80000005;
+
+		public static Color DefBackColor = Color.White;
+		public static Color DefNodeColor = Color.FromArgb(200, 200, 255);
+		public static Color DefEdgeColor = Color.FromArgb(0, 100, 0);
+
+		public static string RNume = "";
+		public static int    RData = -1;
+
+		public static lay_data[] lays = new lay_data[3];
+
+		static public Graph graph = new Graph(1000);
+		public static Graph.node_struct[] nodedata = new Graph.node_struct[1000];
+
+
+		/// <summary>
+		/// Recursive tree layout. It places node, then spreads its unvisited neighbours (excluding
+		/// the parent p) left to right, centred below it. sizes[i] is the subtree width in columns.
+		/// For example, with sizes 1 and 3, half runs from -(sizes[node]-1)/2 and advances past
+		/// each child, so each child sits at the middle of its own span. width collects the
+		/// rightmost X reached.
+		/// </summary>
+		private void LayoutSubtree(int[] nodes, short[] sizes, short[] vised, short[] wise, 
+			int node, int p, int nx, int ny, int rd, ref int width)
+		{
+			int Y, i;
+			float half;
+
+			wise[node] = 1;
+
+			nodedata[nodes[node]].PosX1 = nx;
+			nodedata[nodes[node]].PosX2 = nx + nodedata[nodes[node]].TextW + 10;
+			nodedata[nodes[node]].PosY1 = ny;
+			nodedata[nodes[node]].PosY2 = ny + nodedata[nodes[node]].TextH + 10;
+			width = Math.Max(nodedata[nodes[node]].PosX2, width);
+
+			nx += nodedata[nodes[node]].TextW/2 + 5;
+			Y = nodes.Length;
+
+			// vised below 0 gives no centring offset, so the children start directly under the
+			// node.
+			if(vised[node] >= 0)
+				half = -(sizes[node]-1)/(float)2;
+			else
+				half = 0;
+
+			for(i=0; i<Y; i++)
+			{
+				if (wise[i] == 0 && i != p && i != node && 
+					(graph.map[nodes[node], nodes[i]] != 0 ||
+					graph.map[nodes[i], nodes[node]] != 0))
+				{
+					half += sizes[i]/2;
+					LayoutSubtree(nodes, sizes, vised, wise, i, node, 
+						nx + (int)(half * PrefGUI.ColHSpace) - 5 - nodedata[nodes[i]].TextW/2,
+						ny + PrefGUI.ColVSpace - nodedata[nodes[i]].TextH/2 - 10, rd - 1, ref width);
+					half += sizes[i] - sizes[i]/2 + 0.5f;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Lays out the tree rooted at node first, then each component not yet written, side by
+		/// side to its right. While a file is being read, the rooted pass is skipped, and nx comes
+		/// from ue().
+		/// </summary>
+		private void ArrangeTree(int[] nodes, int node, bool fast)
+		{
+			if(nodes.Length <= 0)
+				return;
+
+			short[] visit,  vis,   written, wri;
+			int nx, ny, wid, depth = 0, i;
+
+			visit   = new short[nodes.Length];
+			vis     = new short[nodes.Length];
+			written = new short[nodes.Length];
+			wri     = new short[nodes.Length];
+
+			if(!reading_in_progress)
+			{
+				uh(nodes, visit, vis, written, node, -1, 0, ref depth);
+				mo = node;
+			}
+
+			if(fast)
+			{
+				ny = PrefGUI.ColVSpace;
+				if(reading_in_progress) nx = ue();
+				else nx = pnlMain.Width/2 - nodedata[nodes[node]].TextW/2 - 5;
+			}
+			else
+			{
+				nx = nodedata[nodes[node]].PosX1;
+				ny = nodedata[nodes[node]].PosY1;
+			}
+
+			wid = nx;
+			if(!reading_in_progress)
+			{
+				LayoutSubtree(nodes, visit, vis, wri, node, -1, nx, ny, depth, ref wid);
+				nx = wid + PrefGUI.ColHSpace;
+			}
+			
+			for(i=0; i<nodes.Length; i++)
+			{
+				if (written[i] == 0)
+				{
+					depth = 0;
+					uh(nodes, visit, vis, wri, i, -1, 0, ref depth);
+					// Shifts right by half the component's width in columns, rounded, so its root
+					// is centred over its subtree.
+					nx += (int)(((visit[i]*PrefGUI.ColHSpace)+0.5)/2);
+					LayoutSubtree(nodes, visit, vis, written, i, -1, 
+						nx - 5 - nodedata[nodes[i]].TextW/2,
+						ny, depth, ref wid);
+					nx = wid + PrefGUI.ColHSpace;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Places the nodes row by row, nr per row (PrefGUI.ColsNr when nr &lt;= 0). In non-fast
+		/// mode the grid starts at the top-left of the nodes' current positions. nodes must not be
+		/// empty in that mode, because nodes[0] is read.
+		/// </summary>
+		private void ArrangeGrid(int[] nodes, int nr, bool fast)
+		{
+			int x, y, i, j, c;
+
+			int SomeCount = nodes.Length;
+
+			if(fast)
+			{
+				x = PrefGUI.ColVSpace;
+				y = PrefGUI.ColHSpace;
+			}
+			else
+			{
+				x = nodedata[nodes[0]].PosX1;
+				y = nodedata[nodes[0]].PosY1;
+
+				for(i=1; i < SomeCount; i++)
+				{
+					j = nodes[i];
+					x = Math.Min(x, nodedata[j].PosX1);
+					y = Math.Min(y, nodedata[j].PosY1);
+				}
+			}
+
+			i = j = 0;
+
+			if(nr <= 0)
+				nr = PrefGUI.ColsNr;
+
+			while (j < SomeCount)
+			{
+				for (c = 0; c < nr; c++)
+				{
+					int k = nodes[j];
+					nodedata[k].style = 1;
+					nodedata[k].PosX1 = x + (c * (PrefGUI.ColWidth  + PrefGUI.ColHSpace));
+					nodedata[k].PosX2 = nodedata[k].PosX1 + PrefGUI.ColWidth;
+					nodedata[k].PosY1 = y + (i * (PrefGUI.ColHeight + PrefGUI.ColVSpace));
+					nodedata[k].PosY2 = nodedata[k].PosY1 + PrefGUI.ColHeight;
+
+					// Stops mid-row when the nodes run out. The last row may be partial.
+					if(++j >= SomeCount)
+						break;
+				}
+				i++;
+			}
+		}
+
+		private void StoreLayout(int l, Graph.node_struct[] nd)
+		{
+			for (int i = 0; i < nd.Length; i++)
+			{
+				lays[l].PosX1[i] = nd[i].PosX1;
+				lays[l].PosX2[i] = nd[i].PosX2;
+				lays[l].PosY1[i] = nd[i].PosY1;
+				lays[l].PosY2[i] = nd[i].PosY2;
+				lays[l].styles[i] = nd[i].style;
+			}
+		}
+
+		private void StoreCurrentLayout()
+		{
+			StoreLayout(CurrentLayout, nodedata);
+		}
+
+		/// <summary>
+		/// Saves the current positions into the current slot before switching when saveit is set.
+		/// Otherwise the edits made since the last store are lost. Only the first graph.n entries
+		/// are restored.
+		/// </summary>
+		private void LoadLayout(int l, bool saveit)
+		{
+			if(saveit)
+			{
+				StoreCurrentLayout();
+				lays[CurrentLayout] = laycur;
+			}
+		
+			CurrentLayout = l;
+			laycur = lays[CurrentLayout];
+
+			for(int i=0; i<graph.n; i++)
+			{
+				nodedata[i].PosX1 = laycur.PosX1[i];
+				nodedata[i].PosX2 = laycur.PosX2[i];
+				nodedata[i].PosY1 = laycur.PosY1[i];
+				nodedata[i].PosY2 = laycur.PosY2[i];
+				nodedata[i].style = laycur.styles[i];
+			}
+		    
+			nz(laycur.zoom);
+			qr();
+
+			gu.Pushed = gy.Checked = uc();
+			gw.Pushed = gz.Checked = B00AA();
+			gx.Pushed = ha.Checked = C00A1();
+
+			SetNodesLayout(laycur.NodesLayout, false);
+			SetNodesStyle(laycur.NodesStyle);
+
+			// The kk..kn state is cleared before redrawing with the new layout.
+			kk = 0;
+			kl = 0;
+			km = 0;
+			kn = 0;
+			sl(true);
+			to(1, 1);
+		}
+
+		private void SetNodesLayout(int l, bool saveit)
+		{
+			laycur.NodesLayout = l;
+			
+			CC0A1.Checked = l == 1;
+			cm.Checked    = l == 2;
+			du.Checked    = l == 3;
+			em.Checked    = l == 4;
+			BC0AA.Checked = l == 5; 
+
+			switch (l)
+			{
+			    case 1: 
+					et.Text = "Nodes Layout: FREE"; 
+					break;
+			    case 2: 
+					et.Text = "Nodes Layout: CIRCLE";
+					break;
+			    case 3: 
+					et.Text = "Nodes Layout: BIPARTITE"; 
+					break;
+			    case 4: 
+					et.Text = "Nodes Layout: TREE"; 
+					break;
+			    case 5: 
+					et.Text = "Nodes Layout: GRID"; 
+					break;
+			}
+
+			if(saveit && graph.n > 0 && Visible)
+				AddUndo(1, "Change Nodes Layout");
+
+			ba.Pushed = true;
+			C1AA1(ba, new ToolBarButtonClickEventArgs(ba));
+		}
+
+		private void SetNodesStyle(int NodeStyl)
+		{
+			laycur.NodesStyle = NodeStyl;
+			
+			bl.Checked = NodeStyl == 1;
+			bn.Checked = NodeStyl == 2;
+			bm.Checked = NodeStyl == 3;
+			iy.Checked = NodeStyl == 4;
+			iz.Checked = NodeStyl == 5;	
+		}
+
+		private void SelectLayout(int l, bool saveit)
+		{
+			if (l == CurrentLayout)
+                return;
+		
+			ch.Checked = (l == 0);
+			ci.Checked = (l == 1);
+			cj.Checked = (l == 2);
+			es.Text = "Graph Layout: NR. " + (l+1);
+			LoadLayout(l, saveit);
+		}
+
+		private void RefreshMatrices()
+		{
+			if(!nw()) return;
+
+			matrix_changed = false;
+			FillDistanceTables();
+			FillCapacityTables();
+			if (graph.n > 0)
+				jm.SelectedIndex = 0;
+		}
+
+		private void AlignMatrixLabel(object sender, EventArgs e)
+		{
+			kc.Location = new Point(kd.Right + 5, kd.Top);
+		}
+
+		/// <summary>
+		/// map 0 means no edge. A positive map value shows the stored value, and -1 shows it
+		/// negated to mark the reverse direction. Any other negative value shows empty.
+		/// </summary>
+		private string DistanceText(int x, int y)
+		{
+			if (graph.map[x, y] == 0)
+				return (fu.Checked) ? "0" : "";
+			if (graph.map[x, y] > 0)
+				return (graph.dist[x, y].ToString());
+			if (graph.map[x, y] == -1)
+				return ((-graph.dist[x, y]).ToString());
+
+			return "";
+		}
+
+		private string CapacityText(int x, int y)
+		{
+			if (graph.map[x, y] == 0)
+				return "";
+			if (graph.map[x, y] > 0)
+				return (graph.cap[x, y].ToString());
+			if (graph.map[x, y] == -1)
+				return ((-graph.cap[x, y]).ToString());
+
+			return "";
+		}
+
+		private void FillDistanceTables()
+		{
+			if (!nw())
+				return;
+
+			CB1A1.Visible = false;
+
+			int N = graph.n;
+
+			InitTableColumns(jf);
+			InitTableColumns(ji);
+
+			jm.Items.Clear();
+			jk.Items.Clear();
+
+			for (int i = 0; i < N; i++)
+			{
+				jm.Items.Add(nodedata[i].text);
+				jk.Items.Add(graph.nodes[i].Index);
+
+				ArrayList kings = new ArrayList(N + 3);
+				kings.Add((i + 1).ToString());
+				kings.Add(graph.nodes[i].Index.ToString());
+				kings.Add(nodedata[i].text);
+
+				for (int j = 0; j < N; j++)
+					kings.Add(DistanceText(i, j));
+
+				jf.Rows.Add(kings, i%2 == 1 ? Color.FromArgb(235,235,230) : Color.White);
+			}
+
+			jf.Update();
+		}
+
+		private void FillCapacityTables()
+		{
+			if (!nw())
+				return;
+
+			CB1A1.Visible = false;
+
+			int N = graph.n;
+
+			InitTableColumns(jq);
+			InitTableColumns(jt);
+			
+			jx.Items.Clear();
+			jv.Items.Clear();
+			B12AA = -1;
+
+			for (int i = 0; i < N; i++)
+			{
+				jx.Items.Add(nodedata[i].text);
+				jv.Items.Add(graph.nodes[i].Index);
+
+				ArrayList kings = new ArrayList(N + 3);
+				kings.Add((i + 1).ToString());
+				kings.Add(graph.nodes[i].Index.ToString());
+				kings.Add(nodedata[i].text);
+
+				for (int j = 0; j < N; j++)
+					kings.Add(CapacityText(i, j));
+
+				jq.Rows.Add(kings, i%2 == 1 ? Color.FromArgb(235,235,230) : Color.White);
+			}
+
+			jq.Update();
+		}
+
+		private void RefreshMatrixTables()
+		{
+			RefreshMatrices();
+		}
+
+		private void InitTableColumns(DataTableView tab)
+		{
+			tab.Clear();
+
+			tab.Columns.Add("Nr", 40, StringAlignment.Near);
+			tab.Columns.Add("ID", 40, StringAlignment.Center);
+			tab.Columns.Add("Name", 100, StringAlignment.Center);
+			tab.MarginCols = 3;
+
+			for (int i = 1; i <= graph.n; i++)
+				tab.Columns.Add(kg.Checked ? graph.nodes[i-1].text : i.ToString(), 50, StringAlignment.Center);
+		}
+
+		/// <summary>
+		/// The first three columns are Nr, ID and Name, so matrix column j sits at table column
+		/// j+3.
+		/// </summary>
+		private void UpdateMatrixCells(int x, int y)
+		{
+			if (x < 0 || y < 0 || x >= graph.n || y >= graph.n || !nw())
+				return;
+
+			jf.Rows[x][y+3] = DistanceText(x, y);
+			jq.Rows[x][y+3] = CapacityText(x, y);
+			jf.Rows[y][x+3] = DistanceText(y, x);
+			jq.Rows[y][x+3] = CapacityText(y, x);
+
+			int n = jm.SelectedIndex;
+
+			if (n == x)
+				ji.Rows[0][y+3] = DistanceText(x, y);
+			else if (n == y)
+				ji.Rows[0][x+3] = DistanceText(y, x);
+
+			n = jx.SelectedIndex;
+
+			if (n == x)
+				jt.Rows[0][y+3] = CapacityText(x, y);
+			else if (n == y)
+				jt.Rows[0][x+3] = CapacityText(y, x);
+
+			jf.Update();
+			ji.Update();
+			jq.Update();
+			jt.Update();
+		}
+
+		private void UpdateMatrixCells()
+		{
+			if (nw())
+			{
+				int x, y;
+				int N = graph.n;
+
+				for (x = 0; x < N; x++)
+					for (y = 0; y < N; y++)
+					{
+						jf.Rows[x][y+3] = DistanceText(x, y);
+						jq.Rows[x][y+3] = CapacityText(x, y);
+					}
+
+				x = jm.SelectedIndex;
+
+				for (y = 0; y < N; y++)
+					ji.Rows[0][y+3] = DistanceText(x, y);
+
+				x = jx.SelectedIndex;
+
+				for (y = 0; y < N; y++)
+					jt.Rows[0][y+3] = CapacityText(x, y);
+
+				jf.Update();
+				ji.Update();
+				jq.Update();
+				jt.Update();
+			}
+		}
+
+		private void UpdateZeroCells()
+		{
+			bool DisplayZero = fu.Checked;
+			int N = graph.n;
+
+			for (int j = 0; j < N; j++)
+				for (int i = 0; i < N; i++)
+					if (graph.map[j, i] == 0)
+						jf.Rows[j][i+3] = DisplayZero ? "0" : "";
+
+			int x = jm.SelectedIndex;
+
+			for (int j = 0; j < N; j++)
+				if (graph.map[x, j] == 0)
+					ji.Rows[0][j+3] = DisplayZero ? "0" : "";
+
+			jf.Update();
+			ji.Update();
+		}
+
+		private void UpdateColumnNames()
+		{
+			int N = graph.n;
+
+			for (int i = 0; i < N; i++)
+			{
+				DataTableView.Column c = jf.Columns[i+3];
+				DataTableView.Column e = ji.Columns[i+3];
+
+				string text;
+				if (!kg.Checked) text = (i+1).ToString();
+				else text = nodedata[i].text;
+
+				c.name = text;
+				e.name = text;
+			}
+
+			jf.Update();
+			ji.Update();
+		}
+
+		/// <summary>
+		/// Copies row x from the full tables, so jf/jq must already hold current text.
+		/// </summary>
+		private void ShowNodeRow(int x)
+		{
+			int i, j, N = graph.n;
+
+			i = x;
+			ji.Rows.Clear();
+			jt.Rows.Clear();
+
+			ArrayList kings1 = new ArrayList(N + 3);
+			ArrayList kings2 = new ArrayList(N + 3);
+
+			kings1.Add((i + 1).ToString());
+			kings2.Add((i + 1).ToString());
+			kings1.Add(graph.nodes[i].Index.ToString());
+			kings1.Add(nodedata[i].text);
+			kings2.Add(graph.nodes[i].Index.ToString());
+			kings2.Add(nodedata[i].text);
+
+			for (j = 0; j < N; j++)
+			{
+				kings1.Add(jf.Rows[i][j+3]);
+				kings2.Add(jq.Rows[i][j+3]);
+			}
+
+			ji.Rows.Add(kings1);
+			jt.Rows.Add(kings2);
+
+			ji.Update();
+			jt.Update();
+		}
+
+		private void NodeComboChanged(object sender, System.EventArgs e)
+		{
+			// All four combos share this handler. Setting their SelectedIndex re-enters it, and
+			// this check stops the recursion.
+			if (((ComboBox)sender).SelectedIndex == B12AA)
+				return;
+
+			B12AA = ((ComboBox)sender).SelectedIndex;
+			jm.SelectedIndex = jk.SelectedIndex = jx.SelectedIndex = jv.SelectedIndex = B12AA;
+			ShowNodeRow(B12AA);
+		}
+
+		private void ZeroDisplayChanged(object sender, System.EventArgs e)
+		{
+			UpdateZeroCells();
+		}
+
+		private void ColumnNamesChanged(object sender, System.EventArgs e)
+		{
+			UpdateColumnNames();
+		}
+
+		private void TableCellClicked(object sender, int row, int col)
+		{
+			BeginCellEdit((DataTableView)sender, row, col);
+
+			if(CB1A1.Visible)
+			{
+				CB1A1.Focus();
+				CB1A1.SelectionStart  = 0;
+				CB1A1.SelectionLength = CB1A1.Text.Length;
+			}
+		}
+
+		private void TableEditEnd(object sender, int row)
+		{
+			EndCellEdit();
+		}
+
+		private void TableScrolledHorizontal(object sender, int w)
+		{
+			if(CB1A1.Visible && (object)CB1A1.Parent == sender)
+				CB1A1.Left -= w;
+		}
+
+		private void TableScrolledVertical(object sender, int w)
+		{
+			if(CB1A1.Visible && (object)CB1A1.Parent == sender)
+				CB1A1.Top -= w;
+		}
+
+		/// <summary>
+		/// Closes any open edit first, so the previous cell is committed before the editor moves.
+		/// ChMrow stores the column and ChMcol stores the row; EndCellEdit reads them the same way.
+		/// </summary>
+		private void BeginCellEdit(DataTableView tab, int iRow, int iCol)
+		{
+            EndCellEdit();
+
+			Rectangle rect = tab.GetItemBounds(iRow, iCol);
+
+			ChMrow = iCol;
+			ChMcol = iRow;
+			CB1A1.Parent = (Control)tab;
+			CB1A1.Bounds = rect;
+			CB1A1.Text   = tab.Rows[ChMcol][ChMrow];
+
+			// Missing distance cells show as "" when zero display is off, so the editor starts
+			// from "0" instead.
+			if (CB1A1.Text == "" && (tab == jf || tab == ji))
+				CB1A1.Text = "0";
+
+			CB1A1.Visible = true;
+		}
+
+		/// <summary>
+		/// Commits the floating editor CB1A1. When the editor sits on a single-row table, its row
+		/// is always 0, so the shown node B12AA is added to get the real matrix row.
+		/// </summary>
+		private void EndCellEdit()
+		{
+			if(CB1A1.Visible)
+			{
+				CB1A1.Visible = false;
+
+				bool changedRow = (CB1A1.Parent == ji || CB1A1.Parent == jt);
+				int val, x, y;
+
+				x = ChMcol;
+				y = ChMrow - 3;
+
+				if (changedRow)
+					x += B12AA;
+
+				// Column 2 (y == -1) is the Name column. Editing it renames the node, and also
+				// renames its column headers when kg shows names.
+				if (x < 0 || y < -1)
+					return;
+
+				if (y == -1)
+				{
+					jf.Rows[x][2] = CB1A1.Text;
+					jq.Rows[x][2] = CB1A1.Text;
+					nodedata[x].text = CB1A1.Text;
+
+					if (kg.Checked)
+					{
+						jf.Columns[x+3].name = CB1A1.Text;
+						ji.Columns[x+3].name = nodedata[x].text;
+					}
+
+					if (B12AA == x)
+						ji.Rows[0][2] = jt.Rows[0][2] = CB1A1.Text;
+
+					jf.Update();
+					ji.Update();
+				}
+				else
+				{
+					if(jz.SelectedTab == je)
+					{
+						try
+						{
+							// Text that cannot be parsed keeps the old distance.
+							val = (CB1A1.Text == "") ? 0 : Convert.ToInt32(CB1A1.Text);
+						}
+						catch
+						{
+							val = graph.dist[x, y];
+						}
+
+						// Typing int.MinValue keeps the current magnitude but flips the edge
+						// direction through the negative-value path in SetEdgeValue. Math.Abs
+						// would overflow on int.MinValue.
+						if (val == int.MinValue)
+							val = -graph.dist[x, y];
+
+						SetEdgeValue(x, y, val, true);
+					}
+					else
+					{
+						try
+						{
+							// An empty capacity cell becomes int.MinValue, which SetEdgeValue
+							// treats as "remove edge".
+							val = (CB1A1.Text == "") ? int.MinValue : Convert.ToInt32(CB1A1.Text);
+						}
+						catch
+						{
+							val = graph.cap[x, y];
+						}
+
+						SetEdgeValue(x, y, val, false);
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Applies one edited cell to the edge maps, keeping the mirrored entry [y, x] consistent.
+		/// A value of 0 for distance, or int.MinValue for capacity, removes the edge. An entry of 2
+		/// in map[y, x] is kept on removal, so the reverse direction survives.
+		/// </summary>
+		private void SetEdgeValue(int x, int y, int val, bool isdist)
+		{
+			matrix_changed = true;
+
+			// Capacity uses int.MinValue as its "delete" marker because 0 is a valid capacity.
+			// Distance uses 0, since an empty distance cell is edited as "0".
+			if ((val == 0 && isdist) || (!isdist && val == int.MinValue))
+			{
+				graph.map[x, y] = 0;
+
+				if (graph.map[y, x] != 2)
+					graph.map[y, x] = 0;
+			}
+			else
+			{
+				bool haseupdat;
+
+				// With ft unchecked, values are mirrored into [y, x] unless map[x, y] is 2. A
+				// negative value marks the edge as -1 one way and 1 the other way.
+				if (!ft.Checked)
+				{
+					haseupdat = (graph.map[x, y] != 0 || graph.map[y, x] != 0);
+
+					if (isdist)
+					{
+						graph.dist[x, y] = Math.Abs(val);
+
+						if (graph.map[x, y] != 2)
+							graph.dist[y, x] = graph.dist[x, y];
+					}
+					else
+					{
+						graph.cap[x, y] = Math.Abs(val);
+
+						if (graph.map[x, y] != 2)
+							graph.cap[y, x] = graph.cap[x, y];
+					}
+
+					// An edge that existed only as 2 in the reverse direction becomes a plain
+					// two-way edge (1/1) once it is edited from this side.
+					if (graph.map[x, y] == 0 && graph.map[y, x] == 2)
+						graph.map[y, x] = graph.map[x, y] = 1;
+
+					if (val < 0)
+					{
+						graph.map[x, y] = -1;
+						graph.map[y, x] =  1;
+					}
+
+				    if (graph.map[x, y] < 0 && val > 0)
+                        graph.map[y, x] = graph.map[x, y] = 1;
+
+					// A brand-new edge gets the default for the other quantity, so both matrices
+					// stay filled. For example, a new distance cell also gets PrefGUI.DefCap as
+					// its capacity.
+					if (!haseupdat)
+					{
+						if (val >= 0)
+							graph.map[y, x] = graph.map[x, y] = 1;
+
+						if (!isdist)
+							graph.dist[y, x] = graph.dist[x, y] = PrefGUI.DefWeight;
+						else
+							graph.cap[y, x] = graph.cap[x, y] = PrefGUI.DefCap;
+					}
+				}
+				else
+				{
+					// With ft checked, edges are always signed pairs (1/-1 or -1/1). The edge is
+					// only rebuilt, and the other quantity reset to its default, when the sign
+					// pair does not already match the sign of val.
+					if (val < 0)
+						haseupdat = (graph.map[x, y] == -1 && graph.map[y, x] == 1);
+					else
+						haseupdat = (graph.map[x, y] == 1 && graph.map[y, x] == -1);
+
+					if (isdist)
+						graph.dist[y, x] = graph.dist[x, y] = Math.Abs(val);
+					else
+						graph.cap[y, x] = graph.cap[x, y] = Math.Abs(val);
+
+					if (!haseupdat)
+					{
+						graph.map[x, y] = (sbyte) ((val < 0) ? -1 : 1);
+						graph.map[y, x] = (sbyte) (-graph.map[x, y]);
+
+						if (!isdist)
+							graph.dist[y, x] = graph.dist[x, y] = PrefGUI.DefWeight;
+						else
+							graph.cap[y, x] = graph.cap[x, y] = PrefGUI.DefCap;
+					}
+				}
+			}
+
+			// Updates both [x, y] and [y, x] cells, because the branches above may have changed
+			// either direction. The single-row views (ji/jt) are mirrored only when they show row
+			// x or row y.
+			jf.Rows[x][y+3] = DistanceText(x, y);
+			if (B12AA == x)
+				ji.Rows[0][y+3] = jf.Rows[x][y+3];
+			jq.Rows[x][y+3] = CapacityText(x, y);
+			if (B12AA == x)
+				jt.Rows[0][y+3] = jq.Rows[x][y+3];
+			jf.Rows[y][x+3] = DistanceText(y, x);
+			if (B12AA == y)
+				ji.Rows[0][x+3] = jf.Rows[y][x+3];
+			jq.Rows[y][x+3] = CapacityText(y, x);
+			if (B12AA == y)
+				jt.Rows[0][x+3] = jq.Rows[y][x+3];
+
+			jf.Update();
+			ji.Update();
+			jq.Update();
+			jt.Update();
+		}
+
+		private void FillAlgorithmList()
+		{
+			for (int i = 0; i < LstAlgo.Length; i++)
+				hn.Items.Add(AlgoDesc.NameByIndex[LstAlgo[i]]);
+			hn.SelectedIndex = 0;
+			AlgorithmChanged(null, null);
+		}
+
+		private void AlgorithmChanged(object sender, System.EventArgs e)
+		{
+			int cod = LstAlgo[hn.SelectedIndex];
+
+			B41AA.Text = AlgoDesc.Descriptions[cod];
+			C41A1.Text = AlgoDesc.Restrictions[cod];
+			it.Text    = AlgoDesc.Conditions[cod];
+		}
+
+		public void AddUndo(int type, string desc)
+		{
+			CE1A1.Add(type, desc, nodedata, CurrentLayout, 0,
+				      graph);
+			UpdateUndoRedo();
+		}
+
+		private void AddLastRedo()
+		{
+			CE1A1.AddLastRedo(nodedata, graph);
+		}
+
+		private void RemoveLastUndo()
+		{
+			CE1A1.RemoveLast();
+			UpdateUndoRedo();
+		}
+
+		private void UpdateUndoRedo()
+		{
+			string text;
+
+			if (CE1A1.CurLevel >= 0)
+			{
+				eq.Text = text = "&Undo " + CE1A1[CE1A1.CurLevel].desc;
+				C61A1.ToolTipText = text;
+				eq.Enabled = C61A1.Enabled = true;
+			}
+			else
+			{
+				C61A1.ToolTipText = eq.Text = text = "&Undo";
+				C61A1.Enabled = eq.Enabled = false;
+			}
+
+			if (CE1A1.CurLevel < CE1A1.Levels - 1)
+			{
+				er.Text = text = "&Redo " + CE1A1[CE1A1.CurLevel+1].desc;
+				ho.ToolTipText = text;
+				er.Enabled = ho.Enabled = true;
+			}
+			else
+			{
+				ho.ToolTipText = er.Text = text = "&Redo";
+				ho.Enabled = er.Enabled = false;
+			}
+		}
+
+		private void UndoClick(object sender, System.EventArgs e)
+		{
+			ApplyUndoRedo(0);
+		}
+
+		private void RedoClick(object sender, System.EventArgs e)
+		{
+			ApplyUndoRedo(1);
+		}
+
+		private void RedrawClick(object sender, System.EventArgs e)
+		{
+			BG1AA = true;
+			to(2, 1);
+			BG1AA = false;
+		}
+
+		private void ZoomNextClick(object sender, System.EventArgs e)
+		{
+			nz(ob());
+		}
+
+		private void ZoomPreviousClick(object sender, System.EventArgs e)
+		{
+			nz(oc());
+		}
+
+		/// <summary>
+		/// undo == 0 means undo. Before the first undo from the newest level, the present state is
+		/// saved so it can be redone. A type 1 undo restores only positions, for its layout slot,
+		/// and copies them to the screen only when that slot is shown.
+		/// </summary>
+		private void ApplyUndoRedo(int undo)
+		{
+			Undo.UndoInfo undinf;
+
+			if (undo == 0)
+			{
+				if (CE1A1.CurLevel+1 == CE1A1.Levels)
+					AddLastRedo();
+				undinf = CE1A1.ApplyUndo();
+			}
+			else
+				undinf = CE1A1.ApplyRedo();
+	
+			if (undo == 0 && undinf.type == 1)
+			{
+				StoreLayout(undinf.data1, undinf.nodes);
+				sc();
+
+				if (undinf.data1 == CurrentLayout)
+				{
+					Array.Copy(undinf.nodes, nodedata, undinf.nodes.Length);
+					graph.zsorted = false;
+					sl(true);
+					qi();
+				}
+			}
+			else
+			{
+				CE1A1.GetEdgeUndo(graph, undinf);
+				graph.zsorted = false;
+				sh();
+
+				StoreLayout(undinf.data1, undinf.nodes);
+				sv();
+				sc();
+				graph.StartNode = undinf.StartNode;
+				graph.EndNode = undinf.EndNode;
+				Array.Copy(undinf.nodes, nodedata, undinf.nodes.Length);
+				RefreshMatrices();
+
+				sl(true);
+				qi();
+			}
+
+			System.GC.Collect();
+			UpdateUndoRedo();
+		}
+
+		private void UpdateClipboardCommands()
+		{
+			bool haseup = (kr.Count > 0 && !tn());
+
+			if(ic.Enabled != haseup)
+			{
+				ic.Enabled = id.Enabled = hx.Enabled = B71AA.Enabled = ia.Enabled = hz.Enabled = haseup;
+			}
+
+			haseup = (ms.n > 0 && !tn());
+
+			if(ie.Enabled != haseup)
+			{
+				ie.Enabled = kh.Enabled = C71A1.Enabled = haseup;
+			}
+		}
+
+		private void CutClick(object sender, System.EventArgs e)
+		{
+			// Returns while a text field (bj, cf) has focus, so the field's own clipboard handling
+			// is left alone.
+			if (bj.Focused || cf.Focused)
+				return;
+
+			ms.Cut(kr);
+			CCAA1();
+			UpdateClipboardCommands();
+			RefreshMatrices();
+			to(1, 1);
+		}
+
+		private void CopyClick(object sender, System.EventArgs e)
+		{
+			if (bj.Focused || cf.Focused)
+				return;
+
+			ms.Copy(kr);
+			UpdateClipboardCommands();
+		}
+
+		private void PasteClick(object sender, System.EventArgs e)
+		{
+			if (bj.Focused || cf.Focused)
+				return;
+
+			// graph.size limits the total node count. The paste is refused whole rather than
+			// truncated.
+			if((graph.n + ms.n) > graph.size)
+			{
+				MessageBox.Show(this, "The number of vertices of the current graph and of those that should be " +
+					                  "pasted exceeds the maximum allowed number of "	+ MaxN.ToString() + " vertices per graph", "Paste", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				return;
+			}
+
+			int old_n_nod = graph.n;
+
+			if (sender == kh)
+				ms.Paste(false, mg, mh);
+			else
+				ms.Paste(true, 0, 0);
+
+			si(-1, old_n_nod, graph.n, false);
+
+			kp = old_n_nod;
+			sv();
+
+			// Selects exactly the nodes that were pasted, which are appended from index old_n_nod
+			// up.
+			ArrayList sel = new ArrayList();
+
+			for (int i = old_n_nod; i < graph.n; i++)
+				sel.Add(i);
+
+			su(sel);
+			UpdateClipboardCommands();
+			nl();
+			BDAAA();
+			RefreshMatrices();
+			to(1, 1);
+		}
+    }
+}
