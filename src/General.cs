@@ -116,7 +116,7 @@ namespace Graph_Magics
 		/// <summary>
 		/// Generates a text-based table. Input: array of column lists, output: string.
 		/// </summary>
-		public static string StrMakeCols(ArrayList[] cols)
+		public static string StrMakeCols(params ArrayList[] cols)
 		{
 			return StrMakeCols(cols, "", "");
 		}
@@ -207,5 +207,12 @@ namespace Graph_Magics
 			FileInfo f=new FileInfo(Path);
 			return f.Name;
 		}
+	}
+
+	public enum Gen_type { General = 1, Bipartite = 2, Tree = 3, Binary_tree = 4 }
+
+	public static class NodeNameEntry
+	{
+		public const int Numbers = 1;
 	}
 }

@@ -1198,7 +1198,7 @@ namespace Graph_Magics {
                     exportat.Add(ee);
                     // The undo step is recorded before the append, so it captures the graph as it
                     // was before.
-                    frmMain.AddUndo((int)Undo.Append_Graph, "Append Graph");
+                    frmMain.AddUndo((int)frmMain.UnDo_Type.machine_changed, "Append Graph");
                     gen.graph.Append(frmMain.graph);
                 }
             } else {

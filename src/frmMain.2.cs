@@ -16,17 +16,17 @@ namespace Graph_Magics
 			General.frmMain=this;
 
 			AppPath=Application.StartupPath+"\\";
-			dg.StartInfo.FileName=AppPath+"Graph Magics.chm";
+			proHelp.StartInfo.FileName=AppPath+"Graph Magics.chm";
 			
-			fs.BringToFront();
+			fedit.BringToFront();
 
-			hg.Dock=hh.Dock=DockStyle.Fill;
-			hi.Dock=fs.Dock=DockStyle.Fill;
+			hg.Dock=hmonitor.Dock=DockStyle.Fill;
+			hinfo.Dock=fedit.Dock=DockStyle.Fill;
 
-			fe.Parent=C70A1;
-			fe.BringToFront ();
-			fe.Left=ke.Width+B21AA.Width+4;
-			fe.Top=4;
+			lblStatus.Parent=StatusBar1;
+			lblStatus.BringToFront ();
+			lblStatus.Left=ke.Width+StatusBarZoom.Width+4;
+			lblStatus.Top=4;
 
 			if (RNume=="") this.Text="Graph Magics (Unregistered)";
 				else this.Text="Graph Magics - "+RNume;
@@ -37,7 +37,7 @@ namespace Graph_Magics
 			else if (RData==-1)
 			{
 				MessageBox.Show (this, "You trial time has expired. In order to use this application you'll have to register it now.", "Graph Magics", MessageBoxButtons.OK, MessageBoxIcon.Information);
-				CH1A1.ShowDialog (this);
+				frmReg.ShowDialog (this);
 				// Still unregistered after the dialog. Clearing General.frmMain makes Main skip
 				// Application.Run.
 				if (RNume.Length==0)
@@ -54,7 +54,7 @@ namespace Graph_Magics
 
 			// Setup variables
 			graph.frmMain=this;
-			lm.frmMain=this;
+			frmGen.frmMain=this;
 
 			// Each layout gets position and style arrays sized to MaxN.
 			for (int i=0;i<lays.Length;i++)
@@ -68,56 +68,56 @@ namespace Graph_Magics
 			}
 
 			// setup prefs
-			mw ();
+			ResetConfiguration ();
 			// mw runs first so fields the file never reaches keep defaults; if mu fails partway,
 			// some fields are already overwritten, so mw runs again to restore a consistent
 			// default set.
-			if (mu ()!=0) mw();
+			if (mu ()!=0) ResetConfiguration();
 			mt ();
 
 			// Update GUI
-			CDAA1 ();
+			ShowFileName ();
 
 			// Update data..
 			PrefGUI.PrettyG=true;
-			if (!ShowTlbMain) {ShowTlbMain=true; C9AA1(null, null);}
-			if (!ShowTlbView) {ShowTlbView=true; qy(null, null);}
-			if (!ShowStatusBar) {ShowStatusBar=true; qz(null, null);}
+			if (!ShowTlbMain) {ShowTlbMain=true; mnuStatusBar_Click(null, null);}
+			if (!ShowTlbView) {ShowTlbView=true; mnuShowToolViewTlb_Click(null, null);}
+			if (!ShowStatusBar) {ShowStatusBar=true; mnuShowState_Click(null, null);}
 			ij.Pushed=AddDirectedEdges;
-			rf ();
-			ed.Pushed=df.Checked=ku;
+			ShowRFiles ();
+			mnuEditSnapMove.Pushed=btnSnapMove.Checked=gridSnapOn;
 
 			// Set the default layout as current
-			laycur=lays[kj];
-			C10A1 (lays[kj].NodesLayout, false);
-			un (lays[kj].NodesStyle);
-			switch (kj)
+			laycur=lays[CurrentLayout];
+			SetNodesLayout (lays[CurrentLayout].NodesLayout, false);
+			SetNodesStyle (lays[CurrentLayout].NodesStyle);
+			switch (CurrentLayout)
 			{
 				case 0: ch.Checked=true; break;
 				case 1: ci.Checked=true; break;
 				case 2: cj.Checked=true; break;
 			}
-			ee.Pushed=bo.Checked=laycur.SizeToName;
+			mnuNoNodeName.Pushed=pmViewNoName.Checked=laycur.SizeToName;
 
-			ll=pnlMain.CreateGraphics ();
-			dd.Document=db.Document=dc;
+			grView=pnlMain.CreateGraphics ();
+			PrintPreviewDialog1.Document=PageSetupDialog1.Document=PrintDocument1;
 
 			// The clones give bj and cf their own font instances, separate from le and lg.
 			le=new Font (this.Font.Name, 7f);
 			ld=(Font) le.Clone ();
 			lg=new Font (this.Font.Name, 8f);
 			lf=(Font) lg.Clone ();
-			bj.Font=ld;
-			cf.Font=lf;
-			bj.Parent=pnlMain;
-			cf.Parent=pnlMain;
+			txtEdges.Font=ld;
+			txtNodeNo.Font=lf;
+			txtEdges.Parent=pnlMain;
+			txtNodeNo.Parent=pnlMain;
 			
-			CH0A1.Pushed=BG0AA.Checked=ShowAlgo;
+			btnShowAlgo.Pushed=mnuShowAlgo.Checked=ShowAlgo;
 
-			qr ();
-			gu.Pushed=gy.Checked=uc ();
-			gw.Pushed=gz.Checked=B00AA ();
-			gx.Pushed=ha.Checked=C00A1 ();
+			ShowProcess ();
+			menu_ShowEdgeWeights.Pushed=pmTggCRD_Weights.Checked=IsEdgeDistShown ();
+			menu_ShowEdgeDistances.Pushed=pmTggCRD_Distance.Checked=IsEdgeCapShown ();
+			menu_ShowEdgeCapacities.Pushed=pmTggCRD_Capacity.Checked=IsEdgeFlowShown ();
 
 			eg.DropDownMenu=new ContextMenu ();
 			eg.DropDownMenu.MergeMenu (cg);
@@ -126,23 +126,23 @@ namespace Graph_Magics
 			eh.DropDownMenu.MergeMenu (cl);
 
 			C21A1.DropDownMenu=new ContextMenu ();
-			C21A1.DropDownMenu.MergeMenu (gg);
+			C21A1.DropDownMenu.MergeMenu (miViewZoom);
 
 			bx.MergeMenu (en);
-			kh=new MenuItem ("&Paste", new EventHandler (vu));
+			kh=new MenuItem ("&Paste", new EventHandler (PasteClick));
 			// Paste and a separator go in at positions 3 and 4, after the items merged from en.
 			bx.MenuItems.Add (3, kh);
 			bx.MenuItems.Add(4, new MenuItem ("-"));
 			kh.Enabled=false;
-			vi ();
+			FillAlgorithmList ();
 
-			C1AA1 (ba, new ToolBarButtonClickEventArgs (ba));
+			HandleToolbarClick (btnSelectVertex, new ToolBarButtonClickEventArgs (btnSelectVertex));
 
 			// parse the command line
 			string[] sArg=Environment.GetCommandLineArgs ();
 			// Element 0 is the program path, so a file given on the command line is at index 1.
 			if (sArg.Length>1)
-				rm (sArg[1]);
+				PromptFileOpen (sArg[1]);
 		}
 
 		void LoadCursors ()
@@ -153,6 +153,17 @@ namespace Graph_Magics
 		private void mt ()
 		{
 			pnlMain.BackColor=PrefGUI.BackColor;
+		}
+
+		private void InitControls ()
+		{
+			mt ();
+			UpdateScrollBars (false);
+		}
+
+		private bool MonitorResizeIsOn ()
+		{
+			return View==2;
 		}
 
 		/// <summary>
@@ -192,7 +203,7 @@ namespace Graph_Magics
 					PrefGUI.BackColor=General.IntToColor (st.ParseInt32());
 					PrefGUI.NodeColor=General.IntToColor (st.ParseInt32());
 					PrefGUI.EdgeColor=General.IntToColor (st.ParseInt32());
-					ku=st.ParseBool ();
+					gridSnapOn=st.ParseBool ();
 					ShowAlgo=st.ParseBool ();
 					AddDirectedEdges=st.ParseBool ();
 					ShowTlbMain=st.ParseBool ();
@@ -248,14 +259,14 @@ namespace Graph_Magics
 					if (PrefGUI.ExpSeparatorType==4) PrefGUI.ExpSeparatorCustom=st.ReadLine ();
 					if (PrefGUI.ImpSeparatorType==4) PrefGUI.ImpSeparatorCustom=st.ReadLine ();
 
-					md=st.ParseInt32 ();
+					curRecentNum=st.ParseInt32 ();
 
 					// Consumes the rest of the line holding md before the md entries of me, one
 					// per line.
 					st.ReadLine ();
 
-					for (int i=0;i<md;i++)
-						me[i]=st.ReadLine ();
+					for (int i=0;i<curRecentNum;i++)
+						recentFiles[i]=st.ReadLine ();
 
 					for (int i=0;i<lays.Length;i++)
 					{
@@ -300,7 +311,7 @@ namespace Graph_Magics
 				{
 					// The current layout's settings are stored back into the array first so the
 					// per-layout lines below include them.
-					lays[kj]=laycur;
+					lays[CurrentLayout]=laycur;
 
 					sw.WriteLine (PrefGUI.CircRad+" "+PrefGUI.ColHSpace+" "+PrefGUI.ColVSpace+" "+PrefGUI.ColWidth+" "+PrefGUI.ColHeight+" "+PrefGUI.ColsNr);
 					sw.WriteLine (PrefGUI.GridW+" "+PrefGUI.GridH+" "+PrefGUI.ShowGrid+" "+PrefGUI.AlignGrid);
@@ -308,7 +319,7 @@ namespace Graph_Magics
 					sw.WriteLine (PrefGUI.Prefix);
 					sw.WriteLine (PrefGUI.Suffix);
 					sw.WriteLine (PrefGUI.Delay+" "+PrefGUI.PrettyG+" "+PrefGUI.EdgesStyle+" "+General.ColorToInt(PrefGUI.BackColor)+" "+General.ColorToInt(PrefGUI.NodeColor)+" "+General.ColorToInt (PrefGUI.EdgeColor));
-					sw.WriteLine (ku+" "+ShowAlgo+" "+AddDirectedEdges+" "+ShowTlbMain+" "+ShowTlbView+" "+ShowStatusBar);
+					sw.WriteLine (gridSnapOn+" "+ShowAlgo+" "+AddDirectedEdges+" "+ShowTlbMain+" "+ShowTlbView+" "+ShowStatusBar);
 					sw.WriteLine (ImgPaintBorderW+" "+ImgPaintMarginW+" "+ImgPaintQuality+" "+ImgPaintCompression+" "+ImgPaintColorDepth+" "+General.ColorToInt (ImgPaintBorderColor));
 					sw.WriteLine (bURMB+" "+limURMB+" "+bURS+" "+limURS);
 					sw.WriteLine (PrefGen.NodeRnd+" "+PrefGen.Node+" "+PrefGen.Node1+" "+PrefGen.Node2);
@@ -320,10 +331,10 @@ namespace Graph_Magics
 					sw.WriteLine (PrefGUI.ExpType+" "+PrefGUI.ExpAdiacentaNegativ+" "+PrefGUI.ExpMuchiiCaps+" "+PrefGUI.ImpType+" "+PrefGUI.ImpMuchiiCaps+" "+PrefGUI.ExpSeparatorType+" "+PrefGUI.ImpSeparatorType);
 					if (PrefGUI.ExpSeparatorType==4) sw.WriteLine (PrefGUI.ExpSeparatorCustom);
 					if (PrefGUI.ImpSeparatorType==4) sw.WriteLine (PrefGUI.ImpSeparatorCustom);
-					sw.WriteLine (md);
+					sw.WriteLine (curRecentNum);
 
-					for (int i=0;i<md;i++)
-						sw.WriteLine (me[i]);
+					for (int i=0;i<curRecentNum;i++)
+						sw.WriteLine (recentFiles[i]);
 
 					sw.WriteLine ();
 
@@ -348,9 +359,9 @@ namespace Graph_Magics
 		/// <summary>
 		/// Defaults for every persisted setting. md=0 leaves the me list empty.
 		/// </summary>
-		private void mw ()
+		private void ResetConfiguration ()
 		{
-			md=0;
+			curRecentNum=0;
 
 			PrefGUI.EdgesStyle=1;
 			PrefGUI.CircRad=300;
@@ -369,7 +380,7 @@ namespace Graph_Magics
 			PrefGUI.NodeColor=DefNodeColor;
 			PrefGUI.EdgeColor=DefEdgeColor;
 
-			ku=false;
+			gridSnapOn=false;
 			ShowAlgo=false;
 			AddDirectedEdges=false;
 			ShowStatusBar=ShowTlbView=ShowTlbMain=true;
@@ -719,13 +730,13 @@ namespace Graph_Magics
 		void mz (object sender, System.EventArgs e)
 		{
 			// Stretches these controls to the right edge of hg, keeping their left offset.
-			it.Width=C41A1.Width=B41AA.Width=hg.ClientSize.Width-B41AA.Left;
+			it.Width=lblAlgoInfo2.Width=lblAlgoInfo1.Width=hg.ClientSize.Width-lblAlgoInfo1.Left;
 			it.Height=hg.ClientSize.Height-it.Top;
 		}
 
 		void na (object sender, System.EventArgs e)
 		{
-			txtDataAlgoResult.Size=new Size (hi.ClientSize.Width-txtDataAlgoResult.Left, hi.ClientSize.Height-txtDataAlgoResult.Top);
+			txtDataAlgoResult.Size=new Size (hinfo.ClientSize.Width-txtDataAlgoResult.Left, hinfo.ClientSize.Height-txtDataAlgoResult.Top);
 		}
 
 		void nb (object sender, System.Windows.Forms.MouseEventArgs e)
@@ -735,7 +746,7 @@ namespace Graph_Magics
 
 		void nc (object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			C1AA1 (null, new ToolBarButtonClickEventArgs (fo));
+			HandleToolbarClick (null, new ToolBarButtonClickEventArgs (fo));
 		}
 
 		void nd (object sender, System.EventArgs e)
@@ -747,13 +758,13 @@ namespace Graph_Magics
 		/// </summary>
 		private void ne (bool a)
 		{
-			B70AA.Enabled=a;
+			ToolBar1.Enabled=a;
 			for (int i=0;i<ax.MenuItems.Count;i++)
 				ax.MenuItems[i].Enabled=a;
 
-			pl (aw, a);
+			MenuItems (aw, a);
 
-			jd.Enabled=a;
+			splitter1.Enabled=a;
 
 			pnlMain.Enabled=a;
 		}

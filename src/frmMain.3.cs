@@ -13,34 +13,34 @@ namespace Graph_Magics
             AlgoType = algo;
             AlgoTimeStop = false;
             ne(false);
-            this.kc.Visible = false;
+            this.lblTime.Visible = false;
             this.mc = this.AlgoDesc.NameByIndex[AlgoType];
 
-            fe.Text = this.mc;
+            lblStatus.Text = this.mc;
             hq.ForeColor = Color.Red;
             hq.Text = mc + " >> IN PROGRESS >>";
             this.txtDataAlgoResult.Text = "";
             kd.Text = "RESULT";
             kd.ForeColor = Color.Black;
-            C5AA1(false);
+            ShowEditor(false);
 
             this.lr = true;
-            this.fm.Enabled = this.ce.Enabled = false;
+            this.ToolBar2.Enabled = this.ce.Enabled = false;
 
-            this.graph.EndProcess = false;
+            graph.EndProcess = false;
             this.pnlMain.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-            lu = lw = 0;
-            this.Pause = 0;
+            lu = algoStep = 0;
+            Pause = 0;
             this.dz.Text = "Pause";
-            BG1AA = true;
-            this.dy.Value = 0;
-            this.C70A1.Visible = false;
-            ds.Visible = true;
-            this.to(0, -1);
+            ignoreChange = true;
+            this.algoProgressBar.Value = 0;
+            this.StatusBar1.Visible = false;
+            pnlAlgo.Visible = true;
+            this.RepaintGraph(0, -1);
             System.Windows.Forms.Application.DoEvents();
 
-            if (this.ShowAlgo)
-                CG0A1.Interval = this.PrefGUI.Delay;
+            if (ShowAlgo)
+                tmrAlgoAuto.Interval = PrefGUI.Delay;
 
             lt = 0;
             this.ls = DateTime.Now.Ticks;
@@ -54,7 +54,7 @@ namespace Graph_Magics
             { this.nm(null, null); return; }
 
             lr = false;
-            if (this.graph.EndProcess) { kd.Text = "EXECUTION INTERRUPTED"; kd.ForeColor = Color.Red; }
+            if (graph.EndProcess) { kd.Text = "EXECUTION INTERRUPTED"; kd.ForeColor = Color.Red; }
             else { kd.Text = "RESULT"; kd.ForeColor = Color.Black; }
             // When timing was stopped, lt already holds the running total, so the last interval is
             // added only while the clock is still running.
@@ -65,30 +65,30 @@ namespace Graph_Magics
             // Round the whole seconds up only when the leftover fraction passes 750 ms; 2.8 s
             // shows 3 and 2.6 s shows 2.
             if (time.Milliseconds > 750) sec++;
-            kc.Text = "( Time Elapsed - " + sec.ToString() + " sec.)";
-            kc.Visible = true;
+            lblTime.Text = "( Time Elapsed - " + sec.ToString() + " sec.)";
+            lblTime.Visible = true;
 
-            this.fm.Enabled = this.ce.Enabled = true;
-            this.CG0A1.Stop();
+            this.ToolBar2.Enabled = this.ce.Enabled = true;
+            this.tmrAlgoAuto.Stop();
             ne(true);
             this.pnlMain.Cursor = System.Windows.Forms.Cursors.Default;
             hq.ForeColor = Color.Black;
             hq.Text = mc;
-            General.FormatText(this.graph.strResult, this.txtDataAlgoResult);
-            ds.Visible = false;
-            this.C70A1.Visible = true;
-            if (((this.graph.mrez2 > 0) || (this.graph.nrez > 0)) && !this.laycur.ShowProcess)
+            General.FormatText(graph.strResult, this.txtDataAlgoResult);
+            pnlAlgo.Visible = false;
+            this.StatusBar1.Visible = true;
+            if (((graph.mrez2 > 0) || (graph.nrez > 0)) && !laycur.ShowProcess)
             {
-                this.qp(null, null);
-                this.C5AA1(false);
+                this.showProcess_Click(null, null);
+                this.ShowEditor(false);
             }
             else
-                this.pk();
+                this.toggleInfoEdit();
             System.Windows.Forms.Application.DoEvents();
 
-            this.to(1, 1);
-            if (this.lx) lh.Save("final.gif", System.Drawing.Imaging.ImageFormat.Gif);
-            BG1AA = false;
+            this.RepaintGraph(1, 1);
+            if (this.lx) imgMain.Save("final.gif", System.Drawing.Imaging.ImageFormat.Gif);
+            ignoreChange = false;
         }
 
         public void Progress()
@@ -96,14 +96,14 @@ namespace Graph_Magics
             System.Windows.Forms.Application.DoEvents();
             // Progress above one million is taken as complete, so the bar is pinned at MaxN and
             // never divided past its range.
-            if (this.graph.progress > 1000000)
-                dy.Value = this.MaxN;
+            if (graph.progress > 1000000)
+                algoProgressBar.Value = MaxN;
             else
-                dy.Value = this.graph.progress / this.MaxN;
-            dy.Update();
+                algoProgressBar.Value = graph.progress / MaxN;
+            algoProgressBar.Update();
         }
 
-        public void AlgoProgress(int algo, object[] objs)
+        public void AlgoProgress(int algo, params object[] objs)
         {
             int i, j = 0, w, f, k, n, s, x, y;
             int[] mnodes;
@@ -112,7 +112,7 @@ namespace Graph_Magics
 
             // The empty starting frame is saved once, before the first step, only when frame
             // export (lx) is on.
-            if (this.lx && (this.lw == 0)) this.lh.Save("0000.gif", System.Drawing.Imaging.ImageFormat.Gif);
+            if (this.lx && (this.algoStep == 0)) this.imgMain.Save("0000.gif", System.Drawing.Imaging.ImageFormat.Gif);
             switch (algo)
             {
                 case 1:
@@ -126,7 +126,7 @@ namespace Graph_Magics
                     int nlast = (int)objs[7];
                     k = path.Length;
 
-                    lj.Clear(this.pnlMain.BackColor);
+                    grMain.Clear(this.pnlMain.BackColor);
                     this.lu = 1;
                     graph.mrez = 1;
                     for (i = 0; i < k; i++)
@@ -139,12 +139,12 @@ namespace Graph_Magics
                         {
                             if (graph.map[i, j] > 0)
                             {
-                                w = tp(i, j);
+                                w = GetArrowType(i, j);
                                 // Undirected edges are kept in both map[i,j] and map[j,i]; drawing
                                 // only j >= i when tp returns 0 keeps each such edge from being
                                 // drawn twice.
                                 if ((w != 0) || (j >= i))
-                                    this.th(i, j, 10002, w, false, lj,
+                                    this.DrawEdge(i, j, 10002, w, false, grMain,
                                         (path[i] == lINF) ? "Inf" : Convert.ToString(path[i]),
                                         (path[j] == lINF) ? "Inf" : Convert.ToString(path[j]));
                             }
@@ -159,7 +159,7 @@ namespace Graph_Magics
                         {
                             s = mnodes[pathorder[j]];
                             x = mnodes[j];
-                            this.th(s, x, donee[i] - n + 3, tp(x, s), false, lj,
+                            this.DrawEdge(s, x, donee[i] - n + 3, GetArrowType(x, s), false, grMain,
                                 Convert.ToString(path[pathorder[j]]), Convert.ToString(path[j]));
                             j = pathorder[j];
                         }
@@ -174,9 +174,9 @@ namespace Graph_Magics
                             {
                                 if (graph.map[i, j] > 0)
                                 {
-                                    w = tp(i, j);
+                                    w = GetArrowType(i, j);
                                     if ((w != 0) || (j >= i))
-                                        this.th(i, j, 20000, w, true, lj,
+                                        this.DrawEdge(i, j, 20000, w, true, grMain,
                                             (path[i] == lINF) ? "Inf" : Convert.ToString(path[i]),
                                             (path[j] == lINF) ? "Inf" : Convert.ToString(path[j]));
                                 }
@@ -189,15 +189,15 @@ namespace Graph_Magics
                     {
                         j = graph.SortedZOrder[i];
                         if ((f1[j] == 0) && (path[j] < lINF))
-                            this.tg(j, lj, 20000, Convert.ToString(path[j]));
+                            this.DrawNode(j, grMain, 20000, Convert.ToString(path[j]));
                         else if (f1[j] == 1)
-                            this.tg(j, lj, graph.nrez + 2 - donee[j], Convert.ToString(path[j]));
+                            this.DrawNode(j, grMain, graph.nrez + 2 - donee[j], Convert.ToString(path[j]));
                         else
-                            this.tg(j, lj, 20001, "Inf");
+                            this.DrawNode(j, grMain, 20001, "Inf");
                     }
                     // The last processed vertex is drawn again at the end so its highlight is on
                     // top.
-                    this.tg(mnodes[nlast], lj, 10002, Convert.ToString(path[nlast]));
+                    this.DrawNode(mnodes[nlast], grMain, 10002, Convert.ToString(path[nlast]));
                     break;
                 case 2:
                     long[] distance = (long[])objs[0];
@@ -210,12 +210,12 @@ namespace Graph_Magics
                     // are not part of this run.
                     for (i = 0; i < mnodes.Length; i++) nodeadd[mnodes[i]] = i;
 
-                    lj.Clear(this.pnlMain.BackColor);
+                    grMain.Clear(this.pnlMain.BackColor);
                     this.lu = 1;
                     for (i = 0; i < mnodes.Length; i++)
                         for (j = i; j < mnodes.Length; j++)
                             if (graph.map[mnodes[i], mnodes[j]] != 0)
-                                this.th(mnodes[i], mnodes[j], 10002, 0, false, lj,
+                                this.DrawEdge(mnodes[i], mnodes[j], 10002, 0, false, grMain,
                                     (f1[i] == 0) ? "Inf" : Convert.ToString(distance[i]),
                                     (f1[j] == 0) ? "Inf" : Convert.ToString(distance[j]));
                     for (i = 0; i < mnodes.Length; i++)
@@ -223,10 +223,10 @@ namespace Graph_Magics
                         if (parent[i] != -1)
                         {
                             if (f1[i] == 1)
-                                this.th(mnodes[i], mnodes[parent[i]], 10000, 0, false, lj,
+                                this.DrawEdge(mnodes[i], mnodes[parent[i]], 10000, 0, false, grMain,
                                     Convert.ToString(distance[i]), Convert.ToString(distance[i]));
                             else if (f1[i] == 2)
-                                this.th(mnodes[i], mnodes[parent[i]], 10001, 0, false, lj,
+                                this.DrawEdge(mnodes[i], mnodes[parent[i]], 10001, 0, false, grMain,
                                     Convert.ToString(distance[i]), Convert.ToString(distance[i]));
                         }
                     }
@@ -236,7 +236,7 @@ namespace Graph_Magics
                         {
                             for (j = i; j < mnodes.Length; j++)
                                 if (graph.map[mnodes[i], mnodes[j]] != 0)
-                                    this.th(mnodes[i], mnodes[j], (f1[i] == 0 || f1[j] == 0) ? 20000 : 10001, 0, true, lj,
+                                    this.DrawEdge(mnodes[i], mnodes[j], (f1[i] == 0 || f1[j] == 0) ? 20000 : 10001, 0, true, grMain,
                                         (f1[i] == 0) ? "Inf" : Convert.ToString(distance[i]),
                                         (f1[j] == 0) ? "Inf" : Convert.ToString(distance[j]));
                         }
@@ -248,11 +248,11 @@ namespace Graph_Magics
                         if (k >= 0)
                         {
                             if (f1[k] == 1)
-                                this.tg(mnodes[k], lj, 20000, Convert.ToString(distance[k]));
+                                this.DrawNode(mnodes[k], grMain, 20000, Convert.ToString(distance[k]));
                             else if (f1[nodeadd[j]] == 2)
-                                this.tg(mnodes[k], lj, 10001, Convert.ToString(distance[k]));
+                                this.DrawNode(mnodes[k], grMain, 10001, Convert.ToString(distance[k]));
                             else
-                                this.tg(mnodes[k], lj, 20001, "Inf");
+                                this.DrawNode(mnodes[k], grMain, 20001, "Inf");
                         }
                     }
                     break;
@@ -267,7 +267,7 @@ namespace Graph_Magics
                     // them.
                     for (i = 0; i < k; i++) f1[mnodes[i]] = 1;
                     for (i = 0; i < graph.n; i++)
-                        this.tg(graph.SortedZOrder[i], lj, f1[graph.SortedZOrder[i]] * (9999 + q) + 1, "");
+                        this.DrawNode(graph.SortedZOrder[i], grMain, f1[graph.SortedZOrder[i]] * (9999 + q) + 1, "");
                     #endregion
                     break;
                 case 9:
@@ -282,8 +282,8 @@ namespace Graph_Magics
                     int[] xo1 = new int[graph.n];
                     n = (int)objs[5];
 
-                    lj.Clear(this.pnlMain.BackColor);
-                    this.tq(lj, 1, false);
+                    grMain.Clear(this.pnlMain.BackColor);
+                    this.DrawBaseGraph(grMain, 1, false);
                     k = mnodes.Length;
 
                     for (i = 0; i < fm.Length; i++)
@@ -296,7 +296,7 @@ namespace Graph_Magics
                         // as undirected.
                         if ((graph.map[s, x] == 1) && (graph.map[x, s] == -1)) f = 1;
                         else if (graph.map[s, x] == 2) f = 3;
-                        this.th(s, x, 10002, f, false, lj, "", "");
+                        this.DrawEdge(s, x, 10002, f, false, grMain, "", "");
                     }
                     graph.mrez2 = n;
                     s = 0;
@@ -316,16 +316,16 @@ namespace Graph_Magics
                         f = 0;
                         if ((graph.map[s, x] == 1) && (graph.map[x, s] == -1)) f = 1;
                         else if (graph.map[s, x] == 2) f = 3;
-                        this.th(s, x, 3 + i, f, false, lj, "", "");
+                        this.DrawEdge(s, x, 3 + i, f, false, grMain, "", "");
                     }
-                    this.tq(lj, 1, true);
+                    this.DrawBaseGraph(grMain, 1, true);
                     // nrez is one more than the path length so the vertex colour index xo1 + 1
                     // stays inside the palette.
                     graph.nrez = n + 1;
                     for (i = 0; i < graph.n; i++)
                     {
                         j = graph.SortedZOrder[i];
-                        this.tg(j, lj, xo1[j] + 1, "");
+                        this.DrawNode(j, grMain, xo1[j] + 1, "");
                     }
 
                     #endregion
@@ -338,13 +338,13 @@ namespace Graph_Magics
                     for (i = 0; i < empm.Length; i++)
                         if (empm[i] != 0)
                             f1[mnodes[i]] = 1;
-                    lj.Clear(this.pnlMain.BackColor);
-                    this.tq(lj, 1, false);
+                    grMain.Clear(this.pnlMain.BackColor);
+                    this.DrawBaseGraph(grMain, 1, false);
                     // The graph is drawn twice with the flag false and then true, the same
                     // two-pass order the flood fill case uses for its edges.
-                    this.tq(lj, 1, true);
+                    this.DrawBaseGraph(grMain, 1, true);
                     for (i = 0; i < f1.Length; i++)
-                        this.tg(i, lj, (f1[i] == 0) ? 1 : 10000, "");
+                        this.DrawNode(i, grMain, (f1[i] == 0) ? 1 : 10000, "");
                     #endregion
                     break;
                 case 12: // Flood Fill
@@ -355,8 +355,8 @@ namespace Graph_Magics
                     f = (int)objs[2];
                     k = mnodes.Length;
 
-                    lj.Clear(this.pnlMain.BackColor);
-                    this.tq(lj, 10002, false);
+                    grMain.Clear(this.pnlMain.BackColor);
+                    this.DrawBaseGraph(grMain, 10002, false);
                     x = 0;
                     for (i = 0; i < k; i++)
                     {
@@ -368,47 +368,47 @@ namespace Graph_Magics
                     for (i = 0; i < k; i++)
                         for (n = 0; n < k; n++)
                             if (i != n && nrooms[i] > 0 && nrooms[n] > 0 && graph.map[mnodes[i], mnodes[n]] > 0)
-                                this.th(mnodes[i], mnodes[n], x + 2 - Math.Max(nrooms[i], nrooms[n]), tp(mnodes[i], mnodes[n]), false, lj, "", "");
-                    this.tq(lj, 10002, true);
+                                this.DrawEdge(mnodes[i], mnodes[n], x + 2 - Math.Max(nrooms[i], nrooms[n]), GetArrowType(mnodes[i], mnodes[n]), false, grMain, "", "");
+                    this.DrawBaseGraph(grMain, 10002, true);
                     for (i = 0; i < k; i++)
                         for (n = 0; n < k; n++)
                             if (i != n && nrooms[i] > 0 && nrooms[n] > 0 && graph.map[mnodes[i], mnodes[n]] > 0)
-                                this.th(mnodes[i], mnodes[n], x + 2 - Math.Max(nrooms[i], nrooms[n]), tp(mnodes[i], mnodes[n]), true, lj, "", "");
+                                this.DrawEdge(mnodes[i], mnodes[n], x + 2 - Math.Max(nrooms[i], nrooms[n]), GetArrowType(mnodes[i], mnodes[n]), true, grMain, "", "");
                     for (i = 0; i < graph.n; i++)
                     {
                         j = graph.SortedZOrder[i];
                         // Vertices the fill never reached (room 0) get the neutral colour 20000.
-                        this.tg(j, lj, (nroomsn[j] == 0) ? 20000 : x + 3 - nroomsn[j] + 1, "");
+                        this.DrawNode(j, grMain, (nroomsn[j] == 0) ? 20000 : x + 3 - nroomsn[j] + 1, "");
                     }
                     // The start vertex f is drawn last with the highlight colour, over its room
                     // colour.
-                    this.tg(mnodes[f], lj, 10002, "");
+                    this.DrawNode(mnodes[f], grMain, 10002, "");
                     #endregion
                     break;
             }
 
             sb = new StringBuilder("");
             General.FormatText(sb.ToString(), this.txtDataAlgoResult);
-            ll.DrawImage((Image)lh, 0, 0);
+            grView.DrawImage((Image)imgMain, 0, 0);
             System.Windows.Forms.Application.DoEvents();
-            lw++;
+            algoStep++;
             if (this.lx)
             {
-                String fileP = lw + ".gif";
+                String fileP = algoStep + ".gif";
                 // The frame number is left-padded with zeros to four digits so the GIF files sort
                 // in step order; 7 gives "0007.gif" and 42 gives "0042.gif". At MaxN and above no
                 // zeros are added.
-                if (lw >= MaxN) i = 0;
-                else if (lw >= 100) i = 1;
-                else if (lw >= 10) i = 2;
+                if (algoStep >= MaxN) i = 0;
+                else if (algoStep >= 100) i = 1;
+                else if (algoStep >= 10) i = 2;
                 else i = 3;
                 for (; i > 0; i--) fileP = "0" + fileP;
                 // lu is 0 only before the first frame is drawn, so the blank first pass is never
                 // written as a frame file.
-                if (lu > 0) lh.Save(fileP, System.Drawing.Imaging.ImageFormat.Gif);
+                if (lu > 0) imgMain.Save(fileP, System.Drawing.Imaging.ImageFormat.Gif);
             }
             lu = 1;
-            if ((Pause == 0) && this.ShowAlgo)
+            if ((Pause == 0) && ShowAlgo)
             {
                 // Pause is set high after every drawn step so the algorithm waits; the timer tick
                 // or the Continue button sets it back to 0 to let the next step run.
@@ -416,13 +416,13 @@ namespace Graph_Magics
                 // The timer is restarted only while not paused by the user, so a manual pause
                 // holds until Continue is pressed.
                 if (this.dz.Text != "Continue")
-                    this.CG0A1.Start();
+                    this.tmrAlgoAuto.Start();
             }
         }
 
         private void nh(object sender, System.EventArgs e)
         {
-            CG0A1.Stop();
+            tmrAlgoAuto.Stop();
             // Pause is cleared so an algorithm waiting on the current step wakes up and sees
             // EndProcess.
             Pause = 0;
@@ -434,7 +434,7 @@ namespace Graph_Magics
             if (dz.Text == "Pause")
             {
                 dz.Text = "Continue";
-                CG0A1.Enabled = false;
+                tmrAlgoAuto.Enabled = false;
                 Pause = 1000000;
                 // Time spent paused is left out: the running interval is banked into lt here, and
                 // ls is reset when the run continues.
@@ -450,7 +450,7 @@ namespace Graph_Magics
 
         private void B0AAA(object sender, System.EventArgs e)
         {
-            CG0A1.Stop();
+            tmrAlgoAuto.Stop();
             Pause = 0;
         }
 
@@ -461,51 +461,51 @@ namespace Graph_Magics
 
         private void nj(object sender, System.Windows.Forms.ScrollEventArgs e)
         {
-            if (laycur.scrollx != bs.Value)
+            if (laycur.scrollx != hScrollBar1.Value)
             {
                 // An open inline editor is moved with the canvas by the scroll delta so it stays
                 // over its edge or vertex.
-                if (bj.Visible) bj.Left -= bs.Value - laycur.scrollx;
-                if (cf.Visible) cf.Left -= bs.Value - laycur.scrollx;
-                laycur.scrollx = bs.Value;
-                this.sa(laycur.scrollx, laycur.scrolly);
+                if (txtEdges.Visible) txtEdges.Left -= hScrollBar1.Value - laycur.scrollx;
+                if (txtNodeNo.Visible) txtNodeNo.Left -= hScrollBar1.Value - laycur.scrollx;
+                laycur.scrollx = hScrollBar1.Value;
+                this.ShowOffset(laycur.scrollx, laycur.scrolly);
                 if (this.pnlMain.Enabled)
-                    this.to(1, 1);
+                    this.RepaintGraph(1, 1);
             }
         }
 
         private void nk(object sender, System.Windows.Forms.ScrollEventArgs e)
         {
-            if (laycur.scrolly != bt.Value)
+            if (laycur.scrolly != vScrollBar1.Value)
             {
-                if (bj.Visible) bj.Top -= bt.Value - laycur.scrolly;
-                if (cf.Visible) cf.Top -= bt.Value - laycur.scrolly;
-                laycur.scrolly = bt.Value;
-                this.sa(laycur.scrollx, laycur.scrolly);
+                if (txtEdges.Visible) txtEdges.Top -= vScrollBar1.Value - laycur.scrolly;
+                if (txtNodeNo.Visible) txtNodeNo.Top -= vScrollBar1.Value - laycur.scrolly;
+                laycur.scrolly = vScrollBar1.Value;
+                this.ShowOffset(laycur.scrollx, laycur.scrolly);
                 if (this.pnlMain.Enabled)
-                    this.to(1, 1);
+                    this.RepaintGraph(1, 1);
             }
         }
 
         private void nl()
         {
-            this.laycur.scrollx = this.bs.Value = this.laycur.scrolly = this.bt.Value = 0;
+            laycur.scrollx = this.hScrollBar1.Value = laycur.scrolly = this.vScrollBar1.Value = 0;
         }
 
         private void nm(object sender, System.EventArgs e)
         {
             this.my();
             this.mv();
-            this.Pause = 0;
-            this.graph.EndProcess = true;
+            Pause = 0;
+            graph.EndProcess = true;
             // On the first request during a run, only the run is stopped; lr is cleared so ng then
             // calls back here to finish closing.
             if (lr)
                 lr = false;
             else
             {
-                this.graph = null;
-                this.CE1A1 = null;
+                graph = null;
+                this.undo = null;
                 this.Dispose(true);
             }
         }
@@ -516,25 +516,25 @@ namespace Graph_Magics
             {
                 // In the split view, the data panel is kept short enough to leave the minimum
                 // space B50AA for the canvas.
-                if (hh.Height > sn() - B50AA - jd.Height)
-                    hh.Height = sn() - B50AA - jd.Height;
+                if (hmonitor.Height > GetDrawingHeight() - B50AA - splitter1.Height)
+                    hmonitor.Height = GetDrawingHeight() - B50AA - splitter1.Height;
             }
             // BG1AA is cleared for the duration of the relayout and then put back to its old
             // value, because sp is called with it off.
-            bool r = BG1AA;
-            BG1AA = false;
-            this.sp(false);
-            BG1AA = r;
+            bool r = ignoreChange;
+            ignoreChange = false;
+            this.UpdateScrollBars(false);
+            ignoreChange = r;
         }
 
         private void no(object sender, System.EventArgs e)
         {
-            this.sp(false);
+            this.UpdateScrollBars(false);
         }
 
         private void np(object sender, System.EventArgs e)
         {
-            this.nm(this.ar, null);
+            this.nm(this.miExit, null);
         }
 
         private void nq(object sender, System.EventArgs e)
@@ -557,29 +557,29 @@ namespace Graph_Magics
             this.nu(4);
         }
 
-        private void C1AA1(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
+        private void HandleToolbarClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
         {
             switch (e.Button.Tag.ToString())
             {
                 case "New":
-                    this.BCAAA(this.ao, null);
+                    this.NewGraph_Click(this.miFileNew, null);
                     break;
                 case "Open":
-                    this.ro(this.ap, null);
+                    this.btnOpen_Click(this.miFileOpen, null);
                     break;
                 case "Save":
-                    this.rj(this.aq, null);
+                    this.btnNew_Click(this.miFileSave, null);
                     break;
                 case "Pointer":
                     this.pnlMain.Cursor = System.Windows.Forms.Cursors.Arrow;
-                    kt = 1;
+                    editMode = 1;
                     this.ny();
                     break;
                 case "Add":
-                    switch (this.laycur.NodesLayout)
+                    switch (laycur.NodesLayout)
                     {
                         case 1:
-                            kt = 2;
+                            editMode = 2;
                             this.ny();
                             this.pnlMain.Cursor = cursor_add;
                             break;
@@ -591,17 +591,17 @@ namespace Graph_Magics
                             // These node layouts place vertices themselves, so the vertex is
                             // created at once at 0,0 instead of waiting for a click on the canvas.
                             int v = graph.AddNode(0, 0, 0, 0, (short)laycur.NodesStyle, General.SetNodeName(graph));
-                            this.sb();
-                            SizeF st = ll.MeasureString(Convert.ToString(graph.n), this.Font);
+                            this.ShowCounting();
+                            SizeF st = grView.MeasureString(Convert.ToString(graph.n), this.Font);
                             graph.nodes[v].TextW = (int)st.Width;
                             graph.nodes[v].TextH = (int)st.Height;
                             nodedata[v] = graph.nodes[v];
-                            this.ks.Add(v, v);
-                            this.sv();
-                            this.su(v);
-                            this.ry();
-                            this.kp = v;
-                            this.ub();
+                            this.RightSelectedNode.Add(v, v);
+                            this.UnselectAll();
+                            this.SelectNodes(v);
+                            this.UpdateSelectionStatus();
+                            this.lastNode = v;
+                            this.DoNodeLayout();
                             // The new vertex is copied into every saved layout so that the
                             // per-layout position arrays keep the same length as graph.n.
                             for (int q = 0; q < lays.Length; q++)
@@ -612,33 +612,33 @@ namespace Graph_Magics
                                 lays[q].PosY2[v] = nodedata[v].PosY2;
                                 lays[q].styles[v] = (short)laycur.NodesStyle;
                             }
-                            this.sl(true);
+                            this.RecalculateBounds(true);
                             graph.nodes[v] = nodedata[v];
                             this.ny();
-                            this.to(1, 1);
-                            this.uv();
+                            this.RepaintGraph(1, 1);
+                            this.RefreshMatrixTables();
                             break;
                     }
                     break;
                 case "Pan":
                     this.pnlMain.Cursor = System.Windows.Forms.Cursors.SizeAll;
-                    kt = 3;
+                    editMode = 3;
                     this.ny();
                     break;
                 case "MatchName":
-                    this.qj(null, null);
+                    this.mnuNoNodeName_Click(null, null);
                     break;
                 case "AddDirectedEdges":
                     AddDirectedEdges = !AddDirectedEdges;
                     break;
                 case "ShowWeights":
-                    this.qn(null, null);
+                    this.mnuHideWeights_Click(null, null);
                     break;
                 case "ShowCaps":
-                    this.B8AAA(null, null);
+                    this.mnuHideDistance_Click(null, null);
                     break;
                 case "ShowLabels":
-                    this.C8AA1(null, null);
+                    this.mnuHideCapacity_Click(null, null);
                     break;
                 case "ViewGraph":
                     this.nq(null, null);
@@ -653,34 +653,34 @@ namespace Graph_Magics
                     this.B1AAA(null, null);
                     break;
                 case "ShowResults":
-                    this.qp(null, null);
+                    this.showProcess_Click(null, null);
                     break;
                 case "ShowTooltips":
-                    this.qc(null, null);
+                    this.snap_Click(null, null);
                     break;
                 case "StepByStep":
-                    this.qb(null, null);
+                    this.show_Compute_Click(null, null);
                     break;
                 case "ZoomIn":
-                    this.vq(null, null);
+                    this.ZoomNextClick(null, null);
                     break;
                 case "ZoomOut":
-                    this.B40AA(null, null);
+                    this.ZoomPreviousClick(null, null);
                     break;
                 case "Undo":
-                    this.vn(null, null);
+                    this.UndoClick(null, null);
                     break;
                 case "Redo":
-                    this.vo(null, null);
+                    this.RedoClick(null, null);
                     break;
                 case "Cut":
-                    this.vs(null, null);
+                    this.CutClick(null, null);
                     break;
                 case "Copy":
-                    this.vt(null, null);
+                    this.CopyClick(null, null);
                     break;
                 case "Paste":
-                    this.vu(null, null);
+                    this.PasteClick(null, null);
                     break;
             }
         }
@@ -695,51 +695,51 @@ namespace Graph_Magics
 
             if (View1 != View)
             {
-                this.jd.Visible = false;
+                this.splitter1.Visible = false;
                 int q = View;
                 View = View1;
                 if (View == 1)
                 {
                     this.pnlMain.Visible = true;
-                    this.hh.Visible = false;
+                    this.hmonitor.Visible = false;
                     this.hg.Visible = false;
-                    this.sp(false);
-                    this.to(2, -1);
+                    this.UpdateScrollBars(false);
+                    this.RepaintGraph(2, -1);
                 }
                 else if (View == 2)
                 {
-                    this.hh.Dock = System.Windows.Forms.DockStyle.Fill;
-                    this.hh.Visible = true;
+                    this.hmonitor.Dock = System.Windows.Forms.DockStyle.Fill;
+                    this.hmonitor.Visible = true;
                     this.pnlMain.Visible = false;
                     this.hg.Visible = false;
-                    this.up();
+                    this.RefreshMatrices();
                 }
                 else if (View == 3)
                 {
-                    this.jd.Dock = System.Windows.Forms.DockStyle.Bottom;
-                    this.hh.Dock = System.Windows.Forms.DockStyle.Bottom;
-                    this.jd.BringToFront();
+                    this.splitter1.Dock = System.Windows.Forms.DockStyle.Bottom;
+                    this.hmonitor.Dock = System.Windows.Forms.DockStyle.Bottom;
+                    this.splitter1.BringToFront();
                     // The split height is computed only the first time; after that, the height the
                     // user chose is kept.
                     if (!BA2AA)
-                        this.hh.Height = Math.Min(Math.Max(this.sn() / 2 - jd.Height, B50AA), this.sn() - 50);
+                        this.hmonitor.Height = Math.Min(Math.Max(this.GetDrawingHeight() / 2 - splitter1.Height, B50AA), this.GetDrawingHeight() - 50);
                     this.pnlMain.Visible = true;
-                    this.hh.Visible = true;
-                    BA2AA = this.jd.Visible = true;
+                    this.hmonitor.Visible = true;
+                    BA2AA = this.splitter1.Visible = true;
                     this.hg.Visible = false;
-                    this.sp(false);
-                    this.to(2, -1);
-                    this.up();
+                    this.UpdateScrollBars(false);
+                    this.RepaintGraph(2, -1);
+                    this.RefreshMatrices();
                 }
                 else if (View == 4)
                 {
                     this.hg.Visible = true;
                     this.pnlMain.Visible = false;
-                    this.hh.Visible = false;
+                    this.hmonitor.Visible = false;
                 }
                 // Coming back from the data-only view redraws the canvas when mr is set.
-                if ((q == 2) && (View == 1)&& this.mr)
-                    this.to(1, 1);
+                if ((q == 2) && (View == 1)&& this.matrix_changed)
+                    this.RepaintGraph(1, 1);
             }
         }
 
@@ -762,56 +762,56 @@ namespace Graph_Magics
 
         private void ny()
         {
-            this.ba.Pushed = (kt == 1);
-            this.az.Pushed = (kt == 2);
-            this.gr.Pushed = (kt == 3);
+            this.btnSelectVertex.Pushed = (editMode == 1);
+            this.az.Pushed = (editMode == 2);
+            this.btnMoveNodes.Pushed = (editMode == 3);
         }
 
         private void nz(float nzoom)
         {
-            for (int i = 0; i < CA2A1.Length; i++)
-                gg.MenuItems[i].Checked = (CA2A1[i] == nzoom);
+            for (int i = 0; i < zoomFactors.Length; i++)
+                miViewZoom.MenuItems[i].Checked = (zoomFactors[i] == nzoom);
             // Scroll offsets are scaled by the ratio of the new zoom to the old one, so the same
             // point stays in view; doubling the zoom from a scroll offset of 100 gives 200.
             laycur.scrollx = (int)(laycur.scrollx * nzoom / laycur.zoom);
             laycur.scrolly = (int)(laycur.scrolly * nzoom / laycur.zoom);
-            this.laycur.zoom = nzoom;
+            laycur.zoom = nzoom;
             this.lf = General.SetFontSize(lg, this.lg.Size * nzoom);
             this.ld = General.SetFontSize(le, this.le.Size * nzoom);
-            this.B21AA.Text = Convert.ToString((int)Math.Round(nzoom * 100)) + "%";
+            this.StatusBarZoom.Text = Convert.ToString((int)Math.Round(nzoom * 100)) + "%";
 
             // Zoom is limited to the range 1/8 to 16, and the in and out controls are disabled at
             // the ends.
-            this.fx.Enabled = (this.gf.Enabled = (nzoom < 16f));
-            this.fy.Enabled = (this.ge.Enabled = (nzoom > 0.125));
-            cf.Font = this.lf;
-            bj.Font = this.ld;
-            cf.Visible = false;
-            bj.Visible = false;
-            cf.Text = bj.Text = "";
-            this.sl(true);
-            this.to(1, 1);
+            this.fx.Enabled = (this.miZoomIn.Enabled = (nzoom < 16f));
+            this.fy.Enabled = (this.miZoomOut.Enabled = (nzoom > 0.125));
+            txtNodeNo.Font = this.lf;
+            txtEdges.Font = this.ld;
+            txtNodeNo.Visible = false;
+            txtEdges.Visible = false;
+            txtNodeNo.Text = txtEdges.Text = "";
+            this.RecalculateBounds(true);
+            this.RepaintGraph(1, 1);
         }
 
         private void oa(object sender, System.EventArgs e)
         {
-            this.nz(this.CA2A1[((System.Windows.Forms.MenuItem)sender).Index]);
+            this.nz(this.zoomFactors[((System.Windows.Forms.MenuItem)sender).Index]);
         }
 
         private float ob()
         {
-            for (int i = 0; i < CA2A1.Length; i++)
-                if ((CA2A1[i] > laycur.zoom) && (ly[i] == 1))
-                    return CA2A1[i];
-            return CA2A1[CA2A1.Length - 1];
+            for (int i = 0; i < zoomFactors.Length; i++)
+                if ((zoomFactors[i] > laycur.zoom) && (zoomTicks[i] == 1))
+                    return zoomFactors[i];
+            return zoomFactors[zoomFactors.Length - 1];
         }
 
         private float oc()
         {
-            for (int i = CA2A1.Length - 1; i >= 0; i--)
-                if ((CA2A1[i] < laycur.zoom) && (ly[i] == 1))
-                    return CA2A1[i];
-            return CA2A1[0];
+            for (int i = zoomFactors.Length - 1; i >= 0; i--)
+                if ((zoomFactors[i] < laycur.zoom) && (zoomTicks[i] == 1))
+                    return zoomFactors[i];
+            return zoomFactors[0];
         }
 
         private void od(object sender, System.Windows.Forms.KeyEventArgs e)
@@ -823,7 +823,7 @@ namespace Graph_Magics
                 {
                     if (this.lz == 0)
                     {
-                        w = Convert.ToInt32(bj.Text);
+                        w = Convert.ToInt32(txtEdges.Text);
                         // w > Int32.MaxValue can never be true; negative values and text that does
                         // not parse both land in the empty catch and leave the value as it was.
                         if ((w < 0) || (w > Int32.MaxValue)) throw (new Exception());
@@ -838,7 +838,7 @@ namespace Graph_Magics
                     }
                     else if (this.lz == 1)
                     {
-                        w = Convert.ToInt32(bj.Text);
+                        w = Convert.ToInt32(txtEdges.Text);
                         if ((w < 0) || (w > Int32.MaxValue)) throw (new Exception());
                         if (graph.cap[BF1AA, CF1A1] != w)
                         {
@@ -849,63 +849,63 @@ namespace Graph_Magics
                     }
                 }
                 catch { }
-                this.B20AA(BF1AA, CF1A1);
+                this.UpdateMatrixCells(BF1AA, CF1A1);
                 BF1AA = -1;
-                bj.Visible = false;
-                bj.Text = "";
-                this.to(2, 1);
+                txtEdges.Visible = false;
+                txtEdges.Text = "";
+                this.RepaintGraph(2, 1);
             }
         }
 
         private void B2AAA(object sender, System.EventArgs e)
         {
-            System.Drawing.SizeF s = ll.MeasureString((bj.Text.Length == 0) ? " " : bj.Text, this.ld);
+            System.Drawing.SizeF s = grView.MeasureString((txtEdges.Text.Length == 0) ? " " : txtEdges.Text, this.ld);
             // The editor is sized to its text around the centre point ma, mb; a space is measured
             // when the box is empty so it never shrinks to zero width.
-            bj.SetBounds(ma - (int)Math.Round(s.Width) / 2 - 1 - Math.Max(1, (int)laycur.zoom), mb - (int)Math.Round(s.Height) / 2 - 3,
+            txtEdges.SetBounds(ma - (int)Math.Round(s.Width) / 2 - 1 - Math.Max(1, (int)laycur.zoom), mb - (int)Math.Round(s.Height) / 2 - 3,
                 (int)Math.Round(s.Width) + 4 + Math.Max(2, (int)(2 * laycur.zoom)), (int)Math.Round(s.Height) + 4);
         }
 
         private void C2AA1(object sender, System.EventArgs e)
         {
-            System.Drawing.SizeF s = ll.MeasureString(cf.Text + ((cf.Text.Length == 0) ? " " : "") +
-                ((cf.Text.LastIndexOf("\n") == cf.Text.Length - "\n".Length) ? " " : ""), lf);
-            cf.SetBounds(ma - (int)(s.Width / 2) - 2 - Math.Max(1, (int)laycur.zoom), mb - (int)(s.Height / 2) - 1 - Math.Max(1, (int)laycur.zoom),
+            System.Drawing.SizeF s = grView.MeasureString(txtNodeNo.Text + ((txtNodeNo.Text.Length == 0) ? " " : "") +
+                ((txtNodeNo.Text.LastIndexOf("\n") == txtNodeNo.Text.Length - "\n".Length) ? " " : ""), lf);
+            txtNodeNo.SetBounds(ma - (int)(s.Width / 2) - 2 - Math.Max(1, (int)laycur.zoom), mb - (int)(s.Height / 2) - 1 - Math.Max(1, (int)laycur.zoom),
                 (int)s.Width + 4 + Math.Max(2, (int)(2 * laycur.zoom)), (int)s.Height + 4 + Math.Max(2, (int)(2 * laycur.zoom)));
         }
 
         private void oe()
         {
-            bool b = (nodedata[kp].text.CompareTo(cf.Text) != 0);
-            cf.Visible = false;
+            bool b = (nodedata[lastNode].text.CompareTo(txtNodeNo.Text) != 0);
+            txtNodeNo.Visible = false;
             if (b)
             {
                 AddUndo(1, "Change Vertex Name");
-                nodedata[kp].text = (graph.nodes[kp].text = cf.Text);
-                System.Drawing.SizeF s = ll.MeasureString(cf.Text, this.lf);
+                nodedata[lastNode].text = (graph.nodes[lastNode].text = txtNodeNo.Text);
+                System.Drawing.SizeF s = grView.MeasureString(txtNodeNo.Text, this.lf);
                 int w, h;
-                if (this.laycur.SizeToName)
+                if (laycur.SizeToName)
                 {
                     w = (int)Math.Round(s.Width);
                     h = (int)Math.Round(s.Height);
-                    if (nodedata[kp].style == 3)
+                    if (nodedata[lastNode].style == 3)
                         w = h = Math.Max(w, h);
                     // The vertex is resized around its old centre to fit the name, with 5 px of
                     // padding on each side; style 3 is kept square.
-                    nodedata[kp].PosX1 = (nodedata[kp].PosX1 + nodedata[kp].PosX2 - w) / 2 - 5;
-                    nodedata[kp].PosX2 = nodedata[kp].PosX1 + w + 10;
-                    nodedata[kp].PosY1 = (nodedata[kp].PosY1 + nodedata[kp].PosY2 - h) / 2 - 5;
-                    nodedata[kp].PosY2 = nodedata[kp].PosY1 + h + 10;
+                    nodedata[lastNode].PosX1 = (nodedata[lastNode].PosX1 + nodedata[lastNode].PosX2 - w) / 2 - 5;
+                    nodedata[lastNode].PosX2 = nodedata[lastNode].PosX1 + w + 10;
+                    nodedata[lastNode].PosY1 = (nodedata[lastNode].PosY1 + nodedata[lastNode].PosY2 - h) / 2 - 5;
+                    nodedata[lastNode].PosY2 = nodedata[lastNode].PosY1 + h + 10;
                 }
-                nodedata[kp].TextW = (int)s.Width;
-                graph.nodes[kp].TextW = (int)s.Width;
-                nodedata[kp].TextH = (int)s.Height;
-                graph.nodes[kp].TextH = (int)s.Height;
+                nodedata[lastNode].TextW = (int)s.Width;
+                graph.nodes[lastNode].TextW = (int)s.Width;
+                nodedata[lastNode].TextH = (int)s.Height;
+                graph.nodes[lastNode].TextH = (int)s.Height;
             }
-            cf.Text = "";
+            txtNodeNo.Text = "";
             // When the name did not change, a relayout runs only if sl reports a change.
-            if (!b && (this.sl(false) != 0)) sp(true);
-            this.to(2, 1);
+            if (!b && (this.RecalculateBounds(false) != 0)) UpdateScrollBars(true);
+            this.RepaintGraph(2, 1);
         }
 
         private int[] of(System.Collections.ArrayList x1)
@@ -915,7 +915,7 @@ namespace Graph_Magics
             System.Array.Reverse(x2);
             return x2;
         }
-        private int[] og(System.Collections.Hashtable x1)
+        private int[] hashNodeDataPtrs_ToIntArray(System.Collections.Hashtable x1)
         {
             int[] x2 = (int[])(new System.Collections.ArrayList(x1.Values)).ToArray(typeof(int));
             System.Array.Reverse(x2);
@@ -923,19 +923,19 @@ namespace Graph_Magics
         }
         private int[] oh(int mnt)
         {
-            if (kr.Count > 1)
+            if (SelectedNodes.Count > 1)
             {
-                System.Collections.Hashtable d = (System.Collections.Hashtable)kr.Clone();
+                System.Collections.Hashtable d = (System.Collections.Hashtable)SelectedNodes.Clone();
                 // The bits of mnt ask for the start vertex (1) and the end vertex (2) to be added
                 // to the selection. With one or no vertices selected, every vertex in ks is used.
                 if (((mnt | 1) == mnt) && (!d.Contains(graph.StartNode)))
                     d.Add(graph.StartNode, graph.StartNode);
                 if (((mnt | 2) == mnt) && (!d.Contains(graph.EndNode)))
                     d.Add(graph.EndNode, graph.EndNode);
-                return this.og(d);
+                return this.hashNodeDataPtrs_ToIntArray(d);
             }
             else
-                return this.og(this.ks);
+                return this.hashNodeDataPtrs_ToIntArray(this.RightSelectedNode);
         }
         private void oi(object sender, System.EventArgs e)
         {
@@ -1057,18 +1057,18 @@ namespace Graph_Magics
 
         private void oz(object sender, System.EventArgs e)
         {
-            System.Collections.IDictionaryEnumerator e1 = this.kr.GetEnumerator();
+            System.Collections.IDictionaryEnumerator e1 = this.SelectedNodes.GetEnumerator();
             short s = 1;
-            if (sender == cb) s = 1;
-            else if (sender == cc) s = 2;
-            else if (sender == iw) s = 5;
+            if (sender == mnuCircle) s = 1;
+            else if (sender == mnuPentagon) s = 2;
+            else if (sender == mnuHexagon) s = 5;
             while (e1.MoveNext())
             {
                 nodedata[(int)e1.Value].style = s;
                 // While kj is 0, the style is also written to the graph's own vertex record.
-                if (kj == 0) graph.nodes[(int)e1.Value].style = s;
+                if (CurrentLayout == 0) graph.nodes[(int)e1.Value].style = s;
             }
-            this.to(1, 1);
+            this.RepaintGraph(1, 1);
         }
     }
 }

@@ -34,7 +34,7 @@ namespace Graph_Magics
                 nodedata[i].PosY2 = nodedata[i].PosY1 + (nodedata[i].PosX2 - nodedata[i].PosX1);
                 // The node's live graph copy is only updated while tab 0 is active; other tabs
                 // keep their own sizes in nodedata.
-                if (MainTab == 0)
+                if (CurrentLayout == 0)
                 {
                     graph.nodes[i].style = ns;
                     // Copies the squared size onto the graph node's own origin, which may differ
@@ -43,76 +43,76 @@ namespace Graph_Magics
                     graph.nodes[i].PosY2 = graph.nodes[i].PosY1 + (nodedata[i].PosY2 - nodedata[i].PosY1);
                 }
             }
-            Redraw(1, DR_VIEW );
+            RepaintGraph(1, DR_VIEW );
         }
 
         void mnuArrangeCircle_Click(object sender, EventArgs e)
         {
             AddUndo(DR_VIEW, "Arrange in Circle");
-            LayoutCircular(GetSelection(SelectedNodes), false);
-            ScrollViewToNode(true);
-            Redraw(1, DR_VIEW );
+            CircularNodeLayout(hashNodeDataPtrs_ToIntArray(SelectedNodes), false);
+            RecalculateBounds(true);
+            RepaintGraph(1, DR_VIEW );
         }
 
         void mnuArrangeBipartite_Click(object sender, EventArgs e)
         {
             AddUndo(DR_VIEW, "Arrange in Bipartite");
-            LayoutBipartite(GetSelection(SelectedNodes), false);
-            ScrollViewToNode(true);
-            Redraw(1, DR_VIEW );
+            LayeredNodeLayout(hashNodeDataPtrs_ToIntArray(SelectedNodes), false);
+            RecalculateBounds(true);
+            RepaintGraph(1, DR_VIEW );
         }
 
         void mnuArrangeOrg_Click(object sender, EventArgs e)
         {
             AddUndo(DR_VIEW, "Arrange in Tree");
-            LayoutTree(GetSelection(SelectedNodes), 0, false);
-            ScrollViewToNode(true);
-            Redraw(1, DR_VIEW );
+            ArrangeTree(hashNodeDataPtrs_ToIntArray(SelectedNodes), 0, false);
+            RecalculateBounds(true);
+            RepaintGraph(1, DR_VIEW );
         }
 
         void mnuArrangeGrid_Click(object sender, EventArgs e)
         {
             AddUndo(DR_VIEW, "Arrange in Grid");
-            LayoutMatrix(GetSelection(SelectedNodes), PrefGUI.ColsNr, false);
-            ScrollViewToNode(true);
-            Redraw(1, DR_VIEW);
+            ArrangeGrid(hashNodeDataPtrs_ToIntArray(SelectedNodes), PrefGUI.ColsNr, false);
+            RecalculateBounds(true);
+            RepaintGraph(1, DR_VIEW);
         }
 
         void mnuSetAsRoot_Click(object sender, EventArgs e)
         {
             AddUndo(DR_VIEW, "set Vertex as Root of the Tree");
-            LayoutTree(GetSelection(RightSelectedNode), Right_Node, true);
-            ScrollViewToNode(true);
+            ArrangeTree(hashNodeDataPtrs_ToIntArray(RightSelectedNode), lastNode, true);
+            RecalculateBounds(true);
             timGrUpdate();
         }
 
         void mnuSetAsEntry_Click(object sender, EventArgs e)
         {
-            if (Right_Node < 0)
+            if (lastNode < 0)
                 return;
             // Clicking on the node that is already the entry clears it, so the command toggles.
-            if (graph.StartNode == Right_Node)
+            if (graph.StartNode == lastNode)
                 graph.StartNode = -1;
             else
-                graph.StartNode = Right_Node;
+                graph.StartNode = lastNode;
             // A node cannot be both entry and exit, so making it the entry clears a matching exit.
-            if (graph.EndNode == Right_Node)
+            if (graph.EndNode == lastNode)
                 graph.EndNode = -1;
-            Redraw(2, DR_VIEW );
+            RepaintGraph(2, DR_VIEW );
         }
 
         void mnuSetAsExit_Click(object sender, EventArgs e)
         {
-            if (Right_Node < 0)
+            if (lastNode < 0)
                 return;
-            if (graph.EndNode == Right_Node)
+            if (graph.EndNode == lastNode)
                 graph.EndNode = -1;
             else
-                graph.EndNode = Right_Node;
+                graph.EndNode = lastNode;
             // Mirror of the entry rule: making a node the exit clears a matching entry.
-            if (graph.StartNode == Right_Node)
+            if (graph.StartNode == lastNode)
                 graph.StartNode = -1;
-            Redraw(2, DR_VIEW );
+            RepaintGraph(2, DR_VIEW );
         }
 
         void mnuAddLoop_Click(object sender, EventArgs e)
@@ -121,7 +121,7 @@ namespace Graph_Magics
             // Stays -1 when nothing is selected, in which case neither focus call below runs.
             int j = -1;
 
-            AddUndo(DR_CONN, "Add Loop (Self-Edge)");
+            AddUndo((int)UnDo_Type.machine_changed, "Add Loop (Self-Edge)");
 
             while (itr.MoveNext())
             {
@@ -133,21 +133,21 @@ namespace Graph_Magics
                 graph.cap[j, j] = PrefGUI.DefCap;
             }
 
-            Redraw(1, DR_VIEW );
+            RepaintGraph(1, DR_VIEW );
 
             // With one selected node, j holds that node from the loop, so its own loop gets the
             // focus; with several, only the general focus reset runs.
             if (SelectedNodes.Count > 1)
-                SelectedNodeLostFocus();
+                UpdateMatrixCells();
             else if (SelectedNodes.Count == 1)
-                SelectedNodeLostFocus(j, j);
+                UpdateMatrixCells(j, j);
         }
 
         void mnuRemoveLoop_Click(object sender, EventArgs e)
         {
             IDictionaryEnumerator itr = SelectedNodes.GetEnumerator();
 
-            AddUndo(DR_CONN, "Remove Loop (Self-Edge)");
+            AddUndo((int)UnDo_Type.machine_changed, "Remove Loop (Self-Edge)");
 
             int j = -1;
             while (itr.MoveNext())
@@ -158,12 +158,12 @@ namespace Graph_Magics
                 graph.map[j, j] = 0;
             }
 
-            Redraw(1, DR_VIEW );
+            RepaintGraph(1, DR_VIEW );
 
             if (SelectedNodes.Count > 1)
-                SelectedNodeLostFocus();
+                UpdateMatrixCells();
             else if (SelectedNodes.Count == 1)
-                SelectedNodeLostFocus(j, j);
+                UpdateMatrixCells(j, j);
         }
 
         void mnuNodeStyle_Popup(object sender, EventArgs e)
@@ -199,8 +199,8 @@ namespace Graph_Magics
 
             // "Add loop" is off only when every selected node already has one; "remove loop" is
             // off only when none has.
-            btnSetAsLoop.Enabled = !IsProcessing() && loops != 1;
-            btnSetAsNotLoop.Enabled = !IsProcessing() && loops != 2;
+            btnSetAsLoop.Enabled = !ShowingResult() && loops != 1;
+            btnSetAsNotLoop.Enabled = !ShowingResult() && loops != 2;
 
             mnuCircle.Checked = (nstyle == 1);
             mnuEllipse.Checked = (nstyle == 4);
@@ -208,12 +208,12 @@ namespace Graph_Magics
             mnuRect .Checked = (nstyle == 3);
             mnuHexagon .Checked = (nstyle == 5);
 
-            mnuBatchAlgo.Enabled = (IsProcessing() == false && laycur. NodesLayout == 4);
+            mnuBatchAlgo.Enabled = (ShowingResult() == false && laycur. NodesLayout == 4);
 
             // Refreshes the shared graph entries here too.
             mnuGraphPopup_Popup(null, null);
 
-            if (laycur.NodesLayout == 1 && IsProcessing() == false)
+            if (laycur.NodesLayout == 1 && ShowingResult() == false)
                 mnuAddRmvArrow.Enabled = true;
             else
                 mnuAddRmvArrow.Enabled = false;
@@ -267,25 +267,25 @@ namespace Graph_Magics
 		
         void toggleInfoEdit()
         {
-            bool show = !IsProcessing();
+            bool show = !ShowingResult();
             // Progress bar visibility marks the current mode: it is visible while the editor is
             // enabled and hidden while processing, so this block runs only when the mode actually
             // changes.
-            if (prgProcess.Visible == show)
+            if (algoProgressBar.Visible == show)
             {
                 DataEdit.Enabled = show;
-                ToolbarItems(tlbMain, show);
+                ToolbarItems(ToolBar1, show);
                 MenuItems(MnM1, show);
                 MenuItems(ViewMenu, show);
                 MenuItems(DataAlgoMenu, show);
-                if (show) ClearHighlights();
+                if (show) UpdateUndoRedo();
                 ShowEditor(show); //show editor
                 // During processing most items were just disabled; these stay usable so the user
                 // can still view and navigate.
                 if (!show)
                 {
-                    mnuEnableUndo.Enabled = MnuEditUndo.Enabled;
-                    mnuEnableRedo.Enabled = MnuEditRedo.Enabled;
+                    tbbUndo.Enabled = miEditUndo.Enabled;
+                    tbbRedo.Enabled = miEditRedo.Enabled;
                     btnMoveNodes.Enabled = true;
                     btnGoToNode.Enabled = true;
                     btnShowProcess.Enabled = true;
@@ -295,27 +295,27 @@ namespace Graph_Magics
                     menu_ShowEdgeCapacities.Enabled = true;
                     btnShowAlgo.Enabled = true;
                     mnuEditSnapMove.Enabled = true;
-                    mnuViewGoTo.Enabled = true;
+                    miGotoNode.Enabled = true;
                     mnuViewRealign.Enabled = true;
                     mnuGraphSelectAll.Enabled = true;
                     mnuGraphStatistics.Enabled = true;
                     mnuShowAlgo.Enabled = true;
                     mnuShowProcess.Enabled = true;
                     mnuViewRefresh.Enabled = true;
-                    mnuFilePrint.Enabled = true;
-                    mnuFileExit.Enabled = true;
-                    mnuHelpTopics.Enabled = true;
+                    miFilePrint.Enabled = true;
+                    miExit.Enabled = true;
+                    miHelpHelp.Enabled = true;
                     MnuEditClearEdges.Enabled = true;
                     // Forces the select tool while processing so no editing tool stays active.
                     if (btnSelectVertex.Pushed == false)
                         HandleToolbarClick(null, new ToolBarButtonClickEventArgs(btnSelectVertex));
 
                     // Widens the tooltip panel to make room for the progress bar.
-                    ToolTipPanel.Width = prgProcess.Width + 6;
+                    ToolTipPanel.Width = algoProgressBar.Width + 6;
                     ToolTipPanel.BorderStyle = StatusBarPanelBorderStyle.Raised;
 
-                    prgProcess.Visible = true;
-                    txtDataAlgo_TextChanged(null, null);
+                    algoProgressBar.Visible = true;
+                    na(null, null);
                 }
                 else
                 {
@@ -325,10 +325,10 @@ namespace Graph_Magics
                         hmonitor.Visible = true;
                         pnlMain.Visible = false;
                     }
-                    prgProcess.Visible = false;
+                    algoProgressBar.Visible = false;
                     ToolTipPanel.Width = 0;
                 }
-                UpdateStatus();
+                UpdateClipboardCommands();
             }
             // After the mode switch, the result panel is shown only when the process view is on
             // and there is result text.
@@ -357,84 +357,105 @@ namespace Graph_Magics
             {
                 ClearOutgoingEdges((int)itr.Value);
             }
-            Redraw(1, DR_VIEW );
+            RepaintGraph(1, DR_VIEW );
+        }
+
+        void ClearOutgoingEdges(int v)
+        {
+            graph.DelOutEdges(new int[] { v });
+        }
+
+        void PlaceNodesRandomly()
+        {
+            Random rnd = new Random();
+            int x0 = (int)(laycur.scrollx / laycur.zoom), y0 = (int)(laycur.scrolly / laycur.zoom);
+            int x1 = (int)((laycur.scrollx + pnlMain.Width) / laycur.zoom), y1 = (int)((laycur.scrolly + pnlMain.Height) / laycur.zoom);
+            for (int i = 0; i < graph.n; i++)
+            {
+                int dx = nodedata[i].PosX2 - nodedata[i].PosX1, dy = nodedata[i].PosY2 - nodedata[i].PosY1;
+                nodedata[i].PosX1 = rnd.Next(x0, Math.Max(x0 + 1, x1 - dx));
+                nodedata[i].PosY1 = rnd.Next(y0, Math.Max(y0 + 1, y1 - dy));
+                nodedata[i].PosX2 = nodedata[i].PosX1 + dx;
+                nodedata[i].PosY2 = nodedata[i].PosY1 + dy;
+            }
+            timGrUpdate();
         }
 
         void mnuBringToFront_Click(object sender, EventArgs e)
         {
             // Only the one node is redrawn; sending to back below redraws all, since nodes above
             // it must be repainted.
-            graph.BringToFront(Right_Node);
-            RedrawNode(Right_Node, panelGraphics, 1, "");
+            graph.BringToFront(lastNode);
+            DrawNode(lastNode, grView, 1, "");
         }
 
         void mnuSendToBack_Click(object sender, EventArgs e)
         {
-            graph.SendToBack(Right_Node);
-            Redraw(1, DR_VIEW );
+            graph.SendToBack(lastNode);
+            RepaintGraph(1, DR_VIEW );
         }
 
         void menu_ClearAllEdges_Click(object sender, EventArgs e)
         {
-            AddUndo(DR_CONN, "Clear All Edges");
-            graph.ClearEdges(GetSelection(SelectedNodes));
-            Redraw(2, DR_VIEW );
-            SelectedNodeLostFocus();
+            AddUndo((int)UnDo_Type.machine_changed, "Clear All Edges");
+            graph.ClearEdges(hashNodeDataPtrs_ToIntArray(SelectedNodes));
+            RepaintGraph(2, DR_VIEW );
+            UpdateMatrixCells();
         }
 
         void menu_CreateCompleteGraph_Click(object sender, EventArgs e)
         {
-            AddUndo(DR_CONN, "Create Complete Graph");
-            graph.CreateCompleteGraph(GetSelection(SelectedNodes), PrefGUI.DefWeight, PrefGUI.DefCap);
-            Redraw(2, DR_VIEW );
-            SelectedNodeLostFocus();
+            AddUndo((int)UnDo_Type.machine_changed, "Create Complete Graph");
+            graph.CreateCompleteGraph(hashNodeDataPtrs_ToIntArray(SelectedNodes), PrefGUI.DefWeight, PrefGUI.DefCap);
+            RepaintGraph(2, DR_VIEW );
+            UpdateMatrixCells();
         }
 
         void menu_DeleteOutgoingLinks_Click(object sender, EventArgs e)
         {
-            AddUndo(DR_CONN, "Delete Out-Going Edges");
-            graph.DelOutEdges(GetSelection(SelectedNodes));
-            Redraw(2, DR_VIEW );
-            SelectedNodeLostFocus();
+            AddUndo((int)UnDo_Type.machine_changed, "Delete Out-Going Edges");
+            graph.DelOutEdges(hashNodeDataPtrs_ToIntArray(SelectedNodes));
+            RepaintGraph(2, DR_VIEW );
+            UpdateMatrixCells();
         }
 
         void menu_DeleteIncommingLinks_Click(object sender, EventArgs e)
         {
-            AddUndo(DR_CONN, "Delete Incoming Edges");
-            graph.DelInEdges(GetSelection(SelectedNodes));
-            Redraw(2, DR_VIEW );
-            SelectedNodeLostFocus();
+            AddUndo((int)UnDo_Type.machine_changed, "Delete Incoming Edges");
+            graph.DelInEdges(hashNodeDataPtrs_ToIntArray(SelectedNodes));
+            RepaintGraph(2, DR_VIEW );
+            UpdateMatrixCells();
         }
 
         void MnuArrgCST_ClearEdges_Click(object sender, EventArgs e)
         {
-            AddUndo(DR_CONN, "Clear All Edges");
-            graph.ClearEdges(GetSelection(RightSelectedNode));
-            Redraw(2, DR_VIEW );
-            SelectedNodeLostFocus();
+            AddUndo((int)UnDo_Type.machine_changed, "Clear All Edges");
+            graph.ClearEdges(hashNodeDataPtrs_ToIntArray(RightSelectedNode));
+            RepaintGraph(2, DR_VIEW );
+            UpdateMatrixCells();
         }
 
         void MnuArrgCST_CreateComplGraph_Click(object sender, EventArgs e)
         {
-            AddUndo(DR_CONN, "Create Complete Graph");
-            graph.CreateCompleteGraph(GetSelection(RightSelectedNode), PrefGUI.DefWeight, PrefGUI.DefCap);
-            Redraw(2, DR_VIEW );
-            SelectedNodeLostFocus();
+            AddUndo((int)UnDo_Type.machine_changed, "Create Complete Graph");
+            graph.CreateCompleteGraph(hashNodeDataPtrs_ToIntArray(RightSelectedNode), PrefGUI.DefWeight, PrefGUI.DefCap);
+            RepaintGraph(2, DR_VIEW );
+            UpdateMatrixCells();
         }
 
         void tab_Entries_Click(object sender, EventArgs e)
         {
-            SwitchToTab(0, true);
+            SelectLayout(0, true);
         }
 
         void tab_ViewNode_Click(object sender, EventArgs e)
         {
-            SwitchToTab(1, true);
+            SelectLayout(1, true);
         }
 
         void tab_DataInput_Click(object sender, EventArgs e)
         {
-            SwitchToTab(2, true);
+            SelectLayout(2, true);
         }
 
         void mnuCopyToEntries_Click(object sender, EventArgs e)
@@ -485,7 +506,7 @@ namespace Graph_Magics
             gridSnapOn = !gridSnapOn;
             mnuEditSnapMove.Pushed = btnSnapMove.Checked = gridSnapOn;
             if (gridSnapOn == false)
-                Catcher.Active = false;
+                ToolTip1.Active = false;
         }
 
         void btnNS_Click(object sender, EventArgs e)
@@ -511,27 +532,27 @@ namespace Graph_Magics
             if (laycur.NodesStyle == Style)
                 return;
 
-            SetStyle(Style);
+            SetNodesStyle(Style);
         }
 
         void mnuLayoutManual_Click(object sender, EventArgs e)
         {
             if (laycur.NodesLayout == 1)
                 return;
-            SetGraphLayout(1, true);
+            SetNodesLayout(1, true);
         }
 
         void mnuLayoutCircular_Click(object sender, EventArgs e)
         {
             if (laycur.NodesLayout == 2)
                 return;
-            SetGraphLayout(2, true);
+            SetNodesLayout(2, true);
             // Circular layout switches to the select tool before arranging the nodes.
             HandleToolbarClick(btnSelectVertex, new System.Windows.Forms.ToolBarButtonClickEventArgs(btnSelectVertex));
             if (graph.n > 0)
             {
-                LayoutCircular(GetSelection(RightSelectedNode), true);
-                ScrollViewToNode(true);
+                CircularNodeLayout(hashNodeDataPtrs_ToIntArray(RightSelectedNode), true);
+                RecalculateBounds(true);
                 timGrUpdate();
             }
         }
@@ -540,11 +561,11 @@ namespace Graph_Magics
         {
             if (laycur.NodesLayout == 3)
                 return;
-            SetGraphLayout(3, true);
+            SetNodesLayout(3, true);
             if (graph.n > 0)
             {
-                LayoutBipartite(GetSelection(RightSelectedNode), true);
-                ScrollViewToNode(true);
+                LayeredNodeLayout(hashNodeDataPtrs_ToIntArray(RightSelectedNode), true);
+                RecalculateBounds(true);
                 timGrUpdate();
             }
         }
@@ -553,11 +574,11 @@ namespace Graph_Magics
         {
             if (laycur.NodesLayout == 4)
                 return;
-            SetGraphLayout(4, true);
+            SetNodesLayout(4, true);
             if (graph.n > 0)
             {
-                LayoutTree(GetSelection(RightSelectedNode), 0, true);
-                ScrollViewToNode(true);
+                ArrangeTree(hashNodeDataPtrs_ToIntArray(RightSelectedNode), 0, true);
+                RecalculateBounds(true);
                 timGrUpdate();
             }
         }
@@ -566,11 +587,11 @@ namespace Graph_Magics
         {
             if (laycur.NodesLayout == 5)
                 return;
-            SetGraphLayout(5, true);
+            SetNodesLayout(5, true);
             if (graph.n > 0)
             {
-                LayoutMatrix(GetSelection(RightSelectedNode), PrefGUI.ColsNr, true);
-                ScrollViewToNode(true);
+                ArrangeGrid(hashNodeDataPtrs_ToIntArray(RightSelectedNode), PrefGUI.ColsNr, true);
+                RecalculateBounds(true);
                 timGrUpdate();
             }
         }
@@ -582,7 +603,7 @@ namespace Graph_Magics
             // and redraw.
             if (laycur.NodesLayout > 1)
             {
-                ScrollViewToNode(true);
+                RecalculateBounds(true);
                 timGrUpdate();
             }
         }
@@ -591,7 +612,7 @@ namespace Graph_Magics
         {
             // Set during the redraw so that change handlers fired by it are skipped.
             ignoreChange = true;
-            Redraw(1, DR_EDIT_GRAPH);
+            RepaintGraph(1, DR_EDIT_GRAPH);
             ignoreChange = false;
         }
 
@@ -607,7 +628,7 @@ namespace Graph_Magics
         void MnuClear_All_Entties_Click(object sender, EventArgs e)
         {
             graph.StartNode = graph.EndNode = -1;
-            Redraw(2, DR_VIEW );
+            RepaintGraph(2, DR_VIEW );
         }
 
         void MnuGraph_Delete_Click(object sender, EventArgs e)
@@ -615,16 +636,16 @@ namespace Graph_Magics
             // Delete is ignored while a text box has focus so the key edits the text instead.
             if (txtNodeNo.Focused == true || txtEdges.Focused == true)
                 return;
-            DeleteSelectedNodesR();
-            Redraw(1, DR_HIGH_OFF  );
+            DeleteSelectedNodes();
+            RepaintGraph(1, DR_HIGH_OFF  );
         }
 
         void mnuGraphDelNodes_Click(object sender, EventArgs e)
         {
-            AddUndo(DR_CONN, "Delete Vertices");
-            DelSelectedNodesA();
-            Redraw(1, DR_VIEW );
-            SelectionNodeChanged();
+            AddUndo((int)UnDo_Type.machine_changed, "Delete Vertices");
+            DeleteMarkedNodes();
+            RepaintGraph(1, DR_VIEW );
+            RefreshMatrices();
         }
 
         void mnuHideWeights_Click(object sender, EventArgs e)
@@ -632,22 +653,22 @@ namespace Graph_Magics
             // EdgeWeights is a bit mask: 1 weights, 2 distances, 4 capacities; each command flips
             // one bit.
             laycur.EdgeWeights = laycur.EdgeWeights ^ 1;
-            menu_ShowEdgeWeights.Pushed =  pmTggCRD_Weights.Checked = ShowNetWeights();
-            Redraw(2, DR_VIEW );
+            menu_ShowEdgeWeights.Pushed =  pmTggCRD_Weights.Checked = IsEdgeDistShown();
+            RepaintGraph(2, DR_VIEW );
         }
 
         void mnuHideDistance_Click(object sender, EventArgs e)
         {
             laycur. EdgeWeights =  laycur. EdgeWeights ^ 2;
-            menu_ShowEdgeDistances.Pushed = pmTggCRD_Distance.Checked = ShowNetDistance();
-            Redraw(2, DR_VIEW );
+            menu_ShowEdgeDistances.Pushed = pmTggCRD_Distance.Checked = IsEdgeCapShown();
+            RepaintGraph(2, DR_VIEW );
         }
 
         void mnuHideCapacity_Click(object sender, EventArgs e)
         {
             laycur.EdgeWeights = laycur.EdgeWeights ^ 4;
-            menu_ShowEdgeCapacities.Pushed = pmTggCRD_Capacity.Checked = ShowNetCapacity();
-            Redraw(2, DR_VIEW );
+            menu_ShowEdgeCapacities.Pushed = pmTggCRD_Capacity.Checked = IsEdgeFlowShown();
+            RepaintGraph(2, DR_VIEW );
         }
 
         void mnuClearResult_Click(object sender, EventArgs e)
@@ -656,7 +677,7 @@ namespace Graph_Magics
             txtDataAlgoResult.Text = "";
 			ShowEditor(true);
             toggleInfoEdit();
-            Redraw(0, DR_VIEW );
+            RepaintGraph(0, DR_VIEW );
         }
 
         void showProcess_Click(object sender, EventArgs e)
@@ -665,7 +686,7 @@ namespace Graph_Magics
             ShowProcess();
             btnShowProcess.ImageIndex = laycur.ShowProcess == true ? 12 : 11;
             toggleInfoEdit();
-            Redraw(1, DR_VIEW );
+            RepaintGraph(1, DR_VIEW );
         }
 
         void MnuGraph_SelectAll_Click(object sender, EventArgs e)
@@ -676,7 +697,7 @@ namespace Graph_Magics
                 if (graph.noderez[i] > 0)
                     x.Add(i);
             SelectNodes(x);
-            Redraw(1, DR_HIGH_OFF );
+            RepaintGraph(1, DR_HIGH_OFF );
         }
 
         void ShowProcess()
@@ -688,16 +709,16 @@ namespace Graph_Magics
         void EdtMnu_Popup(object sender, EventArgs e)
         {
             mnuEditPaste.Enabled = graph.n > 0;
-            mnuEditRemoveMarks.Enabled = hscrollView.Visible || vscrollView.Visible;
+            mnuEditRemoveMarks.Enabled = hScrollBar1.Visible || vScrollBar1.Visible;
         }
 
         void mnuFileAppend_Click(object sender, EventArgs e)
         {
-            LoadGraphGenerator.exportat.Clear();
-            LoadGraphGenerator.EnableGrpExport(false);
+            frmGen.exportat.Clear();
+            frmGen.EnableGrpExport(false);
             
-            LoadGraphGenerator.ShowDialog(this);
-            int nr = LoadGraphGenerator.exportat.Count;
+            frmGen.ShowDialog(this);
+            int nr = frmGen.exportat.Count;
 
             if (nr > 0)
             {
@@ -707,15 +728,15 @@ namespace Graph_Magics
 
                 for (int i = 0; i < nr; i++)
                 {
-                    gginf = (frmGenGraph.ExpInfo)LoadGraphGenerator.exportat[i];
+                    gginf = (frmGenGraph.ExpInfo)frmGen.exportat[i];
                     LastGeneratedW = gginf. n1;
                     // lastws marks that the generated part was placed after existing vertices; it
                     // is reset after the loop.
-                    lastws = gginf.n1 > 0;
+                    reading_in_progress = gginf.n1 > 0;
                     // When the first generated part goes after existing vertices, the manual
                     // layout is chosen.
                     if (i == 0 && gginf.n1 > 0)
-                        SetGraphLayout(1, false);
+                        SetNodesLayout(1, false);
                     switch (gginf.type)
                     {
                         case 1:
@@ -723,32 +744,32 @@ namespace Graph_Magics
                             // own layout; types 3 and 4 both use the tree layout.
                             if (nr == 1 && gginf.n1 == 0)
 							{
-                                SetGraphLayout(1, false); 
+                                SetNodesLayout(1, false); 
 							}
-                            GenerateGraph(1, gginf.n1, gginf.n2, nr == 1 && gginf.n1 == 0);
+                            UpdateGraphics(1, gginf.n1, gginf.n2, nr == 1 && gginf.n1 == 0);
                             break;
                         case 2:
                             if (nr == 1 && gginf.n1 == 0)
 							{
-                                SetGraphLayout(3, false); 
+                                SetNodesLayout(3, false); 
 							}
-                            GenerateGraph(3, gginf.n1, gginf.n2, nr == 1 && gginf.n1 == 0);
+                            UpdateGraphics(3, gginf.n1, gginf.n2, nr == 1 && gginf.n1 == 0);
                             break;
                         case 3: case 4:
                             if (nr == 1 && gginf.n1 == 0)
 							{
-                                SetGraphLayout(4, false); 
+                                SetNodesLayout(4, false); 
 							}
-                            GenerateGraph(4, gginf.n1, gginf.n2, nr == 1 && gginf.n1 == 0);
+                            UpdateGraphics(4, gginf.n1, gginf.n2, nr == 1 && gginf.n1 == 0);
                             break;
                     }
                 }	
                 
-                SelectionNodeChanged();
+                RefreshMatrices();
                 UpdateScrollBars();
-                lastws = false;
-                KeepHist();
-                Redraw(1, DR_VIEW);
+                reading_in_progress = false;
+                ShowPosCounting();
+                RepaintGraph(1, DR_VIEW);
             }
         }
 
@@ -764,17 +785,17 @@ namespace Graph_Magics
             if (MessageBox.Show(this, "Are you sure you want to reset current configuration set for this program and set it to default ?", "Reset Configuration", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 ResetConfiguration();
-                LoadConfig();
+                mv();
                 pnlMain.BackColor = PrefGUI.BackColor;
-                Redraw(1, DR_VIEW );
+                RepaintGraph(1, DR_VIEW );
             }
         }
 
         void rglView_Click(object sender, EventArgs e)
         {
             UpdateScrollBars();
-            ToCenterComponentView(laycur.scrollx, laycur.scrolly);
-            Redraw(1, DR_VIEW );
+            ShowOffset(laycur.scrollx, laycur.scrolly);
+            RepaintGraph(1, DR_VIEW );
         }
 
         void btnGrStats_Click(object sender, EventArgs e)
@@ -787,89 +808,89 @@ namespace Graph_Magics
 
         void mnuGoTo_Click(object sender, EventArgs e)
         {
-            if (frmGotoCenter == null)
-                frmGotoCenter = new frmGotoNode();
-            frmGotoCenter.ShowDialog(this);
+            if (frmGNode == null)
+                frmGNode = new frmGotoNode();
+            frmGNode.ShowDialog(this);
 
             int found;
-            if ((found = frmGotoCenter.result) >= 0)
+            if ((found = frmGNode.result) >= 0)
             {
-                if (frmGotoCenter.Centered == true)
+                if (frmGNode.Centered == true)
                 {
                     // Left scroll offset that centres the node: the node's midpoint minus half the
                     // panel width, plus a 3-pixel margin.
                     int PosCenterComponentX = (nodedata[found].PosX1 + nodedata[found].PosX2 - pnlMain.Width + 6) / 2;
                     int PosCenterComponentY = (nodedata[found].PosY1 + nodedata[found].PosY2 - pnlMain.Height + 6) / 2;
 
-                    if (hscrollView.Visible == true)
+                    if (hScrollBar1.Visible == true)
                     {
-                        if (PosCenterComponentX < hscrollView.Minimum) PosCenterComponentX = hscrollView.Minimum;
+                        if (PosCenterComponentX < hScrollBar1.Minimum) PosCenterComponentX = hScrollBar1.Minimum;
                         // Clamps to the largest value the scroll bar can reach, Maximum -
                         // LargeChange.
-                        if (PosCenterComponentX > hscrollView.Maximum - hscrollView.LargeChange) PosCenterComponentX = hscrollView.Maximum - hscrollView.LargeChange;
-                        hscrollView.Value = laycur.scrollx = PosCenterComponentX;
+                        if (PosCenterComponentX > hScrollBar1.Maximum - hScrollBar1.LargeChange) PosCenterComponentX = hScrollBar1.Maximum - hScrollBar1.LargeChange;
+                        hScrollBar1.Value = laycur.scrollx = PosCenterComponentX;
                     }
                     else
                         laycur.scrollx = 0;
 
-                    if (vscrollView.Visible == true)
+                    if (vScrollBar1.Visible == true)
                     {
-                        if (PosCenterComponentY < vscrollView.Minimum) PosCenterComponentY = vscrollView.Minimum;
-                        if (PosCenterComponentY > vscrollView.Maximum - vscrollView.LargeChange) PosCenterComponentY = vscrollView.Maximum - vscrollView.LargeChange;
-                        vscrollView.Value = laycur.scrolly = PosCenterComponentY;
+                        if (PosCenterComponentY < vScrollBar1.Minimum) PosCenterComponentY = vScrollBar1.Minimum;
+                        if (PosCenterComponentY > vScrollBar1.Maximum - vScrollBar1.LargeChange) PosCenterComponentY = vScrollBar1.Maximum - vScrollBar1.LargeChange;
+                        vScrollBar1.Value = laycur.scrolly = PosCenterComponentY;
                     }
                     else
                         laycur.scrolly = 0;
                 }
                 // Operation 1 replaces the selection with the found node, 2 adds it, and any other
                 // value leaves the selection alone.
-                if (frmGotoCenter.operation == 1)
+                if (frmGNode.operation == 1)
                 {
                     UnselectAll();
                     SelectNodes(found);
-                    Right_Node = found;
+                    lastNode = found;
                 }
                 else
-                    if (frmGotoCenter.operation == 2)
+                    if (frmGNode.operation == 2)
                     {
                         SelectNodes(found);
-                        Right_Node = found;
+                        lastNode = found;
                     }
 
                 // A centred view needs a full redraw; a selection change alone only redraws
                 // highlights.
-                if (frmGotoCenter.Centered == true)
+                if (frmGNode.Centered == true)
                 {
-                    Redraw(1, DR_VIEW );
+                    RepaintGraph(1, DR_VIEW );
                 }
                 else
-                    if (frmGotoCenter.operation > 0)
-                        Redraw(1, DR_HIGH_OFF );
+                    if (frmGNode.operation > 0)
+                        RepaintGraph(1, DR_HIGH_OFF );
             }
         }
 
         void mnuStatusBar_Click(object sender, EventArgs e)
         {
             ShowTlbMain = !ShowTlbMain;
-            mnuGraphToolsMain.Checked = ShowTlbMain;
-            tlbMain.Visible = ShowTlbMain;
-            if (this.Visible == true) SetBestSize(true);
+            miToolbarMain.Checked = ShowTlbMain;
+            ToolBar1.Visible = ShowTlbMain;
+            if (this.Visible == true) UpdateScrollBars(true);
         }
 
         void mnuShowToolViewTlb_Click(object sender, EventArgs e)
         {
             ShowTlbView = !ShowTlbView;
-            mnuGraphToolsView.Checked = ShowTlbView;
-            tlbView.Visible = ShowTlbView;
-            if (this.Visible == true) SetBestSize(true);
+            miToolbarView.Checked = ShowTlbView;
+            ToolBar2.Visible = ShowTlbView;
+            if (this.Visible == true) UpdateScrollBars(true);
         }
 
         void mnuShowState_Click(object sender, EventArgs e)
         {
             ShowStatusBar = !ShowStatusBar;
-            mnuShowStatusBar.Checked = ShowStatusBar;
-            sbStatus.Visible = ShowStatusBar;
-            if (this.Visible == true) SetBestSize(true);
+            miToolbarStatus.Checked = ShowStatusBar;
+            StatusBar1.Visible = ShowStatusBar;
+            if (this.Visible == true) UpdateScrollBars(true);
         }
 
         void AddToRecent(string newfile)
@@ -885,19 +906,19 @@ namespace Graph_Magics
             {
                 // The list holds at most 8 entries; when full, the last one drops off in the shift
                 // below.
-                if (maxFiles < 8)
-                    maxFiles++;
-                for (npos = maxFiles - 1; npos > 0; npos--)
-                    strR[npos] = strR[npos - 1];
-                strR[0] = newfile;
+                if (curRecentNum < 8)
+                    curRecentNum++;
+                for (npos = curRecentNum - 1; npos > 0; npos--)
+                    recentFiles[npos] = recentFiles[npos - 1];
+                recentFiles[0] = newfile;
                 ShowRFiles();
             }
         }
 
         int FindInRecent1(string newfile)
         {
-            for (int npos = 0; npos < maxFiles; npos++)
-                if (String.Compare(newfile, strR[npos], true) == 0)
+            for (int npos = 0; npos < curRecentNum; npos++)
+                if (String.Compare(newfile, recentFiles[npos], true) == 0)
                     return npos;
             return -1;
         }
@@ -905,19 +926,19 @@ namespace Graph_Magics
         void DelR(int i)
         {
             // Removes slot i and closes the gap; assumes 0 <= i < maxFiles.
-            maxFiles--;
-            for (int ii = i; ii < maxFiles; ii++)
-                strR[ii] = strR[ii + 1];
+            curRecentNum--;
+            for (int ii = i; ii < curRecentNum; ii++)
+                recentFiles[ii] = recentFiles[ii + 1];
             ShowRFiles();
         }
 
         void ShiftRFiles(int nod)
         {
-            string newfile = strR[nod];
+            string newfile = recentFiles[nod];
             // Moves slot nod to the top and pushes the entries above it down one place.
             for (int npos = nod; npos > 0; npos--)
-                strR[npos] = strR[npos - 1];
-            strR[0] = newfile;
+                recentFiles[npos] = recentFiles[npos - 1];
+            recentFiles[0] = newfile;
             ShowRFiles();
         }
 
@@ -928,21 +949,21 @@ namespace Graph_Magics
             int nod = int.Parse(((MenuItem)sender).Text.Substring(1, 1)) - 1;
             // The entry moves to the top only when it opens; on failure PromptFileOpen already
             // removed it.
-            if ((PromptFileOpen(strR[nod])) == 0)
+            if ((PromptFileOpen(recentFiles[nod])) == 0)
                 ShiftRFiles(nod);
         }
 
         void ShowRFiles()
         {
-            mnuNoRecent.Visible = maxFiles == 0;
+            mnuNoRecent.Visible = curRecentNum == 0;
             int i=0;
-            for (; i < maxFiles; i++)
+            for (; i < curRecentNum; i++)
             {
-                recent[i].Text = "&" + (i + 1) + " " + strR[i];
+                recent[i].Text = "&" + (i + 1) + " " + recentFiles[i];
                 recent[i].Visible = true;
             }
             // Hides the unused menu slots up to the fixed eight.
-            for (i = maxFiles; i < 8; i++)
+            for (i = curRecentNum; i < 8; i++)
                 recent[i].Visible = false;
         }
 
@@ -953,7 +974,7 @@ namespace Graph_Magics
             {
                 // HasExited throws when the process was never started, which is treated as "not
                 // running".
-                proc = helpProcess.HasExited;
+                proc = proHelp.HasExited;
             }
             catch
             {
@@ -963,7 +984,7 @@ namespace Graph_Magics
             // copy.
             if (proc == true)
             {
-                try { helpProcess.Start(); }
+                try { proHelp.Start(); }
                 catch
                 {
                     MessageBox.Show(this, "Can't open the help file", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -974,7 +995,7 @@ namespace Graph_Magics
         void mnuViewColors_Click(object sender, EventArgs e)
         {
             string backuppath = RNume;
-            frmPrefGFXColors.ShowDialog(this);
+            frmReg.ShowDialog(this);
             if (String.Compare(RNume, backuppath) != 0)
                 this.Text = "Graph Magics - " + RNume;
         }
@@ -982,10 +1003,10 @@ namespace Graph_Magics
         void HandlePrintToFile(object sender, EventArgs e)
         {
             DialogResult resdlg;
-            resdlg = this.dlgPrintUser.ShowDialog(this);
+            resdlg = this.SaveFileDialog2.ShowDialog(this);
             if (resdlg == DialogResult.OK)
             {
-                if (ProcessGraphImage(this.dlgPrintUser.FileName) != 0)
+                if (CreateImage(this.SaveFileDialog2.FileName) != 0)
                     MessageBox.Show(this, "Error encountered while trying printing to file", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -1000,7 +1021,7 @@ namespace Graph_Magics
             bool oldGrid = PrefGUI.ShowGrid;
             int oldGridW = PrefGUI.GridW;
             int oldGridH = PrefGUI.GridH;
-            frmPrefGFXInterface.ShowDialog(this);
+            frmPref.ShowDialog(this);
 
             // The grid size matters only when the grid is shown; any other listed setting change
             // rebuilds and repaints.
@@ -1014,7 +1035,7 @@ namespace Graph_Magics
                  oldEdgesColor != PrefGUI.EdgeColor)
             {
                 InitControls();
-                OnPaintPanel(null, null);
+                pnlMain_Paint(null, null);
             }
         }
 
@@ -1031,36 +1052,36 @@ namespace Graph_Magics
             if (hasFile == false)
                 btnNewAs_Click(null, null);
             else
-                SaveCurrentGraphFile(btnSaveAs.FileName);
+                SaveCurrentGraphFile(SaveFileDialog1.FileName);
         }
 
         void btnNewAs_Click(object sender, EventArgs e)
         {
-            btnSaveAs.FileName = fileTitle;
+            SaveFileDialog1.FileName = StrFile;
             DialogResult resdlg;
-            resdlg = this.btnSaveAs.ShowDialog(this);
+            resdlg = this.SaveFileDialog1.ShowDialog(this);
             if (resdlg == DialogResult.OK)
-                if (SaveCurrentGraphFile(btnSaveAs.FileName) == 0)
+                if (SaveCurrentGraphFile(SaveFileDialog1.FileName) == 0)
                 {
                     hasFile = true;
-                    AddToRecent(btnSaveAs.FileName);
+                    AddToRecent(SaveFileDialog1.FileName);
                 }
         }
 
         int SaveCurrentGraphFile(string fname)
         {
-            UpdateMetaFile();
+            StoreCurrentLayout();
 
             // Stores the current layout into its tab slot before saving.
-            lays[MainTab] = laycur;
+            lays[CurrentLayout] = laycur;
 
             if (graph.Save(fname) != 0)
             {
                 MessageBox.Show(this, "Error encountered while saving the graph to a file", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return 1;
             }
-            fileTitle = General.GetFileTitle(fname);
-            ModifyWindowTitle();
+            StrFile = General.GetFileTitle(fname);
+            ShowFileName();
             return 0;
         }
 
@@ -1069,8 +1090,8 @@ namespace Graph_Magics
             // Opening replaces the graph, so the selection, undo history, highlights and
             // entry/exit are cleared first.
             UnselectAll();
-            undoHistory.Clear();
-            ClearHighlights();
+            undo.Clear();
+            UpdateUndoRedo();
             RightSelectedNode.Clear();
             graph.StartNode = graph.EndNode = -1;
 
@@ -1083,7 +1104,7 @@ namespace Graph_Magics
                 {
                     // Text size is measured again on this machine's font rather than taken from
                     // the file.
-                    larger = LargeMetric.MeasureString(graph.nodes[i].text, this.Font);
+                    larger = grView.MeasureString(graph.nodes[i].text, this.Font);
                     graph.nodes[i].TextW = (int)larger.Width;
                     graph.nodes[i].TextH = (int)larger.Height;
                     // Every loaded vertex becomes right-selected, so later layout commands act on
@@ -1093,16 +1114,16 @@ namespace Graph_Magics
                 txtEdges.Hide();
                 txtNodeNo.Hide();
                 UpdateScrollBars();
-                PlaceNodesOnA(0, graph.n);
+                CopyNodesFromGraph(0, graph.n);
                 // -1 makes SwitchToTab treat tab 0 as a new tab and load its layout.
-                MainTab = -1;
-                SwitchToTab(0, false);
-                KeepHist();
-                SelectionNodeChanged();
-                btnSaveAs.FileName = fname;
+                CurrentLayout = -1;
+                SelectLayout(0, false);
+                ShowPosCounting();
+                RefreshMatrices();
+                SaveFileDialog1.FileName = fname;
                 hasFile = true;
-                fileTitle = General.GetFileTitle(fname);
-                ModifyWindowTitle();
+                StrFile = General.GetFileTitle(fname);
+                ShowFileName();
                 return 0;
             }
             else
@@ -1113,7 +1134,7 @@ namespace Graph_Magics
                     DelR(s);
                 // On failure the broken entry is dropped from the recent list and an empty graph
                 // is started.
-                mnuFileNew_Click(mnuFileNew, null);
+                NewGraph_Click(miFileNew, null);
                 return 1;
             }
         }
@@ -1130,7 +1151,7 @@ namespace Graph_Magics
                 SizeF larger;
                 // Appended vertices are moved right so their leftmost one starts at the layout
                 // end; with an empty graph minx is 0, so they move by the full layout end.
-                int xnou = LayoutEnd();
+                int xnou = MaxNodeWidth();
                 int minx = 1000000000;
                 {
                     if (oldn == 0)
@@ -1140,7 +1161,7 @@ namespace Graph_Magics
                             minx = Math.Min(minx, graph.nodes[s].PosX1);
                     for (s = oldn; s < graph.n; s++)
                     {
-                        larger = LargeMetric.MeasureString(graph.nodes[s].text, this.Font);
+                        larger = grView.MeasureString(graph.nodes[s].text, this.Font);
                         graph.nodes[s].TextW = (int)larger.Width;
                         graph.nodes[s].TextH = (int)larger.Height;
                         graph.nodes[s].PosX1 += (xnou - minx);
@@ -1148,11 +1169,11 @@ namespace Graph_Magics
                         RightSelectedNode.Add(s, s);
                     }
                 }
-                PlaceNodesOnA(oldn, graph.n);
-                ScrollViewToNode(true);
-                KeepHist();
-                SelectionNodeChanged();
-                Redraw(1, DR_VIEW);
+                CopyNodesFromGraph(oldn, graph.n);
+                RecalculateBounds(true);
+                ShowPosCounting();
+                RefreshMatrices();
+                RepaintGraph(1, DR_VIEW);
                 return 0;
             }
             else

@@ -14,7 +14,7 @@ namespace Graph_Magics
 		 */
 		private void ExportGraph_Click(object sender,System.EventArgs e)
 		{
-			frmExpImp.SetType(0,ko);
+			frmExpImp.SetType(0,StrFile);
 			frmExpImp.ShowDialog(this);
 			if(frmExpImp.DialogResult == DialogResult.OK)
 			{
@@ -41,18 +41,18 @@ namespace Graph_Magics
 				if(graph.Import(frmExpImp.FileName,PrefGUI.ImpType,PrefGUI.ImpMuchiiCaps) == 0)
 				{
 					UpdateGraphics(1,0,graph.n,true);
-					C10A1(1,false);
+					SetNodesLayout(1,false);
 					ResetStatusBar();
 					nl();
-					up();
-					to(1,1);
-					ko="untitled";
+					RefreshMatrices();
+					RepaintGraph(1,1);
+					StrFile="untitled";
 					ShowFileName();
 				}
 				else
 				{
 					MessageBox.Show(this, "Error encountered while importing the graph", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-					NewGraph_Click(ao, null);
+					NewGraph_Click(miFileNew, null);
 				}
 			}
 		}
@@ -64,7 +64,7 @@ namespace Graph_Magics
 		/// </summary>
 		private void NewGraph_Click(object sender,System.EventArgs e)
 		{
-			sv();
+			UnselectAll();
 			int i;
 			for(i= 0;i<lays.Length;i++)
 			{
@@ -74,27 +74,27 @@ namespace Graph_Magics
 			}
 			graph.StartNode=graph.EndNode=-1;
 			graph.nrez=graph.mrez=0;
-			ko="untitled";
+			StrFile="untitled";
 			ShowFileName();
-			CE1A1.Clear();
-			vm();
-			ks.Clear();
+			undo.Clear();
+			UpdateUndoRedo();
+			RightSelectedNode.Clear();
 			graph.Init();
-			kj=-1;
-			bj.Visible=cf.Visible=false;
-			uo(0,false);
+			CurrentLayout=-1;
+			txtEdges.Visible=txtNodeNo.Visible=false;
+			SelectLayout(0,false);
 			ResetStatusBar();
-			mf = false;
+			hasFile = false;
 		}
 		private void DeleteSelectedVertices()
 		{
 			AddUndo(2,"Delete Vertices");
 			DeleteMarkedNodes();
 			graph.ClearResults();
-			ub();
+			DoNodeLayout();
 			RecalculateBounds(true);
-			up();
-			to(1,1);
+			RefreshMatrices();
+			RepaintGraph(1,1);
 		}
 		/// <summary>
 		/// the OnKeyDown method is subscribed to the key down event for the master
@@ -102,12 +102,12 @@ namespace Graph_Magics
 		/// </summary>
 		private void frmMain_KeyDown(object sender,System.Windows.Forms.KeyEventArgs e)
 		{
-			if(e.KeyCode == Keys.Delete && !tn())		// del -> delete vertices
+			if(e.KeyCode == Keys.Delete && !ShowingResult())		// del -> delete vertices
 				DeleteSelectedVertices();
 			else if(e.KeyCode == Keys.Add && fx.Enabled)		// Add-> Zoom in
-				C1AA1(fx, new ToolBarButtonClickEventArgs(fx));
+				HandleToolbarClick(fx, new ToolBarButtonClickEventArgs(fx));
 			else if(e.KeyCode == Keys.Subtract && fy.Enabled)	// Subtract-> Zoom out
-				C1AA1(fy, new ToolBarButtonClickEventArgs(fy));
+				HandleToolbarClick(fy, new ToolBarButtonClickEventArgs(fy));
 		}
 		/// <summary>
 		/// handles a mouse down event in the main panel
@@ -120,32 +120,32 @@ namespace Graph_Magics
 			{
 				// Simultaneous left and right press toggles kt between 1 and 2 (1 -> 2, 2 -> 1,
 				// and any other value -> 1 or 2) and fires the matching toolbar button.
-				kt = kt % 2 + 1;
-				switch (kt)
+				editMode = editMode % 2 + 1;
+				switch (editMode)
 				{
 					case 1:
-						C1AA1(ba, new ToolBarButtonClickEventArgs(ba));
+						HandleToolbarClick(btnSelectVertex, new ToolBarButtonClickEventArgs(btnSelectVertex));
 						break;
 					case 2:
-						C1AA1(az, new ToolBarButtonClickEventArgs(az));
+						HandleToolbarClick(az, new ToolBarButtonClickEventArgs(az));
 						break;
 				}
 			}
 			// While a drag is in progress (ky set), further presses are not routed to the graph;
 			// mouse coordinates are converted to graph space by adding the current scroll offset.
-			if(!ky)
+			if(!flagDrag)
 				GraphMouseDown(e.X + laycur.scrollx,e.Y + laycur.scrolly,e.Button,e.Clicks);
 		}
 		private void pnlMain_MouseMove(object sender,System.Windows.Forms.MouseEventArgs e)
 		{
 			// Moves are forwarded during a drag, or in mode 1 so hover hit-testing and resize
 			// handle detection run without a button held.
-			if(ky || kt == 1)
+			if(flagDrag || editMode == 1)
 				GraphMouseMove(e.X + laycur.scrollx,e.Y + laycur.scrolly);
 		}
 		private void pnlMain_MouseUp(object sender,System.Windows.Forms.MouseEventArgs e)
 		{
-			if(ky)
+			if(flagDrag)
 				ss(e.X + laycur.scrollx,e.Y + laycur.scrolly);
 		}
 		#region mouse scroll wheel
@@ -154,15 +154,15 @@ namespace Graph_Magics
 		/// </summary>
 		private void frmMain_MouseWheel(object sender,System.Windows.Forms.MouseEventArgs e)
 		{
-			if((e.Delta != 0) && bt.Visible)
+			if((e.Delta != 0) && vScrollBar1.Visible)
 			{ 
 				// mousewheel_move in VB was -120 scrolling up but C# this value is positive
-				int newValue = bt.Value + ((-e.Delta / 120) * 50);		
-				newValue = Math.Max(bt.Minimum, newValue);
+				int newValue = vScrollBar1.Value + ((-e.Delta / 120) * 50);		
+				newValue = Math.Max(vScrollBar1.Minimum, newValue);
 				// The largest reachable scroll value is Maximum - LargeChange, so the value is
 				// clamped there rather than to Maximum.
-				newValue = Math.Min(bt.Maximum - bt.LargeChange, newValue);
-				bt.Value = newValue;
+				newValue = Math.Min(vScrollBar1.Maximum - vScrollBar1.LargeChange, newValue);
+				vScrollBar1.Value = newValue;
 				// nk is called directly because setting Value from code does not reproduce the
 				// user scroll path that updates the view.
 				nk(null,null);
@@ -177,10 +177,10 @@ namespace Graph_Magics
 		{
 			// While BG1AA is set the panel repaints from the saved bitmap lh only when lr is set;
 			// otherwise it is redrawn in full.
-			if(!BG1AA)
-				to(2,-1);
+			if(!ignoreChange)
+				RepaintGraph(2,-1);
 			else if(lr)
-				ll.DrawImage(lh,0,0);
+				grView.DrawImage(imgMain,0,0);
 		}
 		private void UpdateSelectionStatus()
 		{
@@ -219,7 +219,7 @@ namespace Graph_Magics
 		/// </summary>
 		private void ShowFileName()
 		{
-			ke.Text = ko;
+			ke.Text = StrFile;
 		}
 		/// <summary>
 		/// convenience method to show position and graph counting 
@@ -236,13 +236,13 @@ namespace Graph_Magics
 		/// <param name="index">Index into the node data array to measure</param>
 		private void UpdateNodeSize(int index)
 		{
-			SizeF size=ll.MeasureString(nodedata[index].text,lf);
+			SizeF size=grView.MeasureString(nodedata[index].text,lf);
 			// The 10-pixel padding is added to both dimensions, e.g. a 40x15 text at PosX1=100
 			// gives PosX2=150.
 			nodedata[index].PosX2=nodedata[index].PosX1+(int)size.Width+10;
 			nodedata[index].PosY2=nodedata[index].PosY1+(int)size.Height+10;
 			// Node positions are written back to the graph only when kj is 1.
-			if(kj == 1) {
+			if(CurrentLayout == 1) {
 				graph.nodes[index].PosX1=nodedata[index].PosX1;
 				graph.nodes[index].PosX2=nodedata[index].PosX2;
 				graph.nodes[index].PosY1=nodedata[index].PosY1;
@@ -267,10 +267,10 @@ namespace Graph_Magics
 		/// </summary>
 		private void DeleteSelectedNodes()
 		{
-			graph.DelNode(og(ks));
+			graph.DelNode(hashNodeDataPtrs_ToIntArray(RightSelectedNode));
 			ShowCounting();
-			sv();
-			ks.Clear();
+			UnselectAll();
+			RightSelectedNode.Clear();
 		}
 		/// <summary>
 		/// Same as Delete Nodes but ignore the selector hashtable.
@@ -279,21 +279,21 @@ namespace Graph_Magics
 		{
 			// After deletion ks is refilled with 0..n-1, because indices of the remaining nodes
 			// shift down when nodes are removed.
-			ks.Clear();
-			graph.DelNode(og(kr));
+			RightSelectedNode.Clear();
+			graph.DelNode(hashNodeDataPtrs_ToIntArray(SelectedNodes));
 			ShowCounting();
-			sv();
+			UnselectAll();
 			for(int i=0;i<graph.n;i++)
-				ks.Add(i,i);
+				RightSelectedNode.Add(i,i);
 		}
 		/// <summary>
 		/// Used just before adding a graph to the screen, all indicies 0-n should be in the table.
 		/// </summary>
 		private void SelectAllNodes()
 		{
-			ks.Clear();
+			RightSelectedNode.Clear();
 			for(int i=0;i<graph.n;i++)
-				ks.Add(i,i);
+				RightSelectedNode.Add(i,i);
 		}
 		/// <summary>
 		/// Update graphics information.  This involves adding names to nodes,
@@ -309,26 +309,26 @@ namespace Graph_Magics
 		{
 			if(clearRefs)
 			{
-				sv();
-				CE1A1.Clear();
-				vm();
-				ks.Clear();
+				UnselectAll();
+				undo.Clear();
+				UpdateUndoRedo();
+				RightSelectedNode.Clear();
 				graph.StartNode=graph.EndNode=-1;
 			}
-			mf=false;
+			hasFile=false;
 			int i;
 			SizeF size;
 			for(i=start;i<end;i++)
 			{
 				// Every examined index is added to ks; a duplicate key would make Hashtable.Add
 				// throw, which is why ks is cleared first when clearRefs is set.
-				ks.Add(i,i);
+				RightSelectedNode.Add(i,i);
 				if(layout>=0)
 				{
 					graph.nodes[i].style=(short)laycur.NodesStyle;
 					graph.nodes[i].text=General.SetNodeName(graph,i);
 					graph.nodes[i].ZOrder=i;
-					size=ll.MeasureString(graph.nodes[i].text,lf);
+					size=grView.MeasureString(graph.nodes[i].text,lf);
 					graph.nodes[i].TextW=(int)Math.Round(size.Width);
 					graph.nodes[i].TextH=(int)Math.Round(size.Height);
 				}
@@ -349,19 +349,19 @@ namespace Graph_Magics
 			switch(layout)
 			{
 				case 1:
-					uf(of(temp),true);
+					CircularNodeLayout(of(temp),true);
 					break;
 				case 2:
 					// Layout 2 leaves the current positions unchanged.
 					break;
 				case 3:
-					ug(of(temp),true);
+					LayeredNodeLayout(of(temp),true);
 					break;
 				case 4:
-					uj(of(temp),0,true);
+					ArrangeTree(of(temp),0,true);
 					break;
 			}
-			um();
+			StoreCurrentLayout();
 			CopyLayoutToAll();
 			RecalculateBounds(true);
 		}
@@ -371,7 +371,7 @@ namespace Graph_Magics
 		private void CopyLayoutToAll()
 		{
 			for(int i=0;i<lays.Length;i++)
-				if(i != kj) {
+				if(i != CurrentLayout) {
 					Array.Copy(laycur.PosX1,lays[i].PosX1,lays[i].PosX1.Length);
 					Array.Copy(laycur.PosX2,lays[i].PosX2,lays[i].PosX2.Length);
 					Array.Copy(laycur.PosY1,lays[i].PosY1,lays[i].PosY1.Length);
@@ -389,24 +389,24 @@ namespace Graph_Magics
 			int changed=0;
 			// With a single node the minimums are taken unconditionally, so stale bounds from
 			// earlier graphs are replaced.
-			if(graph.n == 1 || te(nodedata[node].PosX1)<kk)
+			if(graph.n == 1 || ToScreen(nodedata[node].PosX1)<X0)
 			{
-				kk=te(nodedata[node].PosX1);
+				X0=ToScreen(nodedata[node].PosX1);
 				changed=1;
 			}
-			if(te(nodedata[node].PosX2)>kl)
+			if(ToScreen(nodedata[node].PosX2)>X1)
 			{
-				kl=te(nodedata[node].PosX2);
+				X1=ToScreen(nodedata[node].PosX2);
 				changed=1;
 			}
-			if(graph.n == 1 || te(nodedata[node].PosY1)<km)
+			if(graph.n == 1 || ToScreen(nodedata[node].PosY1)<Y0)
 			{
-				km=te(nodedata[node].PosY1);
+				Y0=ToScreen(nodedata[node].PosY1);
 				changed=1;
 			}
-			if(te(nodedata[node].PosY2)>kn)
+			if(ToScreen(nodedata[node].PosY2)>Y1)
 			{
-				kn=te(nodedata[node].PosY2);
+				Y1=ToScreen(nodedata[node].PosY2);
 				changed=1;
 			}
 			return changed;
@@ -420,24 +420,24 @@ namespace Graph_Magics
 		/// <returns>1 if the minmax clipping regions needed redefinition</returns>
 		private int RecalculateBounds(bool optupdate)
 		{
-			int oldMinX=kk;
-			int oldMinY=km;
-			int oldMaxX=kl;
-			int oldMaxY=kn;
+			int oldMinX=X0;
+			int oldMinY=Y0;
+			int oldMaxX=X1;
+			int oldMaxY=Y1;
 			
 			// Bounds start at +/-2,000,000,000 sentinels; with no nodes and no edges they stay
 			// there, and UpdateScrollBars then sees an inverted range.
-			kk=2000000000;
-			kl=-2000000000;
-			km=2000000000;
-			kn=-2000000000;
+			X0=2000000000;
+			X1=-2000000000;
+			Y0=2000000000;
+			Y1=-2000000000;
 			int i;
 			for(i=0;i<graph.n;i++)
 			{
-				kk=Math.Min(kk,te(nodedata[i].PosX1));
-				kl=Math.Max(kl,te(nodedata[i].PosX2));
-				km=Math.Min(km,te(nodedata[i].PosY1));
-				kn=Math.Max(kn,te(nodedata[i].PosY2));
+				X0=Math.Min(X0,ToScreen(nodedata[i].PosX1));
+				X1=Math.Max(X1,ToScreen(nodedata[i].PosX2));
+				Y0=Math.Min(Y0,ToScreen(nodedata[i].PosY1));
+				Y1=Math.Max(Y1,ToScreen(nodedata[i].PosY2));
 			}
 			for(i=0;i<graph.n;i++)
 				for(int j=0;j<graph.n;j++)
@@ -447,8 +447,8 @@ namespace Graph_Magics
 				if(graph.map[i,j]>0 && (j>=i || graph.map[j,i]!=1))
 				{
 					// calculate boundings of the edge 
-					Rectangle[] rects=CHAA1(i,j,tl(i),tl(j),ll);
-					te(rects);
+					Rectangle[] rects=GetTextRect(i,j,GetShortText(i),GetShortText(j),grView);
+					ToScreen(rects);
 					
 					// for each rectangle select edge label, edge left arrow head
 					// and edge right arrow head
@@ -458,17 +458,17 @@ namespace Graph_Magics
 						{
 							// Edge rectangles are in screen space, so the scroll offset is added
 							// to bring them back to graph space before merging.
-							kk=Math.Min(kk,rects[r].Left+laycur.scrollx);
-							kl=Math.Max(kl,rects[r].Right+laycur.scrollx);
-							km=Math.Min(km,rects[r].Top+laycur.scrolly);
-							kn=Math.Max(kn,rects[r].Bottom+laycur.scrolly);
+							X0=Math.Min(X0,rects[r].Left+laycur.scrollx);
+							X1=Math.Max(X1,rects[r].Right+laycur.scrollx);
+							Y0=Math.Min(Y0,rects[r].Top+laycur.scrolly);
+							Y1=Math.Max(Y1,rects[r].Bottom+laycur.scrolly);
 						}
 					}
 				}
 			}
 			// Only a change in any of the four bounds triggers a scroll bar update; the return
 			// value signals that change even when optupdate is false.
-			if(oldMinX!=kk || oldMinY!=km || oldMaxX!=kl || oldMaxY!=kn)
+			if(oldMinX!=X0 || oldMinY!=Y0 || oldMaxX!=X1 || oldMaxY!=Y1)
 			{
 				if(optupdate)
 					UpdateScrollBars(true);
@@ -484,8 +484,8 @@ namespace Graph_Magics
 		private int GetDrawingTop()
 		{
 			int bottom = 0;
-			if(B70AA.Visible) bottom = Math.Max(bottom, B70AA.Bottom);
-			if(fm.Visible) bottom = Math.Max(bottom, fm.Bottom);
+			if(ToolBar1.Visible) bottom = Math.Max(bottom, ToolBar1.Bottom);
+			if(ToolBar2.Visible) bottom = Math.Max(bottom, ToolBar2.Bottom);
 			return bottom;
 		}
 		/// <summary>
@@ -493,8 +493,8 @@ namespace Graph_Magics
 		/// </summary>
 		private int GetBottomPanelHeight()
 		{
-			if(C70A1.Visible) return C70A1.Height;
-			if(ds.Visible) return ds.Height;
+			if(StatusBar1.Visible) return StatusBar1.Height;
+			if(pnlAlgo.Visible) return pnlAlgo.Height;
 			return 0;
 		}
 		/// <summary>
@@ -502,8 +502,8 @@ namespace Graph_Magics
 		/// </summary>
 		private int GetBottomPanelTop()
 		{
-			if(C70A1.Visible) return C70A1.Top;
-			if(ds.Visible) return ds.Top;
+			if(StatusBar1.Visible) return StatusBar1.Top;
+			if(pnlAlgo.Visible) return pnlAlgo.Top;
 			return ClientSize.Height;
 		}
 		/// <summary>
@@ -521,11 +521,11 @@ namespace Graph_Magics
 		/// </summary>
 		private void Splitter_Moved(object sender,System.Windows.Forms.SplitterEventArgs e)
 		{
-			if(jd.Visible)
+			if(splitter1.Visible)
 			{
 				// because the available drawing area has changed we have to fix the scroll bar ranges.
 				UpdateScrollBars(false);
-				to(2,-1);
+				RepaintGraph(2,-1);
 			}
 		}
 		/// <summary>
@@ -534,21 +534,21 @@ namespace Graph_Magics
 		/// </summary>
 		/// <param name="optupdate">if TRUE the graphics buffers are kept when both scroll bars
 		///  already had the right visibility.</param>
-		private void UpdateScrollBars(bool optupdate)
+		private void UpdateScrollBars(bool optupdate = false)
 		{
 			// Skipped while minimized, while BG1AA is set, and before the graph exists, since the
 			// client size is then meaningless.
-			if(WindowState == FormWindowState.Minimized || BG1AA || graph == null)
+			if(WindowState == FormWindowState.Minimized || ignoreChange || graph == null)
 				return;
 			int ww = ClientSize.Width;
-			int wh = GetBottomPanelTop() - GetDrawingTop() - (hh.Visible ? hh.Height + jd.Height : 0);
+			int wh = GetBottomPanelTop() - GetDrawingTop() - (hmonitor.Visible ? hmonitor.Height + splitter1.Height : 0);
 			bool sbx = false;
 			bool sby = false;
 			int unchanged = 0;
-			int kx1 = kk;
-			int kw1 = kl;
-			int ky1 = km;
-			int kh1 = kn;
+			int kx1 = X0;
+			int kw1 = X1;
+			int ky1 = Y0;
+			int kh1 = Y1;
 			if(graph.n > 0)
 			{
 				// A 75-pixel margin surrounds a non-empty graph, e.g. content from 0 to 500
@@ -581,30 +581,30 @@ namespace Graph_Magics
 			pnlMain.SetBounds(0, GetDrawingTop(), ww, wh);
 			if(sbx)
 			{
-				bs.SetBounds(0, pnlMain.Bottom, pnlMain.Width, 14);
+				hScrollBar1.SetBounds(0, pnlMain.Bottom, pnlMain.Width, 14);
 				if(kw1 + 14 > pnlMain.Width)
 				{
 					// The range covers the overflow plus one 300-pixel LargeChange, so Maximum -
 					// LargeChange equals the last scrollable position.
-					bs.Maximum = kw1 - pnlMain.Width + 14 + 300;
-					bs.LargeChange = 300;
+					hScrollBar1.Maximum = kw1 - pnlMain.Width + 14 + 300;
+					hScrollBar1.LargeChange = 300;
 					// The minimum is at most 0, and lower when content starts left of the origin,
 					// 8 pixels beyond it.
-					bs.Minimum = Math.Min(kx1 - 8, 0);
+					hScrollBar1.Minimum = Math.Min(kx1 - 8, 0);
 				}
 				else
 				{
-					bs.Maximum = 300;
-					bs.LargeChange = 300;
-					bs.Minimum = kx1 - 8;
+					hScrollBar1.Maximum = 300;
+					hScrollBar1.LargeChange = 300;
+					hScrollBar1.Minimum = kx1 - 8;
 				}
 				// The stored scroll offset is clamped into the new range before being assigned,
 				// because ScrollBar.Value throws outside Minimum..Maximum.
-				if(laycur.scrollx > bs.Maximum - bs.LargeChange) laycur.scrollx = bs.Maximum - bs.LargeChange;
-				if(laycur.scrollx < bs.Minimum) laycur.scrollx = bs.Minimum;
-				bs.Value = laycur.scrollx;
-				if(!bs.Visible)
-					bs.Visible = true;
+				if(laycur.scrollx > hScrollBar1.Maximum - hScrollBar1.LargeChange) laycur.scrollx = hScrollBar1.Maximum - hScrollBar1.LargeChange;
+				if(laycur.scrollx < hScrollBar1.Minimum) laycur.scrollx = hScrollBar1.Minimum;
+				hScrollBar1.Value = laycur.scrollx;
+				if(!hScrollBar1.Visible)
+					hScrollBar1.Visible = true;
 				else if(optupdate)
 					unchanged++;
 			}
@@ -612,39 +612,39 @@ namespace Graph_Magics
 			{
 				// Without a bar the view is pinned to offset 0.
 				laycur.scrollx = 0;
-				if(bs.Visible)
-					bs.Visible = false;
+				if(hScrollBar1.Visible)
+					hScrollBar1.Visible = false;
 				else if(optupdate)
 					unchanged++;
 			}
 			if(sby)
 			{
-				bt.SetBounds(pnlMain.Right, GetDrawingTop(), 14, pnlMain.Height);
+				vScrollBar1.SetBounds(pnlMain.Right, GetDrawingTop(), 14, pnlMain.Height);
 				if(kh1 + 14 > pnlMain.Height)
 				{
-					bt.Maximum = kh1 - pnlMain.Height + 14 + 300;
-					bt.LargeChange = 300;
-					bt.Minimum = Math.Min(ky1 - 8, 0);
+					vScrollBar1.Maximum = kh1 - pnlMain.Height + 14 + 300;
+					vScrollBar1.LargeChange = 300;
+					vScrollBar1.Minimum = Math.Min(ky1 - 8, 0);
 				}
 				else
 				{
-					bt.Maximum = 300;
-					bt.LargeChange = 300;
-					bt.Minimum = ky1 - 8;
+					vScrollBar1.Maximum = 300;
+					vScrollBar1.LargeChange = 300;
+					vScrollBar1.Minimum = ky1 - 8;
 				}
-				if(laycur.scrolly > bt.Maximum - bt.LargeChange) laycur.scrolly = bt.Maximum - bt.LargeChange;
-				if(laycur.scrolly < bt.Minimum) laycur.scrolly = bt.Minimum;
-				bt.Value = laycur.scrolly;
-				if(!bt.Visible)
-					bt.Visible = true;
+				if(laycur.scrolly > vScrollBar1.Maximum - vScrollBar1.LargeChange) laycur.scrolly = vScrollBar1.Maximum - vScrollBar1.LargeChange;
+				if(laycur.scrolly < vScrollBar1.Minimum) laycur.scrolly = vScrollBar1.Minimum;
+				vScrollBar1.Value = laycur.scrolly;
+				if(!vScrollBar1.Visible)
+					vScrollBar1.Visible = true;
 				else if(optupdate)
 					unchanged++;
 			}
 			else
 			{
 				laycur.scrolly = 0;
-				if(bt.Visible)
-					bt.Visible = false;
+				if(vScrollBar1.Visible)
+					vScrollBar1.Visible = false;
 				else if(optupdate)
 					unchanged++;
 			}
@@ -659,17 +659,17 @@ namespace Graph_Magics
 			{
 				// Each Graphics is disposed before its replacement; lj and lk draw into lh and li,
 				// so each bitmap must outlive its paired Graphics.
-				if(ll != null) ll.Dispose();
-				ll = pnlMain.CreateGraphics();
+				if(grView != null) grView.Dispose();
+				grView = pnlMain.CreateGraphics();
 				CG1A1 = 3;
-				if(lh != null) lh.Dispose();
-				lh = new Bitmap(pnlMain.Width, pnlMain.Height);
-				if(lj != null) lj.Dispose();
-				lj = Graphics.FromImage(lh);
-				if(li != null) li.Dispose();
-				li = new Bitmap(pnlMain.Width, pnlMain.Height);
-				if(lk != null) lk.Dispose();
-				lk = Graphics.FromImage(li);
+				if(imgMain != null) imgMain.Dispose();
+				imgMain = new Bitmap(pnlMain.Width, pnlMain.Height);
+				if(grMain != null) grMain.Dispose();
+				grMain = Graphics.FromImage(imgMain);
+				if(imgView2 != null) imgView2.Dispose();
+				imgView2 = new Bitmap(pnlMain.Width, pnlMain.Height);
+				if(grView2 != null) grView2.Dispose();
+				grView2 = Graphics.FromImage(imgView2);
 			}
 		}
 		/// <summary>
@@ -689,27 +689,27 @@ namespace Graph_Magics
 			if(BF1AA >=0)
 				od(pnlMain,new KeyEventArgs(Keys.Enter));
 			
-			if(bj.Visible)
-				od(bj, new KeyEventArgs(Keys.Enter));
+			if(txtEdges.Visible)
+				od(txtEdges, new KeyEventArgs(Keys.Enter));
 			
-			if(cf.Visible)
+			if(txtNodeNo.Visible)
 				oe();
 			
-			switch(kt)
+			switch(editMode)
 			{
 				case 1:	
 					// kw >= 0 means the mouse is over a resize handle found during the last mouse
 					// move; the drag then resizes the selection (kv 3).
-					if(kw>=0 && !tn())
+					if(dragNode>=0 && !ShowingResult())
 					{
 						// moving a group of vertices
-						if(tn())
+						if(ShowingResult())
 							return;
 						kv=3;
-						ky=true;
-						kz=x;
-						la=y;
-						lb=-2000000000;
+						flagDrag=true;
+						selStartX=x;
+						selStartY=y;
+						selEndX=-2000000000;
 					}
 					else
 					{
@@ -735,74 +735,74 @@ namespace Graph_Magics
 							{
 								// A double click opens the name editor at the node's centre,
 								// converted to screen space by subtracting the scroll offset.
-								if(clicks>1 && !tn())
+								if(clicks>1 && !ShowingResult())
 								{
 									// user double clicked node/vertex
-									if(kp!=found)
+									if(lastNode!=found)
 									{
 										// GetKeyState 17 is Control; shifting right 7 tests the
 										// high bit, which is set while the key is down.
 										if( GetKeyState(17) >> 7 != 0)
-											sw(kp);
-										else if(kq[kp]==0)
+											sw(lastNode);
+										else if(ANparams[lastNode]==0)
 										{
-											sv();
-											su(kp);
+											UnselectAll();
+											SelectNodes(lastNode);
 											UpdateSelectionStatus();
 										}
 									}
 									// initialize the name editor box and find the right spot for it.
-									ma=te((nodedata[found].PosX1+nodedata[found].PosX2)/2.0)-laycur.scrollx;
-									mb=te((nodedata[found].PosY1+nodedata[found].PosY2)/2.0)-laycur.scrolly;
-									cf.Text=nodedata[found].text;
-									cf.Visible=true;
-									cf.Focus();
+									ma=ToScreen((nodedata[found].PosX1+nodedata[found].PosX2)/2.0)-laycur.scrollx;
+									mb=ToScreen((nodedata[found].PosY1+nodedata[found].PosY2)/2.0)-laycur.scrolly;
+									txtNodeNo.Text=nodedata[found].text;
+									txtNodeNo.Visible=true;
+									txtNodeNo.Focus();
 								}
 								else
 								{
 									// the user simply clicked a node with the left mouse button.
-									kp=found;
-									kz=x;
-									la=y;
-									lb=-2000000000;
-									lc=-2000000000;
+									lastNode=found;
+									selStartX=x;
+									selStartY=y;
+									selEndX=-2000000000;
+									selEndY=-2000000000;
 									
 									// do the selection code based on whether the user held the control key or not
 									if( GetKeyState(17) >> 7 != 0)
-										sw(kp);
-									else if(kq[kp]==0)
+										sw(lastNode);
+									else if(ANparams[lastNode]==0)
 									{
-										sv();
-										su(kp);
+										UnselectAll();
+										SelectNodes(lastNode);
 										UpdateSelectionStatus();
 									}
 									// if we are working with line graphs move selected vertices as the user drags.
-									if(laycur.NodesLayout==1 && !tn())
-										ky=true;
+									if(laycur.NodesLayout==1 && !ShowingResult())
+										flagDrag=true;
 									else
-										to(1,-1);
+										RepaintGraph(1,-1);
 								}
 							}
 							else if(button==System.Windows.Forms.MouseButtons.Right)
 							{
 								// With nothing selected, or a right click on the active node, the
 								// node context menu is shown instead of changing edges.
-								if(kp==-1 && kr.Count==0 || kp==found || tn())
+								if(lastNode==-1 && SelectedNodes.Count==0 || lastNode==found || ShowingResult())
 								{
-									if(kp==-1)
+									if(lastNode==-1)
 									{
-										kp=found;
-										su(kp);
+										lastNode=found;
+										SelectNodes(lastNode);
 										UpdateSelectionStatus();
-										to(1,-1);
+										RepaintGraph(1,-1);
 									}
 									
-									fa.Show(pnlMain, new Point(x - laycur.scrollx, y - laycur.scrolly));
+									ctxNodeMenu.Show(pnlMain, new Point(x - laycur.scrollx, y - laycur.scrolly));
 								}
 								else
 								{
 									// add or remove edges between every selected vertex and the clicked one
-									IDictionaryEnumerator enums=kr.GetEnumerator();
+									IDictionaryEnumerator enums=SelectedNodes.GetEnumerator();
 									ctrl= GetKeyState(17) >> 7;
 									alt= GetKeyState(18) >> 7;
 									AddUndo(2,"Add/Remove Edges");
@@ -860,36 +860,36 @@ namespace Graph_Magics
 									short shiftState=GetKeyState(16);
 									if(shiftState!=0 && shiftState!=1)
 									{
-										kp=found;
-										sv();
-										su(kp);
+										lastNode=found;
+										UnselectAll();
+										SelectNodes(lastNode);
 										UpdateSelectionStatus();
 									}
 									// regenerate circular, grid and two port layouts
 									if(laycur.NodesLayout==3)
 									{
-										ug(og(ks),true);
+										LayeredNodeLayout(hashNodeDataPtrs_ToIntArray(RightSelectedNode),true);
 										RecalculateBounds(true);
 									}
 									else if(laycur.NodesLayout==4)
 									{
-										uj(og(ks),0,true);
+										ArrangeTree(hashNodeDataPtrs_ToIntArray(RightSelectedNode),0,true);
 										RecalculateBounds(true);
 									}
 									else if(laycur.NodesLayout==5)
 									{
-										uk(og(ks),PrefGUI.ColsNr,true);
+										ArrangeGrid(hashNodeDataPtrs_ToIntArray(RightSelectedNode),PrefGUI.ColsNr,true);
 										RecalculateBounds(true);
 									}
-									B20AA();
-									to(1,1);
+									UpdateMatrixCells();
+									RepaintGraph(1,1);
 								}
 							}
 						}
 						else
 						{
 							// check whether an edge label was clicked to edit it
-							if(laycur.EdgeWeights !=0 && !tn())
+							if(laycur.EdgeWeights !=0 && !ShowingResult())
 							{
 								for(i=0;i<n;i++)
 								{
@@ -899,10 +899,10 @@ namespace Graph_Magics
 										// edges, which have separate labels in both directions.
 										if(graph.map[i,j]!=0 && ( j>=i || graph.map[i,j]==2))
 										{
-											Rectangle[] rects=CHAA1(i, j, "", "", ll);
+											Rectangle[] rects=GetTextRect(i, j, "", "", grView);
 
 											for(k=0;k<3;k++)
-												if(ud(k) &&
+												if(IsEdgeInfoShown(k) &&
 													tc(x-laycur.scrollx,
 													y-laycur.scrolly,
 													rects[k].Left,rects[k].Top,
@@ -913,15 +913,15 @@ namespace Graph_Magics
 													ma=(rects[k].Left+rects[k].Right)/2;
 													mb=2+(rects[k].Top+rects[k].Bottom)/2;
 													if(k== 0)
-														bj.Text=System.Convert.ToString(graph.dist[i,j]);
+														txtEdges.Text=System.Convert.ToString(graph.dist[i,j]);
 													else if(k== 1)
-														bj.Text=System.Convert.ToString(graph.cap[i,j]);
+														txtEdges.Text=System.Convert.ToString(graph.cap[i,j]);
 													else if(k== 2)
-														bj.Text=System.Convert.ToString(graph.dist[i,j]);
-													bj.MaxLength=(k != 2)?10:50;
+														txtEdges.Text=System.Convert.ToString(graph.dist[i,j]);
+													txtEdges.MaxLength=(k != 2)?10:50;
 													lz=k;
-													bj.Visible=true;
-													bj.Focus();
+													txtEdges.Visible=true;
+													txtEdges.Focus();
 													// Returning here keeps the click from also starting
 													// a selection rectangle.
 													return;
@@ -937,22 +937,22 @@ namespace Graph_Magics
 								// before the rubber-band drag starts.
 								if( GetKeyState(17) >> 7 == 0)
 								{
-									kp=-1;
-									sv();
+									lastNode=-1;
+									UnselectAll();
 								}
-								ky=true;
-								kz=x;
-								la=y;
-								lb=-2000000000;
+								flagDrag=true;
+								selStartX=x;
+								selStartY=y;
+								selEndX=-2000000000;
 								kv= 4;
 							}
 							else if(button==System.Windows.Forms.MouseButtons.Right)
 							{
 								// a right mouse click on a null spot on the screen
 								// brings up the master form context menu
-								mg=x - laycur.scrollx;
-								mh=y - laycur.scrolly;
-								bx.Show(pnlMain, new Point(mg, mh));
+								lastX=x - laycur.scrollx;
+								lastY=y - laycur.scrolly;
+								bx.Show(pnlMain, new Point(lastX, lastY));
 							}
 						}
 					}
@@ -960,20 +960,20 @@ namespace Graph_Magics
 				case 2:		
 					if(button==System.Windows.Forms.MouseButtons.Right)
 					{
-						C1AA1(ba, new System.Windows.Forms.ToolBarButtonClickEventArgs(ba));
+						HandleToolbarClick(btnSelectVertex, new System.Windows.Forms.ToolBarButtonClickEventArgs(btnSelectVertex));
 					}
 					else
 					{
 						kv=2;
-						kz=x;
-						la=y;
+						selStartX=x;
+						selStartY=y;
 						// With SizeToName the vertex is placed at once; otherwise the user drags
 						// out its size.
 						if(!laycur.SizeToName)
 						{
-							ky=true;
-							lb=-2000000000;
-							lc=-2000000000;
+							flagDrag=true;
+							selEndX=-2000000000;
+							selEndY=-2000000000;
 						}
 						else
 							ss(x,y);
@@ -982,15 +982,15 @@ namespace Graph_Magics
 				case 3:
 					if(button==System.Windows.Forms.MouseButtons.Right)
 					{
-						C1AA1(ba, new System.Windows.Forms.ToolBarButtonClickEventArgs(ba));
+						HandleToolbarClick(btnSelectVertex, new System.Windows.Forms.ToolBarButtonClickEventArgs(btnSelectVertex));
 					}
-					else if(bs.Visible || bt.Visible)
+					else if(hScrollBar1.Visible || vScrollBar1.Visible)
 					{
 						kv=6;
 						// Convert to screen coordinates
-						kz=lb=x-laycur.scrollx;
-						la=lc=y-laycur.scrolly;
-						ky=true;
+						selStartX=selEndX=x-laycur.scrollx;
+						selStartY=selEndY=y-laycur.scrolly;
+						flagDrag=true;
 					}
 					break;
 			}
@@ -1006,29 +1006,29 @@ namespace Graph_Magics
 
 			ShowPos(x,y);
 
-			if(ky)
+			if(flagDrag)
 			{
 				switch(kv)
 				{
 					case 1:	
 						// erase the previous outline, then draw the new one
-						value=lb;
+						value=selEndX;
 						// lb is reset to the sentinel so the erase call draws the old outline,
 						// then the new outline is drawn; the XOR-style pair leaves only one
 						// outline on screen.
-						lb=-2000000000;
-						if(lc > -2000000000)
-							tz(value-kz,lc-la,0,0,0);
-						tz(x-kz,y-la,0,0,0);
-						lb=x;
-						lc=y;
+						selEndX=-2000000000;
+						if(selEndY > -2000000000)
+							DrawRectRubber(value-selStartX,selEndY-selStartY,0,0,0);
+						DrawRectRubber(x-selStartX,y-selStartY,0,0,0);
+						selEndX=x;
+						selEndY=y;
 						break;
 					case 2:		
-						if(lb > -2000000000)
-							ua(kz,la,lb,lc,laycur.NodesStyle,0,ll,true);
-						ua(kz,la,x,y,laycur.NodesStyle,0,ll,true);
-						lb=x;
-						lc=y;
+						if(selEndX > -2000000000)
+							DrawResizeRectRawDimensions(selStartX,selStartY,selEndX,selEndY,laycur.NodesStyle,0,grView,true);
+						DrawResizeRectRawDimensions(selStartX,selStartY,x,y,laycur.NodesStyle,0,grView,true);
+						selEndX=x;
+						selEndY=y;
 						break;
 					case 3:		// resizing the selected vertices in line layout mode
 						if(laycur.NodesLayout==1)
@@ -1038,11 +1038,11 @@ namespace Graph_Magics
 							int growX=0;
 							int growY=0;
 
-							if(lb>-2000000000)
+							if(selEndX>-2000000000)
 							{
 								// erase the previous outline
-								value=lb-kz;
-								dy=lc-la;
+								value=selEndX-selStartX;
+								dy=selEndY-selStartY;
 								// kx is the handle grabbed
 								if(kx==0 || kx==6 || kx==7)
 								{
@@ -1060,10 +1060,10 @@ namespace Graph_Magics
 								}
 								else if(kx!=3 && kx!=7)
 									growY=dy;
-								tz(moveX,moveY,growX,growY,kx);
+								DrawRectRubber(moveX,moveY,growX,growY,kx);
 							}
-							value=x-kz;
-							dy=y-la;
+							value=x-selStartX;
+							dy=y-selStartY;
 							moveX=0;
 							moveY=0;
 							growX=0;
@@ -1082,17 +1082,17 @@ namespace Graph_Magics
 							}
 							else if(kx!=3 && kx!=7)
 								growY=dy;
-							tz(moveX,moveY,growX,growY,kx);
-							lb=x;
-							lc=y;
+							DrawRectRubber(moveX,moveY,growX,growY,kx);
+							selEndX=x;
+							selEndY=y;
 						}
 						break;
 					case 4:		
-						if(lb > -2000000000)
-							ua(kz,la,lb,lc,1,0,ll,true);
-						ua(kz,la,x,y,1,0,ll,true);
-						lb=x;
-						lc=y;
+						if(selEndX > -2000000000)
+							DrawResizeRectRawDimensions(selStartX,selStartY,selEndX,selEndY,1,0,grView,true);
+						DrawResizeRectRawDimensions(selStartX,selStartY,x,y,1,0,grView,true);
+						selEndX=x;
+						selEndY=y;
 						break;
 					case 6:		// the user is dragging the view, recalculate the scroll bar positions
 						// the location is in the clipped coordinates
@@ -1100,40 +1100,40 @@ namespace Graph_Magics
 						y-=laycur.scrolly;
 						
 						// determine the new position based on how far the user has moved the mouse
-						value=bs.Value-(x-lb);
-						value=Math.Max(bs.Minimum,value);
-						value=Math.Min(bs.Maximum - bs.LargeChange,value);
-						bs.Value=value;
-						value=bt.Value-(y-lc);
-						value=Math.Max(bt.Minimum,value);
-						value=Math.Min(bt.Maximum - bt.LargeChange,value);
-						bt.Value=value;
+						value=hScrollBar1.Value-(x-selEndX);
+						value=Math.Max(hScrollBar1.Minimum,value);
+						value=Math.Min(hScrollBar1.Maximum - hScrollBar1.LargeChange,value);
+						hScrollBar1.Value=value;
+						value=vScrollBar1.Value-(y-selEndY);
+						value=Math.Max(vScrollBar1.Minimum,value);
+						value=Math.Min(vScrollBar1.Maximum - vScrollBar1.LargeChange,value);
+						vScrollBar1.Value=value;
 						
-						lb=x;
-						lc=y;
+						selEndX=x;
+						selEndY=y;
 						
-						if(bs.Visible && laycur.scrollx!=bs.Value)
+						if(hScrollBar1.Visible && laycur.scrollx!=hScrollBar1.Value)
 						{
 							// move the open text boxes along with the graph
-							if(bj.Visible)
-								bj.Left-= bs.Value- laycur.scrollx;
-							if(cf.Visible)
-								cf.Left-= bs.Value- laycur.scrollx;
-							laycur.scrollx=bs.Value;
+							if(txtEdges.Visible)
+								txtEdges.Left-= hScrollBar1.Value- laycur.scrollx;
+							if(txtNodeNo.Visible)
+								txtNodeNo.Left-= hScrollBar1.Value- laycur.scrollx;
+							laycur.scrollx=hScrollBar1.Value;
 						}
 						
-						if(bt.Visible && laycur.scrolly!=bt.Value)
+						if(vScrollBar1.Visible && laycur.scrolly!=vScrollBar1.Value)
 						{
-							if(bj.Visible)
-								bj.Top-= bt.Value- laycur.scrolly;
-							if(cf.Visible)
-								cf.Top-= bt.Value- laycur.scrolly;
-							laycur.scrolly=bt.Value;
+							if(txtEdges.Visible)
+								txtEdges.Top-= vScrollBar1.Value- laycur.scrolly;
+							if(txtNodeNo.Visible)
+								txtNodeNo.Top-= vScrollBar1.Value- laycur.scrolly;
+							laycur.scrolly=vScrollBar1.Value;
 						}
 						ShowOffset(laycur.scrollx, laycur.scrolly);
 						
 						if(pnlMain.Enabled)
-							to(1, 1);
+							RepaintGraph(1, 1);
 						break;
 				}
 			}
@@ -1141,13 +1141,13 @@ namespace Graph_Magics
 			{
 				// kw left stale would start a resize on the next click even after the mouse left
 				// the handle.
-				kw=-1; // this must be reset for each mouse move
+				dragNode=-1; // this must be reset for each mouse move
 				int node=-1;
 				int j;
 
 				// scanning backwards with respect to Z-ordering is critical for
 				// locating the item under the mouse
-				if(!cf.Visible && ku)
+				if(!txtNodeNo.Visible && gridSnapOn)
 				{
 					for(j=graph.n-1;j>=0;j--)
 					{
@@ -1171,71 +1171,71 @@ namespace Graph_Magics
 					if(tip!=B02AA)
 					{
 						B02AA=tip;
-						de.SetToolTip(pnlMain, B02AA);
+						ToolTip1.SetToolTip(pnlMain, B02AA);
 					}
 				}
 
-				if(!tn())
+				if(!ShowingResult())
 				{
 					// in line layout look for a resize handle of a selected vertex under the mouse
-					if(laycur.NodesLayout==1 && node<0 && !tn())
+					if(laycur.NodesLayout==1 && node<0 && !ShowingResult())
 					{
-						enums=kr.GetEnumerator();
+						enums=SelectedNodes.GetEnumerator();
 						while(enums.MoveNext())
 						{
 							value=(int)enums.Value;
-							left=te(nodedata[value].PosX1);
-							right=te(nodedata[value].PosX2);
-							top=te(nodedata[value].PosY1);
-							bottom=te(nodedata[value].PosY2);
+							left=ToScreen(nodedata[value].PosX1);
+							right=ToScreen(nodedata[value].PosX2);
+							top=ToScreen(nodedata[value].PosY1);
+							bottom=ToScreen(nodedata[value].PosY2);
 							// Eight 6-pixel handles surround each selected vertex one pixel
 							// outside its box, numbered clockwise from the top-left corner (0) to
 							// the left middle (7).
 							if(tc(x, y, left-6-1, top-6-1, left-1, top)>=0)
 							{
-								kw=value;
+								dragNode=value;
 								kx=0;
 								break;
 							}
 							if(tc(x, y, (left+right-6)/2, top-6-1, (left+right+6)/2, top)>=0)
 							{
-								kw=value;
+								dragNode=value;
 								kx=1;
 								break;
 							}
 							if(tc(x, y, right+1, top-6-1, right+1+6, top)>=0)
 							{
-								kw=value;
+								dragNode=value;
 								kx=2;
 								break;
 							}
 							if(tc(x, y, right+1, (top+bottom-6)/2, right+6+1, (top+bottom+6)/2)>=0)
 							{
-								kw=value;
+								dragNode=value;
 								kx=3;
 								break;
 							}
 							if(tc(x, y, right+1, bottom+1, right+6+1, bottom+6+1)>=0)
 							{
-								kw=value;
+								dragNode=value;
 								kx=4;
 								break;
 							}
 							if(tc(x, y, (left+right-6)/2, bottom+1, (left+right+6)/2, bottom+6+1)>=0)
 							{
-								kw=value;
+								dragNode=value;
 								kx=5;
 								break;
 							}
 							if(tc(x, y, left-6-1, bottom+1, left-1, bottom+6+1)>=0)
 							{
-								kw=value;
+								dragNode=value;
 								kx=6;
 								break;
 							}
 							if(tc(x, y, left-6-1, (top+bottom-6)/2, left-1, (top+bottom+6)/2)>=0)
 							{
-								kw=value;
+								dragNode=value;
 								kx=7;
 								break;
 							}
@@ -1243,7 +1243,7 @@ namespace Graph_Magics
 					}
 
 					// set the cursor for the handle under the mouse
-					if(kw<0)
+					if(dragNode<0)
 					{
 						pnlMain.Cursor=Cursors.Default;
 						kx=0;
@@ -1281,9 +1281,9 @@ namespace Graph_Magics
 				}
 			}
 			// the tooltip disappears when no node is being pointed at
-			if(de.Active!=overNode)
+			if(ToolTip1.Active!=overNode)
 			{
-				de.Active=overNode;
+				ToolTip1.Active=overNode;
 				if(!overNode)
 					B02AA="";
 			}

@@ -21,21 +21,21 @@ namespace Graph_Magics {
             switch (kv) {
             // move
             case 1:
-            ky = false;
+            flagDrag = false;
             // An undo step is recorded only when the mouse actually moved, so a plain click leaves
             // no empty "Move" entry.
-            if (x - kz != 0 || y - la != 0) {
+            if (x - selStartX != 0 || y - selStartY != 0) {
                 AddUndo(1, "Move");
                 // Only the mouse offset since the drag began is applied, converted from zoomed
                 // screen pixels back to graph units.
-                st(tf(x - kz), tf(y - la), 0, 0);
+                st(tf(x - selStartX), tf(y - selStartY), 0, 0);
             }
-            sl(true);
-            to(1, 1);
+            RecalculateBounds(true);
+            RepaintGraph(1, 1);
             break;
             // add vertice
             case 2:
-            ky = false;
+            flagDrag = false;
             // This is checked before any undo entry is recorded, so a refused add leaves the undo
             // history untouched.
             if (graph.n + 1 > frmMain.graph.size) {
@@ -44,17 +44,17 @@ namespace Graph_Magics {
             }
             // Both drag corners are converted from zoomed screen pixels to graph units before the
             // vertex is created.
-            tf(ref kz, ref la, ref x, ref y);
+            tf(ref selStartX, ref selStartY, ref x, ref y);
             AddUndo(2, "Add Vertex");
-            SizeF sizeF = ll.MeasureString(General.SetNodeName(frmMain.graph), Font);
+            SizeF sizeF = grView.MeasureString(General.SetNodeName(frmMain.graph), Font);
             // With SizeToName set, the dragged size is ignored and the box is the measured name
             // plus 10 units of padding on each axis.
             if (!(!laycur.SizeToName)) {
-                j = graph.AddNode(kz, la, kz + (int)sizeF.Width + 10, la + (int)sizeF.Height + 10, laycur.NodesStyle, General.SetNodeName(frmMain.graph));
+                j = graph.AddNode(selStartX, selStartY, selStartX + (int)sizeF.Width + 10, selStartY + (int)sizeF.Height + 10, laycur.NodesStyle, General.SetNodeName(frmMain.graph));
             } else {
-                j = graph.AddNode(kz, la, x, y, laycur.NodesStyle, General.SetNodeName(frmMain.graph));
+                j = graph.AddNode(selStartX, selStartY, x, y, laycur.NodesStyle, General.SetNodeName(frmMain.graph));
             }
-            sb();
+            ShowCounting();
             graph.nodes[j].TextW = (int)sizeF.Width;
             graph.nodes[j].TextH = (int)sizeF.Height;
             nodedata[j] = graph.nodes[j];
@@ -67,18 +67,18 @@ namespace Graph_Magics {
                 lays[k].PosY2[j] = nodedata[j].PosY2;
                 lays[k].styles[j] = nodedata[j].style;
             }
-            if (sk(j) != 0) {
-                sp(true);
+            if (CheckNodeBounds(j) != 0) {
+                UpdateScrollBars(true);
             }
             // The new vertex is recorded in ks, and everything else is deselected before it is
             // selected and made current.
-            ks.Add((object)j, (object)j);
-            sv();
-            su(j);
-            ry();
-            kp = j;
-            up();
-            to(1, 1);
+            RightSelectedNode.Add((object)j, (object)j);
+            UnselectAll();
+            SelectNodes(j);
+            UpdateSelectionStatus();
+            lastNode = j;
+            RefreshMatrices();
+            RepaintGraph(1, 1);
             break;
             // resize shape
             case 3:
@@ -87,8 +87,8 @@ namespace Graph_Magics {
             int p = 0;
             int q = 0;
             AddUndo(1, "Resize");
-            j = tf(x - kz);
-            k = tf(y - la);
+            j = tf(x - selStartX);
+            k = tf(y - selStartY);
             // Handles 0, 6 and 7 drag the left edge: X1 moves by j and the width changes by -j, so
             // X2 stays put. For example, with kx = 0 and a drag of (-5, -3), X1 and Y1 drop by 5
             // and 3 while X2 and Y2 are unchanged.
@@ -110,53 +110,53 @@ namespace Graph_Magics {
             // under the handle.
             st(n, o, p, q);
             pnlMain.Cursor = Cursors.Default;
-            ky = false;
-            sl(true);
-            to(1, 1);
+            flagDrag = false;
+            RecalculateBounds(true);
+            RepaintGraph(1, 1);
             break;
             // select
             case 4:
             // The previous rubber band is drawn once more only when lb holds a value above this
             // sentinel.
-            if (lb > -2000000000) ua(kz, la, lb, lc, 1, 0, ll, true);
+            if (selEndX > -2000000000) DrawResizeRectRawDimensions(selStartX, selStartY, selEndX, selEndY, 1, 0, grView, true);
             // The corners are sorted so that (kz, la) is the top-left and (x, y) the bottom-right,
             // whichever way the user dragged.
-            if (x < kz) {
+            if (x < selStartX) {
                 j = x;
-                x = kz;
-                kz = j;
+                x = selStartX;
+                selStartX = j;
             }
-            if (y < la) {
+            if (y < selStartY) {
                 j = y;
-                y = la;
-                la = j;
+                y = selStartY;
+                selStartY = j;
             }
             // k is 1 when a current vertex already exists. Otherwise the first vertex newly caught
             // by the rectangle becomes current.
-            if (kp < 0) k = 0; else k = 1;
+            if (lastNode < 0) k = 0; else k = 1;
             j = 0;
             while (j < graph.n) {
                 // The rectangle is in zoomed coordinates, so vertex bounds are zoomed before the
                 // overlap test. Touching counts as inside.
-                if (kz <= te(nodedata[j].PosX2) && x >= te(nodedata[j].PosX1) && la <= te(nodedata[j].PosY2) && y >= te(nodedata[j].PosY1)) {
+                if (selStartX <= ToScreen(nodedata[j].PosX2) && x >= ToScreen(nodedata[j].PosX1) && selStartY <= ToScreen(nodedata[j].PosY2) && y >= ToScreen(nodedata[j].PosY1)) {
                     // Vertices that are already selected are skipped, so su is never called twice
                     // for the same vertex.
-                    if (kq[j] == 0) {
-                        su(j);
+                    if (ANparams[j] == 0) {
+                        SelectNodes(j);
                         if (k == 0) {
                             k = 1;
-                            kp = j;
+                            lastNode = j;
                         }
                     }
                 }
                 j++;
             }
-            ry();
-            ky = false;
-            to(1, -1);
+            UpdateSelectionStatus();
+            flagDrag = false;
+            RepaintGraph(1, -1);
             break;
             default:
-            ky = false;
+            flagDrag = false;
             break;
             }
         }
@@ -168,7 +168,7 @@ namespace Graph_Magics {
             int k;
             int n;
             int o;
-            IDictionaryEnumerator enumerator = kr.GetEnumerator();
+            IDictionaryEnumerator enumerator = SelectedNodes.GetEnumerator();
             while (enumerator.MoveNext()) {
                 j = (int)enumerator.Value;
                 nodedata[j].PosX1 = nodedata[j].PosX1 + dx;
@@ -237,56 +237,56 @@ namespace Graph_Magics {
         /// <summary>
         /// select vertex
         /// </summary>
-        private void su(int node) {
-            kq[node] = 1;
-            kr.Add((object)node, (object)node);
-            vr();
+        private void SelectNodes(int node) {
+            ANparams[node] = 1;
+            SelectedNodes.Add((object)node, (object)node);
+            UpdateClipboardCommands();
         }
 
         /// <summary>
         /// select vertices in ArrayList
         /// </summary>
-        private void su(ArrayList nodes) {
+        private void SelectNodes(ArrayList nodes) {
             for (int j = 0; j < nodes.Count; j++) {
                 int k = (int)nodes[j];
-                kq[k] = 1;
-                kr.Add((object)k, (object)k);
+                ANparams[k] = 1;
+                SelectedNodes.Add((object)k, (object)k);
             }
-            ry();
-            vr();
+            UpdateSelectionStatus();
+            UpdateClipboardCommands();
         }
 
         /// <summary>
         /// recovers selected vertices
         /// </summary>
         private void BFAAA() {
-            kr.Clear();
-            IDictionaryEnumerator enumerator = ks.GetEnumerator();
+            SelectedNodes.Clear();
+            IDictionaryEnumerator enumerator = RightSelectedNode.GetEnumerator();
             while (enumerator.MoveNext()) {
-                kq[(int)enumerator.Value] = 1;
-                kr.Add((object)(int)enumerator.Value, (object)(int)enumerator.Value);
+                ANparams[(int)enumerator.Value] = 1;
+                SelectedNodes.Add((object)(int)enumerator.Value, (object)(int)enumerator.Value);
             }
-            ry();
-            vr();
+            UpdateSelectionStatus();
+            UpdateClipboardCommands();
         }
 
         /// <summary>
         /// deselect vertex
         /// </summary>
         private void CFAA1(int node) {
-            kq[node] = 0;
-            kr.Remove((object)node);
-            vr();
+            ANparams[node] = 0;
+            SelectedNodes.Remove((object)node);
+            UpdateClipboardCommands();
         }
 
         /// <summary>
         /// deselect all
         /// </summary>
-        private void sv() {
-            Array.Clear(kq, 0, kq.Length);
-            kr.Clear();
-            ry();
-            vr();
+        private void UnselectAll() {
+            Array.Clear(ANparams, 0, ANparams.Length);
+            SelectedNodes.Clear();
+            UpdateSelectionStatus();
+            UpdateClipboardCommands();
         }
 
         /// <summary>
@@ -295,13 +295,13 @@ namespace Graph_Magics {
         private void sw(int node) {
             // kq holds only 0 or 1, so 1 - value flips it. kr is updated to match, keeping both
             // selection records in step.
-            kq[node] = (byte)(1 - kq[node]);
-            if (kq[node] != 0) {
-                kr.Add((object)node, (object)node);
+            ANparams[node] = (byte)(1 - ANparams[node]);
+            if (ANparams[node] != 0) {
+                SelectedNodes.Add((object)node, (object)node);
             } else {
-                kr.Remove((object)node);
+                SelectedNodes.Remove((object)node);
             }
-            vr();
+            UpdateClipboardCommands();
         }
 
         /// <summary>
@@ -312,8 +312,8 @@ namespace Graph_Magics {
             y1 = nodedata[node].PosY1;
             // While a longest-path algorithm is shown and tn() holds, the hit box follows the
             // displayed text of tm(node) plus 10 units of padding instead of the stored box.
-            if (tn() && sy()) {
-                SizeF sizeF = ll.MeasureString(tm(node), lf);
+            if (ShowingResult() && SizeNodesToResult()) {
+                SizeF sizeF = grView.MeasureString(GetNodeData(node), lf);
                 x2 = x1 + (int)sizeF.Width + 10;
                 y2 = y1 + (int)sizeF.Height + 10;
             } else {
@@ -325,7 +325,7 @@ namespace Graph_Magics {
         /// <summary>
         /// returns if vertices with longest paths has to be drawn
         /// </summary>
-        private bool sy() {
+        private bool SizeNodesToResult() {
             switch (AlgoType) {
             case 5:
             case 6:
@@ -345,7 +345,7 @@ namespace Graph_Magics {
             int l;
             sx(out j, out k, out i, out l, node);
             // The box is scaled to zoomed coordinates, so x and y must already be zoomed.
-            te(ref j, ref k, ref i, ref l);
+            ToScreen(ref j, ref k, ref i, ref l);
             switch (nodedata[node].style) {
             case 1:
             case 4:
@@ -437,7 +437,7 @@ namespace Graph_Magics {
         /// <summary>
         /// converts rectangle coordinates
         /// </summary>
-        private void te(Rectangle[] rects) {
+        private void ToScreen(Rectangle[] rects) {
 
             for (int j = 0; j < rects.Length; j++) {
                 rects[j] = new Rectangle((int)(rects[j].Left * laycur.zoom), (int)(rects[j].Top * laycur.zoom), (int)(rects[j].Width * laycur.zoom), (int)(rects[j].Height * laycur.zoom));
@@ -448,7 +448,7 @@ namespace Graph_Magics {
         /// <summary>
         /// converts rectangles coordinates
         /// </summary>
-        private void te(ref int x1, ref int y1, ref int x2, ref int y2) {
+        private void ToScreen(ref int x1, ref int y1, ref int x2, ref int y2) {
             x1 = (int)(x1 * laycur.zoom);
             y1 = (int)(y1 * laycur.zoom);
             x2 = (int)(x2 * laycur.zoom);
@@ -459,7 +459,7 @@ namespace Graph_Magics {
         /// <summary>
         /// converts position to zoom
         /// </summary>
-        private void te(ref int x, ref int y) {
+        private void ToScreen(ref int x, ref int y) {
             x = (int)(x * laycur.zoom);
             y = (int)(y * laycur.zoom);
         }
@@ -467,11 +467,11 @@ namespace Graph_Magics {
         /// <summary>
         /// converts position to zoom
         /// </summary>
-        private int te(int value) {
+        private int ToScreen(int value) {
             return (int)(value * laycur.zoom);
         }
 
-        private int te(double value) {
+        private int ToScreen(double value) {
             return (int)(value * laycur.zoom);
         }
 
@@ -479,7 +479,7 @@ namespace Graph_Magics {
         /// <summary>
         /// converts points coordinates
         /// </summary>
-        private void te(ref Point[] points) {
+        private void ToScreen(ref Point[] points) {
             for (int j = 0; j < points.Length; j++) {
                 points[j].X = (int)(points[j].X * laycur.zoom);
                 points[j].Y = (int)(points[j].Y * laycur.zoom);
@@ -515,7 +515,7 @@ namespace Graph_Magics {
         /// <summary>
         /// draws node with custom border
         /// </summary>
-        private void tg(int node, Graphics g, int state, string text) {
+        private void DrawNode(int node, Graphics g, int state, string text) {
             int j;
             int k;
             int i;
@@ -539,7 +539,7 @@ namespace Graph_Magics {
                     l = nodedata[node].PosY1 - k;
                 }
             } else {
-                SizeF sizeF = ll.MeasureString(text, lf);
+                SizeF sizeF = grView.MeasureString(text, lf);
                 i = (int)Math.Round(sizeF.Width) + 10;
                 l = (int)Math.Round(sizeF.Height) + 10;
                 j = nodedata[node].PosX1 < nodedata[node].PosX2 ? nodedata[node].PosX1 : nodedata[node].PosX2;
@@ -547,12 +547,12 @@ namespace Graph_Magics {
             }
             // Width and height are scaled too, which is valid because zooming is a pure scale.
             // Scroll is subtracted afterwards, in screen pixels.
-            te(ref j, ref k, ref i, ref l);
+            ToScreen(ref j, ref k, ref i, ref l);
             j -= laycur.scrollx;
             k -= laycur.scrolly;
             // With C02A1 set, boxes fully outside the panel are skipped before any GDI objects are
             // created.
-            if (C02A1 && (j + i < 0 || j > pnlMain.Width || k + l < 0 || k > pnlMain.Height)) {
+            if (flagRedraw && (j + i < 0 || j > pnlMain.Width || k + l < 0 || k > pnlMain.Height)) {
                 return;
             }
             StringFormat stringFormat = new StringFormat();
@@ -661,10 +661,10 @@ namespace Graph_Magics {
         /// <summary>
         /// draws edge with state given in state and type given in edgeType between vertices source and target
         /// </summary>
-        private void th(int source, int target, int state, int edgeType, bool labels, Graphics g, string sourceText, string targetText) {
+        private void DrawEdge(int source, int target, int state, int edgeType, bool labels, Graphics g, string sourceText, string targetText) {
             int j, k, i, l, q;
             double r;
-            ti(source, target, out j, out k, out i, out l, out r, sourceText, targetText);
+            DrawTextPlaceInfo(source, target, out j, out k, out i, out l, out r, sourceText, targetText);
             Pen pen;
             SolidBrush solidBrush;
             if (!labels) {
@@ -705,7 +705,7 @@ namespace Graph_Magics {
                 }
                 // The endpoints from ti are in graph units, so they are zoomed and then shifted by
                 // the scroll offset.
-                te(ref j, ref k, ref i, ref l);
+                ToScreen(ref j, ref k, ref i, ref l);
                 j -= laycur.scrollx;
                 i -= laycur.scrollx;
                 k -= laycur.scrolly;
@@ -721,7 +721,7 @@ namespace Graph_Magics {
                     if (edgeType < 3) {
                         g.DrawLine(pen, point, point2);
                     } else {
-                        point3 = tj(point, point2);
+                        point3 = GetBezierPoint(point, point2);
                         g.DrawCurve(pen, new Point[] { point, point3, point2 });
                     }
 
@@ -758,7 +758,7 @@ namespace Graph_Magics {
                         // The arrowhead is a triangle at the tip, with two sides 10 zoomed units
                         // long at plus and minus 30 degrees from the edge direction. Sin is
                         // subtracted because screen y points down.
-                        Point[] point4 = new Point[]{new Point(j, k), new Point(j + (int)(te(10) * Math.Cos(d2 + Math.PI / 6)), k - (int)(te(10) * Math.Sin(d2 + Math.PI / 6))), new Point(j + (int)(te(10) * Math.Cos(d2 - (Math.PI / 6))), k - (int)(te(10) * Math.Sin(d2 - (Math.PI / 6))))};
+                        Point[] point4 = new Point[]{new Point(j, k), new Point(j + (int)(ToScreen(10) * Math.Cos(d2 + Math.PI / 6)), k - (int)(ToScreen(10) * Math.Sin(d2 + Math.PI / 6))), new Point(j + (int)(ToScreen(10) * Math.Cos(d2 - (Math.PI / 6))), k - (int)(ToScreen(10) * Math.Sin(d2 - (Math.PI / 6))))};
                         g.FillPolygon(solidBrush, point4);
                         g.DrawPolygon(pen, point4);
                     }
@@ -766,19 +766,19 @@ namespace Graph_Magics {
                     pen.Width = 1f;
                     // A self-loop is a circle of diameter B50AA starting at the vertex point. Its
                     // arrow is placed on the circle using the BE1AA and ki offsets.
-                    g.DrawEllipse(pen, j, k, te(B50AA), te(B50AA));
-                    j += te(B50AA / 2d * (1d - BE1AA));
-                    k += te(B50AA / 2d * (1d + ki));
+                    g.DrawEllipse(pen, j, k, ToScreen(B50AA), ToScreen(B50AA));
+                    j += ToScreen(B50AA / 2d * (1d - dCosAux));
+                    k += ToScreen(B50AA / 2d * (1d + dSinAux));
                     double d1 = Math.Atan(r);
                     double d2 = Math.PI + d1;
-                    Point[] point4 = new Point[]{new Point(j, k), new Point(j + (int)(te(10) * Math.Cos(d2 + (Math.PI / 6))), k - (int)(te(10) * Math.Sin(d2 + (Math.PI / 6)))), new Point(j + (int)(te(10) * Math.Cos(d2 - (Math.PI / 6))), k - (int)(te(10) * Math.Sin(d2 - (Math.PI / 6))))};
+                    Point[] point4 = new Point[]{new Point(j, k), new Point(j + (int)(ToScreen(10) * Math.Cos(d2 + (Math.PI / 6))), k - (int)(ToScreen(10) * Math.Sin(d2 + (Math.PI / 6)))), new Point(j + (int)(ToScreen(10) * Math.Cos(d2 - (Math.PI / 6))), k - (int)(ToScreen(10) * Math.Sin(d2 - (Math.PI / 6))))};
                     g.FillPolygon(solidBrush, point4);
                     g.DrawPolygon(pen, point4);
                 }
             } else {
                 // CHAA1 returns three label boxes. An empty rectangle means that label is not
                 // shown and is skipped.
-                Rectangle[] rectangle = CHAA1(source, target, g, j, k, i, l);
+                Rectangle[] rectangle = GetTextRect(source, target, g, j, k, i, l);
                 SolidBrush[] solidBrushAr = new[]{new SolidBrush(Color.FromArgb(0, 200, 0)), new SolidBrush(Color.FromArgb(0, 200, 200)), new SolidBrush(Color.FromArgb(200, 200, 0))};
                 // Any state above 1 gives the weight label a salmon fill. Only 10001 and 20000
                 // also turn the label borders grey.
@@ -799,7 +799,7 @@ namespace Graph_Magics {
                 Pen[] pen2 = new[]{new Pen(flag ? Color.Gray : General.SetBrightness(solidBrushAr[0].Color, 1.15)), new Pen(flag ? Color.Gray : General.SetBrightness(solidBrushAr[1].Color, 1.15)), new Pen(flag ? Color.Gray : General.SetBrightness(solidBrushAr[2].Color, 1.15))};
                 // The first label shows dist[source, target], the second the text from tk, and the
                 // third is always blank.
-                string[] textAr = new[]{rectangle[0].IsEmpty ? "" : graph.dist[source, target].ToString(), rectangle[1].IsEmpty ? "" : tk(source, target), ""};
+                string[] textAr = new[]{rectangle[0].IsEmpty ? "" : graph.dist[source, target].ToString(), rectangle[1].IsEmpty ? "" : GetCapInfo(source, target), ""};
                 q = 0;
                 while (q < 3) {
                     if (!rectangle[q].IsEmpty) {

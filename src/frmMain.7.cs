@@ -23,12 +23,12 @@ namespace Graph_Magics
 			// text size plus 10 pixels of padding, not to the stored PosX2/PosY2.
 			if (text1.Length > 0)
 			{
-				textSize = ll.MeasureString(text1, lf);
+				textSize = grView.MeasureString(text1, lf);
 				left1    = nodedata[node1].PosX1;
 				right1   = left1 + (int) Math.Round(textSize.Width) + 10;
 				top1     = nodedata[node1].PosY1;
 				bottom1  = top1 + (int) Math.Round(textSize.Height) + 10;
-				textSize = ll.MeasureString(text2, lf);
+				textSize = grView.MeasureString(text2, lf);
 				left2    = nodedata[node2].PosX1;
 				right2   = left2 + (int) Math.Round(textSize.Width) + 10;
 				top2     = nodedata[node2].PosY1;
@@ -533,20 +533,20 @@ namespace Graph_Magics
 
 			if (CG1A1 > 0)
 			{
-				ClearNewBitmap(lj, true);
+				ClearNewBitmap(grMain, true);
 			}
 
-			ll.DrawImage(lh, 0, 0);
+			grView.DrawImage(imgMain, 0, 0);
 
 			if (RepaintLevel != 0)
 			{
 				if (RepaintLevel == 1 || CG1A1 > 2)
 				{
-					lk.Clear(Color.Transparent);
-					DrawSelected(lk);
+					grView2.Clear(Color.Transparent);
+					DrawSelected(grView2);
 				}
 
-				ll.DrawImage(li, 0, 0);
+				grView.DrawImage(imgView2, 0, 0);
 			}
 
 			CG1A1 = 0;
@@ -654,12 +654,12 @@ namespace Graph_Magics
 			// An exception returns 1.
 			var scrollx_old = laycur.scrollx;
 			var scrolly_old = laycur.scrolly;
-			C02A1 = false;
+			flagRedraw = false;
 
 			try
 			{
-				laycur.scrollx = kk - scX;
-				laycur.scrolly = km - scY;
+				laycur.scrollx = X0 - scX;
+				laycur.scrolly = Y0 - scY;
 				ClearNewBitmap(bmp, false);
 			}
 			catch
@@ -667,7 +667,7 @@ namespace Graph_Magics
 				return 1;
 			}
 
-			C02A1          = true;
+			flagRedraw          = true;
 			laycur.scrollx = scrollx_old;
 			laycur.scrolly = scrolly_old;
 
@@ -678,7 +678,7 @@ namespace Graph_Magics
 		{
 			try
 			{
-				dc.Print();
+				PrintDocument1.Print();
 
 				return 0;
 			}
@@ -690,7 +690,7 @@ namespace Graph_Magics
 
 		private void DoPrintPreview(object sender, System.EventArgs a)
 		{
-			dd.ShowDialog(this);
+			PrintPreviewDialog1.ShowDialog(this);
 		}
 
 		private void PrintPage(object sender, PrintPageEventArgs e)
@@ -705,7 +705,7 @@ namespace Graph_Magics
 		{
 			try
 			{
-				db.ShowDialog(this);
+				PageSetupDialog1.ShowDialog(this);
 			}
 			catch (InvalidPrinterException)
 			{
@@ -722,39 +722,39 @@ namespace Graph_Magics
 				// The format is the text after the last dot, in lower case. A name with no dot
 				// yields the whole name.
 				var format = fileName.Substring(fileName.LastIndexOf('.') + 1).ToLower();
-				if (lq == null)
+				if (frmImgFormat == null)
 				{
-					lq = new frmImgFormat();
+					frmImgFormat = new frmImgFormat();
 				}
 
-				lq.SetFormat(format);
+				frmImgFormat.SetFormat(format);
 
-				lq.lblBorderColor.BackColor = ImgPaintBorderColor;
-				lq.nudBorderWidth.Value     = ImgPaintBorderW;
-				lq.cboColorDepth.SelectedIndex =
+				frmImgFormat.lblBorderColor.BackColor = ImgPaintBorderColor;
+				frmImgFormat.nudBorderWidth.Value     = ImgPaintBorderW;
+				frmImgFormat.cboColorDepth.SelectedIndex =
 				    (int) (ImgPaintColorDepth / 8 - 1);
-				lq.cboCompression.SelectedIndex = ImgPaintCompression;
-				lq.nudMarginWidth.Value         = ImgPaintMarginW;
-				lq.nudQuality.Value             = ImgPaintQuality;
+				frmImgFormat.cboCompression.SelectedIndex = ImgPaintCompression;
+				frmImgFormat.nudMarginWidth.Value         = ImgPaintMarginW;
+				frmImgFormat.nudQuality.Value             = ImgPaintQuality;
 
-				if (lq.ShowDialog(this) != DialogResult.OK)
+				if (frmImgFormat.ShowDialog(this) != DialogResult.OK)
 				{
 					return 0;
 				}
 
-				ImgPaintBorderColor = lq.lblBorderColor.BackColor;
-				ImgPaintBorderW     = (int) lq.nudBorderWidth.Value;
+				ImgPaintBorderColor = frmImgFormat.lblBorderColor.BackColor;
+				ImgPaintBorderW     = (int) frmImgFormat.nudBorderWidth.Value;
 				ImgPaintColorDepth =
-				    lq.cboColorDepth.SelectedIndex * 8 + 8;
-				ImgPaintCompression = lq.cboCompression.SelectedIndex;
-				ImgPaintMarginW     = (int) lq.nudMarginWidth.Value;
-				ImgPaintQuality     = (int) lq.nudQuality.Value;
+				    frmImgFormat.cboColorDepth.SelectedIndex * 8 + 8;
+				ImgPaintCompression = frmImgFormat.cboCompression.SelectedIndex;
+				ImgPaintMarginW     = (int) frmImgFormat.nudMarginWidth.Value;
+				ImgPaintQuality     = (int) frmImgFormat.nudQuality.Value;
 
 				// The image holds the drawing extent plus margin and border on every side. An
 				// 800-wide extent with margin 10 and border 2 gives 824.
-				var newImage = new Bitmap(kl - kk +
+				var newImage = new Bitmap(X1 - X0 +
 				                              (ImgPaintMarginW + ImgPaintBorderW) * 2,
-				    kn - km + (ImgPaintMarginW + ImgPaintBorderW) * 2);
+				    Y1 - Y0 + (ImgPaintMarginW + ImgPaintBorderW) * 2);
 				var imageGraphics = System.Drawing.Graphics.FromImage(newImage);
 
 				var        imageCodecInfo = General.GetEncoderInfo(format);
@@ -886,7 +886,7 @@ namespace Graph_Magics
 			{
 				int xAdaug, yAdaug;
 
-				SizeF textSize = ll.MeasureString(GetNodeData(node), lf);
+				SizeF textSize = grView.MeasureString(GetNodeData(node), lf);
 
 				// While a result resizes nodes, the handles follow the measured result text plus
 				// 10 pixels, not the stored box.
@@ -925,13 +925,13 @@ namespace Graph_Magics
 		private void DrawSelected(System.Drawing.Graphics gr)
 		{
 			int k1;
-			System.Collections.IDictionaryEnumerator selEnum = kr.GetEnumerator();
+			System.Collections.IDictionaryEnumerator selEnum = SelectedNodes.GetEnumerator();
 
 			while (selEnum.MoveNext())
 			{
 				k1 = (int) selEnum.Value;
 
-				if (k1 == kp)
+				if (k1 == lastNode)
 				{
 					DrawNodeSel(k1, true,  gr);
 				}
@@ -944,7 +944,7 @@ namespace Graph_Magics
 
 		private void DrawRectRubber(int mx, int my, int delx, int dely, int c)
 		{
-			System.Collections.IDictionaryEnumerator selEnum = kr.GetEnumerator();
+			System.Collections.IDictionaryEnumerator selEnum = SelectedNodes.GetEnumerator();
 
 			while (selEnum.MoveNext())
 			{
@@ -953,7 +953,7 @@ namespace Graph_Magics
 				    ToScreen(nodedata[elem].PosY1)                         + my - laycur.scrolly,
 				    ToScreen(nodedata[elem].PosX2) + mx + delx - laycur.scrollx,
 				    ToScreen(nodedata[elem].PosY2) + my + dely - laycur.scrolly,
-				    nodedata[elem].style, c, ll, false);
+				    nodedata[elem].style, c, grView, false);
 			}
 		}
 
@@ -1043,23 +1043,23 @@ namespace Graph_Magics
 			switch (laycur.NodesLayout)
 			{
 				case 2:
-					CircularNodeLayout(hashNodeDataPtrs_ToIntArray(ks),
+					CircularNodeLayout(hashNodeDataPtrs_ToIntArray(RightSelectedNode),
 					    true);
 
 					break;
 				case 3:
-					LayeredNodeLayout(hashNodeDataPtrs_ToIntArray(ks),
+					LayeredNodeLayout(hashNodeDataPtrs_ToIntArray(RightSelectedNode),
 					    true);
 
 					break;
 				case 4:
-					ForceNodeLayout(hashNodeDataPtrs_ToIntArray(ks), 0,
+					ArrangeTree(hashNodeDataPtrs_ToIntArray(RightSelectedNode), 0,
 					    true);
 
 					break;
 				case 5:
 				{
-					TabularNodeLayout(hashNodeDataPtrs_ToIntArray(ks),
+					ArrangeGrid(hashNodeDataPtrs_ToIntArray(RightSelectedNode),
 					    PrefGUI.ColsNr, true);
 
 					break;
@@ -1094,7 +1094,7 @@ namespace Graph_Magics
 		{
 			var maxWidth = 0;
 
-			for (int i = 0; i < mn; i++)
+			for (int i = 0; i < LastGeneratedW; i++)
 			{
 				if (maxWidth < nodedata[i].PosX2 + PrefGUI.ColHSpace)
 				{
@@ -1125,7 +1125,7 @@ namespace Graph_Magics
 			{
 				centerY = pnlMain.Height / 2;
 
-				if (!mm)
+				if (!reading_in_progress)
 				{
 					centerX = pnlMain.Width / 2;
 				}
@@ -1184,7 +1184,7 @@ namespace Graph_Magics
 			{
 				leftY = rightY = PrefGUI.ColVSpace;
 
-				if (!mm)
+				if (!reading_in_progress)
 				{
 					centerX = pnlMain.Width / 2;
 				}

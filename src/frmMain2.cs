@@ -109,14 +109,14 @@ namespace Graph_Magics
 
 			if(!reading_in_progress)
 			{
-				uh(nodes, visit, vis, written, node, -1, 0, ref depth);
+				NodeRecurseCount(nodes, visit, vis, written, node, -1, 0, ref depth);
 				mo = node;
 			}
 
 			if(fast)
 			{
 				ny = PrefGUI.ColVSpace;
-				if(reading_in_progress) nx = ue();
+				if(reading_in_progress) nx = MaxNodeWidth();
 				else nx = pnlMain.Width/2 - nodedata[nodes[node]].TextW/2 - 5;
 			}
 			else
@@ -137,7 +137,7 @@ namespace Graph_Magics
 				if (written[i] == 0)
 				{
 					depth = 0;
-					uh(nodes, visit, vis, wri, i, -1, 0, ref depth);
+					NodeRecurseCount(nodes, visit, vis, wri, i, -1, 0, ref depth);
 					// Shifts right by half the component's width in columns, rounded, so its root
 					// is centred over its subtree.
 					nx += (int)(((visit[i]*PrefGUI.ColHSpace)+0.5)/2);
@@ -245,22 +245,22 @@ namespace Graph_Magics
 			}
 		    
 			nz(laycur.zoom);
-			qr();
+			ShowProcess();
 
-			gu.Pushed = gy.Checked = uc();
-			gw.Pushed = gz.Checked = B00AA();
-			gx.Pushed = ha.Checked = C00A1();
+			menu_ShowEdgeWeights.Pushed = pmTggCRD_Weights.Checked = IsEdgeDistShown();
+			menu_ShowEdgeDistances.Pushed = pmTggCRD_Distance.Checked = IsEdgeCapShown();
+			menu_ShowEdgeCapacities.Pushed = pmTggCRD_Capacity.Checked = IsEdgeFlowShown();
 
 			SetNodesLayout(laycur.NodesLayout, false);
 			SetNodesStyle(laycur.NodesStyle);
 
 			// The kk..kn state is cleared before redrawing with the new layout.
-			kk = 0;
-			kl = 0;
-			km = 0;
-			kn = 0;
-			sl(true);
-			to(1, 1);
+			X0 = 0;
+			X1 = 0;
+			Y0 = 0;
+			Y1 = 0;
+			RecalculateBounds(true);
+			RepaintGraph(1, 1);
 		}
 
 		private void SetNodesLayout(int l, bool saveit)
@@ -295,19 +295,19 @@ namespace Graph_Magics
 			if(saveit && graph.n > 0 && Visible)
 				AddUndo(1, "Change Nodes Layout");
 
-			ba.Pushed = true;
-			C1AA1(ba, new ToolBarButtonClickEventArgs(ba));
+			btnSelectVertex.Pushed = true;
+			HandleToolbarClick(btnSelectVertex, new ToolBarButtonClickEventArgs(btnSelectVertex));
 		}
 
 		private void SetNodesStyle(int NodeStyl)
 		{
 			laycur.NodesStyle = NodeStyl;
 			
-			bl.Checked = NodeStyl == 1;
-			bn.Checked = NodeStyl == 2;
-			bm.Checked = NodeStyl == 3;
-			iy.Checked = NodeStyl == 4;
-			iz.Checked = NodeStyl == 5;	
+			buttonNSCircle.Checked = NodeStyl == 1;
+			buttonNSBoxProd.Checked = NodeStyl == 2;
+			buttonNSRect.Checked = NodeStyl == 3;
+			buttonNSEllipse.Checked = NodeStyl == 4;
+			buttonNSHexagon.Checked = NodeStyl == 5;	
 		}
 
 		private void SelectLayout(int l, bool saveit)
@@ -335,7 +335,7 @@ namespace Graph_Magics
 
 		private void AlignMatrixLabel(object sender, EventArgs e)
 		{
-			kc.Location = new Point(kd.Right + 5, kd.Top);
+			lblTime.Location = new Point(kd.Right + 5, kd.Top);
 		}
 
 		/// <summary>
@@ -712,7 +712,7 @@ namespace Graph_Magics
 				}
 				else
 				{
-					if(jz.SelectedTab == je)
+					if(tabData.SelectedTab == je)
 					{
 						try
 						{
@@ -775,7 +775,7 @@ namespace Graph_Magics
 
 				// With ft unchecked, values are mirrored into [y, x] unless map[x, y] is 2. A
 				// negative value marks the edge as -1 one way and 1 the other way.
-				if (!ft.Checked)
+				if (!chkDirected.Checked)
 				{
 					haseupdat = (graph.map[x, y] != 0 || graph.map[y, x] != 0);
 
@@ -874,36 +874,36 @@ namespace Graph_Magics
 
 		private void FillAlgorithmList()
 		{
-			for (int i = 0; i < LstAlgo.Length; i++)
-				hn.Items.Add(AlgoDesc.NameByIndex[LstAlgo[i]]);
-			hn.SelectedIndex = 0;
+			for (int i = 0; i < toolbarImageMap.Length; i++)
+				comboBox1.Items.Add(AlgoDesc.NameByIndex[toolbarImageMap[i]]);
+			comboBox1.SelectedIndex = 0;
 			AlgorithmChanged(null, null);
 		}
 
 		private void AlgorithmChanged(object sender, System.EventArgs e)
 		{
-			int cod = LstAlgo[hn.SelectedIndex];
+			int cod = toolbarImageMap[comboBox1.SelectedIndex];
 
-			B41AA.Text = AlgoDesc.Descriptions[cod];
-			C41A1.Text = AlgoDesc.Restrictions[cod];
+			lblAlgoInfo1.Text = AlgoDesc.Descriptions[cod];
+			lblAlgoInfo2.Text = AlgoDesc.Restrictions[cod];
 			it.Text    = AlgoDesc.Conditions[cod];
 		}
 
 		public void AddUndo(int type, string desc)
 		{
-			CE1A1.Add(type, desc, nodedata, CurrentLayout, 0,
+			undo.Add(type, desc, nodedata, CurrentLayout, 0,
 				      graph);
 			UpdateUndoRedo();
 		}
 
 		private void AddLastRedo()
 		{
-			CE1A1.AddLastRedo(nodedata, graph);
+			undo.AddLastRedo(nodedata, graph);
 		}
 
 		private void RemoveLastUndo()
 		{
-			CE1A1.RemoveLast();
+			undo.RemoveLast();
 			UpdateUndoRedo();
 		}
 
@@ -911,28 +911,28 @@ namespace Graph_Magics
 		{
 			string text;
 
-			if (CE1A1.CurLevel >= 0)
+			if (undo.CurLevel >= 0)
 			{
-				eq.Text = text = "&Undo " + CE1A1[CE1A1.CurLevel].desc;
-				C61A1.ToolTipText = text;
-				eq.Enabled = C61A1.Enabled = true;
+				miEditUndo.Text = text = "&Undo " + undo[undo.CurLevel].desc;
+				tbbUndo.ToolTipText = text;
+				miEditUndo.Enabled = tbbUndo.Enabled = true;
 			}
 			else
 			{
-				C61A1.ToolTipText = eq.Text = text = "&Undo";
-				C61A1.Enabled = eq.Enabled = false;
+				tbbUndo.ToolTipText = miEditUndo.Text = text = "&Undo";
+				tbbUndo.Enabled = miEditUndo.Enabled = false;
 			}
 
-			if (CE1A1.CurLevel < CE1A1.Levels - 1)
+			if (undo.CurLevel < undo.Levels - 1)
 			{
-				er.Text = text = "&Redo " + CE1A1[CE1A1.CurLevel+1].desc;
-				ho.ToolTipText = text;
-				er.Enabled = ho.Enabled = true;
+				miEditRedo.Text = text = "&Redo " + undo[undo.CurLevel+1].desc;
+				tbbRedo.ToolTipText = text;
+				miEditRedo.Enabled = tbbRedo.Enabled = true;
 			}
 			else
 			{
-				ho.ToolTipText = er.Text = text = "&Redo";
-				ho.Enabled = er.Enabled = false;
+				tbbRedo.ToolTipText = miEditRedo.Text = text = "&Redo";
+				tbbRedo.Enabled = miEditRedo.Enabled = false;
 			}
 		}
 
@@ -948,9 +948,9 @@ namespace Graph_Magics
 
 		private void RedrawClick(object sender, System.EventArgs e)
 		{
-			BG1AA = true;
-			to(2, 1);
-			BG1AA = false;
+			ignoreChange = true;
+			RepaintGraph(2, 1);
+			ignoreChange = false;
 		}
 
 		private void ZoomNextClick(object sender, System.EventArgs e)
@@ -974,42 +974,42 @@ namespace Graph_Magics
 
 			if (undo == 0)
 			{
-				if (CE1A1.CurLevel+1 == CE1A1.Levels)
+				if (this.undo.CurLevel+1 == this.undo.Levels)
 					AddLastRedo();
-				undinf = CE1A1.ApplyUndo();
+				undinf = this.undo.ApplyUndo();
 			}
 			else
-				undinf = CE1A1.ApplyRedo();
+				undinf = this.undo.ApplyRedo();
 	
 			if (undo == 0 && undinf.type == 1)
 			{
 				StoreLayout(undinf.data1, undinf.nodes);
-				sc();
+				ShowPosCounting();
 
 				if (undinf.data1 == CurrentLayout)
 				{
 					Array.Copy(undinf.nodes, nodedata, undinf.nodes.Length);
 					graph.zsorted = false;
-					sl(true);
-					qi();
+					RecalculateBounds(true);
+					timGrUpdate();
 				}
 			}
 			else
 			{
-				CE1A1.GetEdgeUndo(graph, undinf);
+				this.undo.GetEdgeUndo(graph, undinf);
 				graph.zsorted = false;
-				sh();
+				SelectAllNodes();
 
 				StoreLayout(undinf.data1, undinf.nodes);
-				sv();
-				sc();
+				UnselectAll();
+				ShowPosCounting();
 				graph.StartNode = undinf.StartNode;
 				graph.EndNode = undinf.EndNode;
 				Array.Copy(undinf.nodes, nodedata, undinf.nodes.Length);
 				RefreshMatrices();
 
-				sl(true);
-				qi();
+				RecalculateBounds(true);
+				timGrUpdate();
 			}
 
 			System.GC.Collect();
@@ -1018,14 +1018,14 @@ namespace Graph_Magics
 
 		private void UpdateClipboardCommands()
 		{
-			bool haseup = (kr.Count > 0 && !tn());
+			bool haseup = (SelectedNodes.Count > 0 && !ShowingResult());
 
 			if(ic.Enabled != haseup)
 			{
 				ic.Enabled = id.Enabled = hx.Enabled = B71AA.Enabled = ia.Enabled = hz.Enabled = haseup;
 			}
 
-			haseup = (ms.n > 0 && !tn());
+			haseup = (ClipData.n > 0 && !ShowingResult());
 
 			if(ie.Enabled != haseup)
 			{
@@ -1037,33 +1037,33 @@ namespace Graph_Magics
 		{
 			// Returns while a text field (bj, cf) has focus, so the field's own clipboard handling
 			// is left alone.
-			if (bj.Focused || cf.Focused)
+			if (txtEdges.Focused || txtNodeNo.Focused)
 				return;
 
-			ms.Cut(kr);
-			CCAA1();
+			ClipData.Cut(SelectedNodes);
+			DeleteSelectedVertices();
 			UpdateClipboardCommands();
 			RefreshMatrices();
-			to(1, 1);
+			RepaintGraph(1, 1);
 		}
 
 		private void CopyClick(object sender, System.EventArgs e)
 		{
-			if (bj.Focused || cf.Focused)
+			if (txtEdges.Focused || txtNodeNo.Focused)
 				return;
 
-			ms.Copy(kr);
+			ClipData.Copy(SelectedNodes);
 			UpdateClipboardCommands();
 		}
 
 		private void PasteClick(object sender, System.EventArgs e)
 		{
-			if (bj.Focused || cf.Focused)
+			if (txtEdges.Focused || txtNodeNo.Focused)
 				return;
 
 			// graph.size limits the total node count. The paste is refused whole rather than
 			// truncated.
-			if((graph.n + ms.n) > graph.size)
+			if((graph.n + ClipData.n) > graph.size)
 			{
 				MessageBox.Show(this, "The number of vertices of the current graph and of those that should be " +
 					                  "pasted exceeds the maximum allowed number of "	+ MaxN.ToString() + " vertices per graph", "Paste", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -1073,14 +1073,14 @@ namespace Graph_Magics
 			int old_n_nod = graph.n;
 
 			if (sender == kh)
-				ms.Paste(false, mg, mh);
+				ClipData.Paste(false, lastX, lastY);
 			else
-				ms.Paste(true, 0, 0);
+				ClipData.Paste(true, 0, 0);
 
-			si(-1, old_n_nod, graph.n, false);
+			UpdateGraphics(-1, old_n_nod, graph.n, false);
 
-			kp = old_n_nod;
-			sv();
+			lastNode = old_n_nod;
+			UnselectAll();
 
 			// Selects exactly the nodes that were pasted, which are appended from index old_n_nod
 			// up.
@@ -1089,12 +1089,12 @@ namespace Graph_Magics
 			for (int i = old_n_nod; i < graph.n; i++)
 				sel.Add(i);
 
-			su(sel);
+			SelectNodes(sel);
 			UpdateClipboardCommands();
 			nl();
-			BDAAA();
+			ResetStatusBar();
 			RefreshMatrices();
-			to(1, 1);
+			RepaintGraph(1, 1);
 		}
     }
 }
