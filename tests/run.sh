@@ -11,9 +11,12 @@ if [ -z "${DISPLAY:-}" ]; then
   trap 'kill $xvfb 2>/dev/null || true' EXIT
   sleep 1
 fi
+# The runner is copied into the fresh HOME, so that Application.StartupPath, where the program keeps
+# its preferences file, is new too.
 home=$(mktemp -d)
+cp "$HOME"/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* "$home"
 set +e
-HOME="$home" MONO_IOMAP=all mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+HOME="$home" MONO_IOMAP=all mono "$home/xunit.console.exe" \
   tests/bin/Debug/net48/ProofsAndAlgorithms.Tests.dll -noappdomain -parallel none "$@" | tee /tmp/xunit-out.txt
 rc=${PIPESTATUS[0]}
 set -e

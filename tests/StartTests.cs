@@ -1,0 +1,42 @@
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Graph_Magics.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void FirstStartShowsTheTrialDialogThenTheMainWindowAndWritesTheTrialRecord()
+        {
+            bool trialShown = false;
+            string title = null;
+            App.Messages.Clear();
+            App.OnDialog = f =>
+            {
+                if (f is frmTrial)
+                {
+                    trialShown = true;
+                    ((Button)typeof(frmTrial).GetField("cmdTrial", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).PerformClick();
+                }
+            };
+            App.OnMain = f => { title = f.Text; f.Close(); };
+            try
+            {
+                if (frmMain.graph == null) frmMain.graph = new Graph(frmMain.MaxN);
+                typeof(frmMain).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            }
+            finally
+            {
+                App.OnDialog = null;
+                App.OnMain = null;
+            }
+            Assert.True(trialShown);
+            Assert.EndsWith("(Unregistered)", title);
+            Assert.Contains("This is a trial version. You can use it for 30 days more.", App.Messages);
+            RegistryKey rk = Registry.CurrentUser.OpenSubKey(@"Software\WinRgam\{83G9B4RX-74DGR-9FH38-47513-893FKT93JQ}\Proc64");
+            Assert.Equal(20, ((byte[])rk.GetValue("Rec")).Length);
+        }
+    }
+}
