@@ -17,11 +17,13 @@ home=$(mktemp -d)
 cp "$HOME"/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* "$home"
 set +e
 HOME="$home" MONO_IOMAP=all mono "$home/xunit.console.exe" \
-  tests/bin/Debug/net48/ProofsAndAlgorithms.Tests.dll -noappdomain -parallel none "$@" | tee /tmp/xunit-out.txt
+  tests/bin/Debug/net48/ProofsAndAlgorithms.Tests.dll -noappdomain -parallel none "$@" | tee "$home/xunit-out.txt"
 rc=${PIPESTATUS[0]}
 set -e
+summary=$(grep -E "Total: [0-9]+" "$home/xunit-out.txt" | tail -1)
 rm -rf "$home"
-summary=$(grep -E "Total: [0-9]+" /tmp/xunit-out.txt | tail -1)
+summary=${summary:-"Total: 0, Errors: 1, Failed: 0, Skipped: 0"}
+
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")
 failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$summary")
 errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$summary")
