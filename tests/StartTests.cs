@@ -38,5 +38,20 @@ namespace Graph_Magics.Tests
             RegistryKey rk = Registry.CurrentUser.OpenSubKey(@"Software\WinRgam\{83G9B4RX-74DGR-9FH38-47513-893FKT93JQ}\Proc64");
             Assert.Equal(20, ((byte[])rk.GetValue("Rec")).Length);
         }
+    
+        [Fact]
+        public void PreferencesAreWrittenOnExitAndReadAtTheNextStart()
+        {
+            frmMain form = App.Open();
+            form.PerformClick("miToolbarStatus");
+            Assert.False(form.Get<StatusBar>("StatusBar1").Visible);
+            form.PerformClick("miExit");
+            frmMain.ShowStatusBar = true;
+            form = App.Open();
+            Assert.False(frmMain.ShowStatusBar);
+            Assert.False(form.Get<MenuItem>("miToolbarStatus").Checked);
+            form.PerformClick("miToolbarStatus");
+            form.Close();
+        }
     }
 }
