@@ -400,7 +400,21 @@ namespace Graph_Magics
 					GG = new Graph(n1);
 
 					st.Close();
-					if (GG.Open(Path)!=0)
+					// GG.Open reads the file's layouts into frmMain.lays; this graph's layouts are
+					// set aside meanwhile, so that the file's do not overwrite them.
+					frmMain.lay_data[] kept = frmMain.lays;
+					frmMain.lays = new frmMain.lay_data[kept.Length];
+					for (int j=0; j<kept.Length; j++)
+					{
+						frmMain.lays[j].PosX1 = new int[n1];
+						frmMain.lays[j].PosY1 = new int[n1];
+						frmMain.lays[j].PosX2 = new int[n1];
+						frmMain.lays[j].PosY2 = new int[n1];
+						frmMain.lays[j].styles = new short[n1];
+					}
+					int opened = GG.Open(Path);
+					frmMain.lays = kept;
+					if (opened!=0)
 					{
 						return 1;
 					}

@@ -1167,6 +1167,15 @@ namespace Graph_Magics
                         graph.nodes[s].PosX1 += (xnou - minx);
                         graph.nodes[s].PosX2 += (xnou - minx);
                         RightSelectedNode.Add(s, s);
+                        // Like an added vertex, an appended one takes this place in every layout.
+                        for (int q = 0; q < lays.Length; q++)
+                        {
+                            lays[q].PosX1[s] = graph.nodes[s].PosX1;
+                            lays[q].PosX2[s] = graph.nodes[s].PosX2;
+                            lays[q].PosY1[s] = graph.nodes[s].PosY1;
+                            lays[q].PosY2[s] = graph.nodes[s].PosY2;
+                            lays[q].styles[s] = graph.nodes[s].style;
+                        }
                     }
                 }
                 CopyNodesFromGraph(oldn, graph.n);
