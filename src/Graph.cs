@@ -239,7 +239,7 @@ namespace Graph_Magics
 								{
 									if (j<i) 
 										if (map[j,i]>0)
-											map[j,i] = -1;
+											map[i,j] = -1;
 								}
 							}
 						}
