@@ -322,13 +322,13 @@ namespace Graph_Magics
 						f.WriteLine(n);
 						for (i=0; i<n; i++)
 						{
-							// Written as a positive weight: map 1, or map 2 with nothing back.
+							// Written as a positive weight: map 1 or 2, each arc of a pair too.
 							// With ExpAdd, the reverse side of an arc is written as a negative
 							// weight.
-							f.Write((map[i,0]==1 || (map[i,0]==2 && map[0,i]==0)) ?
+							f.Write((map[i,0]==1 || map[i,0]==2) ?
 								dist[i,0] : (((map[i,0]==-1 || (map[i,0]==0 && map[0,i]==2)) && ExpAdd) ? -dist[i,0] : 0));
 							for (j=1; j<n; j++)
-								f.Write(" "+((map[i,j]==1 || (map[i,j]==2 && map[j,i]==0)) ?
+								f.Write(" "+((map[i,j]==1 || map[i,j]==2) ?
 									dist[i,j] : (((map[i,j]==-1 || (map[i,j]==0 && map[j,i]==2)) && ExpAdd) ? -dist[i,j] : 0)));
 							f.WriteLine("");
 						}
@@ -341,7 +341,7 @@ namespace Graph_Magics
 						{
 							f.Write(nmap[i]);
 							for (j=0; j<n; j++)
-								if (map[i,j]==1 || (map[i,j]==2 && map[j,i]==0))
+								if (map[i,j]==1 || map[i,j]==2)
 									f.Write(" "+(j+1));
 							f.WriteLine("");
 						}
@@ -351,12 +351,12 @@ namespace Graph_Magics
 						caprez = 0;
 						for (i=0; i<n; i++)
 							for (j=i; j<n; j++)
-								if (map[i,j]==1 || (map[i,j]==2 && map[j,i]==0))
+								if (map[i,j]==1 || map[i,j]==2)
 									caprez++;
 						f.WriteLine(n + " "+caprez);
 						for (i=0; i<n; i++)
 							for (j=i; j<n; j++)
-								if (map[i,j]==1 || (map[i,j]==2 && map[j,i]==0))
+								if (map[i,j]==1 || map[i,j]==2)
 									f.WriteLine((i+1)+" "+(j+1)+" "+dist[i,j]+(ExpAdd ? " "+cap[i,j] : ""));
 								
 						break;
