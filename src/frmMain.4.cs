@@ -1057,7 +1057,10 @@ namespace Graph_Magics
 
         void btnNewAs_Click(object sender, EventArgs e)
         {
-            SaveFileDialog1.FileName = StrFile;
+            // A graph with a file keeps its full path here, which Save writes to even after a
+            // cancelled Save As.
+            if (hasFile == false)
+                SaveFileDialog1.FileName = StrFile;
             DialogResult resdlg;
             resdlg = this.SaveFileDialog1.ShowDialog(this);
             if (resdlg == DialogResult.OK)
