@@ -947,10 +947,8 @@ namespace Graph_Magics
             // The recent-file menu text has the form "&N path", so the character at index 1 is the
             // one-based slot digit; this relies on at most 8 entries, keeping N a single digit.
             int nod = int.Parse(((MenuItem)sender).Text.Substring(1, 1)) - 1;
-            // The entry moves to the top only when it opens; on failure PromptFileOpen already
-            // removed it.
-            if ((PromptFileOpen(recentFiles[nod])) == 0)
-                ShiftRFiles(nod);
+            // PromptFileOpen moves the entry to the top when it opens, and removes it on failure.
+            PromptFileOpen(recentFiles[nod]);
         }
 
         void ShowRFiles()
