@@ -37,6 +37,7 @@ namespace Graph_Magics
 		public static ImageCodecInfo GetEncoderInfo(string type)
 		{
 			if (String.Compare(type, "jpg", true)==0) type="jpeg";
+			if (String.Compare(type, "tif", true)==0) type="tiff";
 			ImageCodecInfo[] encoders = ImageCodecInfo.GetImageEncoders();   
 			foreach (ImageCodecInfo enc in encoders)
 				if (String.Compare(enc.FormatDescription, type, true)==0)
