@@ -693,10 +693,24 @@ namespace Graph_Magics
 			PrintPreviewDialog1.ShowDialog(this);
 		}
 
+		private void DoPrint(object sender, System.EventArgs a)
+		{
+			// Mono's print preview leaves its preview controller on the document.
+			PrintDocument1.PrintController = new PrintControllerWithStatusDialog(new StandardPrintController());
+			if (PrintPage() != 0)
+				MessageBox.Show(this, "Error encountered while printing the graph", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+		}
+
 		private void PrintPage(object sender, PrintPageEventArgs e)
 		{
-			// The page is drawn 5 pixels in from the origin, as a single page.
-			LocInBMP(e.Graphics, 5, 5);
+			// The page is drawn 5 pixels in from the origin, as a single page. It is drawn into an
+			// image first, because Mono's print surface places text in points whatever the page unit.
+			var page = new Bitmap(X1 - X0 + 10, Y1 - Y0 + 10);
+			var pageGraphics = System.Drawing.Graphics.FromImage(page);
+			LocInBMP(pageGraphics, 5, 5);
+			e.Graphics.DrawImage(page, 0, 0);
+			pageGraphics.Dispose();
+			page.Dispose();
 
 			e.HasMorePages = false;
 		}

@@ -369,7 +369,7 @@ namespace Graph_Magics
 			// miFilePrint
 			// 
 			this.miFilePrint.Text = "&Print...";
-			this.miFilePrint.Click += new System.EventHandler(this.DoPrintPreview);
+			this.miFilePrint.Click += new System.EventHandler(this.DoPrint);
 			// 
 			// miRecent
 			// 
