@@ -184,7 +184,7 @@ private struct Edge { public int n1,n2;}
 						edge[j]=1;
 				      // A free tree that need not be connected still grows a full tree here; case
 				      // 3 later trims it down to m edges.
-				      while ((muchiiadaugate.Count<n) && ((muchiiadaugate.Count<m) ||
+				      while ((muchiiadaugate.Count<n-1) && ((muchiiadaugate.Count<m) ||
 						   (!connected && type==3)))
 				      // nr nodurilor inadaugate la graf < nr nodurilor
 				      {
@@ -211,6 +211,7 @@ private struct Edge { public int n1,n2;}
 						  edge[i]=1;
 						  RemEdge(i);
 					  }
+				  }
 					  
 					  // for each node, list the following nodes not yet connected to it
 					  for (i=0;i<n-1;i++){
@@ -226,7 +227,6 @@ private struct Edge { public int n1,n2;}
 							  //adaug noduri(incomplete in sc), daca ele exista
 							  lin.Add(i);
 					  }
-				  }
 					// instantierea random-ului
 					rndgen = null;
 					rndgen = new Random((int) ((System.DateTime.Now.Ticks + 634737)
