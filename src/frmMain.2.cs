@@ -43,6 +43,8 @@ namespace Graph_Magics
 				if (RNume.Length==0)
 				{
 					General.frmMain=null;
+					// Disposed with the window in Main, so that no finalizer reaches them at exit.
+					frmReg.Dispose ();
 					Application.Exit ();
 				}
 				this.Text="Graph Magics - "+RNume;
@@ -195,6 +197,8 @@ namespace Graph_Magics
 					PrefGUI.NodeNames=st.ParseInt32 ();
 					PrefGUI.AddPrefix=st.ParseBool ();
 					PrefGUI.AddSuffix=st.ParseBool ();
+					// Discards the rest of this line; the prefix and the suffix have lines of their own.
+					st.ReadLine ();
 					PrefGUI.Prefix=st.ReadLine ();
 					PrefGUI.Suffix=st.ReadLine ();
 					PrefGUI.Delay=st.ParseInt32 ();
@@ -665,6 +669,7 @@ namespace Graph_Magics
 					// the window is not run.
 					if(General.frmMain!=null)
 						Application.Run (frm);
+					else frm.Dispose ();
 				}
 			}
 			catch
