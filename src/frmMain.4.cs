@@ -784,9 +784,17 @@ namespace Graph_Magics
         {
             if (MessageBox.Show(this, "Are you sure you want to reset current configuration set for this program and set it to default ?", "Reset Configuration", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
+                // The defaults show the toolbars and the status bar; hidden ones are shown first.
+                if (!ShowTlbMain) mnuStatusBar_Click(null, null);
+                if (!ShowTlbView) mnuShowToolViewTlb_Click(null, null);
+                if (!ShowStatusBar) mnuShowState_Click(null, null);
                 ResetConfiguration();
                 mv();
                 pnlMain.BackColor = PrefGUI.BackColor;
+                ij.Pushed = AddDirectedEdges;
+                mnuEditSnapMove.Pushed = btnSnapMove.Checked = gridSnapOn;
+                btnShowAlgo.Pushed = mnuShowAlgo.Checked = ShowAlgo;
+                ShowRFiles();
                 RepaintGraph(1, DR_VIEW );
             }
         }
