@@ -498,10 +498,13 @@ namespace Graph_Magics
             this.mv();
             Pause = 0;
             graph.EndProcess = true;
-            // On the first request during a run, only the run is stopped; lr is cleared so ng then
-            // calls back here to finish closing.
+            // On the first request during a run, only the run is stopped and the window is kept
+            // open; lr is cleared so ng then calls back here to finish closing.
             if (lr)
+            {
                 lr = false;
+                if (e != null) ((System.ComponentModel.CancelEventArgs)e).Cancel = true;
+            }
             else
             {
                 graph = null;
