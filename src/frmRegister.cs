@@ -174,7 +174,9 @@ namespace Graph_Magics
 				return;
 			}
 
-			RegK.opreg(name, key, out c);
+			// opreg throws on a name too long for its 512-bit block; that name is refused too.
+			try { RegK.opreg(name, key, out c); }
+			catch { c=1; }
 			if (c!=0)
 			{
 				MessageBox.Show(this, "The name or the key is not valid.", "Register", MessageBoxButtons.OK, MessageBoxIcon.Error);
