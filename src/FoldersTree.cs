@@ -84,7 +84,8 @@ public class FoldersTree : System.Windows.Forms.UserControl
 
   /// <summary>
   /// Builds a path by joining Tag values up to, but not including, DesktopNode, and always ends it
-  /// with a backslash. A drive node tagged "C:" gives "C:\".
+  /// with the directory separator. A drive node tagged "C:" gives "C:\"; the root "/", tagged "",
+  /// gives "/".
   /// </summary>
   private string GetPath(TreeNode Node)
   {
@@ -93,9 +94,9 @@ public class FoldersTree : System.Windows.Forms.UserControl
     while ((Node.Parent != null) && (Node.Parent != DesktopNode))
     {
       Node = Node.Parent;
-      path = Node.Tag + "\\" + path;
+      path = Node.Tag + Path.DirectorySeparatorChar.ToString() + path;
     } 
-    return path + "\\";
+    return path + Path.DirectorySeparatorChar;
   }
 
   private void AddDummyNode(string path, TreeNode Node)
@@ -196,7 +197,9 @@ public class FoldersTree : System.Windows.Forms.UserControl
         if (isDesktopNode)
           subdir = fpath.Substring(0, fpath.Length - 1);
         else
-          subdir = fpath.Substring(fpath.LastIndexOf("\\") + 1);
+          subdir = Path.GetFileName(fpath);
+        // A root with no drive letter ("/") is named as itself.
+        if (subdir.Length == 0) subdir = fpath;
 
         // A node that sorts before the current directory no longer exists on disk. It is removed,
         // and the same directory is compared again with the next node.
@@ -243,8 +246,10 @@ public class FoldersTree : System.Windows.Forms.UserControl
     TreeNode NewNode = new TreeNode();
     if (specPIDL < 0)
     {
-      NewNode.Text = (isDesktopNode) ? path.Substring(0,path.Length - 1) : path.Substring(path.LastIndexOf('\\') + 1);
+      NewNode.Text = (isDesktopNode) ? path.Substring(0,path.Length - 1) : Path.GetFileName(path);
       NewNode.Tag = NewNode.Text;
+      // A root with no drive letter ("/") is named as itself; its empty Tag still gives its path.
+      if (NewNode.Text.Length == 0) NewNode.Text = path;
 
       NewNode.ImageIndex = AddIconToList(path, false, out shInfo, 0);
       NewNode.SelectedImageIndex = AddIconToList(path, true, out shInfo, 0);
