@@ -47,9 +47,10 @@ namespace Graph_Magics
       // 
       // cmdOK
       // 
+      this.cmdOK.DialogResult = System.Windows.Forms.DialogResult.OK;
       this.cmdOK.Location = new System.Drawing.Point(248, 184);
       this.cmdOK.Name = "cmdOK";
-      this.cmdOK.Size = new System.Drawing.Size(64, 20);
+      this.cmdOK.Size = new System.Drawing.Size(64, 22);
       this.cmdOK.TabIndex = 0;
       this.cmdOK.Text = "OK";
       // 

@@ -290,7 +290,7 @@ namespace Graph_Magics {
 			this.cmdCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.cmdCancel.Location = new System.Drawing.Point(307, 419);
 			this.cmdCancel.Name = "cmdCancel";
-			this.cmdCancel.Size = new System.Drawing.Size(64, 20);
+			this.cmdCancel.Size = new System.Drawing.Size(64, 22);
 			this.cmdCancel.TabIndex = 37;
 			this.cmdCancel.Text = "OK";
 			this.cmdCancel.Click += new System.EventHandler(this.cmdCancel_Click);
@@ -300,7 +300,7 @@ namespace Graph_Magics {
 			this.cmdGenerate.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
 			this.cmdGenerate.Location = new System.Drawing.Point(230, 419);
 			this.cmdGenerate.Name = "cmdGenerate";
-			this.cmdGenerate.Size = new System.Drawing.Size(72, 20);
+			this.cmdGenerate.Size = new System.Drawing.Size(72, 22);
 			this.cmdGenerate.TabIndex = 36;
 			this.cmdGenerate.Text = "Generate";
 			this.cmdGenerate.Click += new System.EventHandler(this.cmdGenerate_Click);
@@ -696,7 +696,7 @@ namespace Graph_Magics {
 			// 
 			this.btnExpSettings.Location = new System.Drawing.Point(24, 60);
 			this.btnExpSettings.Name = "btnExpSettings";
-			this.btnExpSettings.Size = new System.Drawing.Size(240, 20);
+			this.btnExpSettings.Size = new System.Drawing.Size(240, 22);
 			this.btnExpSettings.TabIndex = 35;
 			this.btnExpSettings.Text = "Change the settings for Exporting a graph";
 			this.btnExpSettings.Click += new System.EventHandler(this.btnExpSettings_Click);
@@ -714,7 +714,7 @@ namespace Graph_Magics {
 			this.btnBrowse.Enabled = false;
 			this.btnBrowse.Location = new System.Drawing.Point(347, 36);
 			this.btnBrowse.Name = "btnBrowse";
-			this.btnBrowse.Size = new System.Drawing.Size(21, 20);
+			this.btnBrowse.Size = new System.Drawing.Size(21, 22);
 			this.btnBrowse.TabIndex = 32;
 			this.btnBrowse.Text = "...";
 			this.btnBrowse.Click += new System.EventHandler(this.btnBrowse_Click);
@@ -758,7 +758,7 @@ namespace Graph_Magics {
 			// 
 			this.btnExport.Location = new System.Drawing.Point(296, 60);
 			this.btnExport.Name = "btnExport";
-			this.btnExport.Size = new System.Drawing.Size(72, 20);
+			this.btnExport.Size = new System.Drawing.Size(72, 22);
 			this.btnExport.TabIndex = 34;
 			this.btnExport.Text = "Export";
 			this.btnExport.Click += new System.EventHandler(this.btnExport_Click);
@@ -768,7 +768,7 @@ namespace Graph_Magics {
 			this.btnClearGraph.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.btnClearGraph.Location = new System.Drawing.Point(2, 419);
 			this.btnClearGraph.Name = "btnClearGraph";
-			this.btnClearGraph.Size = new System.Drawing.Size(142, 20);
+			this.btnClearGraph.Size = new System.Drawing.Size(142, 22);
 			this.btnClearGraph.TabIndex = 35;
 			this.btnClearGraph.Text = "Clear Generated Graph";
 			this.btnClearGraph.Click += new System.EventHandler(this.btnClearGraph_Click);

@@ -150,7 +150,7 @@ namespace Graph_Magics {
 			this.cmdOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 			this.cmdOK.Location = new System.Drawing.Point( 186, 304 );
 			this.cmdOK.Name = "cmdOK";
-			this.cmdOK.Size = new System.Drawing.Size( 64, 20 );
+			this.cmdOK.Size = new System.Drawing.Size( 64, 22 );
 			this.cmdOK.TabIndex = 0;
 			this.cmdOK.Text = "OK";
 			this.cmdOK.Click += new EventHandler( this.cmdOK_Click );
@@ -158,7 +158,7 @@ namespace Graph_Magics {
 			this.cmdCancel.DialogResult = DialogResult.Cancel;
 			this.cmdCancel.Location = new System.Drawing.Point( 255, 304 );
 			this.cmdCancel.Name = "cmdCancel";
-			this.cmdCancel.Size = new System.Drawing.Size( 64, 20 );
+			this.cmdCancel.Size = new System.Drawing.Size( 64, 22 );
 			this.cmdCancel.TabIndex = 1;
 			this.cmdCancel.Text = "Cancel";
 			this.cmdCancel.Click += new EventHandler( this.cmdCancel_Click );
@@ -390,7 +390,7 @@ namespace Graph_Magics {
 			this.btnDefaultColors.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 			this.btnDefaultColors.Location = new System.Drawing.Point( 200, 100 );
 			this.btnDefaultColors.Name = "btnDefaultColors";
-			this.btnDefaultColors.Size = new System.Drawing.Size( 88, 20 );
+			this.btnDefaultColors.Size = new System.Drawing.Size( 88, 22 );
 			this.btnDefaultColors.TabIndex = 0;
 			this.btnDefaultColors.Text = "Set to Default";
 			this.btnDefaultColors.Click += new EventHandler( this.btnDefaultColors_Clicked );
