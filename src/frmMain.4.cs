@@ -476,10 +476,11 @@ namespace Graph_Magics
         /// <summary>
         /// Copies the current layout into tab slot s; the position and style arrays are copied
         /// element by element, so the slot keeps its own arrays and assumes they are at least as
-        /// long as the current ones.
+        /// long as the current ones. The shown positions are stored first, so the copy has them.
         /// </summary>
         void CopyLayoutTo(int s)
         {
+            StoreCurrentLayout();
             lays[s].EdgeWeights = laycur.EdgeWeights;
             lays[s].NodesLayout = laycur.NodesLayout;
             lays[s].NodesStyle = laycur.NodesStyle;
