@@ -553,10 +553,13 @@ namespace Graph_Magics
 
 				c.name = text;
 				e.name = text;
+				jq.Columns[i+3].name = jt.Columns[i+3].name = text;
 			}
 
 			jf.Update();
 			ji.Update();
+			jq.Update();
+			jt.Update();
 		}
 
 		/// <summary>
@@ -696,12 +699,13 @@ namespace Graph_Magics
 				{
 					jf.Rows[x][2] = CB1A1.Text;
 					jq.Rows[x][2] = CB1A1.Text;
-					nodedata[x].text = CB1A1.Text;
+					nodedata[x].text = graph.nodes[x].text = CB1A1.Text;
 
 					if (kg.Checked)
 					{
 						jf.Columns[x+3].name = CB1A1.Text;
 						ji.Columns[x+3].name = nodedata[x].text;
+						jq.Columns[x+3].name = jt.Columns[x+3].name = CB1A1.Text;
 					}
 
 					if (B12AA == x)
@@ -709,6 +713,8 @@ namespace Graph_Magics
 
 					jf.Update();
 					ji.Update();
+					jq.Update();
+					jt.Update();
 				}
 				else
 				{
