@@ -449,7 +449,7 @@ namespace Graph_Magics
 			if (IsEdgeCapShown())
 			{
 				rects[1] = new Rectangle(left, top, (int) capSize.Width + 4, totalH);
-				left     = left + (int) capSize.Width;
+				left     = left + (int) capSize.Width + 6;
 			}
 
 			if (IsEdgeFlowShown())

@@ -250,6 +250,7 @@ namespace Graph_Magics
 			menu_ShowEdgeWeights.Pushed = pmTggCRD_Weights.Checked = IsEdgeDistShown();
 			menu_ShowEdgeDistances.Pushed = pmTggCRD_Distance.Checked = IsEdgeCapShown();
 			menu_ShowEdgeCapacities.Pushed = pmTggCRD_Capacity.Checked = IsEdgeFlowShown();
+			mnuNoNodeName.Pushed = pmViewNoName.Checked = laycur.SizeToName;
 
 			SetNodesLayout(laycur.NodesLayout, false);
 			SetNodesStyle(laycur.NodesStyle);
