@@ -84,6 +84,7 @@ namespace Graph_Magics
 			txtEdges.Visible=txtNodeNo.Visible=false;
 			SelectLayout(0,false);
 			ResetStatusBar();
+			RefreshMatrices();
 			hasFile = false;
 		}
 		private void DeleteSelectedVertices()
