@@ -11,20 +11,28 @@ namespace Graph_Magics.Tests
     public class ViewTests
     {
         /// <summary>
-        /// Opens the main window and adds a vertex with the Add tool at each point: a click, which
-        /// a small drag completes when vertices are not sized to their names.
+        /// Opens the main window, adds a vertex with the Add tool at each point (a click, which a
+        /// small drag completes when vertices are not sized to their names), runs the test on it
+        /// and closes it.
         /// </summary>
-        static frmMain Open(params Point[] at)
+        static void With(Point[] at, Action<frmMain> test)
         {
             frmMain form = App.Open();
-            Tool(form, "az");
-            foreach (Point p in at)
+            try
             {
-                Mouse(form, "pnlMain_MouseDown", p.X, p.Y);
-                Mouse(form, "pnlMain_MouseUp", p.X + 20, p.Y + 20);
+                Tool(form, "az");
+                foreach (Point p in at)
+                {
+                    Mouse(form, "pnlMain_MouseDown", p.X, p.Y);
+                    Mouse(form, "pnlMain_MouseUp", p.X + 20, p.Y + 20);
+                }
+                Tool(form, "btnSelectVertex");
+                test(form);
             }
-            Tool(form, "btnSelectVertex");
-            return form;
+            finally
+            {
+                form.Close();
+            }
         }
 
         /// <summary>Clicks a toolbar button: both toolbars send ButtonClick to HandleToolbarClick.</summary>
@@ -54,8 +62,7 @@ namespace Graph_Magics.Tests
         [Fact]
         public void VertexLayoutModesArrangeTheGraphAndSetAsRootPutsTheVertexOnTop()
         {
-            frmMain form = Open(new Point(100, 100), new Point(300, 100), new Point(500, 100));
-            try
+            With(new[] { new Point(100, 100), new Point(300, 100), new Point(500, 100) }, form =>
             {
                 frmMain.graph.AddEdge(0, 1, 1, 1, 0);
                 frmMain.graph.AddEdge(1, 2, 1, 1, 0);
@@ -79,18 +86,13 @@ namespace Graph_Magics.Tests
                 Assert.Equal(1, frmMain.laycur.NodesLayout);
                 Assert.True(form.Get<MenuItem>("CC0A1").Checked);
                 Assert.Equal(x2, X(2));
-            }
-            finally
-            {
-                form.Close();
-            }
+            });
         }
 
         [Fact]
         public void ArrangingTheSelectionMovesOnlyTheSelectedVertices()
         {
-            frmMain form = Open(new Point(100, 100), new Point(300, 100), new Point(500, 100), new Point(300, 400));
-            try
+            With(new[] { new Point(100, 100), new Point(300, 100), new Point(500, 100), new Point(300, 400) }, form =>
             {
                 // A rubber band round the top row selects the first three vertices.
                 Mouse(form, "pnlMain_MouseDown", 50, 50);
@@ -108,46 +110,43 @@ namespace Graph_Magics.Tests
                 Assert.Equal(left, Math.Min(frmMain.nodedata[0].PosX1, frmMain.nodedata[2].PosX1));
                 Assert.True(Y(0) == Y(1) && Y(1) == Y(2) && frmMain.nodedata[0].PosY1 == top);
                 Assert.Equal(fourth, new Point(X(3), Y(3)));
-            }
-            finally
-            {
-                form.Close();
-            }
+            });
         }
 
         [Fact]
         public void ThreeLayoutsSwitchCopyAndAreSavedWithTheGraph()
         {
             string file = Path.GetTempFileName();
-            frmMain form = Open(new Point(100, 100), new Point(300, 200));
             try
             {
-                form.PerformClick("ci");
-                Assert.Equal("Graph Layout: NR. 2", form.Get<StatusBarPanel>("es").Text);
-                int x = X(1);
-                // Drags the second vertex 200 to the right in layout 2.
-                Mouse(form, "pnlMain_MouseDown", 305, 205);
-                Mouse(form, "pnlMain_MouseMove", 505, 205);
-                Mouse(form, "pnlMain_MouseUp", 505, 205);
-                Assert.Equal(x + 200, X(1));
-                form.PerformClick("miCopyToLayout3");
-                form.PerformClick("ch");
-                Assert.Equal(x, X(1));
-                form.PerformClick("cj");
-                Assert.Equal(x + 200, X(1));
-                Assert.Equal(0, form.Call("SaveCurrentGraphFile", file));
-                form.PerformClick("miFileNew");
-                Assert.Equal(0, frmMain.graph.n);
-                Assert.Equal(0, form.Call("PromptFileOpen", file));
-                Assert.Equal(x, X(1));
-                form.PerformClick("ci");
-                Assert.Equal(x + 200, X(1));
-                form.PerformClick("cj");
-                Assert.Equal(x + 200, X(1));
+                With(new[] { new Point(100, 100), new Point(300, 200) }, form =>
+                {
+                    form.PerformClick("ci");
+                    Assert.Equal("Graph Layout: NR. 2", form.Get<StatusBarPanel>("es").Text);
+                    int x = X(1);
+                    // Drags the second vertex 200 to the right in layout 2.
+                    Mouse(form, "pnlMain_MouseDown", 305, 205);
+                    Mouse(form, "pnlMain_MouseMove", 505, 205);
+                    Mouse(form, "pnlMain_MouseUp", 505, 205);
+                    Assert.Equal(x + 200, X(1));
+                    form.PerformClick("miCopyToLayout3");
+                    form.PerformClick("ch");
+                    Assert.Equal(x, X(1));
+                    form.PerformClick("cj");
+                    Assert.Equal(x + 200, X(1));
+                    Assert.Equal(0, form.Call("SaveCurrentGraphFile", file));
+                    form.PerformClick("miFileNew");
+                    Assert.Equal(0, frmMain.graph.n);
+                    Assert.Equal(0, form.Call("PromptFileOpen", file));
+                    Assert.Equal(x, X(1));
+                    form.PerformClick("ci");
+                    Assert.Equal(x + 200, X(1));
+                    form.PerformClick("cj");
+                    Assert.Equal(x + 200, X(1));
+                });
             }
             finally
             {
-                form.Close();
                 File.Delete(file);
             }
         }
@@ -155,8 +154,7 @@ namespace Graph_Magics.Tests
         [Fact]
         public void ZoomLevelsTheWheelAndThePanToolMoveTheView()
         {
-            frmMain form = Open(new Point(100, 100), new Point(700, 500));
-            try
+            With(new[] { new Point(100, 100), new Point(700, 500) }, form =>
             {
                 form.PerformClick("miZoomIn");
                 Assert.Equal(2f, frmMain.laycur.zoom);
@@ -185,18 +183,13 @@ namespace Graph_Magics.Tests
                 Assert.Equal(y + 90, frmMain.laycur.scrolly);
                 form.PerformClick("mnuViewRealign");
                 Assert.Equal("Offset: " + (x + 60) / 4 + " , " + (y + 90) / 4, form.Get<StatusBarPanel>("ff").Text);
-            }
-            finally
-            {
-                form.Close();
-            }
+            });
         }
 
         [Fact]
         public void ViewsShowTheCanvasTheDataOrTheDescriptionAndTheSplitterResizesTheCanvas()
         {
-            frmMain form = Open(new Point(100, 100));
-            try
+            With(new[] { new Point(100, 100) }, form =>
             {
                 Panel data = form.Get<Panel>("hmonitor"), description = form.Get<Panel>("hg");
                 form.PerformClick("gc");
@@ -213,43 +206,40 @@ namespace Graph_Magics.Tests
                 Assert.True(form.pnlMain.Visible && !data.Visible && !description.Visible);
                 Assert.True(form.Get<MenuItem>("gd").Checked && form.Get<ToolBarButton>("fl").Pushed);
                 Assert.Equal(1, form.View);
-            }
-            finally
-            {
-                form.Close();
-            }
+            });
         }
 
         [Fact]
         public void BarsHideAndShowAndTheStatusBarTellsPositionOffsetCountAndFile()
         {
             string file = Path.GetTempFileName();
-            frmMain form = Open(new Point(100, 100), new Point(200, 100));
             try
             {
-                int top = form.pnlMain.Top, height = form.pnlMain.Height;
-                form.PerformClick("miToolbarMain");
-                Assert.False(form.Get<ToolBar>("ToolBar1").Visible || form.Get<MenuItem>("miToolbarMain").Checked);
-                form.PerformClick("miToolbarView");
-                Assert.False(form.Get<ToolBar>("ToolBar2").Visible);
-                Assert.Equal(0, form.pnlMain.Top);
-                form.PerformClick("miToolbarStatus");
-                Assert.False(form.Get<StatusBar>("StatusBar1").Visible);
-                Assert.True(form.pnlMain.Height > height + top);
-                form.PerformClick("miToolbarMain");
-                form.PerformClick("miToolbarView");
-                form.PerformClick("miToolbarStatus");
-                Assert.Equal(new Point(top, height), new Point(form.pnlMain.Top, form.pnlMain.Height));
-                Assert.Equal("Vertices in graph: 2", form.Get<StatusBarPanel>("dr").Text);
-                Mouse(form, "pnlMain_MouseMove", 150, 60);
-                Assert.Equal("Position: 150 , 60", form.Get<StatusBarPanel>("dq").Text);
-                Assert.Equal("Offset: 0 , 0", form.Get<StatusBarPanel>("ff").Text);
-                form.Call("SaveCurrentGraphFile", file);
-                Assert.Equal(Path.GetFileName(file), form.Get<StatusBarPanel>("ke").Text);
+                With(new[] { new Point(100, 100), new Point(200, 100) }, form =>
+                {
+                    int top = form.pnlMain.Top, height = form.pnlMain.Height;
+                    form.PerformClick("miToolbarMain");
+                    Assert.False(form.Get<ToolBar>("ToolBar1").Visible || form.Get<MenuItem>("miToolbarMain").Checked);
+                    form.PerformClick("miToolbarView");
+                    Assert.False(form.Get<ToolBar>("ToolBar2").Visible);
+                    Assert.Equal(0, form.pnlMain.Top);
+                    form.PerformClick("miToolbarStatus");
+                    Assert.False(form.Get<StatusBar>("StatusBar1").Visible);
+                    Assert.True(form.pnlMain.Height > height + top);
+                    form.PerformClick("miToolbarMain");
+                    form.PerformClick("miToolbarView");
+                    form.PerformClick("miToolbarStatus");
+                    Assert.Equal(new Point(top, height), new Point(form.pnlMain.Top, form.pnlMain.Height));
+                    Assert.Equal("Vertices in graph: 2", form.Get<StatusBarPanel>("dr").Text);
+                    Mouse(form, "pnlMain_MouseMove", 150, 60);
+                    Assert.Equal("Position: 150 , 60", form.Get<StatusBarPanel>("dq").Text);
+                    Assert.Equal("Offset: 0 , 0", form.Get<StatusBarPanel>("ff").Text);
+                    form.Call("SaveCurrentGraphFile", file);
+                    Assert.Equal(Path.GetFileName(file), form.Get<StatusBarPanel>("ke").Text);
+                });
             }
             finally
             {
-                form.Close();
                 File.Delete(file);
             }
         }
@@ -257,11 +247,10 @@ namespace Graph_Magics.Tests
         [Fact]
         public void EdgeLabelsFollowTheirTogglesSideBySideAndEachLayoutKeepsItsSizingToNames()
         {
-            frmMain form = Open(new Point(100, 100), new Point(400, 100));
+            With(new[] { new Point(100, 100), new Point(400, 100) }, form =>
+            {
             MethodInfo rects = typeof(frmMain).GetMethod("GetTextRect", BindingFlags.NonPublic | BindingFlags.Instance, null,
                 new[] { typeof(int), typeof(int), typeof(string), typeof(string), typeof(Graphics) }, null);
-            try
-            {
                 frmMain.graph.AddEdge(0, 1, 25, 30, 0);
                 form.PerformClick("pmTggCRD_Distance");
                 form.PerformClick("pmTggCRD_Capacity");
@@ -284,18 +273,13 @@ namespace Graph_Magics.Tests
                 form.PerformClick("ch");
                 Assert.Equal(!sized, form.Get<MenuItem>("pmViewNoName").Checked);
                 form.PerformClick("pmViewNoName");
-            }
-            finally
-            {
-                form.Close();
-            }
+            });
         }
 
         [Fact]
         public void DataTablesShowTheGraphAndEditingThemChangesTheGraph()
         {
-            frmMain form = Open(new Point(100, 100), new Point(300, 100), new Point(500, 100));
-            try
+            With(new[] { new Point(100, 100), new Point(300, 100), new Point(500, 100) }, form =>
             {
                 frmMain.graph.AddEdge(0, 1, 4, 9, 0);
                 form.PerformClick("gc");
@@ -322,18 +306,13 @@ namespace Graph_Magics.Tests
                 Assert.True(form.Get<DataTableView>("jt").Rows[0][2] == "C" && form.Get<DataTableView>("ji").Rows[0][3] == "6");
                 form.PerformClick("miFileNew");
                 Assert.Equal(0, jf.Rows.Count);
-            }
-            finally
-            {
-                form.Close();
-            }
+            });
         }
 
         [Fact]
         public void CellEditsFollowTheDirectedAndRemovalRules()
         {
-            frmMain form = Open(new Point(100, 100), new Point(300, 100));
-            try
+            With(new[] { new Point(100, 100), new Point(300, 100) }, form =>
             {
                 sbyte[,] map = frmMain.graph.map;
                 form.PerformClick("gc");
@@ -357,11 +336,7 @@ namespace Graph_Magics.Tests
                 Assert.True(map[1, 0] == 1 && frmMain.graph.cap[1, 0] == 0);
                 Edit(form, jq, 1, 3, "");
                 Assert.True(map[1, 0] == 0 && map[0, 1] == 0 && jf.Rows[0][4] == "");
-            }
-            finally
-            {
-                form.Close();
-            }
+            });
         }
     }
 }
