@@ -73,7 +73,7 @@ namespace Graph_Magics.Tests
         }
 
         /// <summary>Clicks a menu item of the form, as the user does.</summary>
-        public static void Click(this frmMain form, string menuItem)
+        public static void PerformClick(this frmMain form, string menuItem)
         {
             form.Get<MenuItem>(menuItem).PerformClick();
             Application.DoEvents();
