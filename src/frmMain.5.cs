@@ -838,15 +838,22 @@ namespace Graph_Magics
 											else if(ctrl!=0 || alt==0 && ctrl==0)
 											{
 												// Clicking again with the same edge type removes
-												// that edge, so repeating the gesture toggles it.
+												// that edge, so repeating the gesture toggles it;
+												// with Ctrl (add only) the edge stays.
 												bool alreadyPresent=
 													(edgeType==1 && graph.map[k,found]==1 && graph.map[found,k]==-1) ||
 													(edgeType==-1 && graph.map[k,found]==-1 && graph.map[found,k]==1) ||
 													(edgeType==2 && graph.map[k,found]==2);
 												if(alreadyPresent)
-													graph.DelEdge(k, found);
+												{
+													if(ctrl==0)
+														graph.DelEdge(k, found);
+												}
 												else if(edgeType==-2 && graph.map[found,k]==2)
-													graph.DelEdge(found, k);
+												{
+													if(ctrl==0)
+														graph.DelEdge(found, k);
+												}
 												else
 													graph.AddEdge(k, found, PrefGUI.DefWeight, PrefGUI.DefCap, edgeType);
 											}
