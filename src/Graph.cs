@@ -136,6 +136,10 @@ namespace Graph_Magics
 				dest.nextIndex += nextIndex-1;
 
 				Array.Copy(nodes, 0, dest.nodes, dn, Math.Min(n, dest.nodes.Length-dn));
+				// dest's z-order range now takes in the appended vertices, so that a vertex added
+				// or sent to back later lands above or below them.
+				dest.MaxZOrder = MaxZOrder+j;
+				dest.MinZOrder = Math.Min(dest.MinZOrder, MinZOrder+j);
 
 				dest.n+=n;
 				dest.zsorted=false;
@@ -4094,6 +4098,9 @@ namespace Graph_Magics
 			nodes[n].style = (short)style;
 			nodes[n].text = text;
 			nodes[n].Index = nextIndex++;
+			// The first vertex restarts the z-order range from the empty-graph markers
+			// (int.MinValue / int.MaxValue), so that SendToBack puts a vertex below the others.
+			if (n == 0) MaxZOrder = MinZOrder = 0;
 			MaxZOrder++;
 			nodes[n].ZOrder = MaxZOrder;
             zsorted = false;
