@@ -88,6 +88,9 @@ namespace Graph_Magics
 				newGraph.MaxZOrder = Math.Max(newGraph.MaxZOrder, nodes[i].ZOrder);
 				newGraph.MinZOrder = Math.Min(newGraph.MinZOrder, nodes[i].ZOrder);
 				newGraph.nodes[i] = nodes[i];
+				// Keeps the ID AddNodes gave (1..n): Append shifts IDs from there past the
+				// current graph's, so the copied IDs must not come along.
+				newGraph.nodes[i].Index = i + 1;
 			}
 			for (i = 0; i < muchii.Length; i++)
 				newGraph.AddEdge(muchii[i].p1, muchii[i].p2, muchii[i].cost, muchii[i].cap, muchii[i].dir);
