@@ -383,10 +383,11 @@ namespace Graph_Magics
 
         void mnuBringToFront_Click(object sender, EventArgs e)
         {
-            // Only the one node is redrawn; sending to back below redraws all, since nodes above
-            // it must be repainted.
+            // The whole graph is redrawn, as for sending to back: drawing only the node on the
+            // panel left the saved bitmap behind, and the next repaint from it (the closing menu's)
+            // put the node back under the others.
             graph.BringToFront(lastNode);
-            DrawNode(lastNode, grView, 1, "");
+            RepaintGraph(1, DR_VIEW );
         }
 
         void mnuSendToBack_Click(object sender, EventArgs e)
