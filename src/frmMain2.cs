@@ -1020,14 +1020,15 @@ namespace Graph_Magics
 		{
 			bool haseup = (SelectedNodes.Count > 0 && !ShowingResult());
 
-			if(ic.Enabled != haseup)
+			// The toolbar buttons are compared too: toggleInfoEdit re-enables the whole toolbar.
+			if(ic.Enabled != haseup || B71AA.Enabled != haseup)
 			{
 				ic.Enabled = id.Enabled = hx.Enabled = B71AA.Enabled = ia.Enabled = hz.Enabled = haseup;
 			}
 
 			haseup = (ClipData.n > 0 && !ShowingResult());
 
-			if(ie.Enabled != haseup)
+			if(ie.Enabled != haseup || C71A1.Enabled != haseup)
 			{
 				ie.Enabled = kh.Enabled = C71A1.Enabled = haseup;
 			}
