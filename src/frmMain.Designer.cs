@@ -1186,7 +1186,7 @@ namespace Graph_Magics
 			// 
 			// miVertexRemoveAllEdges
 			// 
-			this.miVertexRemoveAllEdges.Text = "Remove Every Edge of the Vertices";
+			this.miVertexRemoveAllEdges.Text = "Clear Out-Going Edges of Each Vertex";
 			this.miVertexRemoveAllEdges.Click += new System.EventHandler(this.MnuArrgCST_ClearAllEdges_Click);
 			// 
 			// mnuAddRmvArrow
