@@ -27,6 +27,14 @@ namespace Graph_Magics.Tests
             return f;
         }
 
+        /// <summary>Runs a test on the main window opened with vertices at the given points, then closes it.</summary>
+        static void With(Action<frmMain> test, params int[] xy)
+        {
+            frmMain f = Open(xy);
+            try { test(f); }
+            finally { f.Close(); }
+        }
+
         /// <summary>A mouse event on the canvas, through the handler pnlMain's event is joined to.</summary>
         static void Mouse(frmMain f, string kind, MouseButtons button, int x, int y, int clicks = 1)
         {
@@ -82,6 +90,13 @@ namespace Graph_Magics.Tests
             finally { Process.Start("xdotool", "keyup " + keys).WaitForExit(); }
         }
 
+        /// <summary>Selects the vertices at x 100 and 200 (y 100): a click, then a Ctrl+click.</summary>
+        static void SelectFirstTwo(frmMain f)
+        {
+            Click(f, 105, 105);
+            Hold("ctrl", () => Click(f, 205, 105));
+        }
+
         static int[] Selected(frmMain f)
         {
             int[] s = (int[])new ArrayList(f.Get<Hashtable>("SelectedNodes").Values).ToArray(typeof(int));
@@ -123,8 +138,7 @@ namespace Graph_Magics.Tests
         [Fact]
         public void ClickCtrlClickAndRubberBandSelectAndTheTooltipNamesTheVertex()
         {
-            frmMain f = Open(100, 100, 200, 100, 300, 200);
-            try
+            With(f =>
             {
                 Click(f, 105, 105);
                 Hold("ctrl", () => Click(f, 205, 105));
@@ -137,18 +151,15 @@ namespace Graph_Magics.Tests
                 Press(f, "mnuEditSnapMove");
                 Mouse(f, "Move", MouseButtons.None, 105, 105);
                 Assert.Equal("ID: 1\n\nName:\n 1", f.Get<ToolTip>("ToolTip1").GetToolTip(f.pnlMain));
-            }
-            finally { f.Close(); }
+            }, 100, 100, 200, 100, 300, 200);
         }
 
         [Fact]
         public void DraggingMovesAndAHandleResizesTheSelection()
         {
-            frmMain f = Open(100, 100, 200, 100);
-            try
+            With(f =>
             {
-                Click(f, 105, 105);
-                Hold("ctrl", () => Click(f, 205, 105));
+                SelectFirstTwo(f);
                 Drag(f, 205, 105, 235, 125);
                 Assert.Equal(new[] { 130, 120, 230, 120 }, new[] { frmMain.nodedata[0].PosX1, frmMain.nodedata[0].PosY1, frmMain.nodedata[1].PosX1, frmMain.nodedata[1].PosY1 });
                 Assert.Equal("&Undo Move", UndoText(f));
@@ -158,18 +169,15 @@ namespace Graph_Magics.Tests
                 Assert.Equal(new[] { a.PosX1, a.PosY1, a.PosX2 + 20, a.PosY2 + 10 }, new[] { frmMain.nodedata[0].PosX1, frmMain.nodedata[0].PosY1, frmMain.nodedata[0].PosX2, frmMain.nodedata[0].PosY2 });
                 Assert.Equal(new[] { b.PosX2 + 20, b.PosY2 + 10 }, new[] { frmMain.nodedata[1].PosX2, frmMain.nodedata[1].PosY2 });
                 Assert.Equal("&Undo Resize", UndoText(f));
-            }
-            finally { f.Close(); }
+            }, 100, 100, 200, 100);
         }
 
         [Fact]
         public void RightClickingAVertexTogglesEdgesToTheSelectedOnesAndTheDirectedButtonMakesArcs()
         {
-            frmMain f = Open(100, 100, 200, 100, 300, 100);
-            try
+            With(f =>
             {
-                Click(f, 105, 105);
-                Hold("ctrl", () => Click(f, 205, 105));
+                SelectFirstTwo(f);
                 Click(f, 305, 105, MouseButtons.Right);
                 Assert.Equal(new sbyte[] { 1, 1, 1, 1 }, new[] { G.map[0, 2], G.map[2, 0], G.map[1, 2], G.map[2, 1] });
                 Assert.Equal(frmMain.PrefGUI.DefWeight, G.dist[0, 2]);
@@ -182,15 +190,13 @@ namespace Graph_Magics.Tests
                 Assert.Equal(new sbyte[] { 1, -1 }, new[] { G.map[0, 2], G.map[2, 0] });
                 Press(f, "ij");
                 Assert.False(frmMain.AddDirectedEdges);
-            }
-            finally { f.Close(); }
+            }, 100, 100, 200, 100, 300, 100);
         }
 
         [Fact]
         public void EdgeKeysChooseTheKindCtrlOnlyAddsAltOnlyRemovesAndShiftWalksOn()
         {
-            frmMain f = Open(100, 100, 200, 100, 300, 100);
-            try
+            With(f =>
             {
                 Click(f, 105, 105);
                 Hold("x", () => Click(f, 205, 105, MouseButtons.Right));
@@ -216,15 +222,13 @@ namespace Graph_Magics.Tests
                 Hold("shift", () => { Click(f, 205, 105, MouseButtons.Right); Click(f, 305, 105, MouseButtons.Right); });
                 Assert.Equal(new sbyte[] { 1, 1, 0 }, new[] { G.map[0, 1], G.map[1, 2], G.map[0, 2] });
                 Assert.Equal(new[] { 2 }, Selected(f));
-            }
-            finally { f.Close(); }
+            }, 100, 100, 200, 100, 300, 100);
         }
 
         [Fact]
         public void DoubleClickOpensTheNameEditorAndAClickElsewhereRenames()
         {
-            frmMain f = Open(100, 100);
-            try
+            With(f =>
             {
                 Click(f, 105, 105);
                 Mouse(f, "Down", MouseButtons.Left, 105, 105, 2);
@@ -237,15 +241,13 @@ namespace Graph_Magics.Tests
                 Assert.Equal("Alpha", frmMain.nodedata[0].text);
                 Assert.Equal("Alpha", G.nodes[0].text);
                 Assert.Equal("&Undo Change Vertex Name", UndoText(f));
-            }
-            finally { f.Close(); }
+            }, 100, 100);
         }
 
         [Fact]
         public void ClickingAnEdgeLabelEditsTheWeightOrTheCapacity()
         {
-            frmMain f = Open(100, 100, 300, 100);
-            try
+            With(f =>
             {
                 Click(f, 105, 105);
                 Click(f, 305, 105, MouseButtons.Right);
@@ -264,15 +266,13 @@ namespace Graph_Magics.Tests
                 }
                 Assert.Equal(new[] { 17, 17, 5, 5 }, new[] { G.dist[0, 1], G.dist[1, 0], G.cap[0, 1], G.cap[1, 0] });
                 Assert.Equal("&Undo Change Edge Capacity", UndoText(f));
-            }
-            finally { f.Close(); }
+            }, 100, 100, 300, 100);
         }
 
         [Fact]
         public void DeleteKeyAndTheMenusDeleteVertices()
         {
-            frmMain f = Open(100, 100, 200, 100, 300, 100, 400, 100);
-            try
+            With(f =>
             {
                 Click(f, 105, 105);
                 Click(f, 305, 105, MouseButtons.Right);
@@ -290,23 +290,20 @@ namespace Graph_Magics.Tests
                 f.PerformClick("mnuEditPaste");
                 Assert.Equal(0, G.n);
                 Assert.Equal("Vertices in graph: 0", f.Get<StatusBarPanel>("dr").Text);
-            }
-            finally { f.Close(); }
+            }, 100, 100, 200, 100, 300, 100, 400, 100);
         }
 
         [Fact]
         public void EdgeCommandsWorkOnTheSelectionOrTheWholeGraph()
         {
-            frmMain f = Open(100, 100, 200, 100, 300, 100);
-            try
+            With(f =>
             {
                 f.PerformClick("miCreateCompleteGraph");
                 Assert.Equal(3, G.GetNEdges());
                 f.PerformClick("miClearAllEdges");
                 Assert.Equal(0, G.GetNEdges());
                 Assert.Equal("&Undo Clear All Edges", UndoText(f));
-                Click(f, 105, 105);
-                Hold("ctrl", () => Click(f, 205, 105));
+                SelectFirstTwo(f);
                 f.PerformClick("miVertexCompleteGraph");
                 Assert.Equal(1, G.GetNEdges());
                 Hold("x", () => Click(f, 305, 105, MouseButtons.Right));
@@ -320,33 +317,28 @@ namespace Graph_Magics.Tests
                 f.PerformClick("miCreateCompleteGraph");
                 f.PerformClick("miVertexClearEdges");
                 Assert.Equal(new sbyte[] { 0, 1, 1 }, new[] { G.map[0, 1], G.map[0, 2], G.map[1, 2] });
-            }
-            finally { f.Close(); }
+            }, 100, 100, 200, 100, 300, 100);
         }
 
         [Fact]
         public void LoopsAreAddedAndRemovedOnTheSelectedVertices()
         {
-            frmMain f = Open(100, 100, 200, 100);
-            try
+            With(f =>
             {
-                Click(f, 105, 105);
-                Hold("ctrl", () => Click(f, 205, 105));
+                SelectFirstTwo(f);
                 f.PerformClick("btnSetAsLoop");
                 Assert.Equal(new sbyte[] { 1, 1 }, new[] { G.map[0, 0], G.map[1, 1] });
                 Assert.Equal(frmMain.PrefGUI.DefWeight, G.dist[1, 1]);
                 Assert.Equal("&Undo Add Loop (Self-Edge)", UndoText(f));
                 f.PerformClick("btnSetAsNotLoop");
                 Assert.Equal(0, G.GetNEdges());
-            }
-            finally { f.Close(); }
+            }, 100, 100, 200, 100);
         }
 
         [Fact]
         public void TheVertexMenuSetsTogglesAndClearsTheStartAndEndVertex()
         {
-            frmMain f = Open(100, 100, 200, 100);
-            try
+            With(f =>
             {
                 Click(f, 105, 105);
                 f.PerformClick("miFromHere");
@@ -360,15 +352,13 @@ namespace Graph_Magics.Tests
                 f.PerformClick("miToHere");
                 f.PerformClick("miClearStartEnd");
                 Assert.Equal(new[] { -1, -1 }, new[] { G.StartNode, G.EndNode });
-            }
-            finally { f.Close(); }
+            }, 100, 100, 200, 100);
         }
 
         [Fact]
         public void ShapesChangeForTheSelectionAndTheDefaultShapeForNewVertices()
         {
-            frmMain f = Open(100, 100, 200, 100);
-            try
+            With(f =>
             {
                 Click(f, 105, 105);
                 f.PerformClick("mnuRect");
@@ -384,15 +374,13 @@ namespace Graph_Magics.Tests
                 Assert.Equal(4, G.nodes[2].style);
                 f.PerformClick("buttonNSCircle");
                 Assert.Equal(1, frmMain.laycur.NodesStyle);
-            }
-            finally { f.Close(); }
+            }, 100, 100, 200, 100);
         }
 
         [Fact]
         public void BringToFrontAndSendToBackChangeTheDrawingOrder()
         {
-            frmMain f = Open(100, 100, 105, 105, 110, 110);
-            try
+            With(f =>
             {
                 Click(f, 112, 112);
                 f.PerformClick("miSendToBack");
@@ -406,15 +394,13 @@ namespace Graph_Magics.Tests
                 Assert.NotEqual(under, img.GetPixel(117, 115));
                 G.SortZOrder();
                 Assert.Equal(new[] { 2, 1, 0 }, new[] { G.SortedZOrder[0], G.SortedZOrder[1], G.SortedZOrder[2] });
-            }
-            finally { f.Close(); }
+            }, 100, 100, 105, 105, 110, 110);
         }
 
         [Fact]
         public void UndoAndRedoRestoreTheGraphAndNameTheirSteps()
         {
-            frmMain f = Open(100, 100, 200, 100);
-            try
+            With(f =>
             {
                 Click(f, 105, 105);
                 Click(f, 205, 105, MouseButtons.Right);
@@ -431,15 +417,13 @@ namespace Graph_Magics.Tests
                 Assert.Equal(2, G.n);
                 Assert.Equal(1, G.map[0, 1]);
                 Assert.False(f.Get<MenuItem>("miEditRedo").Enabled);
-            }
-            finally { f.Close(); }
+            }, 100, 100, 200, 100);
         }
 
         [Fact]
         public void CutCopyAndPasteInPlaceOrAtTheRightClickPoint()
         {
-            frmMain f = Open(100, 100, 200, 100, 300, 100);
-            try
+            With(f =>
             {
                 Click(f, 105, 105);
                 Click(f, 205, 105, MouseButtons.Right);
@@ -460,15 +444,13 @@ namespace Graph_Magics.Tests
                 Assert.Equal(5, G.n);
                 Assert.Equal(2, f.Get<CopyPaste>("ClipData").n);
                 Assert.Equal("&Undo Delete Vertices", UndoText(f));
-            }
-            finally { f.Close(); }
+            }, 100, 100, 200, 100, 300, 100);
         }
 
         [Fact]
         public void PastedVerticesGetNewIdsAndLaterVerticesAreDrawnAboveThem()
         {
-            frmMain f = Open(100, 100, 200, 100);
-            try
+            With(f =>
             {
                 Click(f, 205, 105);
                 f.PerformClick("id");
@@ -478,15 +460,13 @@ namespace Graph_Magics.Tests
                 Mouse(f, "Down", MouseButtons.Left, 202, 102);
                 Assert.Equal(new[] { 1, 2, 3, 4, 5 }, new[] { G.nodes[0].Index, G.nodes[1].Index, G.nodes[2].Index, G.nodes[3].Index, G.nodes[4].Index });
                 Assert.True(G.nodes[4].ZOrder > Math.Max(G.nodes[2].ZOrder, G.nodes[3].ZOrder));
-            }
-            finally { f.Close(); }
+            }, 100, 100, 200, 100);
         }
 
         [Fact]
         public void ClipboardCommandsFollowTheSelectionAndTheClipboardAgainWhenAResultIsCleared()
         {
-            frmMain f = Open(100, 100, 200, 100);
-            try
+            With(f =>
             {
                 frmMain.ShowAlgo = false;
                 frmMain.laycur.ShowProcess = true;
@@ -501,8 +481,7 @@ namespace Graph_Magics.Tests
                 Press(f, "B71AA");
                 Assert.True(f.Get<ToolBarButton>("C71A1").Enabled);
                 Assert.True(f.Get<MenuItem>("kh").Enabled);
-            }
-            finally { f.Close(); }
+            }, 100, 100, 200, 100);
         }
 
         [Fact]
@@ -535,24 +514,20 @@ namespace Graph_Magics.Tests
         [Fact]
         public void StatisticsCountVerticesEdgesAndTheirCost()
         {
-            frmMain f = Open(100, 100, 200, 100, 300, 100);
-            try
+            With(f =>
             {
-                Click(f, 105, 105);
-                Hold("ctrl", () => Click(f, 205, 105));
+                SelectFirstTwo(f);
                 Click(f, 305, 105, MouseButtons.Right);
                 G.dist[0, 2] = G.dist[2, 0] = 5;
                 f.PerformClick("mnuGraphStatistics");
                 Assert.Contains("Vertices in graph - 3\n\nEdges in graph - 2\nTotal cost of all edges - " + (5 + frmMain.PrefGUI.DefWeight) + "\n", App.Messages);
-            }
-            finally { f.Close(); }
+            }, 100, 100, 200, 100, 300, 100);
         }
 
         [Fact]
         public void PlaceRandomlyPutsEveryVertexInsideTheVisiblePanelKeepingItsSize()
         {
-            frmMain f = Open(100, 100, 200, 100, 300, 100);
-            try
+            With(f =>
             {
                 Graph.node_struct[] before = (Graph.node_struct[])frmMain.nodedata.Clone();
                 f.PerformClick("miPlaceRandomly");
@@ -567,8 +542,7 @@ namespace Graph_Magics.Tests
                     Assert.InRange(v.PosY1, 0, f.pnlMain.Height - (v.PosY2 - v.PosY1));
                 }
                 Assert.True(moved);
-            }
-            finally { f.Close(); }
+            }, 100, 100, 200, 100, 300, 100);
         }
     }
 }
