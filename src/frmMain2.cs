@@ -250,6 +250,7 @@ namespace Graph_Magics
 			menu_ShowEdgeWeights.Pushed = pmTggCRD_Weights.Checked = IsEdgeDistShown();
 			menu_ShowEdgeDistances.Pushed = pmTggCRD_Distance.Checked = IsEdgeCapShown();
 			menu_ShowEdgeCapacities.Pushed = pmTggCRD_Capacity.Checked = IsEdgeFlowShown();
+			mnuNoNodeName.Pushed = pmViewNoName.Checked = laycur.SizeToName;
 
 			SetNodesLayout(laycur.NodesLayout, false);
 			SetNodesStyle(laycur.NodesStyle);
@@ -553,10 +554,13 @@ namespace Graph_Magics
 
 				c.name = text;
 				e.name = text;
+				jq.Columns[i+3].name = jt.Columns[i+3].name = text;
 			}
 
 			jf.Update();
 			ji.Update();
+			jq.Update();
+			jt.Update();
 		}
 
 		/// <summary>
@@ -696,12 +700,13 @@ namespace Graph_Magics
 				{
 					jf.Rows[x][2] = CB1A1.Text;
 					jq.Rows[x][2] = CB1A1.Text;
-					nodedata[x].text = CB1A1.Text;
+					nodedata[x].text = graph.nodes[x].text = CB1A1.Text;
 
 					if (kg.Checked)
 					{
 						jf.Columns[x+3].name = CB1A1.Text;
 						ji.Columns[x+3].name = nodedata[x].text;
+						jq.Columns[x+3].name = jt.Columns[x+3].name = CB1A1.Text;
 					}
 
 					if (B12AA == x)
@@ -709,6 +714,8 @@ namespace Graph_Magics
 
 					jf.Update();
 					ji.Update();
+					jq.Update();
+					jt.Update();
 				}
 				else
 				{
@@ -1020,14 +1027,15 @@ namespace Graph_Magics
 		{
 			bool haseup = (SelectedNodes.Count > 0 && !ShowingResult());
 
-			if(ic.Enabled != haseup)
+			// The toolbar buttons are compared too: toggleInfoEdit re-enables the whole toolbar.
+			if(ic.Enabled != haseup || B71AA.Enabled != haseup)
 			{
 				ic.Enabled = id.Enabled = hx.Enabled = B71AA.Enabled = ia.Enabled = hz.Enabled = haseup;
 			}
 
 			haseup = (ClipData.n > 0 && !ShowingResult());
 
-			if(ie.Enabled != haseup)
+			if(ie.Enabled != haseup || C71A1.Enabled != haseup)
 			{
 				ie.Enabled = kh.Enabled = C71A1.Enabled = haseup;
 			}
