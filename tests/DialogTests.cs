@@ -325,35 +325,6 @@ namespace Graph_Magics.Tests
         }
 
         [Fact]
-        public void ExitSavesTheLastRunTime()
-        {
-            // A first start writes the trial record; it is taken away again afterwards, so that the
-            // first-start test still finds a first start.
-            bool fresh = Registry.CurrentUser.OpenSubKey(@"Software\WinRgam") == null;
-            App.OnDialog = f =>
-            {
-                if (f is frmTrial) Press(f, "cmdTrial");
-            };
-            // Without App's DoEvents after it, which would take the quit message Application.Run
-            // waits for.
-            App.OnMain = f => f.Get<MenuItem>("miExit").PerformClick();
-            try
-            {
-                if (frmMain.graph == null) frmMain.graph = new Graph(frmMain.MaxN);
-                typeof(frmMain).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-                byte[] last = new byte[8];
-                Array.Copy((byte[])Proc64().GetValue("Rec"), 12, last, 0, 8);
-                Assert.True(RegK.date_decript(last) > License.TrialStartDate);
-            }
-            finally
-            {
-                App.OnDialog = null;
-                App.OnMain = null;
-                if (fresh) Registry.CurrentUser.DeleteSubKeyTree(@"Software\WinRgam");
-            }
-        }
-
-        [Fact]
         public void ClosingTheWindowDuringARunStopsTheRunThenCloses()
         {
             frmMain.PrefGenStruct saved = frmMain.PrefGen;

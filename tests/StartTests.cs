@@ -8,7 +8,7 @@ namespace Graph_Magics.Tests
     public class StartTests
     {
         [Fact]
-        public void FirstStartShowsTheTrialDialogThenTheMainWindowAndWritesTheTrialRecord()
+        public void FirstStartShowsTheTrialDialogThenTheMainWindowAndExitSavesTheLastRunTime()
         {
             bool trialShown = false;
             string title = null;
@@ -21,7 +21,9 @@ namespace Graph_Magics.Tests
                     ((Button)typeof(frmTrial).GetField("cmdTrial", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).PerformClick();
                 }
             };
-            App.OnMain = f => { title = f.Text; f.Close(); };
+            // File > Exit without App's DoEvents after it, which would take the quit message
+            // Application.Run waits for.
+            App.OnMain = f => { title = f.Text; f.Get<MenuItem>("miExit").PerformClick(); };
             try
             {
                 if (frmMain.graph == null) frmMain.graph = new Graph(frmMain.MaxN);
@@ -36,7 +38,10 @@ namespace Graph_Magics.Tests
             Assert.EndsWith("(Unregistered)", title);
             Assert.Contains("This is a trial version. You can use it for 30 days more.", App.Messages);
             RegistryKey rk = Registry.CurrentUser.OpenSubKey(@"Software\WinRgam\{83G9B4RX-74DGR-9FH38-47513-893FKT93JQ}\Proc64");
-            Assert.Equal(20, ((byte[])rk.GetValue("Rec")).Length);
+            byte[] rec = (byte[])rk.GetValue("Rec"), last = new byte[8];
+            Assert.Equal(20, rec.Length);
+            System.Array.Copy(rec, 12, last, 0, 8);
+            Assert.True(RegK.date_decript(last) > License.TrialStartDate);
         }
     
         [Fact]
