@@ -87,7 +87,7 @@ namespace Graph_Magics
 			// 
 			this.cmdOKName.Location = new System.Drawing.Point(190, 10);
 			this.cmdOKName.Name = "cmdOKName";
-			this.cmdOKName.Size = new System.Drawing.Size(32, 20);
+			this.cmdOKName.Size = new System.Drawing.Size(32, 22);
 			this.cmdOKName.TabIndex = 1;
 			this.cmdOKName.Text = "GO";
 			this.cmdOKName.Click += new System.EventHandler(this.cmdOKName_Click);
@@ -123,7 +123,7 @@ namespace Graph_Magics
 			// 
 			this.cmdOKIndex.Location = new System.Drawing.Point(190, 64);
 			this.cmdOKIndex.Name = "cmdOKIndex";
-			this.cmdOKIndex.Size = new System.Drawing.Size(32, 20);
+			this.cmdOKIndex.Size = new System.Drawing.Size(32, 22);
 			this.cmdOKIndex.TabIndex = 4;
 			this.cmdOKIndex.Text = "GO";
 			this.cmdOKIndex.Click += new System.EventHandler(this.cmdOKIndex_Click);
@@ -134,7 +134,7 @@ namespace Graph_Magics
 			this.cmdCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.cmdCancel.Location = new System.Drawing.Point(150, 165);
 			this.cmdCancel.Name = "cmdCancel";
-			this.cmdCancel.Size = new System.Drawing.Size(72, 20);
+			this.cmdCancel.Size = new System.Drawing.Size(72, 22);
 			this.cmdCancel.TabIndex = 8;
 			this.cmdCancel.Text = "Cancel";
 			this.cmdCancel.Click += new System.EventHandler(this.cmdCancel_Click);
