@@ -213,7 +213,7 @@ namespace Graph_Magics
 			this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.btnCancel.Location = new System.Drawing.Point(224, 198);
 			this.btnCancel.Name = "btnCancel";
-			this.btnCancel.Size = new System.Drawing.Size(64, 20);
+			this.btnCancel.Size = new System.Drawing.Size(64, 22);
 			this.btnCancel.TabIndex = 1;
 			this.btnCancel.Text = "Cancel";
 			// 
@@ -222,7 +222,7 @@ namespace Graph_Magics
 			this.btnOK.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
 			this.btnOK.Location = new System.Drawing.Point(152, 198);
 			this.btnOK.Name = "btnOK";
-			this.btnOK.Size = new System.Drawing.Size(64, 20);
+			this.btnOK.Size = new System.Drawing.Size(64, 22);
 			this.btnOK.TabIndex = 2;
 			this.btnOK.Text = "Export";
 			this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
