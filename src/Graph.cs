@@ -513,6 +513,7 @@ namespace Graph_Magics
 
 					MaxZOrder = int.MinValue;
 					MinZOrder = int.MaxValue;
+					nextIndex = 1;
 					for (i=0; i<n; i++)
 					{
 						for (j=0; j<frmMain.lays.Length; j++)
@@ -535,6 +536,7 @@ namespace Graph_Magics
 						MaxZOrder = Math.Max(nodes[i].ZOrder, MaxZOrder);
 						MinZOrder = Math.Min(nodes[i].ZOrder, MinZOrder);
 						nodes[i].Index = st.ParseInt32();
+						nextIndex = Math.Max(nextIndex, nodes[i].Index+1);
 						sr.ReadLine();
 						// A NUL in the file stands for a line break in the text, matching Save.
 						nodes[i].text = sr.ReadLine().Replace(""+'\0',"\r\n");

@@ -150,6 +150,9 @@ namespace Graph_Magics.Tests
             Assert.Equal(new[] { 100, 160, 2 }, new[] { shown[0].PosX1, shown[0].PosX2, (int)shown[1].style });
             Assert.Equal(new[] { 2, 300, 350 }, new[] { frmMain.lays[1].NodesLayout, frmMain.lays[1].PosX1[0], frmMain.lays[1].PosX1[1] });
             Assert.Equal(3, frmMain.lays[2].styles[0]);
+            // A vertex added after opening gets an ID after the file's.
+            g.AddNode(0, 0, 10, 10, 1, "new");
+            Assert.Equal(System.Math.Max(g.nodes[0].Index, System.Math.Max(g.nodes[1].Index, g.nodes[2].Index)) + 1, g.nodes[3].Index);
             Assert.Equal("sample.gm", form.Get<StatusBarPanel>("ke").Text);
             Assert.Equal("&1 " + path, form.recent[0].Text);
             Done(form);
