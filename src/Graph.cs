@@ -3431,7 +3431,7 @@ namespace Graph_Magics
 				for (i=0; i<ret.Length/2; i++) 
 				{
 					ret3[ret[i,0]]=ret[i,1];
-					nrez = Math.Max(nrez, ret3[i]);
+					nrez = Math.Max(nrez, ret[i,1]);
 				}
 				for (i=0; i<ret.Length/2; i++)
 					noderez[nodes[ret[i,0]]] = nrez+2-ret[i,1];
