@@ -3822,11 +3822,10 @@ namespace Graph_Magics
 
 			long total;
 			short[,] ret = CutEdges(nodes, LocalIndex(nodes, src), LocalIndex(nodes, sink), out total);
-			// This return happens before the capacities are copied back.
-			if (ret == null) return -1;
 			
 			for (i=0; i<n; i++)
 				Array.Copy(algo, size*i, cap, size*i, n);
+			if (ret == null) return -1;
 
 			strResult = "Source Vertex - <b>"+General.GetMNodeText(this.nodes[src])+"</b>\n";
 			strResult += "Sink Vertex - <b>"+General.GetMNodeText(this.nodes[sink])+"</b>\n";
