@@ -3518,8 +3518,9 @@ namespace Graph_Magics
 		}
 
 		/// <summary>
-		/// Clique is found as an independent set of the complement: the entries of the subset in
-		/// map are flipped, 0&lt;-&gt;1, and flipped back afterwards.
+		/// Clique is found as an independent set of the complement: a pair of the subset joined in
+		/// either direction becomes 0 in map both ways, any other pair 1, and map is copied back
+		/// afterwards.
 		/// </summary>
 		public int MaxClique(int[] nodes)
 		{
@@ -3529,12 +3530,11 @@ namespace Graph_Magics
 			mrez=0;
 
 			//invert edges
+			sbyte[,] saved = (sbyte[,])map.Clone();
 			for (i=0; i<n; i++)
 				for (j=i+1; j<n; j++)
-				{
-					map[nodes[i],nodes[j]] = (sbyte)(1-map[nodes[i],nodes[j]]);
-					map[nodes[j],nodes[i]] = (sbyte)(1-map[nodes[j],nodes[i]]);
-				}
+					map[nodes[i],nodes[j]] = map[nodes[j],nodes[i]] =
+						(sbyte)((saved[nodes[i],nodes[j]]==0 && saved[nodes[j],nodes[i]]==0) ? 1 : 0);
 
 			nrez=maxindset(nodes);
 			if (nrez>0)
@@ -3558,12 +3558,7 @@ namespace Graph_Magics
 			}
 
 			//put the edges back
-			for (i=0; i<n; i++)
-				for (j=i+1; j<n; j++)
-				{
-					map[nodes[i],nodes[j]] = (sbyte)(1-map[nodes[i],nodes[j]]);
-					map[nodes[j],nodes[i]] = (sbyte)(1-map[nodes[j],nodes[i]]);
-				}
+			Array.Copy(saved, map, map.Length);
 			
 			return nrez;
 		}
