@@ -3097,6 +3097,7 @@ namespace Graph_Magics
 		public long ShortestPath(int[] nodes, int src, int dest)
 		{
 			ClearResults();
+			if (VertexMissing(1, src < 0 || dest < 0)) return -1;
 			long total=0;
 			int[] ret = dijkstra(nodes, src, dest, ref total);
 			ArrayList col1 = new ArrayList();
@@ -3149,6 +3150,7 @@ namespace Graph_Magics
 		public int AllShortestPaths(int[] nodes, int src)
 		{
 			ClearResults();
+			if (VertexMissing(15, src < 0)) return -1;
 			int i;
 
 			object[] o = all_dijkstra(nodes, LocalIndex(nodes, src));
@@ -3419,6 +3421,7 @@ namespace Graph_Magics
 		public short[,] FloodFill(int[] nodes, int src)
 		{
 			ClearResults();
+			if (VertexMissing(12, src < 0)) return null;
 			short[,] ret2=null;
 			short[,] ret = BreadthFirst(nodes, LocalIndex(nodes, src), ref ret2);
 			if (ret==null) return null;
@@ -3711,6 +3714,7 @@ namespace Graph_Magics
 			System.Collections.ArrayList col1, col2, col3, col4, col5;
 			flux_muchie[] fl;
 			cost=flow = 0;
+			if (VertexMissing(minCost ? 10 : 9, src < 0 || sink < 0)) return -1;
 			if (!minCost) fl = MaxFlowPaths(subset, LocalIndex(subset, src), LocalIndex(subset, sink), ref flow);
 			else fl = MinCostFlowPaths(subset, LocalIndex(subset, src), LocalIndex(subset, sink), ref flow, ref cost);
 			if (fl==null) return -1;
@@ -3804,6 +3808,7 @@ namespace Graph_Magics
 		public long MinCut(int[] nodes, int src, int sink)
 		{ 
 			ClearResults();
+			if (VertexMissing(11, src < 0 || sink < 0)) return -1;
 
 			int i,j;
 			
@@ -3881,6 +3886,21 @@ namespace Graph_Magics
 			return r;
 		}
 
+
+		/// <summary>
+		/// When a vertex the algorithm needs is not set, tells the user so with the algorithm's
+		/// Conditions text, which is also left as the result.
+		/// </summary>
+		private bool VertexMissing(int algo, bool missing)
+		{
+			if (missing)
+			{
+				strResult = frmMain.AlgoDesc.Conditions[algo];
+				frmMain.StopAlgoTime();
+				MessageBox.Show(frmMain, strResult, frmMain.AlgoDesc.NameByIndex[algo], MessageBoxButtons.OK, MessageBoxIcon.Information);
+			}
+			return missing;
+		}
 
 		private int LocalIndex(int[] subset, int node)
 		{
