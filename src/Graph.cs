@@ -2409,7 +2409,7 @@ namespace Graph_Magics
 				for (int l= i+1; l<c; l++)
 				{
 					opCount++;
-					if (map[j, algo[level,l]] == 0)
+					if (map[j, algo[level,l]] == 0 && map[algo[level,l], j] == 0)
 					{
 						algo[k,listLen[k]++] = algo[level,l];
 					}
@@ -2430,8 +2430,8 @@ namespace Graph_Magics
 		}
 
 		/// <summary>
-		/// Maximum independent set. A start vertex is tried only if its degree plus one beats the
-		/// best so far. nmap counts edges in both directions.
+		/// Maximum independent set. A start vertex is tried only if it and the vertices after it
+		/// can beat the best so far.
 		/// </summary>
 		public int maxindset(int[] nodes)
 		{
@@ -2440,15 +2440,14 @@ namespace Graph_Magics
 			progunit = 1000000/n;
 			bestCount = 0;
 			Array.Clear(current, 0, current.Length);
-			SetNMap(true);
 			for (i=0; i<n; i++)
 			{
 				j = nodes[i];
-				if (nmap[j]+1 > bestCount)
+				if (n-i > bestCount)
 				{
 					listLen[0] = 0;
 					for (k=i+1; k<n; k++)
-						if (map[j,nodes[k]]==0)
+						if (map[j,nodes[k]]==0 && map[nodes[k],j]==0)
 							algo[0,listLen[0]++] = (ushort)nodes[k];
 					if (listLen[0]>=bestCount)
 					{
