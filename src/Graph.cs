@@ -971,9 +971,14 @@ namespace Graph_Magics
 			t = 0;
 			w = 0;
 			i = src < 0 ? 0 : src;
-			if (cond5 && src<0)
+			// Without a start vertex the walk starts where the path must start (more arcs out than
+			// in, or an odd degree), or else at the first vertex with edges.
+			if (src<0)
+				for (j=n-1; j>=0; j--)
+					if (deg[j]>0) i=j;
+			if (src<0)
 				for (j=0; j<n; j++)
-					if (talon[j]>0)
+					if (cond5 ? talon[j]>0 : deg[j]%2!=0)
 					{
 						i=j;
 						break;
