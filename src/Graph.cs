@@ -1325,7 +1325,7 @@ namespace Graph_Magics
 							viz[k]=1;
 							cond2 = false;
 							for (int t = 0; t<nr[k]; t++)
-								if (t!=j && viz[T[k,t]]==0)
+								if (T[k,t]!=j && viz[T[k,t]]==0)
 								{
 									talon[T[k,t]]--;
 									j = k;
@@ -3272,7 +3272,7 @@ namespace Graph_Magics
 				return -1;
 			}
 
-			if (IsStrongConnected((int[])al.ToArray(typeof(int))))
+			if (IsStrongConnected(nodes = (int[])al.ToArray(typeof(int))))
 			{
 				k = EdgeKinds(nodes);
 				if (k==1) circuit = cpp(nodes, src, out total_cost);
@@ -3967,7 +3967,7 @@ namespace Graph_Magics
 			int nn = nodes.Length;
 			for (i=0; i<nn; i++)
 				for (j=0; j<nn; j++)
-					if (i!=j && dist[nodes[i],nodes[j]]!=0)
+					if (i!=j && dist[i,j]!=0)
 						dest[i,nmap[i]++] = (short)j;
 		}
 
