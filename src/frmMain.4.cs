@@ -383,10 +383,11 @@ namespace Graph_Magics
 
         void mnuBringToFront_Click(object sender, EventArgs e)
         {
-            // Only the one node is redrawn; sending to back below redraws all, since nodes above
-            // it must be repainted.
+            // The whole graph is redrawn, as for sending to back: drawing only the node on the
+            // panel left the saved bitmap behind, and the next repaint from it (the closing menu's)
+            // put the node back under the others.
             graph.BringToFront(lastNode);
-            DrawNode(lastNode, grView, 1, "");
+            RepaintGraph(1, DR_VIEW );
         }
 
         void mnuSendToBack_Click(object sender, EventArgs e)
@@ -476,10 +477,11 @@ namespace Graph_Magics
         /// <summary>
         /// Copies the current layout into tab slot s; the position and style arrays are copied
         /// element by element, so the slot keeps its own arrays and assumes they are at least as
-        /// long as the current ones.
+        /// long as the current ones. The shown positions are stored first, so the copy has them.
         /// </summary>
         void CopyLayoutTo(int s)
         {
+            StoreCurrentLayout();
             lays[s].EdgeWeights = laycur.EdgeWeights;
             lays[s].NodesLayout = laycur.NodesLayout;
             lays[s].NodesStyle = laycur.NodesStyle;
@@ -784,9 +786,17 @@ namespace Graph_Magics
         {
             if (MessageBox.Show(this, "Are you sure you want to reset current configuration set for this program and set it to default ?", "Reset Configuration", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
+                // The defaults show the toolbars and the status bar; hidden ones are shown first.
+                if (!ShowTlbMain) mnuStatusBar_Click(null, null);
+                if (!ShowTlbView) mnuShowToolViewTlb_Click(null, null);
+                if (!ShowStatusBar) mnuShowState_Click(null, null);
                 ResetConfiguration();
                 mv();
                 pnlMain.BackColor = PrefGUI.BackColor;
+                ij.Pushed = AddDirectedEdges;
+                mnuEditSnapMove.Pushed = btnSnapMove.Checked = gridSnapOn;
+                btnShowAlgo.Pushed = mnuShowAlgo.Checked = ShowAlgo;
+                ShowRFiles();
                 RepaintGraph(1, DR_VIEW );
             }
         }
