@@ -991,9 +991,14 @@ namespace Graph_Magics
 			t = 0;
 			w = 0;
 			i = src < 0 ? 0 : src;
-			if (cond5 && src<0)
+			// Without a start vertex the walk starts where the path must start (more arcs out than
+			// in, or an odd degree), or else at the first vertex with edges.
+			if (src<0)
+				for (j=n-1; j>=0; j--)
+					if (deg[j]>0) i=j;
+			if (src<0)
 				for (j=0; j<n; j++)
-					if (talon[j]>0)
+					if (cond5 ? talon[j]>0 : deg[j]%2!=0)
 					{
 						i=j;
 						break;
@@ -1340,7 +1345,7 @@ namespace Graph_Magics
 							viz[k]=1;
 							cond2 = false;
 							for (int t = 0; t<nr[k]; t++)
-								if (t!=j && viz[T[k,t]]==0)
+								if (T[k,t]!=j && viz[T[k,t]]==0)
 								{
 									talon[T[k,t]]--;
 									j = k;
@@ -2429,7 +2434,7 @@ namespace Graph_Magics
 				for (int l= i+1; l<c; l++)
 				{
 					opCount++;
-					if (map[j, algo[level,l]] == 0)
+					if (map[j, algo[level,l]] == 0 && map[algo[level,l], j] == 0)
 					{
 						algo[k,listLen[k]++] = algo[level,l];
 					}
@@ -2450,8 +2455,8 @@ namespace Graph_Magics
 		}
 
 		/// <summary>
-		/// Maximum independent set. A start vertex is tried only if its degree plus one beats the
-		/// best so far. nmap counts edges in both directions.
+		/// Maximum independent set. A start vertex is tried only if it and the vertices after it
+		/// can beat the best so far.
 		/// </summary>
 		public int maxindset(int[] nodes)
 		{
@@ -2460,15 +2465,14 @@ namespace Graph_Magics
 			progunit = 1000000/n;
 			bestCount = 0;
 			Array.Clear(current, 0, current.Length);
-			SetNMap(true);
 			for (i=0; i<n; i++)
 			{
 				j = nodes[i];
-				if (nmap[j]+1 > bestCount)
+				if (n-i > bestCount)
 				{
 					listLen[0] = 0;
 					for (k=i+1; k<n; k++)
-						if (map[j,nodes[k]]==0)
+						if (map[j,nodes[k]]==0 && map[nodes[k],j]==0)
 							algo[0,listLen[0]++] = (ushort)nodes[k];
 					if (listLen[0]>=bestCount)
 					{
@@ -3117,6 +3121,7 @@ namespace Graph_Magics
 		public long ShortestPath(int[] nodes, int src, int dest)
 		{
 			ClearResults();
+			if (VertexMissing(1, src < 0 || dest < 0)) return -1;
 			long total=0;
 			int[] ret = dijkstra(nodes, src, dest, ref total);
 			ArrayList col1 = new ArrayList();
@@ -3169,6 +3174,7 @@ namespace Graph_Magics
 		public int AllShortestPaths(int[] nodes, int src)
 		{
 			ClearResults();
+			if (VertexMissing(15, src < 0)) return -1;
 			int i;
 
 			object[] o = all_dijkstra(nodes, LocalIndex(nodes, src));
@@ -3286,7 +3292,7 @@ namespace Graph_Magics
 				return -1;
 			}
 
-			if (IsStrongConnected((int[])al.ToArray(typeof(int))))
+			if (IsStrongConnected(nodes = (int[])al.ToArray(typeof(int))))
 			{
 				k = EdgeKinds(nodes);
 				if (k==1) circuit = cpp(nodes, src, out total_cost);
@@ -3439,6 +3445,7 @@ namespace Graph_Magics
 		public short[,] FloodFill(int[] nodes, int src)
 		{
 			ClearResults();
+			if (VertexMissing(12, src < 0)) return null;
 			short[,] ret2=null;
 			short[,] ret = BreadthFirst(nodes, LocalIndex(nodes, src), ref ret2);
 			if (ret==null) return null;
@@ -3451,7 +3458,7 @@ namespace Graph_Magics
 				for (i=0; i<ret.Length/2; i++) 
 				{
 					ret3[ret[i,0]]=ret[i,1];
-					nrez = Math.Max(nrez, ret3[i]);
+					nrez = Math.Max(nrez, ret[i,1]);
 				}
 				for (i=0; i<ret.Length/2; i++)
 					noderez[nodes[ret[i,0]]] = nrez+2-ret[i,1];
@@ -3538,8 +3545,9 @@ namespace Graph_Magics
 		}
 
 		/// <summary>
-		/// Clique is found as an independent set of the complement: the entries of the subset in
-		/// map are flipped, 0&lt;-&gt;1, and flipped back afterwards.
+		/// Clique is found as an independent set of the complement: a pair of the subset joined in
+		/// either direction becomes 0 in map both ways, any other pair 1, and map is copied back
+		/// afterwards.
 		/// </summary>
 		public int MaxClique(int[] nodes)
 		{
@@ -3549,12 +3557,11 @@ namespace Graph_Magics
 			mrez=0;
 
 			//invert edges
+			sbyte[,] saved = (sbyte[,])map.Clone();
 			for (i=0; i<n; i++)
 				for (j=i+1; j<n; j++)
-				{
-					map[nodes[i],nodes[j]] = (sbyte)(1-map[nodes[i],nodes[j]]);
-					map[nodes[j],nodes[i]] = (sbyte)(1-map[nodes[j],nodes[i]]);
-				}
+					map[nodes[i],nodes[j]] = map[nodes[j],nodes[i]] =
+						(sbyte)((saved[nodes[i],nodes[j]]==0 && saved[nodes[j],nodes[i]]==0) ? 1 : 0);
 
 			nrez=maxindset(nodes);
 			if (nrez>0)
@@ -3578,12 +3585,7 @@ namespace Graph_Magics
 			}
 
 			//put the edges back
-			for (i=0; i<n; i++)
-				for (j=i+1; j<n; j++)
-				{
-					map[nodes[i],nodes[j]] = (sbyte)(1-map[nodes[i],nodes[j]]);
-					map[nodes[j],nodes[i]] = (sbyte)(1-map[nodes[j],nodes[i]]);
-				}
+			Array.Copy(saved, map, map.Length);
 			
 			return nrez;
 		}
@@ -3736,6 +3738,7 @@ namespace Graph_Magics
 			System.Collections.ArrayList col1, col2, col3, col4, col5;
 			flux_muchie[] fl;
 			cost=flow = 0;
+			if (VertexMissing(minCost ? 10 : 9, src < 0 || sink < 0)) return -1;
 			if (!minCost) fl = MaxFlowPaths(subset, LocalIndex(subset, src), LocalIndex(subset, sink), ref flow);
 			else fl = MinCostFlowPaths(subset, LocalIndex(subset, src), LocalIndex(subset, sink), ref flow, ref cost);
 			if (fl==null) return -1;
@@ -3829,6 +3832,7 @@ namespace Graph_Magics
 		public long MinCut(int[] nodes, int src, int sink)
 		{ 
 			ClearResults();
+			if (VertexMissing(11, src < 0 || sink < 0)) return -1;
 
 			int i,j;
 			
@@ -3842,11 +3846,10 @@ namespace Graph_Magics
 
 			long total;
 			short[,] ret = CutEdges(nodes, LocalIndex(nodes, src), LocalIndex(nodes, sink), out total);
-			// This return happens before the capacities are copied back.
-			if (ret == null) return -1;
 			
 			for (i=0; i<n; i++)
 				Array.Copy(algo, size*i, cap, size*i, n);
+			if (ret == null) return -1;
 
 			strResult = "Source Vertex - <b>"+General.GetMNodeText(this.nodes[src])+"</b>\n";
 			strResult += "Sink Vertex - <b>"+General.GetMNodeText(this.nodes[sink])+"</b>\n";
@@ -3907,6 +3910,21 @@ namespace Graph_Magics
 			return r;
 		}
 
+
+		/// <summary>
+		/// When a vertex the algorithm needs is not set, tells the user so with the algorithm's
+		/// Conditions text, which is also left as the result.
+		/// </summary>
+		private bool VertexMissing(int algo, bool missing)
+		{
+			if (missing)
+			{
+				strResult = frmMain.AlgoDesc.Conditions[algo];
+				frmMain.StopAlgoTime();
+				MessageBox.Show(frmMain, strResult, frmMain.AlgoDesc.NameByIndex[algo], MessageBoxButtons.OK, MessageBoxIcon.Information);
+			}
+			return missing;
+		}
 
 		private int LocalIndex(int[] subset, int node)
 		{
@@ -3969,7 +3987,7 @@ namespace Graph_Magics
 			int nn = nodes.Length;
 			for (i=0; i<nn; i++)
 				for (j=0; j<nn; j++)
-					if (i!=j && dist[nodes[i],nodes[j]]!=0)
+					if (i!=j && dist[i,j]!=0)
 						dest[i,nmap[i]++] = (short)j;
 		}
 
