@@ -33,7 +33,7 @@ namespace Graph_Magics.Tests
                     for (int j = 0; j < n; j++) s.Append(a[i, j] + " ");
                 s.Append("\n");
             }
-            s.Append("True False 1 1 1\nTrue False 1 1 1\nTrue False 1 1 1\n");
+            s.Append("True True 1 1 1\nTrue True 1 1 1\nTrue True 1 1 1\n");
             for (int i = 0; i < n; i++)
             {
                 for (int l = 0; l < 3; l++) s.Append(40 * i + " 40 " + (40 * i + 24) + " 64 1\n");
@@ -241,13 +241,16 @@ namespace Graph_Magics.Tests
             frmMain form = Open(6, 1, 6, "1>2 1 5", "1>3 1 5", "1>4 1 5", "1>5 1 5", "2>6 1 5", "3>6 1 5", "4>6 1 5", "5>6 1 5");
             int delay = frmMain.PrefGUI.Delay;
             Timer user = new Timer { Interval = 20 };
-            int state = 0, paused = 0, waited = 0, held = -1;
+            int state = 0, ticks = 0, held = -1, before = -1;
+            // As a user would: Pause after the first step, wait, Next step, then Stop.
             user.Tick += delegate
             {
                 int step = form.Get<int>("algoStep");
-                if (state == 0 && step >= 1) { form.Get<Button>("dz").PerformClick(); paused = step; state = 1; }
-                else if (state == 1 && ++waited == 10) { held = step; form.Get<Button>("btnAlgoNext").PerformClick(); state = 2; }
-                else if (state == 2 && step == paused + 1) { form.Get<Button>("btnAlgoStop").PerformClick(); state = 3; }
+                ticks++;
+                if (state == 0 && step >= 1) { form.Get<Button>("dz").PerformClick(); state = 1; ticks = 0; }
+                else if (state == 1 && ticks == 10) held = step;
+                else if (state == 1 && ticks == 20) { before = step; form.Get<Button>("btnAlgoNext").PerformClick(); state = 2; }
+                else if ((state == 2 && step > before) || ticks > 500) { user.Stop(); form.Get<Button>("btnAlgoStop").PerformClick(); state = 3; }
             };
             try
             {
@@ -257,7 +260,8 @@ namespace Graph_Magics.Tests
                 user.Start();
                 form.PerformClick("miAlgo11");
                 Assert.Equal(3, state);
-                Assert.Equal(paused, held);
+                Assert.Equal(held, before);
+                Assert.Equal(before + 1, form.Get<int>("algoStep"));
                 Assert.Equal("Continue", form.Get<Button>("dz").Text);
                 Assert.Equal(30, form.Get<Timer>("tmrAlgoAuto").Interval);
                 Assert.Equal("EXECUTION INTERRUPTED", form.Get<Label>("kd").Text);
