@@ -294,12 +294,16 @@ namespace Graph_Magics.Tests
         }
 
         [Fact]
-        public void ResultVerticesAreSelectedCopiedAndCleared()
+        public void ResultIsHiddenAndShownAndItsVerticesSelectedCopiedAndCleared()
         {
             frmMain form = Open(4, 1, 4, Diamond);
             try
             {
                 form.PerformClick("miAlgo1");
+                form.PerformClick("mnuShowProcess");
+                Assert.False(frmMain.laycur.ShowProcess || form.Get<ToolBarButton>("btnShowProcess").Pushed);
+                form.PerformClick("mnuShowProcess");
+                Assert.True(frmMain.laycur.ShowProcess && form.Get<MenuItem>("mnuShowProcess").Checked);
                 form.PerformClick("mnuGraphSelectAll");
                 Assert.Equal(4, form.Get<System.Collections.Hashtable>("SelectedNodes").Count);
                 form.PerformClick("miCtxText1");
