@@ -15,6 +15,8 @@ namespace Graph_Magics.Tests
         public static readonly List<string> Messages = new List<string>();
         static readonly Timer answer = new Timer { Interval = 50 };
         public static DialogResult Answer = DialogResult.OK;
+        /// <summary>Dialogs that a test is still working in: the timer leaves them open.</summary>
+        public static readonly HashSet<Form> Held = new HashSet<Form>();
 
         /// <summary>Called with each other modal dialog before it is answered.</summary>
         public static Action<Form> OnDialog;
@@ -34,7 +36,7 @@ namespace Graph_Magics.Tests
                         FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                         if (text != null) Messages.Add((string)text.GetValue(f));
                         else if (OnDialog != null) OnDialog(f);
-                        if (f.Visible) f.DialogResult = Answer;
+                        if (f.Visible && !Held.Contains(f)) f.DialogResult = Answer;
                     }
             };
             answer.Start();

@@ -24,8 +24,8 @@ namespace Graph_Magics.Tests
         /// <summary>
         /// Clicks the menu item and hands the first modal dialog of type T to act. act runs from
         /// the dialog's own loop, not from App's timer, so that the timer answers the message boxes
-        /// act brings up (Mono does not tick a timer inside its own tick); until then Answer None
-        /// keeps the timer from closing the dialog.
+        /// act brings up (Mono does not tick a timer inside its own tick); the dialog is held open
+        /// until act has returned, and then answered.
         /// </summary>
         static void WithDialog<T>(frmMain form, string menuItem, Action<T> act) where T : Form
         {
@@ -34,15 +34,15 @@ namespace Graph_Magics.Tests
             {
                 if (!(f is T) || seen) return;
                 seen = true;
-                App.Answer = DialogResult.None;
+                App.Held.Add(f);
                 f.BeginInvoke((MethodInvoker)delegate
                 {
-                    App.Answer = DialogResult.OK;
-                    act((T)f);
+                    try { act((T)f); }
+                    finally { App.Held.Remove(f); }
                 });
             };
             try { form.PerformClick(menuItem); }
-            finally { App.OnDialog = null; App.Answer = DialogResult.OK; }
+            finally { App.OnDialog = null; }
             Assert.True(seen);
         }
 

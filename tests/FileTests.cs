@@ -56,12 +56,11 @@ namespace Graph_Magics.Tests
         static void Answer(Action<Form> set, params string[] paths)
         {
             Queue<string> names = new Queue<string>(paths);
-            HashSet<Form> busy = new HashSet<Form>();
             App.OnDialog = f =>
             {
-                if (!busy.Add(f)) return;
+                if (!App.Held.Add(f)) return;
                 try { Handle(f, set, names); }
-                finally { busy.Remove(f); }
+                finally { App.Held.Remove(f); }
             };
             nested.Start();
         }
