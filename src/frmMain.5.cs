@@ -79,7 +79,7 @@ namespace Graph_Magics
 			undo.Clear();
 			UpdateUndoRedo();
 			RightSelectedNode.Clear();
-			graph.Init();
+			graph.AddNodes(0);
 			CurrentLayout=-1;
 			txtEdges.Visible=txtNodeNo.Visible=false;
 			SelectLayout(0,false);

@@ -690,6 +690,7 @@ namespace Graph_Magics
 
 		private void DoPrintPreview(object sender, System.EventArgs a)
 		{
+			PrintDocument1.PrintController = new StandardPrintController();
 			PrintPreviewDialog1.ShowDialog(this);
 		}
 

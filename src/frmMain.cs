@@ -747,8 +747,8 @@ namespace Graph_Magics
         }
 
         /// <summary>
-        /// Releases the designer components only on an explicit dispose; when called from a
-        /// finalizer, disposing is false and managed objects are left alone.
+        /// Releases the designer components and the register dialog only on an explicit dispose;
+        /// when called from a finalizer, disposing is false and managed objects are left alone.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
@@ -758,6 +758,7 @@ namespace Graph_Magics
                 {
                     components.Dispose();
                 }
+                frmReg.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -197,6 +197,9 @@ namespace Graph_Magics.Tests
             Assert.Equal("untitled", form.Get<StatusBarPanel>("ke").Text);
             Assert.False(form.Get<bool>("hasFile"));
             Assert.Equal(1, frmMain.lays[1].NodesLayout);
+            // IDs start again at 1, as after a first start.
+            frmMain.graph.AddNode(0, 0, 10, 10, 1, "new");
+            Assert.Equal(1, frmMain.graph.nodes[0].Index);
             Done(form);
         }
 
@@ -365,6 +368,16 @@ namespace Graph_Magics.Tests
             doc.PrinterSettings.PrintToFile = true;
             form.PerformClick("miFilePrint");
             Assert.Contains("%%Pages: 1", File.ReadAllText(path));
+            // A preview after a print previews the page and prints nothing; the preview is held
+            // open until it starts making its page.
+            doc.PrinterSettings.PrintToFile = false;
+            bool printed = false;
+            PrintPreviewDialog preview = form.Get<PrintPreviewDialog>("PrintPreviewDialog1");
+            doc.PrintPage += (s, e) => printed |= !doc.PrintController.IsPreview;
+            doc.BeginPrint += (s, e) => App.Held.Remove(preview);
+            App.Held.Add(preview);
+            form.PerformClick("miFilePrintPreview");
+            Assert.False(printed);
             form.PerformClick("miFilePageSetup");
             Assert.True(doc.DefaultPageSettings.Landscape);
             Done(form);

@@ -51,6 +51,8 @@ namespace Graph_Magics.Tests
             form.PerformClick("miToolbarStatus");
             Assert.False(form.Get<StatusBar>("StatusBar1").Visible);
             form.PerformClick("miExit");
+            // The register dialog goes with the window, so that no finalizer lays it out at exit.
+            Assert.True(form.Get<frmRegister>("frmReg").IsDisposed);
             frmMain.ShowStatusBar = true;
             form = App.Open();
             Assert.False(frmMain.ShowStatusBar);
