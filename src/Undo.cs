@@ -15,8 +15,8 @@ public class Undo
   public struct UndoInfo
   {
     /// <summary>
-    /// Snapshots node data, and for machine_changed also the edges, as either a dense n×n copy or
-    /// an edge list, whichever is smaller. It estimates 9 bytes per cell and 13 per edge: with n=10
+    /// Snapshots node data and the edges, as either a dense n×n copy or an edge list, whichever
+    /// is smaller. It estimates 9 bytes per cell and 13 per edge: with n=10
     /// the matrix costs 900 and is kept while there are at least 70 edges.
     /// </summary>
     public UndoInfo(int Type, int MaxN, string Desc, Graph.node_struct[] Nodes, int Data1, int Data2, Graph graph)
@@ -36,7 +36,6 @@ public class Undo
       muchii = null;
       muchii_lista = false;
 
-      if (type == (int)frmMain.UnDo_Type.machine_changed)
       {
         if (n*n*9 <= cnt*13)
         {
@@ -107,7 +106,6 @@ public class Undo
 
   public void GetEdgeUndo(Graph graph, UndoInfo undo)
   {    
-    if (undo.type == (int)frmMain.UnDo_Type.machine_changed)
     {
       int i;
       if (!undo.muchii_lista)

@@ -1179,6 +1179,8 @@ namespace Graph_Magics
 					if(tip!=B02AA)
 					{
 						B02AA=tip;
+						// Mono starts showing a tip only for a ToolTip already active.
+						ToolTip1.Active=true;
 						ToolTip1.SetToolTip(pnlMain, B02AA);
 					}
 				}

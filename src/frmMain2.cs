@@ -1018,6 +1018,9 @@ namespace Graph_Magics
 				RecalculateBounds(true);
 				timGrUpdate();
 			}
+			// Names are the graph's, not a layout's: the restored ones reach it too.
+			for (int i = 0; i < undinf.n; i++)
+				graph.nodes[i].text = undinf.nodes[i].text;
 
 			System.GC.Collect();
 			UpdateUndoRedo();

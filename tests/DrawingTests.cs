@@ -241,6 +241,11 @@ namespace Graph_Magics.Tests
                 Assert.Equal("Alpha", frmMain.nodedata[0].text);
                 Assert.Equal("Alpha", G.nodes[0].text);
                 Assert.Equal("&Undo Change Vertex Name", UndoText(f));
+                // Undo and redo give the graph its names back, not only the canvas.
+                f.PerformClick("miEditUndo");
+                Assert.Equal("1", G.nodes[0].text);
+                f.PerformClick("miEditRedo");
+                Assert.Equal("Alpha", G.nodes[0].text);
             }, 100, 100);
         }
 
@@ -417,6 +422,16 @@ namespace Graph_Magics.Tests
                 Assert.Equal(2, G.n);
                 Assert.Equal(1, G.map[0, 1]);
                 Assert.False(f.Get<MenuItem>("miEditRedo").Enabled);
+                // Redo brings the edges back also where the next step changes the layout only.
+                Click(f, 105, 105);
+                Drag(f, 105, 105, 125, 125);
+                f.PerformClick("miEditUndo");
+                f.PerformClick("miEditUndo");
+                Assert.Equal(0, G.GetNEdges());
+                f.PerformClick("miEditRedo");
+                f.PerformClick("miEditRedo");
+                Assert.Equal(1, G.map[0, 1]);
+                Assert.Equal(120, frmMain.nodedata[0].PosX1);
             }, 100, 100, 200, 100);
         }
 
