@@ -727,8 +727,8 @@ namespace Graph_Magics
 
 		void CAAA1 (object sender, System.EventArgs e)
 		{
-			// Same as the plain-text copy but in RTF, keeping formatting.
-			Clipboard.SetDataObject (txtDataAlgoResult.SelectionLength>0?txtDataAlgoResult.SelectedRtf:txtDataAlgoResult.Rtf, true);
+			// Same as the plain-text copy but in the RTF format, keeping formatting.
+			Clipboard.SetDataObject (new DataObject (DataFormats.Rtf, txtDataAlgoResult.SelectionLength>0?txtDataAlgoResult.SelectedRtf:txtDataAlgoResult.Rtf), true);
 		}
 
 		// EVENTURI

@@ -56,9 +56,9 @@ namespace Graph_Magics
             lr = false;
             if (graph.EndProcess) { kd.Text = "EXECUTION INTERRUPTED"; kd.ForeColor = Color.Red; }
             else { kd.Text = "RESULT"; kd.ForeColor = Color.Black; }
-            // When timing was stopped, lt already holds the running total, so the last interval is
-            // added only while the clock is still running.
-            if (!this.AlgoTimeStop)
+            // When timing was stopped or the run is paused, lt already holds the running total, so
+            // the last interval is added only while the clock is still running.
+            if (!this.AlgoTimeStop && this.dz.Text != "Continue")
                 this.lt += DateTime.Now.Ticks - this.ls;
             TimeSpan time = new TimeSpan(lt);
             int sec = (int)time.TotalSeconds;

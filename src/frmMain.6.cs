@@ -798,8 +798,8 @@ namespace Graph_Magics {
                 }
                 Pen[] pen2 = new[]{new Pen(flag ? Color.Gray : General.SetBrightness(solidBrushAr[0].Color, 1.15)), new Pen(flag ? Color.Gray : General.SetBrightness(solidBrushAr[1].Color, 1.15)), new Pen(flag ? Color.Gray : General.SetBrightness(solidBrushAr[2].Color, 1.15))};
                 // The first label shows dist[source, target], the second the text from tk, and the
-                // third is always blank.
-                string[] textAr = new[]{rectangle[0].IsEmpty ? "" : graph.dist[source, target].ToString(), rectangle[1].IsEmpty ? "" : GetCapInfo(source, target), ""};
+                // third the edge's flow.
+                string[] textAr = new[]{rectangle[0].IsEmpty ? "" : graph.dist[source, target].ToString(), rectangle[1].IsEmpty ? "" : GetCapInfo(source, target), rectangle[2].IsEmpty ? "" : GetFlowInfo(source, target)};
                 q = 0;
                 while (q < 3) {
                     if (!rectangle[q].IsEmpty) {

@@ -406,7 +406,7 @@ namespace Graph_Magics
 
 			if (IsEdgeFlowShown())
 			{
-				flowSize =  gr.MeasureString(capText, ld);
+				flowSize =  gr.MeasureString(GetFlowInfo(node_1, node_2), ld);
 				totalW   += (int) flowSize.Width + 6;
 				totalH   =  (int) flowSize.Height;
 			}
@@ -478,10 +478,24 @@ namespace Graph_Magics
 			// / cap, for example "3/5", instead of the capacity alone.
 			if ((AlgoType == 9 || AlgoType == 10) && ShowingResult())
 			{
-				k = Convert.ToString(Math.Abs(graph.cap[node1, node2] - graph.algo[node1, node2])) + "/" + k;
+				k = GetFlowInfo(node1, node2) + "/" + k;
 			}
 
 			return k;
+		}
+
+		/// <summary>
+		/// The edge's flow, |cap - algo|, while a result of algorithm 9 or 10 is shown, and 0
+		/// otherwise.
+		/// </summary>
+		private string GetFlowInfo(int node1, int node2)
+		{
+			if ((AlgoType == 9 || AlgoType == 10) && ShowingResult())
+			{
+				return Convert.ToString(Math.Abs(graph.cap[node1, node2] - graph.algo[node1, node2]));
+			}
+
+			return "0";
 		}
 
 		private string GetShortText(int node)

@@ -680,7 +680,7 @@ namespace Graph_Magics
 			// miToolbarView
 			// 
 			this.miToolbarView.Checked = true;
-			this.miToolbarView.Text = "View &Toolbar";
+			this.miToolbarView.Text = "View Tool&bar";
 			this.miToolbarView.Click += new System.EventHandler(this.mnuShowToolViewTlb_Click);
 			// 
 			// miToolbarStatus

@@ -242,12 +242,13 @@ namespace Graph_Magics.Tests
             int delay = frmMain.PrefGUI.Delay;
             Timer user = new Timer { Interval = 20 };
             int state = 0, ticks = 0, held = -1, before = -1;
-            // As a user would: Pause after the first step, wait, Next step, then Stop.
+            // As a user would: Pause after the first step, wait, Next step, then Stop. The pause is
+            // made to have begun an hour ago, which the elapsed time leaves out.
             user.Tick += delegate
             {
                 int step = form.Get<int>("algoStep");
                 ticks++;
-                if (state == 0 && step >= 1) { form.Get<Button>("dz").PerformClick(); state = 1; ticks = 0; }
+                if (state == 0 && step >= 1) { form.Get<Button>("dz").PerformClick(); form.Set("ls", DateTime.Now.Ticks - TimeSpan.TicksPerHour); state = 1; ticks = 0; }
                 else if (state == 1 && ticks == 10) held = step;
                 else if (state == 1 && ticks == 20) { before = step; form.Get<Button>("btnAlgoNext").PerformClick(); state = 2; }
                 else if ((state == 2 && step > before) || ticks > 500) { user.Stop(); form.Get<Button>("btnAlgoStop").PerformClick(); state = 3; }
@@ -265,6 +266,7 @@ namespace Graph_Magics.Tests
                 Assert.Equal("Continue", form.Get<Button>("dz").Text);
                 Assert.Equal(30, form.Get<Timer>("tmrAlgoAuto").Interval);
                 Assert.Equal("EXECUTION INTERRUPTED", form.Get<Label>("kd").Text);
+                Assert.Matches(@"- \d sec", form.Get<Label>("lblTime").Text);
                 Assert.Equal(5, frmMain.graph.cap[0, 1]);
             }
             finally
@@ -309,7 +311,7 @@ namespace Graph_Magics.Tests
                 form.PerformClick("miCtxText1");
                 Assert.StartsWith("Start Vertex - 1\n", Clipboard.GetText());
                 form.PerformClick("miCtxText2");
-                Assert.StartsWith(@"{\rtf", Clipboard.GetText());
+                Assert.StartsWith(@"{\rtf", (string)Clipboard.GetData(DataFormats.Rtf));
                 form.PerformClick("MnuEditClearEdges");
                 Assert.Equal("", form.Get<RichTextBox>("txtDataAlgoResult").Text);
                 Assert.Equal(0, frmMain.graph.nrez);

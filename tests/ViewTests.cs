@@ -258,6 +258,14 @@ namespace Graph_Magics.Tests
                 Assert.True(form.Get<MenuItem>("pmTggCRD_Capacity").Checked && form.Get<ToolBarButton>("menu_ShowEdgeCapacities").Pushed);
                 Rectangle[] r = (Rectangle[])rects.Invoke(form, new object[] { 0, 1, "", "", form.Get<Graphics>("grView") });
                 Assert.True(r[0].Right < r[1].Left && r[1].Right < r[2].Left);
+                // The flow label reads the flow, 0 without a flow result, in a box measured from it.
+                Assert.True(r[2].Width < r[1].Width);
+                Bitmap img = form.Get<Bitmap>("imgMain");
+                bool text = false;
+                for (int x = r[2].Left + 2; x < r[2].Right - 1; x++)
+                    for (int y = r[2].Top + 2; y < r[2].Bottom - 1; y++)
+                        text |= img.GetPixel(x, y).GetBrightness() < 0.3;
+                Assert.True(text);
                 form.PerformClick("pmTggCRD_Weights");
                 Assert.Equal(6, frmMain.laycur.EdgeWeights);
                 Assert.False(form.Get<MenuItem>("pmTggCRD_Weights").Checked);
