@@ -369,13 +369,15 @@ namespace Graph_Magics.Tests
             form.PerformClick("miFilePrint");
             Assert.Contains("%%Pages: 1", File.ReadAllText(path));
             // A preview after a print previews the page and prints nothing; the preview is held
-            // open until it starts making its page.
+            // open until it starts making its page. Mono keeps the pages of a preview that painted
+            // while it closed, so they are dropped first.
             doc.PrinterSettings.PrintToFile = false;
             bool printed = false;
             PrintPreviewDialog preview = form.Get<PrintPreviewDialog>("PrintPreviewDialog1");
             doc.PrintPage += (s, e) => printed |= !doc.PrintController.IsPreview;
             doc.BeginPrint += (s, e) => App.Held.Remove(preview);
             App.Held.Add(preview);
+            preview.PrintPreviewControl.InvalidatePreview();
             form.PerformClick("miFilePrintPreview");
             Assert.False(printed);
             form.PerformClick("miFilePageSetup");
