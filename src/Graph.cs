@@ -355,12 +355,12 @@ namespace Graph_Magics
 						caprez = 0;
 						for (i=0; i<n; i++)
 							for (j=i; j<n; j++)
-								if (map[i,j]==1 || map[i,j]==2)
+								if (map[i,j]>0 || map[j,i]>0)
 									caprez++;
 						f.WriteLine(n + " "+caprez);
 						for (i=0; i<n; i++)
 							for (j=i; j<n; j++)
-								if (map[i,j]==1 || map[i,j]==2)
+								if (map[i,j]>0 || map[j,i]>0)
 									f.WriteLine((i+1)+" "+(j+1)+" "+dist[i,j]+(ExpAdd ? " "+cap[i,j] : ""));
 								
 						break;

@@ -299,6 +299,10 @@ namespace Graph_Magics.Tests
             }
             Assert.Equal(0, g.Export(path, 3, false));
             Assert.Equal("3 2\n1 2 4\n2 3 5\n", File.ReadAllText(path));
+            // An arc to a lower-numbered vertex is written too.
+            g.AddEdge(2, 0, 3, 0, 1);
+            Assert.Equal(0, g.Export(path, 3, false));
+            Assert.Equal("3 3\n1 2 4\n1 3 3\n2 3 5\n", File.ReadAllText(path));
         }
 
         [Fact]
