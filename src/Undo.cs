@@ -167,8 +167,8 @@ public class Undo
     int mysize = Size(graph);
 
     // Evicts the oldest steps while the MB limit or the step limit is exceeded, shifting CurLevel
-    // down with each removal.
-    while ((((mysize + undoBytes) / 1000000 > frmMain.limURMB) && (frmMain.bURMB)) || 
+    // down with each removal; a step larger than the MB limit alone is kept alone.
+    while ((((mysize + undoBytes) / 1000000 > frmMain.limURMB) && (frmMain.bURMB) && (undoList.Count > 0)) || 
             ((CurLevel + 2 > frmMain.limURS) && (frmMain.bURS)))
     {
       undoBytes -= Size((UndoInfo)undoList[0]); undoList[0] = null; undoList.RemoveAt(0);

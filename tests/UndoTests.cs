@@ -42,6 +42,31 @@ namespace Graph_Magics.Tests
         }
 
         [Fact]
+        public void AStepLargerThanTheMegabyteLimitIsKeptAlone()
+        {
+            bool oldB = frmMain.bURS; int oldLim = frmMain.limURS; bool oldMB = frmMain.bURMB; int oldMBLim = frmMain.limURMB;
+            try
+            {
+                frmMain.bURS = false; frmMain.limURS = 10; frmMain.bURMB = true; frmMain.limURMB = 3;
+                // 1000 vertices, each pair joined by arcs both ways: a 9 MB snapshot.
+                Graph g = new Graph(1000);
+                g.n = 1000;
+                for (int i = 0; i < 1000; i++)
+                    for (int j = 0; j < 1000; j++)
+                        g.map[i, j] = (sbyte)(i == j ? 0 : 2);
+                Undo u = new Undo(1000);
+                u.Add(2, "Add Edge", new Graph.node_struct[2], 0, 0, Edge());
+                u.Add(2, "Clear Edges", new Graph.node_struct[1000], 0, 0, g);
+                Assert.Equal(new[] { 1, 0 }, new[] { u.Count, u.CurLevel });
+                Assert.Equal("Clear Edges", u[0].desc);
+            }
+            finally
+            {
+                frmMain.bURS = oldB; frmMain.limURS = oldLim; frmMain.bURMB = oldMB; frmMain.limURMB = oldMBLim;
+            }
+        }
+
+        [Fact]
         public void EdgeStepRestoresTheEdges()
         {
             Graph g = Edge();
