@@ -199,12 +199,13 @@ namespace Graph_Magics
 		//returns 0-ok 1-file not found
 		public int Import(string Path, int Type, bool ImportCaps)
 		{
+			StreamReader sr = null;
 			try
 			{
 				int i,j,dist1;
 				int caprez = 0;
 
-				StreamReader sr = new StreamReader(File.OpenRead(Path));
+				sr = new StreamReader(File.OpenRead(Path));
 				StringTokenizer st = new StringTokenizer(sr);
 				Array.Clear(map, 0, map.Length);
 				Array.Clear(dist, 0, dist.Length);
@@ -307,6 +308,7 @@ namespace Graph_Magics
 			}
 			catch
 			{
+				if (sr!=null) sr.Close();
 				return 1;
 			}
 		}
@@ -315,10 +317,11 @@ namespace Graph_Magics
 		//returns 0-ok 1-file not found
 		public int Export(string Path, int Type, bool ExpAdd)
 		{
+			StreamWriter f = null;
 			try
 			{
 				int i,j,caprez;
-				StreamWriter f = new StreamWriter(File.Open(Path, FileMode.Create, FileAccess.Write));
+				f = new StreamWriter(File.Open(Path, FileMode.Create, FileAccess.Write));
 
 				switch(Type)
 				{
@@ -372,6 +375,7 @@ namespace Graph_Magics
 			}
 			catch
 			{
+				if (f!=null) f.Close();
 				return 1;
 			}
 		}
@@ -399,6 +403,7 @@ namespace Graph_Magics
 					// A combined graph is capped at 1000 vertices.
 					if (n1+n>1000)
 					{
+						st.Close();
 						return 2;
 					}
 					GG = new Graph(n1);
@@ -464,14 +469,14 @@ namespace Graph_Magics
 
 				try
 				{
-					if (st.Parse()!="GM") return 1;
+					if (st.Parse()!="GM") { sr.Close(); return 1; }
 					ver = st.ParseDouble();
 					sr.ReadLine();
 					sr.ReadLine();
 					n = st.ParseInt32();
 					// The count is checked before any row is read, because every matrix was
 					// allocated size by size.
-					if (n>size) return 2;
+					if (n>size) { sr.Close(); return 2; }
 					sr.ReadLine();
 					for (i=0; i<n; i++)
 					{
@@ -488,7 +493,7 @@ namespace Graph_Magics
 					}
 
 					// Version 2 and later add a capacity matrix and start/end nodes; older files
-					// keep the zero capacities from ClearResults.
+					// get zero capacities.
 					if (ver>=2)
 					{
 						sr.ReadLine();
@@ -499,6 +504,7 @@ namespace Graph_Magics
 							sr.ReadLine(); 
 						}
 					}
+					else Array.Clear(cap, 0, cap.Length);
 
 					sr.ReadLine();
 					for (i=0; i<frmMain.lays.Length; i++)

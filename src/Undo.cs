@@ -237,17 +237,16 @@ public class Undo
   }
 
   /// <summary>
-  /// Estimates the cost of a snapshot before it is built; the edge branch returns the edge count,
-  /// not a byte size.
+  /// Estimates the cost of a snapshot before it is built, in bytes, choosing as UndoInfo does.
   /// </summary>
   private int Size(Graph g)
   {
     int cnt = g.GetNEdges();
 
-    if (g.n*g.n*9 <= cnt*17)
+    if (g.n*g.n*9 <= cnt*13)
       return g.n*g.n*9;
     else 
-      return cnt;
+      return cnt*13;
   }
 
   private ArrayList undoList;
