@@ -1315,7 +1315,7 @@ namespace Graph_Magics
 			int[] talon = new int[n];
 
 			for (i=0; i<n; i++)
-				for (j=i+1; j<n; j++)
+				for (j=i; j<n; j++)
 					if (map[nodes[i],nodes[j]] > 0)
 					{
 						algo[j,i] = algo[i,j] = dist[nodes[i],nodes[j]];

@@ -194,6 +194,8 @@ namespace Graph_Magics.Tests
         public void ChinesePostmanWalksTreesAndDirectedGraphs()
         {
             Assert.StartsWith("Circuit's Total Cost - <B>6\n", Result("miAlgo16", 3, 0, 0, "2-3 3"));
+            // A loop on a pendant vertex is walked too.
+            Assert.StartsWith("Circuit's Total Cost - <B>11\nCircuit's Total Length (Edges passed) - <B>3\n", Result("miAlgo16", 2, 0, 0, "1-2 3", "2-2 5"));
             string r = Result("miAlgo16", 4, 1, 0, "1>2 1", "2>3 1", "3>1 1", "3>4 1", "4>1 1");
             Assert.StartsWith("Circuit's Total Cost - <B>7\nCircuit's Total Length (Edges passed) - <B>7\n", r);
             Assert.Contains("\n<b>1</b> >> ", r);
