@@ -91,6 +91,7 @@ namespace Graph_Magics
 				Array.Copy(cap, dest.cap, Math.Min(cap.Length,dest.cap.Length));
 				dest.MaxZOrder = MaxZOrder;
 				dest.MinZOrder = MinZOrder;
+				dest.nextIndex = nextIndex;
 				Array.Copy(nodes, dest.nodes, Math.Min(nodes.Length,dest.nodes.Length));
 				dest.zsorted=false;
 				return 0;

@@ -76,6 +76,8 @@ namespace Graph_Magics.Tests
                 Assert.Equal(17, frmMain.graph.n);
                 Assert.Equal(24, frmMain.graph.GetNEdges());
                 Assert.Equal("&Undo Append Graph", form.Get<MenuItem>("miEditUndo").Text);
+                // The appended vertices get IDs after the generated ones.
+                Assert.Equal(new[] { 12, 13 }, new[] { frmMain.graph.nodes[11].Index, frmMain.graph.nodes[12].Index });
                 Assert.Equal(5, frmMain.PrefGen.Node);
             }
             finally
