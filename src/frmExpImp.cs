@@ -23,6 +23,7 @@ namespace Graph_Magics
 
 		///<summary>Indicates whether exportin or importing the graph</summary>
 		private bool save=false;
+		private bool settingsOnly=false;
 		private int option;
 		///<summary>Export/Import file name</summary>
 		public string FileName;
@@ -264,6 +265,7 @@ namespace Graph_Magics
 		public void SetType(int type, string name) 
 		{
 			save = chkAdiacentaNegativ.Visible = (type < 2);
+			settingsOnly = (type == 1);
 			if (type == 0) 
 			{
 				btnOK.Text = "Export";
@@ -317,7 +319,7 @@ namespace Graph_Magics
 
 		/// <summary>
 		/// Preferences are stored before the file dialog opens, so they persist even when the file
-		/// choice is cancelled.
+		/// choice is cancelled. Settings-only mode (type 1) asks for no file.
 		/// </summary>
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
@@ -326,7 +328,7 @@ namespace Graph_Magics
 				frmMain.PrefGUI.ExpType = option;
 				frmMain.PrefGUI.ExpAdiacentaNegativ = chkAdiacentaNegativ.Checked;
 				frmMain.PrefGUI.ExpMuchiiCaps = chkMuchiiCaps.Checked;
-				if(saveFileDialog1.ShowDialog(this) == DialogResult.OK) 
+				if(settingsOnly || saveFileDialog1.ShowDialog(this) == DialogResult.OK) 
 				{
 					FileName=saveFileDialog1.FileName;
 					DialogResult = DialogResult.OK;

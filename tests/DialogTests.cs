@@ -89,7 +89,9 @@ namespace Graph_Magics.Tests
         public void GeneratorWritesToAFileAndRefusesABadVertexCount()
         {
             frmMain.PrefGenStruct saved = frmMain.PrefGen;
+            frmMain.PrefGUIStruct savedGUI = frmMain.PrefGUI;
             string file = Path.GetTempFileName();
+            Form other = null;
             frmMain form = App.Open();
             try
             {
@@ -97,8 +99,20 @@ namespace Graph_Magics.Tests
                 {
                     F<RadioButton>(g, "chkExportToFile").Checked = true;
                     F<TextBox>(g, "txtFile").Text = file;
+                    // Export Settings (open once a graph is generated): OK takes the edge list
+                    // and asks for no file.
+                    App.OnDialog = f =>
+                    {
+                        if (f is frmExpImp && App.Held.Add(f))
+                            f.BeginInvoke((MethodInvoker)delegate { F<RadioButton>(f, "rbMuchii").PerformClick(); Press(f, "btnOK"); App.Held.Remove(f); });
+                        else if (!(f is frmGenGraph || f is frmExpImp)) other = f;
+                    };
+                    Press(g, "cmdGenerate");
+                    Press(g, "btnExpSettings");
                 });
-                Assert.StartsWith("6", File.ReadAllLines(file)[0]);
+                Assert.Null(other);
+                Assert.StartsWith("6 ", File.ReadAllLines(file)[0]);
+                Assert.Equal(DialogResult.OK, form.frmExpImp.DialogResult);
                 Assert.Equal(0, frmMain.graph.n);
 
                 Generate(form, 1001, 9, "chkGeneral");
@@ -108,6 +122,7 @@ namespace Graph_Magics.Tests
             finally
             {
                 frmMain.PrefGen = saved;
+                frmMain.PrefGUI = savedGUI;
                 form.Close();
                 File.Delete(file);
             }
