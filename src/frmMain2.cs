@@ -723,12 +723,13 @@ namespace Graph_Magics
 					{
 						try
 						{
-							// Text that cannot be parsed keeps the old distance.
+							// Text that cannot be parsed keeps the old distance as the cell shows it,
+							// negative for the reverse direction and 0 without an edge.
 							val = (CB1A1.Text == "") ? 0 : Convert.ToInt32(CB1A1.Text);
 						}
 						catch
 						{
-							val = graph.dist[x, y];
+							val = (graph.map[x, y] == 0) ? 0 : (graph.map[x, y] == -1) ? -graph.dist[x, y] : graph.dist[x, y];
 						}
 
 						// Typing int.MinValue keeps the current magnitude but flips the edge
@@ -749,7 +750,7 @@ namespace Graph_Magics
 						}
 						catch
 						{
-							val = graph.cap[x, y];
+							val = (graph.map[x, y] == 0) ? int.MinValue : (graph.map[x, y] == -1) ? -graph.cap[x, y] : graph.cap[x, y];
 						}
 
 						SetEdgeValue(x, y, val, false);

@@ -328,9 +328,9 @@ namespace Graph_Magics.Tests
                 // A negative distance makes an arc from the column's vertex to the row's.
                 Edit(form, jf, 0, 4, "-3");
                 Assert.True(map[0, 1] == -1 && map[1, 0] == 1 && frmMain.graph.dist[1, 0] == 3);
-                // Text that is not a number keeps the distance.
+                // Text that is not a number keeps the distance and the direction.
                 Edit(form, jf, 0, 4, "x");
-                Assert.Equal(3, frmMain.graph.dist[0, 1]);
+                Assert.True(map[0, 1] == -1 && map[1, 0] == 1 && frmMain.graph.dist[0, 1] == 3);
                 form.Get<CheckBox>("chkDirected").Checked = true;
                 Edit(form, jf, 0, 4, "5");
                 Assert.True(map[0, 1] == 1 && map[1, 0] == -1 && frmMain.graph.dist[0, 1] == 5);
@@ -344,6 +344,9 @@ namespace Graph_Magics.Tests
                 Assert.True(map[1, 0] == 1 && frmMain.graph.cap[1, 0] == 0);
                 Edit(form, jq, 1, 3, "");
                 Assert.True(map[1, 0] == 0 && map[0, 1] == 0 && jf.Rows[0][4] == "");
+                // Text that is not a number in an empty cell adds no edge.
+                Edit(form, jq, 1, 3, "x");
+                Assert.True(map[1, 0] == 0 && map[0, 1] == 0);
             });
         }
     }
