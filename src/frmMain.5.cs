@@ -663,13 +663,13 @@ namespace Graph_Magics
 				if(grView != null) grView.Dispose();
 				grView = pnlMain.CreateGraphics();
 				CG1A1 = 3;
+				if(grMain != null) grMain.Dispose();
 				if(imgMain != null) imgMain.Dispose();
 				imgMain = new Bitmap(pnlMain.Width, pnlMain.Height);
-				if(grMain != null) grMain.Dispose();
 				grMain = Graphics.FromImage(imgMain);
+				if(grView2 != null) grView2.Dispose();
 				if(imgView2 != null) imgView2.Dispose();
 				imgView2 = new Bitmap(pnlMain.Width, pnlMain.Height);
-				if(grView2 != null) grView2.Dispose();
 				grView2 = Graphics.FromImage(imgView2);
 			}
 		}
