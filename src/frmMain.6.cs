@@ -656,6 +656,8 @@ namespace Graph_Magics {
             stringFormat.Alignment = StringAlignment.Center;
             stringFormat.LineAlignment = StringAlignment.Center;
             g.DrawString(text, lf, solidBrush2, new Rectangle(new Point(j, k), new Size(i, l)), stringFormat);
+            stringFormat.Dispose(); solidBrush.Dispose(); solidBrush2.Dispose();
+            pen.Dispose(); pen2.Dispose(); pen3.Dispose();
         }
 
         /// <summary>
@@ -775,6 +777,8 @@ namespace Graph_Magics {
                     g.FillPolygon(solidBrush, point4);
                     g.DrawPolygon(pen, point4);
                 }
+                pen.Dispose();
+                solidBrush.Dispose();
             } else {
                 // CHAA1 returns three label boxes. An empty rectangle means that label is not
                 // shown and is skipped.
@@ -816,6 +820,10 @@ namespace Graph_Magics {
                         g.DrawString(textAr[q], ld, Brushes.Black, rectangle[q].X + 2, rectangle[q].Y + 2);
                     }
                     q++;
+                }
+                for (q = 0; q < 3; q++) {
+                    solidBrushAr[q].Dispose();
+                    pen2[q].Dispose();
                 }
             }
         }
