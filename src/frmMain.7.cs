@@ -664,10 +664,11 @@ namespace Graph_Magics
 		private int LocInBMP(System.Drawing.Graphics bmp, int scX, int scY)
 		{
 			// The scroll is moved so that the top-left of the drawing extent (kk, km) lands at
-			// (scX, scY) on the target. On success the old scroll is put back and 0 is returned.
-			// An exception returns 1.
+			// (scX, scY) on the target. Then the old scroll is put back, and 0 is returned, or 1
+			// after an exception.
 			var scrollx_old = laycur.scrollx;
 			var scrolly_old = laycur.scrolly;
+			var result = 0;
 			flagRedraw = false;
 
 			try
@@ -678,14 +679,14 @@ namespace Graph_Magics
 			}
 			catch
 			{
-				return 1;
+				result = 1;
 			}
 
 			flagRedraw          = true;
 			laycur.scrollx = scrollx_old;
 			laycur.scrolly = scrolly_old;
 
-			return 0;
+			return result;
 		}
 
 		private int PrintPage()
@@ -813,6 +814,9 @@ namespace Graph_Magics
 				if (LocInBMP(imageGraphics,
 				        ImgPaintMarginW + ImgPaintBorderW, ImgPaintMarginW + ImgPaintBorderW) != 0)
 				{
+					imageGraphics.Dispose();
+					newImage.Dispose();
+					epary.Dispose();
 					return 1;
 				}
 
@@ -831,10 +835,13 @@ namespace Graph_Magics
 				            ImgPaintBorderW, newImage.Height);
 
 				borderDc.FillRectangles(brush, borders);
+				brush.Dispose();
+				borderGraphics.Dispose();
 
 				newImage.Save(fileName, imageCodecInfo, epary);
-				newImage.Dispose();
 				imageGraphics.Dispose();
+				newImage.Dispose();
+				epary.Dispose();
 
 				// Bitmaps hold unmanaged memory, so a collection is forced after each export,
 				// including a failed one.
