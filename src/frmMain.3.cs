@@ -906,8 +906,8 @@ namespace Graph_Magics
                 graph.nodes[lastNode].TextH = (int)s.Height;
             }
             txtNodeNo.Text = "";
-            // When the name did not change, a relayout runs only if sl reports a change.
-            if (!b && (this.RecalculateBounds(false) != 0)) UpdateScrollBars(true);
+            // When the name changed, a relayout runs only if sl reports a change.
+            if (b && (this.RecalculateBounds(false) != 0)) UpdateScrollBars(true);
             this.RepaintGraph(2, 1);
         }
 
