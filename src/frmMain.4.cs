@@ -1203,9 +1203,9 @@ namespace Graph_Magics
                 if (s == 1)
                 {
                     MessageBox.Show(this, "Error encountered while opening the graph", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    s = FindInRecent1(fname);
-                    if (s >= 0)
-                        DelR(s);
+                    int r = FindInRecent1(fname);
+                    if (r >= 0)
+                        DelR(r);
                 }
                 else
                     if (s == 2)
