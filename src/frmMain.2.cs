@@ -398,8 +398,8 @@ namespace Graph_Magics
 			PrefGUI.Suffix="";
 			PrefGUI.ExpType=PrefGUI.ImpType=1;
 			PrefGUI.ImpMuchiiCaps=PrefGUI.ExpMuchiiCaps=PrefGUI.ExpAdiacentaNegativ=false;
-			PrefGUI.ExpSeparatorType=0;
-			PrefGUI.ExpSeparatorCustom=",";
+			PrefGUI.ExpSeparatorType=PrefGUI.ImpSeparatorType=0;
+			PrefGUI.ExpSeparatorCustom=PrefGUI.ImpSeparatorCustom=",";
 			
 			PrefGen.NodeRnd=false;
 			PrefGen.Node=B50AA;
