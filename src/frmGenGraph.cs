@@ -1029,9 +1029,11 @@ namespace Graph_Magics {
                     min = System.Convert.ToInt32(txtEdgeFrom.Text);
                     max = System.Convert.ToInt32(txtEdgeTo.Text);
                 }
+                if (min < 0 || max < 0)
+                    throw new Exception();
             } catch {
                 // The upper figure shown is 1000*999/2 = 499500, the edge count of a complete
-                // simple graph on 1000 vertices. Edge values are not checked against it here.
+                // simple graph on 1000 vertices. Only negative counts are refused, not larger ones.
                 MessageBox.Show(this, "Please enter a valid number of edges between " + 0 + " and " + (1000*(1000-1)/2) + " inclusive", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				this.Cursor = Cursors.Default;
 				return;
