@@ -54,9 +54,8 @@ namespace Graph_Magics
 			}
 			public void Add(Color BackColor)
 			{
-				// Adds a plain ArrayList, not a Row; the Rows indexer casts to Row, so reading
-				// this entry fails.
-				arr.Add(new ArrayList(owner.Columns.Count));
+				// An empty string per column, as _Add pads short input.
+				arr.Add(new Row(ArrayList.Repeat("", owner.Columns.Count), BackColor));
 				totalHeight += owner.RowHeight;
 				owner.requestUpdate();
 			}
@@ -64,7 +63,7 @@ namespace Graph_Magics
 			{
 				for (; number > 0; number--)
 				{
-					arr.Add(new Row(new ArrayList(owner.Columns.Count)));
+					arr.Add(new Row(ArrayList.Repeat("", owner.Columns.Count)));
 					totalHeight += owner.RowHeight;
 				}
 				owner.requestUpdate();
@@ -188,6 +187,7 @@ namespace Graph_Magics
 				}
 				set
 				{
+					totalWidth += value.width - ((Column)arr[index]).width;
 					arr[index] = value;
 				}
 			}
@@ -430,14 +430,14 @@ namespace Graph_Magics
 			int startCol = -1, endCol = -1;
 			int startx = 0;
 			StringFormat SF = new StringFormat();
-			Pen lpen = new Pen(Color.FromKnownColor(KnownColor.ControlLight));
+			Pen lpen = SystemPens.ControlLight;
 
 			SF.LineAlignment = StringAlignment.Center;
 
 			int marginCx = getMarginWidth();
 			// First pass draws the scrolling columns clipped to the right of the margin; the
 			// second pass redraws the margin columns at x 0 over them.
-			g.SetClip(new Rectangle(marginCx, 0, this.Width - marginCx, this.Height - header_height));
+			g.SetClip(new Rectangle(marginCx, header_height, this.Width - marginCx, this.Height - header_height));
 			
 			while (true)
 			{
@@ -475,7 +475,8 @@ namespace Graph_Magics
 					if (y < this.Height && y + row_height > header_height)
 					{
 						x = sec ? 0 : startx;
-						g.FillRectangle(new SolidBrush(Rows[i].BackColor), 0, y + 1, this.Width, row_height - 1);
+						using (SolidBrush back = new SolidBrush(Rows[i].BackColor))
+							g.FillRectangle(back, 0, y + 1, this.Width, row_height - 1);
 						for (j = startCol; j <= endCol; j++)
 						{
 							SF.Alignment = Columns[j].alignment;
@@ -518,19 +519,20 @@ namespace Graph_Magics
 					break;
 				sec = true;
 				// The margin clip is one pixel wider so the margin's right border line is drawn.
-				g.SetClip(new Rectangle(0, 0, marginCx + 1, this.Height - header_height));
+				g.SetClip(new Rectangle(0, header_height, marginCx + 1, this.Height - header_height));
 			}
 			g.ResetClip();
+			SF.Dispose();
 		}
 		private void DrawHeaders(Graphics g)
 		{
 			int i;
 			int x = -OffsetX;
 			StringFormat SF = new StringFormat();
-			Pen gray = new Pen(Color.FromKnownColor(KnownColor.ControlLightLight));
-			Pen dark = new Pen(Color.FromKnownColor(KnownColor.ControlDark));
+			Pen gray = SystemPens.ControlLightLight;
+			Pen dark = SystemPens.ControlDark;
 
-			g.FillRectangle(new SolidBrush(Color.FromKnownColor(KnownColor.Control)), 0, 0, this.Width, header_height);
+			g.FillRectangle(SystemBrushes.Control, 0, 0, this.Width, header_height);
 			g.DrawLine(gray, 0, 0, this.Width, 0);
 			g.DrawLine(dark, 0, header_height, this.Width, header_height);
 
@@ -572,7 +574,10 @@ namespace Graph_Magics
 
 				g.DrawLine(gray, x, 0, x, header_height);
 				if (sec)
+				{
+					SF.Dispose();
 					return;
+				}
 				sec = true;
 				g.ResetClip();
 			}
@@ -735,6 +740,7 @@ namespace Graph_Magics
 				selectCol = false;
 				// The new width is the old one shifted by the drag distance.
 				Columns[sel_col_sep].width = Columns[sel_col_sep].width - (this.SepStart - oX);
+				Columns.totalWidth -= this.SepStart - oX;
 				// The resize cursor stays only when release is still in the header and not over a
 				// scrollbar.
 				if (!(e.Y <= header_height && (!ScrollH.Visible || e.Y < ScrollH.Top) && (!ScrollV.Visible || e.X < ScrollV.Left)))
@@ -742,7 +748,7 @@ namespace Graph_Magics
 					Cursor = Cursors.Default;
 					sel_col_sep = -1;
 				}
-				doInvalidate();
+				Update();
 			}
 		}
 
@@ -830,9 +836,10 @@ namespace Graph_Magics
 		private void DataTableView_FontChanged(object sender, EventArgs e)
 		{
 			font = this.Font;
-			// Unlike the constructor, no extra pixel is added, header_height is left unchanged and
-			// totalHeight is not recomputed for existing rows.
-			row_height = font.Height;
+			// As in the constructor; totalHeight is recomputed for the rows already there.
+			row_height = font.Height + 1;
+			header_height = row_height + 1;
+			Rows.totalHeight = header_height + scrollbar_size + Rows.Count * row_height;
 			Update();
 		}
 

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -314,6 +315,43 @@ namespace Graph_Magics.Tests
                 Assert.True(form.Get<DataTableView>("jt").Rows[0][2] == "C" && form.Get<DataTableView>("ji").Rows[0][3] == "6");
                 form.PerformClick("miFileNew");
                 Assert.Equal(0, jf.Rows.Count);
+            });
+        }
+
+        /// <summary>Sends a mouse event to a data table's own handler (MouseMove, MouseDown or MouseUp).</summary>
+        static void TableMouse(DataTableView table, string handler, int x, int y)
+        {
+            typeof(DataTableView).GetMethod("DataTableView_" + handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(table, new object[] { table, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+        }
+
+        [Fact]
+        public void DataTablesShowTheirLastRowScrolledToAndTakeClicksOnAWidenedTable()
+        {
+            Point[] at = new Point[18];
+            for (int i = 0; i < at.Length; i++) at[i] = new Point(60 + 80 * (i % 6), 60 + 100 * (i / 6));
+            With(at, form =>
+            {
+                form.PerformClick("kb");
+                DataTableView jf = form.Get<DataTableView>("jf");
+                VScrollBar down = jf.Controls.OfType<VScrollBar>().First();
+                down.Value = down.Maximum - down.LargeChange + 1;
+                Rectangle last = jf.GetItemBounds(17, 5);
+                Bitmap shown = new Bitmap(jf.Width, jf.Height);
+                jf.DrawToBitmap(shown, new Rectangle(Point.Empty, jf.Size));
+                // The last row is an odd one, so it is shaded.
+                Assert.Equal(Color.FromArgb(235, 235, 230).ToArgb(), shown.GetPixel(last.X + 25, last.Y + 7).ToArgb());
+                // Dragging the Name column's edge far right widens the table past the control.
+                int to = jf.Width - 100;
+                TableMouse(jf, "MouseMove", 180, 5);
+                TableMouse(jf, "MouseDown", 180, 5);
+                TableMouse(jf, "MouseMove", to, 5);
+                TableMouse(jf, "MouseUp", to, 5);
+                Assert.True(jf.Controls.OfType<HScrollBar>().First().Visible);
+                Rectangle cell = jf.GetItemBounds(15, 3);
+                TableMouse(jf, "MouseMove", cell.X + 25, cell.Y + 7);
+                TableMouse(jf, "MouseDown", cell.X + 25, cell.Y + 7);
+                Assert.True(form.Get<TextBox>("CB1A1").Visible && form.Get<TextBox>("CB1A1").Location == cell.Location);
             });
         }
 
