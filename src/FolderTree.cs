@@ -8,7 +8,7 @@ namespace Graph_Magics
 {
   /// <summary>
   /// Thin P/Invoke wrapper over the Windows shell for special-folder locations, paths and small
-  /// icons used by the folder tree. PIDLs are passed around as plain ints rather than IntPtr.
+  /// icons used by the folder tree. PIDLs are passed around as IntPtr, the size of a pointer.
   /// </summary>
   public class FolderTree
   {
@@ -88,8 +88,8 @@ namespace Graph_Magics
     
     [DllImport("shell32.dll")]
     private static extern int ExtractIconEx(
-        string lpszFile, int nIconIndex, out IntPtr[] phiconLarge,
-        out IntPtr[] phiconSmall, int nIcons);
+        string lpszFile, int nIconIndex, IntPtr[] phiconLarge,
+        IntPtr[] phiconSmall, int nIcons);
     
     [DllImport("shell32.dll")]
     private static extern int SHGetFileInfo(string pszPath,
@@ -98,7 +98,7 @@ namespace Graph_Magics
                               int cbfileInfo,
                               SHGFI uFlags);
     [DllImport("shell32.dll")]
-    private static extern int SHGetFileInfo(int pszPath,
+    private static extern int SHGetFileInfo(IntPtr pszPath,
                               int dwFileAttributes,
                               out SHFILEINFO psfi,
                               int cbfileInfo,
@@ -108,28 +108,29 @@ namespace Graph_Magics
     private static extern int SHGetSpecialFolderLocation(
        IntPtr hWnd,
        int nFolder,
-       out int ppidl);
+       out IntPtr ppidl);
   
     [DllImport("Shell32.DLL")]
     public static extern Int32 SHGetPathFromIDList(IntPtr pidl, 
         System.Text.StringBuilder Path); 
   
     [DllImport("ole32.dll")] 
-    private static extern void CoTaskMemFree(int pvoid);
+    private static extern void CoTaskMemFree(IntPtr pvoid);
 
     /// <summary>
     /// Returns the PIDL of a special folder, or 0 when the shell call fails. The caller owns the
     /// returned PIDL and must free it with CoTaskMemFree.
     /// </summary>
-    public static int SpecFolderPIDL(CSIDL Folder)
+    public static IntPtr SpecFolderPIDL(CSIDL Folder)
     {
-      int pidl, res;
+      IntPtr pidl;
+      int res;
     
       res = SHGetSpecialFolderLocation(IntPtr.Zero, (int)Folder, out pidl);
       if (res == 0) 
         return pidl; 
       else 
-        return 0;
+        return IntPtr.Zero;
     }
 
     
@@ -138,11 +139,12 @@ namespace Graph_Magics
     /// Returns "" for virtual folders with no path, and always frees the PIDL it used, so a
     /// passed-in pidl must not be used afterwards.
     /// </summary>
-    public static string SpecFolder(CSIDL Folder, int pidl)
+    public static string SpecFolder(CSIDL Folder, IntPtr pidl)
     {
-      int path, res;
+      IntPtr path;
+      int res;
       
-      if (pidl == 0)
+      if (pidl == IntPtr.Zero)
         path = SpecFolderPIDL(Folder);
       else 
         path = pidl;
@@ -151,9 +153,9 @@ namespace Graph_Magics
       // many without being told the size.
       System.Text.StringBuilder wPath = new System.Text.StringBuilder (MAX_PATH);
       string str = "";
-      if (path != 0)
+      if (path != IntPtr.Zero)
       {
-        res = SHGetPathFromIDList(new IntPtr (path), wPath);
+        res = SHGetPathFromIDList(path, wPath);
         if (res != 0) str = wPath.ToString(); 
       }
       CoTaskMemFree(path);
@@ -170,7 +172,7 @@ namespace Graph_Magics
     /// The PIDL overload also requests SHGFI_DISPLAYNAME, because special folders take their node
     /// text from szDisplayName.
     /// </summary>
-    public static SHFILEINFO GetIcon(int strPath, bool selected)
+    public static SHFILEINFO GetIcon(IntPtr strPath, bool selected)
     {
       SHFILEINFO info = new SHFILEINFO(true);
       int cbFileInfo = Marshal.SizeOf(info);
@@ -202,9 +204,9 @@ namespace Graph_Magics
     {
       IntPtr[] phiconLarge = new IntPtr[1];
       IntPtr[] phiconSmall = new IntPtr[1];
-      // SystemDirectory has no trailing separator, so this path is the system folder name with
-      // "shell32.dll" appended directly to it.
-      int cnt = ExtractIconEx(System.Environment.SystemDirectory + "shell32.dll", 32, out phiconLarge, out phiconSmall, 1);
+      // SystemDirectory has no trailing separator, so Path.Combine puts one before "shell32.dll".
+      // The shell fills the arrays given, one handle each.
+      int cnt = ExtractIconEx(Path.Combine(System.Environment.SystemDirectory, "shell32.dll"), 32, phiconLarge, phiconSmall, 1);
       return System.Drawing.Icon.FromHandle(phiconSmall[0]);
 
     }

@@ -219,10 +219,10 @@ public class FoldersTree : System.Windows.Forms.UserControl
           TreeNode sistem = new TreeNode(); 
           sistem.Text = subdir;
           sistem.Tag = subdir;
-          sistem.ImageIndex = AddIconToList(fpath, false, out shInfo, 0);
-          sistem.SelectedImageIndex = AddIconToList(fpath, true, out shInfo, 0);
-          AddDummyNode(fpath, sistem);
+          sistem.ImageIndex = AddIconToList(fpath, false, out shInfo, IntPtr.Zero);
+          sistem.SelectedImageIndex = AddIconToList(fpath, true, out shInfo, IntPtr.Zero);
           Node.Nodes.Insert(dirsleft, sistem);
+          AddDummyNode(fpath, sistem);
           dirsleft ++; 
           nodesleft ++;
         } 
@@ -251,13 +251,13 @@ public class FoldersTree : System.Windows.Forms.UserControl
       // A root with no drive letter ("/") is named as itself; its empty Tag still gives its path.
       if (NewNode.Text.Length == 0) NewNode.Text = path;
 
-      NewNode.ImageIndex = AddIconToList(path, false, out shInfo, 0);
-      NewNode.SelectedImageIndex = AddIconToList(path, true, out shInfo, 0);
+      NewNode.ImageIndex = AddIconToList(path, false, out shInfo, IntPtr.Zero);
+      NewNode.SelectedImageIndex = AddIconToList(path, true, out shInfo, IntPtr.Zero);
     }
     else
     {
-      int pidl = FolderTree.SpecFolderPIDL((FolderTree.CSIDL)specPIDL);
-      if (pidl == 0) return null;
+      IntPtr pidl = FolderTree.SpecFolderPIDL((FolderTree.CSIDL)specPIDL);
+      if (pidl == IntPtr.Zero) return null;
       NewNode.ImageIndex = AddIconToList(path, false, out shInfo, pidl);
       FolderTree.SHFILEINFO selInfo = new FolderTree.SHFILEINFO(true); 
       NewNode.SelectedImageIndex = AddIconToList(path, true, out selInfo, pidl);
@@ -269,10 +269,10 @@ public class FoldersTree : System.Windows.Forms.UserControl
       else
         NewNode.Tag = FolderTree.SpecFolder(FolderTree.CSIDL.CSIDL_DESKTOP, pidl);
     }
-    // Special folders pass an empty path, so the resolved Tag path is used to probe for
-    // subfolders.
-    AddDummyNode((path.Length > 0) ? path : (string)NewNode.Tag, NewNode);
     col.Add(NewNode);
+    // Special folders pass an empty path, so the resolved Tag path is used to probe for
+    // subfolders. The node is added first, so AddDummyNode sees its parent.
+    AddDummyNode((path.Length > 0) ? path : (string)NewNode.Tag, NewNode);
     return NewNode;
   }
 
@@ -370,7 +370,7 @@ public class FoldersTree : System.Windows.Forms.UserControl
     TreeNodeCollection childs = tree.Nodes;
 
     tree_BeforeExpand(null, new TreeViewCancelEventArgs(itm, false, TreeViewAction.Expand));
-    TreeNodeCollection childs2 = itm.Nodes;
+    childs = itm.Nodes;
     if (path.Length == 0) return;
     if (path[path.Length-1] != '\\') path += "\\";
     while (i < path.Length)
@@ -389,22 +389,23 @@ public class FoldersTree : System.Windows.Forms.UserControl
       }
       if (j == 1)
       {
-        childs[j].Expand();
-        childs = childs[j].Nodes;
+        itm = childs[k];
+        itm.Expand();
+        childs = itm.Nodes;
       }
       else return;
     }
-    tree.SelectedNode = childs[j];
+    tree.SelectedNode = itm;
   }
 
   /// <summary>
   /// Caches image indexes keyed by the system icon index, so each distinct shell icon is added to
   /// systemImages only once.
   /// </summary>
-  private int AddIconToList(string strPath, bool selected, out FolderTree.SHFILEINFO sh, int pidl)
+  private int AddIconToList(string strPath, bool selected, out FolderTree.SHFILEINFO sh, IntPtr pidl)
   {
     FolderTree.SHFILEINFO sh1;
-    if (pidl == 0)
+    if (pidl == IntPtr.Zero)
       sh1 = FolderTree.GetIcon(strPath, selected);
     else
       sh1 = FolderTree.GetIcon(pidl, selected);
@@ -433,6 +434,8 @@ public class FoldersTree : System.Windows.Forms.UserControl
       n.Text = newname;
       int i;
       int cnt = n.Parent.Nodes.Count;
+      // GetPath joins the Tags, so a folder below the top level is tagged with its new name.
+      n.Tag = newname;
       string[] flds = new string[cnt];
       
       for (i=0; i<cnt; i++) flds[i] = n.Parent.Nodes[i].Text;
@@ -481,7 +484,7 @@ public class FoldersTree : System.Windows.Forms.UserControl
             RefreshTree((tree[i] == DesktopNode) ? "" : path+(string)tree[i].Tag+"\\", tree[i]);
       }
       else
-        tree[i].Remove();
+        tree[i--].Remove();
   }
 }
 

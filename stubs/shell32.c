@@ -16,7 +16,7 @@
 #define FILE_ATTRIBUTE_DIRECTORY 0x10
 #define E_FAIL ((int)0x80004005)
 #define MAX_PATH 260
-/* The callers keep a PIDL in a 32-bit int, so a PIDL here is a small constant, not a pointer. */
+/* A PIDL here is a constant the size of a pointer, not a pointer to memory. */
 #define PIDL_BASE 0x7E570000
 
 typedef struct {
@@ -52,7 +52,7 @@ static const char *special(int csidl, const char **name)
     }
 }
 
-int SHGetSpecialFolderLocation(void *hwnd, int csidl, int *ppidl)
+int SHGetSpecialFolderLocation(void *hwnd, int csidl, uintptr_t *ppidl)
 {
     const char *name;
 
@@ -63,14 +63,14 @@ int SHGetSpecialFolderLocation(void *hwnd, int csidl, int *ppidl)
     return 0;
 }
 
-static const char *pidl_path(uint32_t pidl, const char **name)
+static const char *pidl_path(uintptr_t pidl, const char **name)
 {
     return pidl >= PIDL_BASE && pidl < PIDL_BASE + 0x100 ? special(pidl - PIDL_BASE, name) : 0;
 }
 
 int SHGetPathFromIDList(void *pidl, char *path)
 {
-    const char *name, *p = pidl_path((uint32_t)(uintptr_t)pidl, &name);
+    const char *name, *p = pidl_path((uintptr_t)pidl, &name);
 
     if (!p || strlen(p) >= MAX_PATH)
         return 0;
@@ -106,7 +106,7 @@ static void *icon(int i)
     return bmp[i];
 }
 
-/* The path overload and the PIDL overload (SHGFI_PIDL; the int lands in the low 32 bits). */
+/* The path overload and the PIDL overload (SHGFI_PIDL: path is the PIDL). */
 uintptr_t SHGetFileInfo(const char *path, unsigned attrs, SHFILEINFOA *sfi, unsigned cb, unsigned flags)
 {
     char buf[4096], *p;
@@ -115,7 +115,7 @@ uintptr_t SHGetFileInfo(const char *path, unsigned attrs, SHFILEINFOA *sfi, unsi
     int dir;
 
     if (flags & SHGFI_PIDL) {
-        if (!(path = pidl_path((uint32_t)(uintptr_t)path, &name)))
+        if (!(path = pidl_path((uintptr_t)path, &name)))
             return 0;
     } else if (!path) {
         return 0;
