@@ -118,8 +118,8 @@ namespace Graph_Magics
     private static extern void CoTaskMemFree(IntPtr pvoid);
 
     /// <summary>
-    /// Returns the PIDL of a special folder, or 0 when the shell call fails. The caller owns the
-    /// returned PIDL and must free it with CoTaskMemFree.
+    /// Returns the PIDL of a special folder, or IntPtr.Zero when the shell call fails. The caller
+    /// owns the returned PIDL and must free it with CoTaskMemFree.
     /// </summary>
     public static IntPtr SpecFolderPIDL(CSIDL Folder)
     {
@@ -135,9 +135,9 @@ namespace Graph_Magics
 
     
     /// <summary>
-    /// Resolves a PIDL to a file-system path, fetching the PIDL for Folder only when pidl is 0.
-    /// Returns "" for virtual folders with no path, and always frees the PIDL it used, so a
-    /// passed-in pidl must not be used afterwards.
+    /// Resolves a PIDL to a file-system path, fetching the PIDL for Folder only when pidl is
+    /// IntPtr.Zero. Returns "" for virtual folders with no path, and always frees the PIDL it used,
+    /// so a passed-in pidl must not be used afterwards.
     /// </summary>
     public static string SpecFolder(CSIDL Folder, IntPtr pidl)
     {
