@@ -117,6 +117,10 @@ namespace Graph_Magics
     [DllImport("ole32.dll")] 
     private static extern void CoTaskMemFree(IntPtr pvoid);
 
+    /// <summary>Frees an icon handle that the shell returned.</summary>
+    [DllImport("user32.dll")]
+    public static extern bool DestroyIcon(IntPtr hIcon);
+
     /// <summary>
     /// Returns the PIDL of a special folder, or IntPtr.Zero when the shell call fails. The caller
     /// owns the returned PIDL and must free it with CoTaskMemFree.

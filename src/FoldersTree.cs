@@ -414,9 +414,11 @@ public class FoldersTree : System.Windows.Forms.UserControl
     {
       //Add icon to list
       systemImages.Images.Add(System.Drawing.Icon.FromHandle(sh1.hIcon));
+      FolderTree.DestroyIcon(sh1.hIcon);
       iconIndexTable.Add(sh1.iIcon, systemImages.Images.Count-1);
       return systemImages.Images.Count-1;
     }
+    FolderTree.DestroyIcon(sh1.hIcon);
     return (int)iconIndexTable[sh1.iIcon];
   }
 

@@ -84,26 +84,29 @@ void CoTaskMemFree(void *p)
     (void)p;
 }
 
-/* 16x16 ARGB icons, made once: 0 a folder, 1 blank. Mono's Icon.FromHandle copies the bitmap. */
+/* 16x16 ARGB icons: 0 a folder, 1 blank; a new bitmap each call, which DestroyIcon (user32.c)
+   frees. Mono's Icon.FromHandle copies the bitmap. */
 static void *icon(int i)
 {
     static uint32_t px[2][256];
-    static void *bmp[2];
+    static int made;
+    void *bmp;
     int x, y;
 
-    if (!bmp[i]) {
+    if (!made) {
         struct { unsigned version; void *debug; int no_thread, no_codecs; } in = {1, 0, 0, 0};
         uintptr_t token;
         GdiplusStartup(&token, &in, 0); /* does nothing once System.Drawing has started GDI+ */
-        for (y = 0; y < 16 && i == 0; y++)
+        for (y = 0; y < 16; y++)
             for (x = 0; x < 16; x++)
                 if ((y >= 2 && y <= 3 && x >= 1 && x <= 6) || (y >= 4 && y <= 13 && x >= 1 && x <= 14))
                     px[0][y * 16 + x] = (y == 2 || y == 13 || x == 1 || x == 14 || (y == 4 && x > 6))
                                         ? 0xFFA07818 : 0xFFF0C850;
-        if (GdipCreateBitmapFromScan0(16, 16, 64, 0x26200A /* 32bppARGB */, px[i], &bmp[i]) != 0)
-            bmp[i] = 0;
+        made = 1;
     }
-    return bmp[i];
+    if (GdipCreateBitmapFromScan0(16, 16, 64, 0x26200A /* 32bppARGB */, px[i], &bmp) != 0)
+        bmp = 0;
+    return bmp;
 }
 
 /* The path overload and the PIDL overload (SHGFI_PIDL: path is the PIDL). */

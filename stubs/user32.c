@@ -1,6 +1,7 @@
 /* Stands in for user32.dll under Mono on X11 (mapped in App.config): GetKeyState, read from the
-   X server's keyboard state, and DrawFocusRect, drawn by inversion through the cairo context of
-   the libgdiplus Graphics whose HDC the caller passes. */
+   X server's keyboard state, DrawFocusRect, drawn by inversion through the cairo context of
+   the libgdiplus Graphics whose HDC the caller passes, and DestroyIcon, which frees the libgdiplus
+   bitmap that an icon of stubs/shell32.c is. */
 #include <X11/Xlib.h>
 #include <X11/keysym.h>
 #include <cairo.h>
@@ -101,4 +102,11 @@ void DrawFocusRect(void *hdc, const RECT *r)
     cairo_surface_flush(s);
     if (cairo_surface_get_type(s) == CAIRO_SURFACE_TYPE_XLIB)
         XFlush(cairo_xlib_surface_get_display(s));
+}
+
+int GdipDisposeImage(void *image);
+
+int DestroyIcon(void *icon)
+{
+    return icon && GdipDisposeImage(icon) == 0;
 }
