@@ -16,7 +16,7 @@
 #define FILE_ATTRIBUTE_DIRECTORY 0x10
 #define E_FAIL ((int)0x80004005)
 #define MAX_PATH 260
-/* The callers keep a PIDL in a 32-bit int, so a PIDL here is a small constant, not a pointer. */
+/* A PIDL here is a constant the size of a pointer, not a pointer to memory. */
 #define PIDL_BASE 0x7E570000
 
 typedef struct {
@@ -52,7 +52,7 @@ static const char *special(int csidl, const char **name)
     }
 }
 
-int SHGetSpecialFolderLocation(void *hwnd, int csidl, int *ppidl)
+int SHGetSpecialFolderLocation(void *hwnd, int csidl, uintptr_t *ppidl)
 {
     const char *name;
 
@@ -63,14 +63,14 @@ int SHGetSpecialFolderLocation(void *hwnd, int csidl, int *ppidl)
     return 0;
 }
 
-static const char *pidl_path(uint32_t pidl, const char **name)
+static const char *pidl_path(uintptr_t pidl, const char **name)
 {
     return pidl >= PIDL_BASE && pidl < PIDL_BASE + 0x100 ? special(pidl - PIDL_BASE, name) : 0;
 }
 
 int SHGetPathFromIDList(void *pidl, char *path)
 {
-    const char *name, *p = pidl_path((uint32_t)(uintptr_t)pidl, &name);
+    const char *name, *p = pidl_path((uintptr_t)pidl, &name);
 
     if (!p || strlen(p) >= MAX_PATH)
         return 0;
@@ -84,29 +84,32 @@ void CoTaskMemFree(void *p)
     (void)p;
 }
 
-/* 16x16 ARGB icons, made once: 0 a folder, 1 blank. Mono's Icon.FromHandle copies the bitmap. */
+/* 16x16 ARGB icons: 0 a folder, 1 blank; a new bitmap each call, which DestroyIcon (user32.c)
+   frees. Mono's Icon.FromHandle copies the bitmap. */
 static void *icon(int i)
 {
     static uint32_t px[2][256];
-    static void *bmp[2];
+    static int made;
+    void *bmp;
     int x, y;
 
-    if (!bmp[i]) {
+    if (!made) {
         struct { unsigned version; void *debug; int no_thread, no_codecs; } in = {1, 0, 0, 0};
         uintptr_t token;
         GdiplusStartup(&token, &in, 0); /* does nothing once System.Drawing has started GDI+ */
-        for (y = 0; y < 16 && i == 0; y++)
+        for (y = 0; y < 16; y++)
             for (x = 0; x < 16; x++)
                 if ((y >= 2 && y <= 3 && x >= 1 && x <= 6) || (y >= 4 && y <= 13 && x >= 1 && x <= 14))
                     px[0][y * 16 + x] = (y == 2 || y == 13 || x == 1 || x == 14 || (y == 4 && x > 6))
                                         ? 0xFFA07818 : 0xFFF0C850;
-        if (GdipCreateBitmapFromScan0(16, 16, 64, 0x26200A /* 32bppARGB */, px[i], &bmp[i]) != 0)
-            bmp[i] = 0;
+        made = 1;
     }
-    return bmp[i];
+    if (GdipCreateBitmapFromScan0(16, 16, 64, 0x26200A /* 32bppARGB */, px[i], &bmp) != 0)
+        bmp = 0;
+    return bmp;
 }
 
-/* The path overload and the PIDL overload (SHGFI_PIDL; the int lands in the low 32 bits). */
+/* The path overload and the PIDL overload (SHGFI_PIDL: path is the PIDL). */
 uintptr_t SHGetFileInfo(const char *path, unsigned attrs, SHFILEINFOA *sfi, unsigned cb, unsigned flags)
 {
     char buf[4096], *p;
@@ -115,7 +118,7 @@ uintptr_t SHGetFileInfo(const char *path, unsigned attrs, SHFILEINFOA *sfi, unsi
     int dir;
 
     if (flags & SHGFI_PIDL) {
-        if (!(path = pidl_path((uint32_t)(uintptr_t)path, &name)))
+        if (!(path = pidl_path((uintptr_t)path, &name)))
             return 0;
     } else if (!path) {
         return 0;
