@@ -18,14 +18,14 @@ namespace Graph_Magics
 			AppPath=Application.StartupPath+"\\";
 			proHelp.StartInfo.FileName=AppPath+"Graph Magics.chm";
 			
-			fedit.BringToFront();
+			pnlEditor.BringToFront();
 
-			hg.Dock=hmonitor.Dock=DockStyle.Fill;
-			hinfo.Dock=fedit.Dock=DockStyle.Fill;
+			pnlDescription.Dock=pnlMonitor.Dock=DockStyle.Fill;
+			pnlResultInfo.Dock=pnlEditor.Dock=DockStyle.Fill;
 
 			lblStatus.Parent=StatusBar1;
 			lblStatus.BringToFront ();
-			lblStatus.Left=ke.Width+StatusBarZoom.Width+4;
+			lblStatus.Left=StatusBarFile.Width+StatusBarZoom.Width+4;
 			lblStatus.Top=4;
 
 			if (RNume=="") this.Text="Graph Magics (Unregistered)";
@@ -51,8 +51,8 @@ namespace Graph_Magics
 			}
 
 			// Merge menus
-			dp.MergeMenu (jc);
-			bp.MergeMenu (jc);
+			miRunAlgorithm.MergeMenu (miAlgorithmList);
+			miNodeRunAlgorithm.MergeMenu (miAlgorithmList);
 
 			// Setup variables
 			graph.frmMain=this;
@@ -71,23 +71,23 @@ namespace Graph_Magics
 
 			// setup prefs
 			ResetConfiguration ();
-			// mw runs first so fields the file never reaches keep defaults; if mu fails partway,
-			// some fields are already overwritten, so mw runs again to restore a consistent
+			// ResetConfiguration runs first so fields the file never reaches keep defaults; if LoadSettings fails partway,
+			// some fields are already overwritten, so ResetConfiguration runs again to restore a consistent
 			// default set.
-			if (mu ()!=0) ResetConfiguration();
-			mt ();
+			if (LoadSettings ()!=0) ResetConfiguration();
+			ApplyBackColor ();
 
 			// Update GUI
 			ShowFileName ();
 
 			// Update data..
 			PrefGUI.PrettyG=true;
-			if (!ShowTlbMain) {ShowTlbMain=true; mnuStatusBar_Click(null, null);}
+			if (!ShowTlbMain) {ShowTlbMain=true; miToolbarMain_Click(null, null);}
 			if (!ShowTlbView) {ShowTlbView=true; mnuShowToolViewTlb_Click(null, null);}
 			if (!ShowStatusBar) {ShowStatusBar=true; mnuShowState_Click(null, null);}
-			ij.Pushed=AddDirectedEdges;
+			tbbDirectedEdges.Pushed=AddDirectedEdges;
 			ShowRFiles ();
-			mnuEditSnapMove.Pushed=btnSnapMove.Checked=gridSnapOn;
+			tbbShowTooltips.Pushed=miShowTooltips.Checked=showVertexTooltips;
 
 			// Set the default layout as current
 			laycur=lays[CurrentLayout];
@@ -95,47 +95,47 @@ namespace Graph_Magics
 			SetNodesStyle (lays[CurrentLayout].NodesStyle);
 			switch (CurrentLayout)
 			{
-				case 0: ch.Checked=true; break;
-				case 1: ci.Checked=true; break;
-				case 2: cj.Checked=true; break;
+				case 0: miGraphLayout1.Checked=true; break;
+				case 1: miGraphLayout2.Checked=true; break;
+				case 2: miGraphLayout3.Checked=true; break;
 			}
-			mnuNoNodeName.Pushed=pmViewNoName.Checked=laycur.SizeToName;
+			tbbSizeToNames.Pushed=miSizeToNames.Checked=laycur.SizeToName;
 
 			grView=pnlMain.CreateGraphics ();
 			PrintPreviewDialog1.Document=PageSetupDialog1.Document=PrintDocument1;
 
-			// The clones give bj and cf their own font instances, separate from le and lg.
-			le=new Font (this.Font.Name, 7f);
-			ld=(Font) le.Clone ();
-			lg=new Font (this.Font.Name, 8f);
-			lf=(Font) lg.Clone ();
-			txtEdges.Font=ld;
-			txtNodeNo.Font=lf;
-			txtEdges.Parent=pnlMain;
-			txtNodeNo.Parent=pnlMain;
+			// The clones give txtEdgeLabel and txtNodeName their own font instances, separate from fontEdgeBase and fontNodeBase.
+			fontEdgeBase=new Font (this.Font.Name, 7f);
+			fontEdge=(Font) fontEdgeBase.Clone ();
+			fontNodeBase=new Font (this.Font.Name, 8f);
+			fontNode=(Font) fontNodeBase.Clone ();
+			txtEdgeLabel.Font=fontEdge;
+			txtNodeName.Font=fontNode;
+			txtEdgeLabel.Parent=pnlMain;
+			txtNodeName.Parent=pnlMain;
 			
-			btnShowAlgo.Pushed=mnuShowAlgo.Checked=ShowAlgo;
+			tbbStepByStep.Pushed=miStepByStep.Checked=ShowAlgo;
 
-			ShowProcess ();
-			menu_ShowEdgeWeights.Pushed=pmTggCRD_Weights.Checked=IsEdgeDistShown ();
-			menu_ShowEdgeDistances.Pushed=pmTggCRD_Distance.Checked=IsEdgeCapShown ();
-			menu_ShowEdgeCapacities.Pushed=pmTggCRD_Capacity.Checked=IsEdgeFlowShown ();
+			UpdateShowResultsButtons ();
+			tbbShowWeights.Pushed=miShowEdgeWeights.Checked=IsEdgeDistShown ();
+			tbbShowCapacities.Pushed=miShowEdgeCapacities.Checked=IsEdgeCapShown ();
+			tbbShowFlow.Pushed=miShowEdgeFlow.Checked=IsEdgeFlowShown ();
 
-			eg.DropDownMenu=new ContextMenu ();
-			eg.DropDownMenu.MergeMenu (cg);
+			tbbVertexLayout.DropDownMenu=new ContextMenu ();
+			tbbVertexLayout.DropDownMenu.MergeMenu (miVertexLayout);
 
-			eh.DropDownMenu=new ContextMenu ();
-			eh.DropDownMenu.MergeMenu (cl);
+			tbbGraphLayout.DropDownMenu=new ContextMenu ();
+			tbbGraphLayout.DropDownMenu.MergeMenu (miGraphLayout);
 
-			C21A1.DropDownMenu=new ContextMenu ();
-			C21A1.DropDownMenu.MergeMenu (miViewZoom);
+			tbbZoomLevels.DropDownMenu=new ContextMenu ();
+			tbbZoomLevels.DropDownMenu.MergeMenu (miViewZoom);
 
-			bx.MergeMenu (en);
-			kh=new MenuItem ("&Paste", new EventHandler (PasteClick));
-			// Paste and a separator go in at positions 3 and 4, after the items merged from en.
-			bx.MenuItems.Add (3, kh);
-			bx.MenuItems.Add(4, new MenuItem ("-"));
-			kh.Enabled=false;
+			ctxGraphMenu.MergeMenu (miWholeGraph);
+			miPasteHere=new MenuItem ("&Paste", new EventHandler (PasteClick));
+			// Paste and a separator go in at positions 3 and 4, after the items merged from miWholeGraph.
+			ctxGraphMenu.MenuItems.Add (3, miPasteHere);
+			ctxGraphMenu.MenuItems.Add(4, new MenuItem ("-"));
+			miPasteHere.Enabled=false;
 			FillAlgorithmList ();
 
 			HandleToolbarClick (btnSelectVertex, new ToolBarButtonClickEventArgs (btnSelectVertex));
@@ -152,14 +152,14 @@ namespace Graph_Magics
 			cursor_add=new Cursor (GetType(), "AddCursor.cur");
 		}
 
-		private void mt ()
+		private void ApplyBackColor ()
 		{
 			pnlMain.BackColor=PrefGUI.BackColor;
 		}
 
 		private void InitControls ()
 		{
-			mt ();
+			ApplyBackColor ();
 			UpdateScrollBars (false);
 		}
 
@@ -169,11 +169,11 @@ namespace Graph_Magics
 		}
 
 		/// <summary>
-		/// Read order must match the write order in mv exactly, because the tokenizer reads values
+		/// Read order must match the write order in SaveSettings exactly, because the tokenizer reads values
 		/// by position. Returns 0 on success and 1 if the file is missing or any value fails to
 		/// parse.
 		/// </summary>
-		private int mu ()
+		private int LoadSettings ()
 		{
 			try
 			{
@@ -207,7 +207,7 @@ namespace Graph_Magics
 					PrefGUI.BackColor=General.IntToColor (st.ParseInt32());
 					PrefGUI.NodeColor=General.IntToColor (st.ParseInt32());
 					PrefGUI.EdgeColor=General.IntToColor (st.ParseInt32());
-					gridSnapOn=st.ParseBool ();
+					showVertexTooltips=st.ParseBool ();
 					ShowAlgo=st.ParseBool ();
 					AddDirectedEdges=st.ParseBool ();
 					ShowTlbMain=st.ParseBool ();
@@ -259,13 +259,13 @@ namespace Graph_Magics
 					if (tokens.Length>5) PrefGUI.ExpSeparatorType=Convert.ToInt32 (tokens[5]);
 					if (tokens.Length>6) PrefGUI.ImpSeparatorType=Convert.ToInt32 (tokens[6]);
 					// A custom separator has its own line only when its type is 4, matching what
-					// mv writes.
+					// SaveSettings writes.
 					if (PrefGUI.ExpSeparatorType==4) PrefGUI.ExpSeparatorCustom=st.ReadLine ();
 					if (PrefGUI.ImpSeparatorType==4) PrefGUI.ImpSeparatorCustom=st.ReadLine ();
 
 					curRecentNum=st.ParseInt32 ();
 
-					// Consumes the rest of the line holding md before the md entries of me, one
+					// Consumes the rest of the line holding curRecentNum before the curRecentNum entries of recentFiles, one
 					// per line.
 					st.ReadLine ();
 
@@ -301,9 +301,9 @@ namespace Graph_Magics
 		}
 
 		/// <summary>
-		/// Field order here defines the file format read by mu. Returns 0 on success, 1 on failure.
+		/// Field order here defines the file format read by LoadSettings. Returns 0 on success, 1 on failure.
 		/// </summary>
-		private int mv ()
+		private int SaveSettings ()
 		{
 			try
 			{
@@ -323,14 +323,14 @@ namespace Graph_Magics
 					sw.WriteLine (PrefGUI.Prefix);
 					sw.WriteLine (PrefGUI.Suffix);
 					sw.WriteLine (PrefGUI.Delay+" "+PrefGUI.PrettyG+" "+PrefGUI.EdgesStyle+" "+General.ColorToInt(PrefGUI.BackColor)+" "+General.ColorToInt(PrefGUI.NodeColor)+" "+General.ColorToInt (PrefGUI.EdgeColor));
-					sw.WriteLine (gridSnapOn+" "+ShowAlgo+" "+AddDirectedEdges+" "+ShowTlbMain+" "+ShowTlbView+" "+ShowStatusBar);
+					sw.WriteLine (showVertexTooltips+" "+ShowAlgo+" "+AddDirectedEdges+" "+ShowTlbMain+" "+ShowTlbView+" "+ShowStatusBar);
 					sw.WriteLine (ImgPaintBorderW+" "+ImgPaintMarginW+" "+ImgPaintQuality+" "+ImgPaintCompression+" "+ImgPaintColorDepth+" "+General.ColorToInt (ImgPaintBorderColor));
 					sw.WriteLine (bURMB+" "+limURMB+" "+bURS+" "+limURS);
 					sw.WriteLine (PrefGen.NodeRnd+" "+PrefGen.Node+" "+PrefGen.Node1+" "+PrefGen.Node2);
 					sw.WriteLine (PrefGen.EdgeRnd+" "+PrefGen.Edge+" "+PrefGen.Edge1+" "+PrefGen.Edge2);
 					sw.WriteLine (PrefGen.WeightRnd+" "+PrefGen.Weight+" "+PrefGen.Weight1+" "+PrefGen.Weight2);
 					sw.WriteLine (PrefGen.CapRnd+" "+PrefGen.Cap+" "+PrefGen.Cap1+" "+PrefGen.Cap2);
-					// The trailing space ends this line; mu skips to the next line after Loops.
+					// The trailing space ends this line; LoadSettings skips to the next line after Loops.
 					sw.WriteLine (PrefGen.TreeMaxLevels+" "+PrefGen.Type+" "+PrefGen.Connected+" "+PrefGen.Directed+" "+PrefGen.Loops+" ");
 					sw.WriteLine (PrefGUI.ExpType+" "+PrefGUI.ExpAdiacentaNegativ+" "+PrefGUI.ExpMuchiiCaps+" "+PrefGUI.ImpType+" "+PrefGUI.ImpMuchiiCaps+" "+PrefGUI.ExpSeparatorType+" "+PrefGUI.ImpSeparatorType);
 					if (PrefGUI.ExpSeparatorType==4) sw.WriteLine (PrefGUI.ExpSeparatorCustom);
@@ -361,7 +361,7 @@ namespace Graph_Magics
 		}
 
 		/// <summary>
-		/// Defaults for every persisted setting. md=0 leaves the me list empty.
+		/// Defaults for every persisted setting. curRecentNum=0 leaves the recentFiles list empty.
 		/// </summary>
 		private void ResetConfiguration ()
 		{
@@ -384,7 +384,7 @@ namespace Graph_Magics
 			PrefGUI.NodeColor=DefNodeColor;
 			PrefGUI.EdgeColor=DefEdgeColor;
 
-			gridSnapOn=false;
+			showVertexTooltips=false;
 			ShowAlgo=false;
 			AddDirectedEdges=false;
 			ShowStatusBar=ShowTlbView=ShowTlbMain=true;
@@ -718,40 +718,40 @@ namespace Graph_Magics
 		}
 		
 		// EDITARE
-		void BAAAA (object sender, System.EventArgs e)
+		void miCtxCopyText_Click (object sender, System.EventArgs e)
 		{
 			// Copies the selection if there is one, otherwise the whole result, as plain text. The
 			// true flag keeps the data on the clipboard after exit.
 			Clipboard.SetDataObject (txtDataAlgoResult.SelectionLength>0?txtDataAlgoResult.SelectedText:txtDataAlgoResult.Text, true);
 		}
 
-		void CAAA1 (object sender, System.EventArgs e)
+		void miCtxCopyRtf_Click (object sender, System.EventArgs e)
 		{
 			// Same as the plain-text copy but in the RTF format, keeping formatting.
 			Clipboard.SetDataObject (new DataObject (DataFormats.Rtf, txtDataAlgoResult.SelectionLength>0?txtDataAlgoResult.SelectedRtf:txtDataAlgoResult.Rtf), true);
 		}
 
 		// EVENTURI
-		void mz (object sender, System.EventArgs e)
+		void pnlDescription_Resize (object sender, System.EventArgs e)
 		{
-			// Stretches these controls to the right edge of hg, keeping their left offset.
-			it.Width=lblAlgoInfo2.Width=lblAlgoInfo1.Width=hg.ClientSize.Width-lblAlgoInfo1.Left;
-			it.Height=hg.ClientSize.Height-it.Top;
+			// Stretches these controls to the right edge of pnlDescription, keeping their left offset.
+			txtAlgoConditions.Width=lblAlgoInfo2.Width=lblAlgoInfo1.Width=pnlDescription.ClientSize.Width-lblAlgoInfo1.Left;
+			txtAlgoConditions.Height=pnlDescription.ClientSize.Height-txtAlgoConditions.Top;
 		}
 
-		void na (object sender, System.EventArgs e)
+		void pnlResultInfo_Resize (object sender, System.EventArgs e)
 		{
-			txtDataAlgoResult.Size=new Size (hinfo.ClientSize.Width-txtDataAlgoResult.Left, hinfo.ClientSize.Height-txtDataAlgoResult.Top);
+			txtDataAlgoResult.Size=new Size (pnlResultInfo.ClientSize.Width-txtDataAlgoResult.Left, pnlResultInfo.ClientSize.Height-txtDataAlgoResult.Top);
 		}
 
-		void nb (object sender, System.Windows.Forms.MouseEventArgs e)
+		void lblStatus_MouseDown (object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			B01AA.BorderStyle=StatusBarPanelBorderStyle.Sunken;
+			StatusBarMessage.BorderStyle=StatusBarPanelBorderStyle.Sunken;
 		}
 
-		void nc (object sender, System.Windows.Forms.MouseEventArgs e)
+		void lblStatus_MouseUp (object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			HandleToolbarClick (null, new ToolBarButtonClickEventArgs (fo));
+			HandleToolbarClick (null, new ToolBarButtonClickEventArgs (tbbViewResult));
 		}
 
 		void nd (object sender, System.EventArgs e)
@@ -761,26 +761,26 @@ namespace Graph_Magics
 		/// <summary>
 		/// Enables or disables the editing controls together, including the drawing panel.
 		/// </summary>
-		private void ne (bool a)
+		private void SetEditingEnabled (bool enabled)
 		{
-			ToolBar1.Enabled=a;
-			for (int i=0;i<ax.MenuItems.Count;i++)
-				ax.MenuItems[i].Enabled=a;
+			ToolBar1.Enabled=enabled;
+			for (int i=0;i<ToolsMenu.MenuItems.Count;i++)
+				ToolsMenu.MenuItems[i].Enabled=enabled;
 
-			MenuItems (aw, a);
+			EnableMenuItems (AlgorithmsMenu, enabled);
 
-			splitter1.Enabled=a;
+			splitter1.Enabled=enabled;
 
-			pnlMain.Enabled=a;
+			pnlMain.Enabled=enabled;
 		}
 
 		/// <summary>
-		/// Adds the ticks elapsed since ls to lt, so lt accumulates across stop/start runs.
+		/// Adds the ticks elapsed since algoStartTicks to algoElapsedTicks, so algoElapsedTicks accumulates across stop/start runs.
 		/// </summary>
 		public void StopAlgoTime() 
 		{
 			AlgoTimeStop=true;
-			lt+=DateTime.Now.Ticks-ls;
+			algoElapsedTicks+=DateTime.Now.Ticks-algoStartTicks;
 		}
 	}
 }

@@ -8,30 +8,30 @@ namespace Graph_Magics
 
     public partial class frmMain : System.Windows.Forms.Form
     {
-        private void nf(int algo)
+        private void StartAlgorithm(int algo)
         {
             AlgoType = algo;
             AlgoTimeStop = false;
-            ne(false);
+            SetEditingEnabled(false);
             this.lblTime.Visible = false;
-            this.mc = this.AlgoDesc.NameByIndex[AlgoType];
+            this.algoName = this.AlgoDesc.NameByIndex[AlgoType];
 
-            lblStatus.Text = this.mc;
-            hq.ForeColor = Color.Red;
-            hq.Text = mc + " >> IN PROGRESS >>";
+            lblStatus.Text = this.algoName;
+            lblAlgoName.ForeColor = Color.Red;
+            lblAlgoName.Text = algoName + " >> IN PROGRESS >>";
             this.txtDataAlgoResult.Text = "";
-            kd.Text = "RESULT";
-            kd.ForeColor = Color.Black;
+            lblResultTitle.Text = "RESULT";
+            lblResultTitle.ForeColor = Color.Black;
             ShowEditor(false);
 
-            this.lr = true;
-            this.ToolBar2.Enabled = this.ce.Enabled = false;
+            this.algoRunning = true;
+            this.ToolBar2.Enabled = this.EditMenu.Enabled = false;
 
             graph.EndProcess = false;
             this.pnlMain.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-            lu = algoStep = 0;
+            algoFrameDrawn = algoStep = 0;
             Pause = 0;
-            this.dz.Text = "Pause";
+            this.btnAlgoPause.Text = "Pause";
             ignoreChange = true;
             this.algoProgressBar.Value = 0;
             this.StatusBar1.Visible = false;
@@ -42,25 +42,25 @@ namespace Graph_Magics
             if (ShowAlgo)
                 tmrAlgoAuto.Interval = PrefGUI.Delay;
 
-            lt = 0;
-            this.ls = DateTime.Now.Ticks;
+            algoElapsedTicks = 0;
+            this.algoStartTicks = DateTime.Now.Ticks;
         }
 
-        private void ng()
+        private void EndAlgorithm()
         {
-            // When no run is in progress (lr false), the run has been cancelled by closing, so the
-            // close path in nm is finished instead of showing results.
-            if (!lr)
-            { this.nm(null, null); return; }
+            // When no run is in progress (algoRunning false), the run has been cancelled by closing, so the
+            // close path in frmMain_Closing is finished instead of showing results.
+            if (!algoRunning)
+            { this.frmMain_Closing(null, null); return; }
 
-            lr = false;
-            if (graph.EndProcess) { kd.Text = "EXECUTION INTERRUPTED"; kd.ForeColor = Color.Red; }
-            else { kd.Text = "RESULT"; kd.ForeColor = Color.Black; }
-            // When timing was stopped or the run is paused, lt already holds the running total, so
+            algoRunning = false;
+            if (graph.EndProcess) { lblResultTitle.Text = "EXECUTION INTERRUPTED"; lblResultTitle.ForeColor = Color.Red; }
+            else { lblResultTitle.Text = "RESULT"; lblResultTitle.ForeColor = Color.Black; }
+            // When timing was stopped or the run is paused, algoElapsedTicks already holds the running total, so
             // the last interval is added only while the clock is still running.
-            if (!this.AlgoTimeStop && this.dz.Text != "Continue")
-                this.lt += DateTime.Now.Ticks - this.ls;
-            TimeSpan time = new TimeSpan(lt);
+            if (!this.AlgoTimeStop && this.btnAlgoPause.Text != "Continue")
+                this.algoElapsedTicks += DateTime.Now.Ticks - this.algoStartTicks;
+            TimeSpan time = new TimeSpan(algoElapsedTicks);
             int sec = (int)time.TotalSeconds;
             // Round the whole seconds up only when the leftover fraction passes 750 ms; 2.8 s
             // shows 3 and 2.6 s shows 2.
@@ -68,26 +68,26 @@ namespace Graph_Magics
             lblTime.Text = "( Time Elapsed - " + sec.ToString() + " sec.)";
             lblTime.Visible = true;
 
-            this.ToolBar2.Enabled = this.ce.Enabled = true;
+            this.ToolBar2.Enabled = this.EditMenu.Enabled = true;
             this.tmrAlgoAuto.Stop();
-            ne(true);
+            SetEditingEnabled(true);
             this.pnlMain.Cursor = System.Windows.Forms.Cursors.Default;
-            hq.ForeColor = Color.Black;
-            hq.Text = mc;
+            lblAlgoName.ForeColor = Color.Black;
+            lblAlgoName.Text = algoName;
             General.FormatText(graph.strResult, this.txtDataAlgoResult);
             pnlAlgo.Visible = false;
             this.StatusBar1.Visible = true;
             if (((graph.mrez2 > 0) || (graph.nrez > 0)) && !laycur.ShowProcess)
             {
-                this.showProcess_Click(null, null);
+                this.miShowResults_Click(null, null);
                 this.ShowEditor(false);
             }
             else
-                this.toggleInfoEdit();
+                this.UpdateEditingState();
             System.Windows.Forms.Application.DoEvents();
 
             this.RepaintGraph(1, 1);
-            if (this.lx) imgMain.Save("final.gif", System.Drawing.Imaging.ImageFormat.Gif);
+            if (this.saveAlgoFrames) imgMain.Save("final.gif", System.Drawing.Imaging.ImageFormat.Gif);
             ignoreChange = false;
         }
 
@@ -111,8 +111,8 @@ namespace Graph_Magics
             StringBuilder sb;
 
             // The empty starting frame is saved once, before the first step, only when frame
-            // export (lx) is on.
-            if (this.lx && (this.algoStep == 0)) this.imgMain.Save("0000.gif", System.Drawing.Imaging.ImageFormat.Gif);
+            // export (saveAlgoFrames) is on.
+            if (this.saveAlgoFrames && (this.algoStep == 0)) this.imgMain.Save("0000.gif", System.Drawing.Imaging.ImageFormat.Gif);
             switch (algo)
             {
                 case 1:
@@ -127,7 +127,7 @@ namespace Graph_Magics
                     k = path.Length;
 
                     grMain.Clear(this.pnlMain.BackColor);
-                    this.lu = 1;
+                    this.algoFrameDrawn = 1;
                     graph.mrez = 1;
                     for (i = 0; i < k; i++)
                         if (graph.mrez < donee[i])
@@ -141,7 +141,7 @@ namespace Graph_Magics
                             {
                                 w = GetArrowType(i, j);
                                 // Undirected edges are kept in both map[i,j] and map[j,i]; drawing
-                                // only j >= i when tp returns 0 keeps each such edge from being
+                                // only j >= i when GetArrowType returns 0 keeps each such edge from being
                                 // drawn twice.
                                 if ((w != 0) || (j >= i))
                                     this.DrawEdge(i, j, 10002, w, false, grMain,
@@ -211,7 +211,7 @@ namespace Graph_Magics
                     for (i = 0; i < mnodes.Length; i++) nodeadd[mnodes[i]] = i;
 
                     grMain.Clear(this.pnlMain.BackColor);
-                    this.lu = 1;
+                    this.algoFrameDrawn = 1;
                     for (i = 0; i < mnodes.Length; i++)
                         for (j = i; j < mnodes.Length; j++)
                             if (graph.map[mnodes[i], mnodes[j]] != 0)
@@ -392,7 +392,7 @@ namespace Graph_Magics
             grView.DrawImage((Image)imgMain, 0, 0);
             System.Windows.Forms.Application.DoEvents();
             algoStep++;
-            if (this.lx)
+            if (this.saveAlgoFrames)
             {
                 String fileP = algoStep + ".gif";
                 // The frame number is left-padded with zeros to four digits so the GIF files sort
@@ -403,11 +403,11 @@ namespace Graph_Magics
                 else if (algoStep >= 10) i = 2;
                 else i = 3;
                 for (; i > 0; i--) fileP = "0" + fileP;
-                // lu is 0 only before the first frame is drawn, so the blank first pass is never
+                // algoFrameDrawn is 0 only before the first frame is drawn, so the blank first pass is never
                 // written as a frame file.
-                if (lu > 0) imgMain.Save(fileP, System.Drawing.Imaging.ImageFormat.Gif);
+                if (algoFrameDrawn > 0) imgMain.Save(fileP, System.Drawing.Imaging.ImageFormat.Gif);
             }
-            lu = 1;
+            algoFrameDrawn = 1;
             if ((Pause == 0) && ShowAlgo)
             {
                 // Pause is set high after every drawn step so the algorithm waits; the timer tick
@@ -415,12 +415,12 @@ namespace Graph_Magics
                 Pause = 1000000;
                 // The timer is restarted only while not paused by the user, so a manual pause
                 // holds until Continue is pressed.
-                if (this.dz.Text != "Continue")
+                if (this.btnAlgoPause.Text != "Continue")
                     this.tmrAlgoAuto.Start();
             }
         }
 
-        private void nh(object sender, System.EventArgs e)
+        private void btnAlgoStop_Click(object sender, System.EventArgs e)
         {
             tmrAlgoAuto.Stop();
             // Pause is cleared so an algorithm waiting on the current step wakes up and sees
@@ -429,44 +429,44 @@ namespace Graph_Magics
             graph.EndProcess = true;
         }
 
-        private void ni(object sender, System.EventArgs e)
+        private void btnAlgoPause_Click(object sender, System.EventArgs e)
         {
-            if (dz.Text == "Pause")
+            if (btnAlgoPause.Text == "Pause")
             {
-                dz.Text = "Continue";
+                btnAlgoPause.Text = "Continue";
                 tmrAlgoAuto.Enabled = false;
                 Pause = 1000000;
-                // Time spent paused is left out: the running interval is banked into lt here, and
-                // ls is reset when the run continues.
-                lt += DateTime.Now.Ticks - ls;
+                // Time spent paused is left out: the running interval is banked into algoElapsedTicks here, and
+                // algoStartTicks is reset when the run continues.
+                algoElapsedTicks += DateTime.Now.Ticks - algoStartTicks;
             }
             else
             {
-                ls = DateTime.Now.Ticks;
-                dz.Text = "Pause";
+                algoStartTicks = DateTime.Now.Ticks;
+                btnAlgoPause.Text = "Pause";
                 Pause = 0;
             }
         }
 
-        private void B0AAA(object sender, System.EventArgs e)
+        private void btnAlgoNext_Click(object sender, System.EventArgs e)
         {
             tmrAlgoAuto.Stop();
             Pause = 0;
         }
 
-        private void C0AA1(object sender, System.EventArgs e)
+        private void tmrAlgoAuto_Tick(object sender, System.EventArgs e)
         {
             Pause = 0;
         }
 
-        private void nj(object sender, System.Windows.Forms.ScrollEventArgs e)
+        private void hScrollBar1_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e)
         {
             if (laycur.scrollx != hScrollBar1.Value)
             {
                 // An open inline editor is moved with the canvas by the scroll delta so it stays
                 // over its edge or vertex.
-                if (txtEdges.Visible) txtEdges.Left -= hScrollBar1.Value - laycur.scrollx;
-                if (txtNodeNo.Visible) txtNodeNo.Left -= hScrollBar1.Value - laycur.scrollx;
+                if (txtEdgeLabel.Visible) txtEdgeLabel.Left -= hScrollBar1.Value - laycur.scrollx;
+                if (txtNodeName.Visible) txtNodeName.Left -= hScrollBar1.Value - laycur.scrollx;
                 laycur.scrollx = hScrollBar1.Value;
                 this.ShowOffset(laycur.scrollx, laycur.scrolly);
                 if (this.pnlMain.Enabled)
@@ -474,12 +474,12 @@ namespace Graph_Magics
             }
         }
 
-        private void nk(object sender, System.Windows.Forms.ScrollEventArgs e)
+        private void vScrollBar1_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e)
         {
             if (laycur.scrolly != vScrollBar1.Value)
             {
-                if (txtEdges.Visible) txtEdges.Top -= vScrollBar1.Value - laycur.scrolly;
-                if (txtNodeNo.Visible) txtNodeNo.Top -= vScrollBar1.Value - laycur.scrolly;
+                if (txtEdgeLabel.Visible) txtEdgeLabel.Top -= vScrollBar1.Value - laycur.scrolly;
+                if (txtNodeName.Visible) txtNodeName.Top -= vScrollBar1.Value - laycur.scrolly;
                 laycur.scrolly = vScrollBar1.Value;
                 this.ShowOffset(laycur.scrollx, laycur.scrolly);
                 if (this.pnlMain.Enabled)
@@ -487,22 +487,22 @@ namespace Graph_Magics
             }
         }
 
-        private void nl()
+        private void ResetScrollOffsets()
         {
             laycur.scrollx = this.hScrollBar1.Value = laycur.scrolly = this.vScrollBar1.Value = 0;
         }
 
-        private void nm(object sender, System.EventArgs e)
+        private void frmMain_Closing(object sender, System.EventArgs e)
         {
             this.my();
-            this.mv();
+            this.SaveSettings();
             Pause = 0;
             graph.EndProcess = true;
             // On the first request during a run, only the run is stopped and the window is kept
-            // open; lr is cleared so ng then calls back here to finish closing.
-            if (lr)
+            // open; algoRunning is cleared so EndAlgorithm then calls back here to finish closing.
+            if (algoRunning)
             {
-                lr = false;
+                algoRunning = false;
                 if (e != null) ((System.ComponentModel.CancelEventArgs)e).Cancel = true;
             }
             else
@@ -513,51 +513,51 @@ namespace Graph_Magics
             }
         }
 
-        private void nn(object sender, System.EventArgs e)
+        private void frmMain_Resize(object sender, System.EventArgs e)
         {
             if (View == 3)
             {
                 // In the split view, the data panel is kept short enough to leave the minimum
                 // space B50AA for the canvas.
-                if (hmonitor.Height > GetDrawingHeight() - B50AA - splitter1.Height)
-                    hmonitor.Height = GetDrawingHeight() - B50AA - splitter1.Height;
+                if (pnlMonitor.Height > GetDrawingHeight() - B50AA - splitter1.Height)
+                    pnlMonitor.Height = GetDrawingHeight() - B50AA - splitter1.Height;
             }
-            // BG1AA is cleared for the duration of the relayout and then put back to its old
-            // value, because sp is called with it off.
+            // ignoreChange is cleared for the duration of the relayout and then put back to its old
+            // value, because UpdateScrollBars is called with it off.
             bool r = ignoreChange;
             ignoreChange = false;
             this.UpdateScrollBars(false);
             ignoreChange = r;
         }
 
-        private void no(object sender, System.EventArgs e)
+        private void frmMain_Load(object sender, System.EventArgs e)
         {
             this.UpdateScrollBars(false);
         }
 
-        private void np(object sender, System.EventArgs e)
+        private void miExit_Click(object sender, System.EventArgs e)
         {
-            this.nm(this.miExit, null);
+            this.frmMain_Closing(this.miExit, null);
         }
 
-        private void nq(object sender, System.EventArgs e)
+        private void miViewModeGraph_Click(object sender, System.EventArgs e)
         {
-            this.nu(1);
+            this.SetView(1);
         }
 
-        private void ns(object sender, System.EventArgs e)
+        private void miViewModeGraphData_Click(object sender, System.EventArgs e)
         {
-            this.nu(3);
+            this.SetView(3);
         }
 
-        private void nt(object sender, System.EventArgs e)
+        private void miViewModeData_Click(object sender, System.EventArgs e)
         {
-            this.nu(2);
+            this.SetView(2);
         }
 
-        private void B1AAA(object sender, System.EventArgs e)
+        private void miViewModeDescription_Click(object sender, System.EventArgs e)
         {
-            this.nu(4);
+            this.SetView(4);
         }
 
         private void HandleToolbarClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
@@ -571,19 +571,19 @@ namespace Graph_Magics
                     this.btnOpen_Click(this.miFileOpen, null);
                     break;
                 case "Save":
-                    this.btnNew_Click(this.miFileSave, null);
+                    this.miFileSave_Click(this.miFileSave, null);
                     break;
                 case "Pointer":
                     this.pnlMain.Cursor = System.Windows.Forms.Cursors.Arrow;
                     editMode = 1;
-                    this.ny();
+                    this.UpdateEditModeButtons();
                     break;
                 case "Add":
                     switch (laycur.NodesLayout)
                     {
                         case 1:
                             editMode = 2;
-                            this.ny();
+                            this.UpdateEditModeButtons();
                             this.pnlMain.Cursor = cursor_add;
                             break;
                         case 2:
@@ -599,7 +599,7 @@ namespace Graph_Magics
                             graph.nodes[v].TextW = (int)st.Width;
                             graph.nodes[v].TextH = (int)st.Height;
                             nodedata[v] = graph.nodes[v];
-                            this.RightSelectedNode.Add(v, v);
+                            this.AllNodes.Add(v, v);
                             this.UnselectAll();
                             this.SelectNodes(v);
                             this.UpdateSelectionStatus();
@@ -617,7 +617,7 @@ namespace Graph_Magics
                             }
                             this.RecalculateBounds(true);
                             graph.nodes[v] = nodedata[v];
-                            this.ny();
+                            this.UpdateEditModeButtons();
                             this.RepaintGraph(1, 1);
                             this.RefreshMatrixTables();
                             break;
@@ -626,43 +626,43 @@ namespace Graph_Magics
                 case "Pan":
                     this.pnlMain.Cursor = System.Windows.Forms.Cursors.SizeAll;
                     editMode = 3;
-                    this.ny();
+                    this.UpdateEditModeButtons();
                     break;
                 case "MatchName":
-                    this.mnuNoNodeName_Click(null, null);
+                    this.miSizeToNames_Click(null, null);
                     break;
                 case "AddDirectedEdges":
                     AddDirectedEdges = !AddDirectedEdges;
                     break;
                 case "ShowWeights":
-                    this.mnuHideWeights_Click(null, null);
+                    this.miShowEdgeWeights_Click(null, null);
                     break;
                 case "ShowCaps":
-                    this.mnuHideDistance_Click(null, null);
+                    this.miShowEdgeCapacities_Click(null, null);
                     break;
                 case "ShowLabels":
-                    this.mnuHideCapacity_Click(null, null);
+                    this.miShowEdgeFlow_Click(null, null);
                     break;
                 case "ViewGraph":
-                    this.nq(null, null);
+                    this.miViewModeGraph_Click(null, null);
                     break;
                 case "ViewGraphData":
-                    this.ns(null, null);
+                    this.miViewModeGraphData_Click(null, null);
                     break;
                 case "ViewData":
-                    this.nt(null, null);
+                    this.miViewModeData_Click(null, null);
                     break;
                 case "ViewDesc":
-                    this.B1AAA(null, null);
+                    this.miViewModeDescription_Click(null, null);
                     break;
                 case "ShowResults":
-                    this.showProcess_Click(null, null);
+                    this.miShowResults_Click(null, null);
                     break;
                 case "ShowTooltips":
-                    this.snap_Click(null, null);
+                    this.miShowTooltips_Click(null, null);
                     break;
                 case "StepByStep":
-                    this.show_Compute_Click(null, null);
+                    this.miStepByStep_Click(null, null);
                     break;
                 case "ZoomIn":
                     this.ZoomNextClick(null, null);
@@ -688,13 +688,13 @@ namespace Graph_Magics
             }
         }
 
-        private void nu(int View1)
+        private void SetView(int View1)
         {
-            this.fl.Pushed = this.gd.Checked = (View1 == 1);
-            this.fk.Pushed = this.gc.Checked = (View1 == 2);
-            this.ka.Pushed = this.kb.Checked = (View1 == 3);
-            this.hm.Pushed = this.hl.Checked = (View1 == 4);
-            this.CB1A1.Visible = false;
+            this.tbbViewGraph.Pushed = this.miViewModeGraph.Checked = (View1 == 1);
+            this.tbbViewData.Pushed = this.miViewModeData.Checked = (View1 == 2);
+            this.tbbViewGraphData.Pushed = this.miViewModeGraphData.Checked = (View1 == 3);
+            this.tbbViewDescription.Pushed = this.miViewModeDescription.Checked = (View1 == 4);
+            this.txtCellEditor.Visible = false;
 
             if (View1 != View)
             {
@@ -704,104 +704,104 @@ namespace Graph_Magics
                 if (View == 1)
                 {
                     this.pnlMain.Visible = true;
-                    this.hmonitor.Visible = false;
-                    this.hg.Visible = false;
+                    this.pnlMonitor.Visible = false;
+                    this.pnlDescription.Visible = false;
                     this.UpdateScrollBars(false);
                     this.RepaintGraph(2, -1);
                 }
                 else if (View == 2)
                 {
-                    this.hmonitor.Dock = System.Windows.Forms.DockStyle.Fill;
-                    this.hmonitor.Visible = true;
+                    this.pnlMonitor.Dock = System.Windows.Forms.DockStyle.Fill;
+                    this.pnlMonitor.Visible = true;
                     this.pnlMain.Visible = false;
-                    this.hg.Visible = false;
+                    this.pnlDescription.Visible = false;
                     this.RefreshMatrices();
                 }
                 else if (View == 3)
                 {
                     this.splitter1.Dock = System.Windows.Forms.DockStyle.Bottom;
-                    this.hmonitor.Dock = System.Windows.Forms.DockStyle.Bottom;
+                    this.pnlMonitor.Dock = System.Windows.Forms.DockStyle.Bottom;
                     this.splitter1.BringToFront();
                     // The split height is computed only the first time; after that, the height the
                     // user chose is kept.
-                    if (!BA2AA)
-                        this.hmonitor.Height = Math.Min(Math.Max(this.GetDrawingHeight() / 2 - splitter1.Height, B50AA), this.GetDrawingHeight() - 50);
+                    if (!splitHeightInitialized)
+                        this.pnlMonitor.Height = Math.Min(Math.Max(this.GetDrawingHeight() / 2 - splitter1.Height, B50AA), this.GetDrawingHeight() - 50);
                     this.pnlMain.Visible = true;
-                    this.hmonitor.Visible = true;
-                    BA2AA = this.splitter1.Visible = true;
-                    this.hg.Visible = false;
+                    this.pnlMonitor.Visible = true;
+                    splitHeightInitialized = this.splitter1.Visible = true;
+                    this.pnlDescription.Visible = false;
                     this.UpdateScrollBars(false);
                     this.RepaintGraph(2, -1);
                     this.RefreshMatrices();
                 }
                 else if (View == 4)
                 {
-                    this.hg.Visible = true;
+                    this.pnlDescription.Visible = true;
                     this.pnlMain.Visible = false;
-                    this.hmonitor.Visible = false;
+                    this.pnlMonitor.Visible = false;
                 }
-                // Coming back from the data-only view redraws the canvas when mr is set.
+                // Coming back from the data-only view redraws the canvas when matrix_changed is set.
                 if ((q == 2) && (View == 1)&& this.matrix_changed)
                     this.RepaintGraph(1, 1);
             }
         }
 
-        private bool nv()
+        private bool IsGraphViewShown()
         {
             // View is tested as bit flags: 1 and 3 show the graph, 2 and 3 show the data, and 4
             // shows the description.
             return ((View & 1) == 1);
         }
 
-        private bool nw()
+        private bool IsMatrixViewShown()
         {
             return ((View & 2) == 2);
         }
 
-        private bool nx()
+        private bool IsDescriptionViewShown()
         {
             return ((View & 4) == 4);
         }
 
-        private void ny()
+        private void UpdateEditModeButtons()
         {
             this.btnSelectVertex.Pushed = (editMode == 1);
-            this.az.Pushed = (editMode == 2);
-            this.btnMoveNodes.Pushed = (editMode == 3);
+            this.tbbAddVertex.Pushed = (editMode == 2);
+            this.tbbPan.Pushed = (editMode == 3);
         }
 
-        private void nz(float nzoom)
+        private void SetZoom(float newZoom)
         {
             for (int i = 0; i < zoomFactors.Length; i++)
-                miViewZoom.MenuItems[i].Checked = (zoomFactors[i] == nzoom);
+                miViewZoom.MenuItems[i].Checked = (zoomFactors[i] == newZoom);
             // Scroll offsets are scaled by the ratio of the new zoom to the old one, so the same
             // point stays in view; doubling the zoom from a scroll offset of 100 gives 200.
-            laycur.scrollx = (int)(laycur.scrollx * nzoom / laycur.zoom);
-            laycur.scrolly = (int)(laycur.scrolly * nzoom / laycur.zoom);
-            laycur.zoom = nzoom;
-            this.lf = General.SetFontSize(lg, this.lg.Size * nzoom);
-            this.ld = General.SetFontSize(le, this.le.Size * nzoom);
-            this.StatusBarZoom.Text = Convert.ToString((int)Math.Round(nzoom * 100)) + "%";
+            laycur.scrollx = (int)(laycur.scrollx * newZoom / laycur.zoom);
+            laycur.scrolly = (int)(laycur.scrolly * newZoom / laycur.zoom);
+            laycur.zoom = newZoom;
+            this.fontNode = General.SetFontSize(fontNodeBase, this.fontNodeBase.Size * newZoom);
+            this.fontEdge = General.SetFontSize(fontEdgeBase, this.fontEdgeBase.Size * newZoom);
+            this.StatusBarZoom.Text = Convert.ToString((int)Math.Round(newZoom * 100)) + "%";
 
             // Zoom is limited to the range 1/8 to 16, and the in and out controls are disabled at
             // the ends.
-            this.fx.Enabled = (this.miZoomIn.Enabled = (nzoom < 16f));
-            this.fy.Enabled = (this.miZoomOut.Enabled = (nzoom > 0.125));
-            txtNodeNo.Font = this.lf;
-            txtEdges.Font = this.ld;
-            txtNodeNo.Visible = false;
-            txtEdges.Visible = false;
-            txtNodeNo.Text = txtEdges.Text = "";
+            this.tbbZoomIn.Enabled = (this.miZoomIn.Enabled = (newZoom < 16f));
+            this.tbbZoomOut.Enabled = (this.miZoomOut.Enabled = (newZoom > 0.125));
+            txtNodeName.Font = this.fontNode;
+            txtEdgeLabel.Font = this.fontEdge;
+            txtNodeName.Visible = false;
+            txtEdgeLabel.Visible = false;
+            txtNodeName.Text = txtEdgeLabel.Text = "";
             this.RecalculateBounds(true);
             this.RepaintGraph(1, 1);
         }
 
-        private void oa(object sender, System.EventArgs e)
+        private void miZoomLevel_Click(object sender, System.EventArgs e)
         {
-            this.nz(this.zoomFactors[((System.Windows.Forms.MenuItem)sender).Index]);
+            this.SetZoom(this.zoomFactors[((System.Windows.Forms.MenuItem)sender).Index]);
         }
 
-        private float ob()
+        private float GetNextZoomIn()
         {
             for (int i = 0; i < zoomFactors.Length; i++)
                 if ((zoomFactors[i] > laycur.zoom) && (zoomTicks[i] == 1))
@@ -809,7 +809,7 @@ namespace Graph_Magics
             return zoomFactors[zoomFactors.Length - 1];
         }
 
-        private float oc()
+        private float GetNextZoomOut()
         {
             for (int i = zoomFactors.Length - 1; i >= 0; i--)
                 if ((zoomFactors[i] < laycur.zoom) && (zoomTicks[i] == 1))
@@ -817,75 +817,75 @@ namespace Graph_Magics
             return zoomFactors[0];
         }
 
-        private void od(object sender, System.Windows.Forms.KeyEventArgs e)
+        private void txtEdgeLabel_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             int w;
             if (e.KeyCode == Keys.Return)
             {
                 try
                 {
-                    if (this.lz == 0)
+                    if (this.editEdgeInfo == 0)
                     {
-                        w = Convert.ToInt32(txtEdges.Text);
+                        w = Convert.ToInt32(txtEdgeLabel.Text);
                         // w > Int32.MaxValue can never be true; negative values and text that does
                         // not parse both land in the empty catch and leave the value as it was.
                         if ((w < 0) || (w > Int32.MaxValue)) throw (new Exception());
-                        if (graph.dist[BF1AA, CF1A1] != w)
+                        if (graph.dist[editEdgeFrom, editEdgeTo] != w)
                         {
                             AddUndo(2, "Change Edge Weight");
-                            graph.dist[BF1AA, CF1A1] = w;
+                            graph.dist[editEdgeFrom, editEdgeTo] = w;
                             // A map value of 2 marks a one-way edge, so only that direction's
                             // weight changes; otherwise both directions are kept equal.
-                            if (graph.map[BF1AA, CF1A1] != 2) graph.dist[CF1A1, BF1AA] = w;
+                            if (graph.map[editEdgeFrom, editEdgeTo] != 2) graph.dist[editEdgeTo, editEdgeFrom] = w;
                         }
                     }
-                    else if (this.lz == 1)
+                    else if (this.editEdgeInfo == 1)
                     {
-                        w = Convert.ToInt32(txtEdges.Text);
+                        w = Convert.ToInt32(txtEdgeLabel.Text);
                         if ((w < 0) || (w > Int32.MaxValue)) throw (new Exception());
-                        if (graph.cap[BF1AA, CF1A1] != w)
+                        if (graph.cap[editEdgeFrom, editEdgeTo] != w)
                         {
                             AddUndo(2, "Change Edge Capacity");
                             // Capacity is always written in both directions.
-                            graph.cap[CF1A1, BF1AA] = (graph.cap[BF1AA, CF1A1] = w);
+                            graph.cap[editEdgeTo, editEdgeFrom] = (graph.cap[editEdgeFrom, editEdgeTo] = w);
                         }
                     }
                 }
                 catch { }
-                this.UpdateMatrixCells(BF1AA, CF1A1);
-                BF1AA = -1;
-                txtEdges.Visible = false;
-                txtEdges.Text = "";
+                this.UpdateMatrixCells(editEdgeFrom, editEdgeTo);
+                editEdgeFrom = -1;
+                txtEdgeLabel.Visible = false;
+                txtEdgeLabel.Text = "";
                 this.RepaintGraph(2, 1);
             }
         }
 
-        private void B2AAA(object sender, System.EventArgs e)
+        private void txtEdgeLabel_TextChanged(object sender, System.EventArgs e)
         {
-            System.Drawing.SizeF s = grView.MeasureString((txtEdges.Text.Length == 0) ? " " : txtEdges.Text, this.ld);
-            // The editor is sized to its text around the centre point ma, mb; a space is measured
+            System.Drawing.SizeF s = grView.MeasureString((txtEdgeLabel.Text.Length == 0) ? " " : txtEdgeLabel.Text, this.fontEdge);
+            // The editor is sized to its text around the centre point editorCenterX, editorCenterY; a space is measured
             // when the box is empty so it never shrinks to zero width.
-            txtEdges.SetBounds(ma - (int)Math.Round(s.Width) / 2 - 1 - Math.Max(1, (int)laycur.zoom), mb - (int)Math.Round(s.Height) / 2 - 3,
+            txtEdgeLabel.SetBounds(editorCenterX - (int)Math.Round(s.Width) / 2 - 1 - Math.Max(1, (int)laycur.zoom), editorCenterY - (int)Math.Round(s.Height) / 2 - 3,
                 (int)Math.Round(s.Width) + 4 + Math.Max(2, (int)(2 * laycur.zoom)), (int)Math.Round(s.Height) + 4);
         }
 
-        private void C2AA1(object sender, System.EventArgs e)
+        private void txtNodeName_TextChanged(object sender, System.EventArgs e)
         {
-            System.Drawing.SizeF s = grView.MeasureString(txtNodeNo.Text + ((txtNodeNo.Text.Length == 0) ? " " : "") +
-                ((txtNodeNo.Text.LastIndexOf("\n") == txtNodeNo.Text.Length - "\n".Length) ? " " : ""), lf);
-            txtNodeNo.SetBounds(ma - (int)(s.Width / 2) - 2 - Math.Max(1, (int)laycur.zoom), mb - (int)(s.Height / 2) - 1 - Math.Max(1, (int)laycur.zoom),
+            System.Drawing.SizeF s = grView.MeasureString(txtNodeName.Text + ((txtNodeName.Text.Length == 0) ? " " : "") +
+                ((txtNodeName.Text.LastIndexOf("\n") == txtNodeName.Text.Length - "\n".Length) ? " " : ""), fontNode);
+            txtNodeName.SetBounds(editorCenterX - (int)(s.Width / 2) - 2 - Math.Max(1, (int)laycur.zoom), editorCenterY - (int)(s.Height / 2) - 1 - Math.Max(1, (int)laycur.zoom),
                 (int)s.Width + 4 + Math.Max(2, (int)(2 * laycur.zoom)), (int)s.Height + 4 + Math.Max(2, (int)(2 * laycur.zoom)));
         }
 
-        private void oe()
+        private void CommitNodeNameEdit()
         {
-            bool b = (nodedata[lastNode].text.CompareTo(txtNodeNo.Text) != 0);
-            txtNodeNo.Visible = false;
+            bool b = (nodedata[lastNode].text.CompareTo(txtNodeName.Text) != 0);
+            txtNodeName.Visible = false;
             if (b)
             {
                 AddUndo(1, "Change Vertex Name");
-                nodedata[lastNode].text = (graph.nodes[lastNode].text = txtNodeNo.Text);
-                System.Drawing.SizeF s = grView.MeasureString(txtNodeNo.Text, this.lf);
+                nodedata[lastNode].text = (graph.nodes[lastNode].text = txtNodeName.Text);
+                System.Drawing.SizeF s = grView.MeasureString(txtNodeName.Text, this.fontNode);
                 int w, h;
                 if (laycur.SizeToName)
                 {
@@ -905,171 +905,171 @@ namespace Graph_Magics
                 nodedata[lastNode].TextH = (int)s.Height;
                 graph.nodes[lastNode].TextH = (int)s.Height;
             }
-            txtNodeNo.Text = "";
-            // When the name changed, a relayout runs only if sl reports a change.
+            txtNodeName.Text = "";
+            // When the name changed, a relayout runs only if RecalculateBounds reports a change.
             if (b && (this.RecalculateBounds(false) != 0)) UpdateScrollBars(true);
             this.RepaintGraph(2, 1);
         }
 
-        private int[] of(System.Collections.ArrayList x1)
+        private int[] ToReversedIntArray(System.Collections.ArrayList nodeList)
         {
             // The collected vertices are returned in reverse order.
-            int[] x2 = (int[])x1.ToArray(typeof(int));
-            System.Array.Reverse(x2);
-            return x2;
+            int[] reversed = (int[])nodeList.ToArray(typeof(int));
+            System.Array.Reverse(reversed);
+            return reversed;
         }
-        private int[] hashNodeDataPtrs_ToIntArray(System.Collections.Hashtable x1)
+        private int[] NodeTableToArray(System.Collections.Hashtable x1)
         {
             int[] x2 = (int[])(new System.Collections.ArrayList(x1.Values)).ToArray(typeof(int));
             System.Array.Reverse(x2);
             return x2;
         }
-        private int[] oh(int mnt)
+        private int[] GetAlgorithmNodes(int endpointFlags)
         {
             if (SelectedNodes.Count > 1)
             {
                 System.Collections.Hashtable d = (System.Collections.Hashtable)SelectedNodes.Clone();
                 // The bits of mnt ask for the start vertex (1) and the end vertex (2) to be added
-                // to the selection. With one or no vertices selected, every vertex in ks is used.
-                if (((mnt | 1) == mnt) && (!d.Contains(graph.StartNode)))
+                // to the selection. With one or no vertices selected, every vertex in AllNodes is used.
+                if (((endpointFlags | 1) == endpointFlags) && (!d.Contains(graph.StartNode)))
                     d.Add(graph.StartNode, graph.StartNode);
-                if (((mnt | 2) == mnt) && (!d.Contains(graph.EndNode)))
+                if (((endpointFlags | 2) == endpointFlags) && (!d.Contains(graph.EndNode)))
                     d.Add(graph.EndNode, graph.EndNode);
-                return this.hashNodeDataPtrs_ToIntArray(d);
+                return this.NodeTableToArray(d);
             }
             else
-                return this.hashNodeDataPtrs_ToIntArray(this.RightSelectedNode);
+                return this.NodeTableToArray(this.AllNodes);
         }
-        private void oi(object sender, System.EventArgs e)
+        private void miAlgoShortestPath_Click(object sender, System.EventArgs e)
         {
-            this.nf(1);
-            graph.ShortestPath(this.oh(3), graph.StartNode, graph.EndNode);
-            this.ng();
-        }
-
-        private void oj(object sender, System.EventArgs e)
-        {
-            this.nf(15);
-            graph.AllShortestPaths(this.oh(1), graph.StartNode);
-            this.ng();
+            this.StartAlgorithm(1);
+            graph.ShortestPath(this.GetAlgorithmNodes(3), graph.StartNode, graph.EndNode);
+            this.EndAlgorithm();
         }
 
-        private void ok(object sender, System.EventArgs e)
+        private void miAlgoAllShortestPaths_Click(object sender, System.EventArgs e)
         {
-            this.nf(8);
-            graph.EulerPath(this.oh(0), graph.StartNode);
-            this.ng();
+            this.StartAlgorithm(15);
+            graph.AllShortestPaths(this.GetAlgorithmNodes(1), graph.StartNode);
+            this.EndAlgorithm();
         }
 
-        private void ol(object sender, System.EventArgs e)
+        private void miAlgoEulerPath_Click(object sender, System.EventArgs e)
         {
-            this.nf(13);
-            graph.HamiltonianPath(this.oh(0), graph.StartNode, false);
-            this.ng();
+            this.StartAlgorithm(8);
+            graph.EulerPath(this.GetAlgorithmNodes(0), graph.StartNode);
+            this.EndAlgorithm();
         }
 
-        private void om(object sender, System.EventArgs e)
+        private void miAlgoHamiltonianPath_Click(object sender, System.EventArgs e)
         {
-            this.nf(14);
-            graph.HamiltonianPath(this.oh(0), graph.StartNode, true);
-            this.ng();
-        }
-        private void oo(object sender, System.EventArgs e)
-        {
-            this.nf(16);
-            graph.CPP(this.oh(0), graph.StartNode);
-            this.ng();
+            this.StartAlgorithm(13);
+            graph.HamiltonianPath(this.GetAlgorithmNodes(0), graph.StartNode, false);
+            this.EndAlgorithm();
         }
 
-        private void B3AAA(object sender, System.EventArgs e)
+        private void miAlgoHamiltonianCircuit_Click(object sender, System.EventArgs e)
         {
-            this.nf(2);
-            graph.MinSpanTree(this.oh(0));
-            this.ng();
+            this.StartAlgorithm(14);
+            graph.HamiltonianPath(this.GetAlgorithmNodes(0), graph.StartNode, true);
+            this.EndAlgorithm();
+        }
+        private void miAlgoChinesePostman_Click(object sender, System.EventArgs e)
+        {
+            this.StartAlgorithm(16);
+            graph.CPP(this.GetAlgorithmNodes(0), graph.StartNode);
+            this.EndAlgorithm();
         }
 
-        private void C3AA1(object sender, System.EventArgs e)
+        private void miAlgoMinSpanTree_Click(object sender, System.EventArgs e)
         {
-            this.nf(12);
-            graph.FloodFill(this.oh(1), graph.StartNode);
-            this.ng();
+            this.StartAlgorithm(2);
+            graph.MinSpanTree(this.GetAlgorithmNodes(0));
+            this.EndAlgorithm();
         }
 
-        private void op(object sender, System.EventArgs e)
+        private void miAlgoFloodFill_Click(object sender, System.EventArgs e)
         {
-            this.nf(17);
-            graph.IsConnected(this.oh(0));
-            this.ng();
+            this.StartAlgorithm(12);
+            graph.FloodFill(this.GetAlgorithmNodes(1), graph.StartNode);
+            this.EndAlgorithm();
         }
 
-        private void oq(object sender, System.EventArgs e)
+        private void miAlgoIsConnected_Click(object sender, System.EventArgs e)
         {
-            this.nf(3);
-            graph.MaxIndependentSet(this.oh(0));
-            this.ng();
+            this.StartAlgorithm(17);
+            graph.IsConnected(this.GetAlgorithmNodes(0));
+            this.EndAlgorithm();
         }
 
-        private void os(object sender, System.EventArgs e)
+        private void miAlgoMaxIndependentSet_Click(object sender, System.EventArgs e)
         {
-            this.nf(4);
-            graph.MaxClique(this.oh(0));
-            this.ng();
+            this.StartAlgorithm(3);
+            graph.MaxIndependentSet(this.GetAlgorithmNodes(0));
+            this.EndAlgorithm();
         }
 
-        private void ot(object sender, System.EventArgs e)
+        private void miAlgoMaxClique_Click(object sender, System.EventArgs e)
         {
-            this.nf(5);
-            graph.Median(this.oh(0));
-            this.ng();
+            this.StartAlgorithm(4);
+            graph.MaxClique(this.GetAlgorithmNodes(0));
+            this.EndAlgorithm();
         }
 
-        private void ou(object sender, System.EventArgs e)
+        private void miAlgoMedian_Click(object sender, System.EventArgs e)
         {
-            this.nf(6);
-            graph.Center(this.oh(0));
-            this.ng();
+            this.StartAlgorithm(5);
+            graph.Median(this.GetAlgorithmNodes(0));
+            this.EndAlgorithm();
         }
 
-        private void ov(object sender, System.EventArgs e)
+        private void miAlgoCenter_Click(object sender, System.EventArgs e)
         {
-            this.nf(7);
-            graph.GraphColoring(this.oh(0));
-            this.ng();
+            this.StartAlgorithm(6);
+            graph.Center(this.GetAlgorithmNodes(0));
+            this.EndAlgorithm();
         }
 
-        private void ow(object sender, System.EventArgs e)
+        private void miAlgoColoring_Click(object sender, System.EventArgs e)
         {
-            this.nf(9);
-            graph.MaxFlow(this.oh(3), graph.StartNode, graph.EndNode);
-            ng();
+            this.StartAlgorithm(7);
+            graph.GraphColoring(this.GetAlgorithmNodes(0));
+            this.EndAlgorithm();
         }
 
-        private void ox(object sender, System.EventArgs e)
+        private void miAlgoMaxFlow_Click(object sender, System.EventArgs e)
         {
-            this.nf(10);
-            graph.MaxFlowMinCost(this.oh(3), graph.StartNode, graph.EndNode);
-            this.ng();
+            this.StartAlgorithm(9);
+            graph.MaxFlow(this.GetAlgorithmNodes(3), graph.StartNode, graph.EndNode);
+            EndAlgorithm();
         }
 
-        private void oy(object sender, System.EventArgs e)
+        private void miAlgoMaxFlowMinCost_Click(object sender, System.EventArgs e)
         {
-            this.nf(11);
-            graph.MinCut(this.oh(3), graph.StartNode, graph.EndNode);
-            this.ng();
+            this.StartAlgorithm(10);
+            graph.MaxFlowMinCost(this.GetAlgorithmNodes(3), graph.StartNode, graph.EndNode);
+            this.EndAlgorithm();
         }
 
-        private void oz(object sender, System.EventArgs e)
+        private void miAlgoMinCut_Click(object sender, System.EventArgs e)
         {
-            System.Collections.IDictionaryEnumerator e1 = this.SelectedNodes.GetEnumerator();
+            this.StartAlgorithm(11);
+            graph.MinCut(this.GetAlgorithmNodes(3), graph.StartNode, graph.EndNode);
+            this.EndAlgorithm();
+        }
+
+        private void miVertexShape_Click(object sender, System.EventArgs e)
+        {
+            System.Collections.IDictionaryEnumerator selectionEnumerator = this.SelectedNodes.GetEnumerator();
             short s = 1;
-            if (sender == mnuCircle) s = 1;
-            else if (sender == mnuPentagon) s = 2;
-            else if (sender == mnuHexagon) s = 5;
-            while (e1.MoveNext())
+            if (sender == miVertexShapeRectangle) s = 1;
+            else if (sender == miVertexShapeEllipse) s = 2;
+            else if (sender == miVertexShapeRhombus) s = 5;
+            while (selectionEnumerator.MoveNext())
             {
-                nodedata[(int)e1.Value].style = s;
-                // While kj is 0, the style is also written to the graph's own vertex record.
-                if (CurrentLayout == 0) graph.nodes[(int)e1.Value].style = s;
+                nodedata[(int)selectionEnumerator.Value].style = s;
+                // While CurrentLayout is 0, the style is also written to the graph's own vertex record.
+                if (CurrentLayout == 0) graph.nodes[(int)selectionEnumerator.Value].style = s;
             }
             this.RepaintGraph(1, 1);
         }

@@ -8,17 +8,17 @@ namespace Graph_Magics
  	public partial class frmMain : System.Windows.Forms.Form
 	{
 
-        void img_GraphStyle(object sender, EventArgs e)
+        void miVertexShapeCircleOrSquare_Click(object sender, EventArgs e)
         {
             int i;
             // Defaults to 4 when the sender is neither menu item, so an unknown sender sets style
             // 4.
             short ns = 4;
 
-            if (sender == mnuRect)
+            if (sender == miVertexShapeCircle)
                 ns = 3;
             else
-                if (sender == mnuEllipse)
+                if (sender == miVertexShapeSquare)
                     ns = 4;
 
             // Applies to every selected node; with no selection only the redraw happens.
@@ -49,7 +49,7 @@ namespace Graph_Magics
         void mnuArrangeCircle_Click(object sender, EventArgs e)
         {
             AddUndo(DR_VIEW, "Arrange in Circle");
-            CircularNodeLayout(hashNodeDataPtrs_ToIntArray(SelectedNodes), false);
+            CircularNodeLayout(NodeTableToArray(SelectedNodes), false);
             RecalculateBounds(true);
             RepaintGraph(1, DR_VIEW );
         }
@@ -57,7 +57,7 @@ namespace Graph_Magics
         void mnuArrangeBipartite_Click(object sender, EventArgs e)
         {
             AddUndo(DR_VIEW, "Arrange in Bipartite");
-            LayeredNodeLayout(hashNodeDataPtrs_ToIntArray(SelectedNodes), false);
+            LayeredNodeLayout(NodeTableToArray(SelectedNodes), false);
             RecalculateBounds(true);
             RepaintGraph(1, DR_VIEW );
         }
@@ -65,7 +65,7 @@ namespace Graph_Magics
         void mnuArrangeOrg_Click(object sender, EventArgs e)
         {
             AddUndo(DR_VIEW, "Arrange in Tree");
-            ArrangeTree(hashNodeDataPtrs_ToIntArray(SelectedNodes), 0, false);
+            ArrangeTree(NodeTableToArray(SelectedNodes), 0, false);
             RecalculateBounds(true);
             RepaintGraph(1, DR_VIEW );
         }
@@ -73,7 +73,7 @@ namespace Graph_Magics
         void mnuArrangeGrid_Click(object sender, EventArgs e)
         {
             AddUndo(DR_VIEW, "Arrange in Grid");
-            ArrangeGrid(hashNodeDataPtrs_ToIntArray(SelectedNodes), PrefGUI.ColsNr, false);
+            ArrangeGrid(NodeTableToArray(SelectedNodes), PrefGUI.ColsNr, false);
             RecalculateBounds(true);
             RepaintGraph(1, DR_VIEW);
         }
@@ -81,9 +81,9 @@ namespace Graph_Magics
         void mnuSetAsRoot_Click(object sender, EventArgs e)
         {
             AddUndo(DR_VIEW, "set Vertex as Root of the Tree");
-            ArrangeTree(hashNodeDataPtrs_ToIntArray(RightSelectedNode), lastNode, true);
+            ArrangeTree(NodeTableToArray(AllNodes), lastNode, true);
             RecalculateBounds(true);
-            timGrUpdate();
+            RepaintGraphIgnoringChanges();
         }
 
         void mnuSetAsEntry_Click(object sender, EventArgs e)
@@ -166,7 +166,7 @@ namespace Graph_Magics
                 UpdateMatrixCells(j, j);
         }
 
-        void mnuNodeStyle_Popup(object sender, EventArgs e)
+        void ctxNodeMenu_Popup(object sender, EventArgs e)
         {
             // Ends as the shared style when every selected node has the same one, otherwise -1,
             // which unchecks every style item below.
@@ -199,37 +199,37 @@ namespace Graph_Magics
 
             // "Add loop" is off only when every selected node already has one; "remove loop" is
             // off only when none has.
-            btnSetAsLoop.Enabled = !ShowingResult() && loops != 1;
-            btnSetAsNotLoop.Enabled = !ShowingResult() && loops != 2;
+            miAddLoop.Enabled = !ShowingResult() && loops != 1;
+            miRemoveLoop.Enabled = !ShowingResult() && loops != 2;
 
-            mnuCircle.Checked = (nstyle == 1);
-            mnuEllipse.Checked = (nstyle == 4);
-            mnuPentagon .Checked = (nstyle == 2);
-            mnuRect .Checked = (nstyle == 3);
-            mnuHexagon .Checked = (nstyle == 5);
+            miVertexShapeRectangle.Checked = (nstyle == 1);
+            miVertexShapeSquare.Checked = (nstyle == 4);
+            miVertexShapeEllipse .Checked = (nstyle == 2);
+            miVertexShapeCircle .Checked = (nstyle == 3);
+            miVertexShapeRhombus .Checked = (nstyle == 5);
 
-            mnuBatchAlgo.Enabled = (ShowingResult() == false && laycur. NodesLayout == 4);
+            miSetAsRoot.Enabled = (ShowingResult() == false && laycur. NodesLayout == 4);
 
             // Refreshes the shared graph entries here too.
-            mnuGraphPopup_Popup(null, null);
+            ctxGraphMenu_Popup(null, null);
 
             if (laycur.NodesLayout == 1 && ShowingResult() == false)
-                mnuAddRmvArrow.Enabled = true;
+                miArrange.Enabled = true;
             else
-                mnuAddRmvArrow.Enabled = false;
+                miArrange.Enabled = false;
         }
 
-        void mnuGraphPopup_Popup(object sender, EventArgs e)
+        void ctxGraphMenu_Popup(object sender, EventArgs e)
         {
-            MnuEditClearEdges.Enabled = graph.nrez > 0;
+            mnuClearResult.Enabled = graph.nrez > 0;
 
-            if (RightSelectedNode.Count > 0)
+            if (AllNodes.Count > 0)
             {
-                mnuGraphSelectAll.Enabled = mnuGraphStatistics.Enabled = true;
+                mnuSelectResultVertices.Enabled = mnuGraphStatistics.Enabled = true;
             }
             else
             {
-                mnuGraphSelectAll.Enabled = mnuGraphStatistics.Enabled = false;
+                mnuSelectResultVertices.Enabled = mnuGraphStatistics.Enabled = false;
                 // With no right-selected nodes the start/exit-dependent entries are left as they
                 // were.
                 return;
@@ -241,31 +241,31 @@ namespace Graph_Magics
         void UpdateRightMenuEntries()
         {
             // These entries need both an entry and an exit node.
-            MnuStart_Node.Enabled = MnuExit_Node.Enabled = MnuModifyNode.Enabled = MnuPathNode.Enabled = graph.StartNode >= 0 && graph.EndNode >= 0;
+            mnuAlgoMaxFlow.Enabled = mnuAlgoMaxFlowMinCost.Enabled = mnuAlgoMinCut.Enabled = mnuAlgoShortestPath.Enabled = graph.StartNode >= 0 && graph.EndNode >= 0;
             // These entries need only an entry node.
-            MnuDisowns.Enabled = MnuTraverse.Enabled = graph.StartNode >=0;
+            mnuAlgoAllShortestPaths.Enabled = mnuAlgoFloodFill.Enabled = graph.StartNode >=0;
         }
 
         void ShowEditor(bool Show)
         {
             // Shows the editor and hides the info panel, or the reverse; does nothing when the
             // requested panel is already visible.
-            if (Show == true && fedit.Visible == false)
+            if (Show == true && pnlEditor.Visible == false)
             {
-                fedit.Visible = true;
-                fedit.BringToFront();
-                hinfo.Visible = false;
+                pnlEditor.Visible = true;
+                pnlEditor.BringToFront();
+                pnlResultInfo.Visible = false;
             }
             else
-                if (Show == false && hinfo.Visible == false)
+                if (Show == false && pnlResultInfo.Visible == false)
                 {
-                    hinfo.Visible = true;
-                    hinfo.BringToFront();
-                    fedit.Visible = false;
+                    pnlResultInfo.Visible = true;
+                    pnlResultInfo.BringToFront();
+                    pnlEditor.Visible = false;
                 }
         }
 		
-        void toggleInfoEdit()
+        void UpdateEditingState()
         {
             bool show = !ShowingResult();
             // Progress bar visibility marks the current mode: it is visible while the editor is
@@ -274,10 +274,10 @@ namespace Graph_Magics
             if (algoProgressBar.Visible == show)
             {
                 DataEdit.Enabled = show;
-                ToolbarItems(ToolBar1, show);
-                MenuItems(MnM1, show);
-                MenuItems(ViewMenu, show);
-                MenuItems(DataAlgoMenu, show);
+                EnableToolbarButtons(ToolBar1, show);
+                EnableMenuItems(FileMenu, show);
+                EnableMenuItems(ViewMenu, show);
+                EnableMenuItems(LayoutMenu, show);
                 if (show) UpdateUndoRedo();
                 ShowEditor(show); //show editor
                 // During processing most items were just disabled; these stay usable so the user
@@ -286,71 +286,71 @@ namespace Graph_Magics
                 {
                     tbbUndo.Enabled = miEditUndo.Enabled;
                     tbbRedo.Enabled = miEditRedo.Enabled;
-                    btnMoveNodes.Enabled = true;
+                    tbbPan.Enabled = true;
                     btnGoToNode.Enabled = true;
-                    btnShowProcess.Enabled = true;
+                    tbbShowResults.Enabled = true;
                     btnSelectVertex.Enabled = true;
-                    menu_ShowEdgeWeights.Enabled = true;
-                    menu_ShowEdgeDistances.Enabled = true;
-                    menu_ShowEdgeCapacities.Enabled = true;
-                    btnShowAlgo.Enabled = true;
-                    mnuEditSnapMove.Enabled = true;
+                    tbbShowWeights.Enabled = true;
+                    tbbShowCapacities.Enabled = true;
+                    tbbShowFlow.Enabled = true;
+                    tbbStepByStep.Enabled = true;
+                    tbbShowTooltips.Enabled = true;
                     miGotoNode.Enabled = true;
                     mnuViewRealign.Enabled = true;
-                    mnuGraphSelectAll.Enabled = true;
+                    mnuSelectResultVertices.Enabled = true;
                     mnuGraphStatistics.Enabled = true;
-                    mnuShowAlgo.Enabled = true;
-                    mnuShowProcess.Enabled = true;
+                    miStepByStep.Enabled = true;
+                    miShowResults.Enabled = true;
                     mnuViewRefresh.Enabled = true;
                     miFilePrint.Enabled = true;
                     miExit.Enabled = true;
                     miHelpHelp.Enabled = true;
-                    MnuEditClearEdges.Enabled = true;
+                    mnuClearResult.Enabled = true;
                     // Forces the select tool while processing so no editing tool stays active.
                     if (btnSelectVertex.Pushed == false)
                         HandleToolbarClick(null, new ToolBarButtonClickEventArgs(btnSelectVertex));
 
                     // Widens the tooltip panel to make room for the progress bar.
-                    ToolTipPanel.Width = algoProgressBar.Width + 6;
-                    ToolTipPanel.BorderStyle = StatusBarPanelBorderStyle.Raised;
+                    StatusBarProgress.Width = algoProgressBar.Width + 6;
+                    StatusBarProgress.BorderStyle = StatusBarPanelBorderStyle.Raised;
 
                     algoProgressBar.Visible = true;
-                    na(null, null);
+                    pnlResultInfo_Resize(null, null);
                 }
                 else
                 {
-                    if (MonitorResizeIsOn() == true && hmonitor.Visible == false)
+                    if (MonitorResizeIsOn() == true && pnlMonitor.Visible == false)
                     {
-                        hmonitor.BringToFront();
-                        hmonitor.Visible = true;
+                        pnlMonitor.BringToFront();
+                        pnlMonitor.Visible = true;
                         pnlMain.Visible = false;
                     }
                     algoProgressBar.Visible = false;
-                    ToolTipPanel.Width = 0;
+                    StatusBarProgress.Width = 0;
                 }
                 UpdateClipboardCommands();
             }
             // After the mode switch, the result panel is shown only when the process view is on
             // and there is result text.
-            if (btnShowProcess.Pushed && txtDataAlgoResult.Text != "")
+            if (tbbShowResults.Pushed && txtDataAlgoResult.Text != "")
                 ShowEditor(false);
             else
                 ShowEditor(true);
         }
 
-        void MenuItems(Menu mnu, bool ToEnable)
+        void EnableMenuItems(Menu mnu, bool ToEnable)
         {
             foreach (MenuItem mi in mnu.MenuItems)
                 mi.Enabled = ToEnable;
         }
 
-        void ToolbarItems(ToolBar tlb, bool ToEnable)
+        void EnableToolbarButtons(ToolBar tlb, bool ToEnable)
         {
             foreach (ToolBarButton tbb in tlb.Buttons)
                 tbb.Enabled = ToEnable;
         }
 
-        void MnuArrgCST_ClearAllEdges_Click(object sender, EventArgs e)
+        void miVertexClearEachOutgoing_Click(object sender, EventArgs e)
         {
             IDictionaryEnumerator itr = SelectedNodes.GetEnumerator();
             while (itr.MoveNext())
@@ -378,7 +378,7 @@ namespace Graph_Magics
                 nodedata[i].PosX2 = nodedata[i].PosX1 + dx;
                 nodedata[i].PosY2 = nodedata[i].PosY1 + dy;
             }
-            timGrUpdate();
+            RepaintGraphIgnoringChanges();
         }
 
         void mnuBringToFront_Click(object sender, EventArgs e)
@@ -396,80 +396,80 @@ namespace Graph_Magics
             RepaintGraph(1, DR_VIEW );
         }
 
-        void menu_ClearAllEdges_Click(object sender, EventArgs e)
+        void miVertexClearEdges_Click(object sender, EventArgs e)
         {
             AddUndo((int)UnDo_Type.machine_changed, "Clear All Edges");
-            graph.ClearEdges(hashNodeDataPtrs_ToIntArray(SelectedNodes));
+            graph.ClearEdges(NodeTableToArray(SelectedNodes));
             RepaintGraph(2, DR_VIEW );
             UpdateMatrixCells();
         }
 
-        void menu_CreateCompleteGraph_Click(object sender, EventArgs e)
+        void miVertexCompleteGraph_Click(object sender, EventArgs e)
         {
             AddUndo((int)UnDo_Type.machine_changed, "Create Complete Graph");
-            graph.CreateCompleteGraph(hashNodeDataPtrs_ToIntArray(SelectedNodes), PrefGUI.DefWeight, PrefGUI.DefCap);
+            graph.CreateCompleteGraph(NodeTableToArray(SelectedNodes), PrefGUI.DefWeight, PrefGUI.DefCap);
             RepaintGraph(2, DR_VIEW );
             UpdateMatrixCells();
         }
 
-        void menu_DeleteOutgoingLinks_Click(object sender, EventArgs e)
+        void miVertexDeleteOutgoing_Click(object sender, EventArgs e)
         {
             AddUndo((int)UnDo_Type.machine_changed, "Delete Out-Going Edges");
-            graph.DelOutEdges(hashNodeDataPtrs_ToIntArray(SelectedNodes));
+            graph.DelOutEdges(NodeTableToArray(SelectedNodes));
             RepaintGraph(2, DR_VIEW );
             UpdateMatrixCells();
         }
 
-        void menu_DeleteIncommingLinks_Click(object sender, EventArgs e)
+        void miVertexDeleteIncoming_Click(object sender, EventArgs e)
         {
             AddUndo((int)UnDo_Type.machine_changed, "Delete Incoming Edges");
-            graph.DelInEdges(hashNodeDataPtrs_ToIntArray(SelectedNodes));
+            graph.DelInEdges(NodeTableToArray(SelectedNodes));
             RepaintGraph(2, DR_VIEW );
             UpdateMatrixCells();
         }
 
-        void MnuArrgCST_ClearEdges_Click(object sender, EventArgs e)
+        void miClearAllEdges_Click(object sender, EventArgs e)
         {
             AddUndo((int)UnDo_Type.machine_changed, "Clear All Edges");
-            graph.ClearEdges(hashNodeDataPtrs_ToIntArray(RightSelectedNode));
+            graph.ClearEdges(NodeTableToArray(AllNodes));
             RepaintGraph(2, DR_VIEW );
             UpdateMatrixCells();
         }
 
-        void MnuArrgCST_CreateComplGraph_Click(object sender, EventArgs e)
+        void miCreateCompleteGraph_Click(object sender, EventArgs e)
         {
             AddUndo((int)UnDo_Type.machine_changed, "Create Complete Graph");
-            graph.CreateCompleteGraph(hashNodeDataPtrs_ToIntArray(RightSelectedNode), PrefGUI.DefWeight, PrefGUI.DefCap);
+            graph.CreateCompleteGraph(NodeTableToArray(AllNodes), PrefGUI.DefWeight, PrefGUI.DefCap);
             RepaintGraph(2, DR_VIEW );
             UpdateMatrixCells();
         }
 
-        void tab_Entries_Click(object sender, EventArgs e)
+        void miGraphLayout1_Click(object sender, EventArgs e)
         {
             SelectLayout(0, true);
         }
 
-        void tab_ViewNode_Click(object sender, EventArgs e)
+        void miGraphLayout2_Click(object sender, EventArgs e)
         {
             SelectLayout(1, true);
         }
 
-        void tab_DataInput_Click(object sender, EventArgs e)
+        void miGraphLayout3_Click(object sender, EventArgs e)
         {
             SelectLayout(2, true);
         }
 
-        void mnuCopyToEntries_Click(object sender, EventArgs e)
+        void miCopyToLayout1_Click(object sender, EventArgs e)
         {
             CopyLayoutTo(0);
         }
 
-        void mnuCopyToViewNode_Click(object sender, EventArgs e)
+        void miCopyToLayout2_Click(object sender, EventArgs e)
         {
             CopyLayoutTo(1);
         }
 
-        void mnuCopyToDataInput_Click(object sender, EventArgs e)
+        void miCopyToLayout3_Click(object sender, EventArgs e)
         {
             CopyLayoutTo(2);
         }
@@ -496,38 +496,38 @@ namespace Graph_Magics
             Array.Copy(laycur.styles, lays[s].styles, laycur.styles.Length);
         }
 
-        void show_Compute_Click(object sender, EventArgs e)
+        void miStepByStep_Click(object sender, EventArgs e)
         {
             ShowAlgo = !ShowAlgo;
-            mnuShowAlgo.Checked = ShowAlgo;
-            btnShowAlgo.Pushed = ShowAlgo;
+            miStepByStep.Checked = ShowAlgo;
+            tbbStepByStep.Pushed = ShowAlgo;
         }
 
-        void snap_Click(object sender, EventArgs e)
+        void miShowTooltips_Click(object sender, EventArgs e)
         {
-            gridSnapOn = !gridSnapOn;
-            mnuEditSnapMove.Pushed = btnSnapMove.Checked = gridSnapOn;
-            if (gridSnapOn == false)
+            showVertexTooltips = !showVertexTooltips;
+            tbbShowTooltips.Pushed = miShowTooltips.Checked = showVertexTooltips;
+            if (showVertexTooltips == false)
                 ToolTip1.Active = false;
         }
 
-        void btnNS_Click(object sender, EventArgs e)
+        void miDefaultShape_Click(object sender, EventArgs e)
         {
             int Style = 1;
 
-            if (sender == buttonNSCircle)
+            if (sender == miDefaultShapeRectangle)
                 Style = 1;
             else
-                if (sender == buttonNSEllipse)
+                if (sender == miDefaultShapeSquare)
                     Style = 4;
             else
-                    if (sender == buttonNSRect)
+                    if (sender == miDefaultShapeCircle)
                         Style = 3;
                 else
-                        if (sender == buttonNSBoxProd )
+                        if (sender == miDefaultShapeEllipse )
                             Style = 2;
                 else
-                            if(sender == buttonNSHexagon )
+                            if(sender == miDefaultShapeRhombus )
                             Style = 5;
 
             // Picking the current style again does nothing.
@@ -553,9 +553,9 @@ namespace Graph_Magics
             HandleToolbarClick(btnSelectVertex, new System.Windows.Forms.ToolBarButtonClickEventArgs(btnSelectVertex));
             if (graph.n > 0)
             {
-                CircularNodeLayout(hashNodeDataPtrs_ToIntArray(RightSelectedNode), true);
+                CircularNodeLayout(NodeTableToArray(AllNodes), true);
                 RecalculateBounds(true);
-                timGrUpdate();
+                RepaintGraphIgnoringChanges();
             }
         }
 
@@ -566,9 +566,9 @@ namespace Graph_Magics
             SetNodesLayout(3, true);
             if (graph.n > 0)
             {
-                LayeredNodeLayout(hashNodeDataPtrs_ToIntArray(RightSelectedNode), true);
+                LayeredNodeLayout(NodeTableToArray(AllNodes), true);
                 RecalculateBounds(true);
-                timGrUpdate();
+                RepaintGraphIgnoringChanges();
             }
         }
 
@@ -579,9 +579,9 @@ namespace Graph_Magics
             SetNodesLayout(4, true);
             if (graph.n > 0)
             {
-                ArrangeTree(hashNodeDataPtrs_ToIntArray(RightSelectedNode), 0, true);
+                ArrangeTree(NodeTableToArray(AllNodes), 0, true);
                 RecalculateBounds(true);
-                timGrUpdate();
+                RepaintGraphIgnoringChanges();
             }
         }
 
@@ -592,9 +592,9 @@ namespace Graph_Magics
             SetNodesLayout(5, true);
             if (graph.n > 0)
             {
-                ArrangeGrid(hashNodeDataPtrs_ToIntArray(RightSelectedNode), PrefGUI.ColsNr, true);
+                ArrangeGrid(NodeTableToArray(AllNodes), PrefGUI.ColsNr, true);
                 RecalculateBounds(true);
-                timGrUpdate();
+                RepaintGraphIgnoringChanges();
             }
         }
 
@@ -606,11 +606,11 @@ namespace Graph_Magics
             if (laycur.NodesLayout > 1)
             {
                 RecalculateBounds(true);
-                timGrUpdate();
+                RepaintGraphIgnoringChanges();
             }
         }
 
-        void timGrUpdate()
+        void RepaintGraphIgnoringChanges()
         {
             // Set during the redraw so that change handlers fired by it are skipped.
             ignoreChange = true;
@@ -618,27 +618,27 @@ namespace Graph_Magics
             ignoreChange = false;
         }
 
-        void mnuNoNodeName_Click(object sender, EventArgs e)
+        void miSizeToNames_Click(object sender, EventArgs e)
         {
             if (laycur.SizeToName == true)
                 laycur.SizeToName = false;
             else
                 laycur.SizeToName = true;
-            mnuNoNodeName.Pushed = pmViewNoName.Checked = laycur.SizeToName;
+            tbbSizeToNames.Pushed = miSizeToNames.Checked = laycur.SizeToName;
         }
 
-        void MnuClear_All_Entties_Click(object sender, EventArgs e)
+        void miClearStartEnd_Click(object sender, EventArgs e)
         {
             graph.StartNode = graph.EndNode = -1;
             RepaintGraph(2, DR_VIEW );
         }
 
-        void MnuGraph_Delete_Click(object sender, EventArgs e)
+        void miEditDeleteAllVertices_Click(object sender, EventArgs e)
         {
             // Delete is ignored while a text box has focus so the key edits the text instead.
-            if (txtNodeNo.Focused == true || txtEdges.Focused == true)
+            if (txtNodeName.Focused == true || txtEdgeLabel.Focused == true)
                 return;
-            DeleteSelectedNodes();
+            DeleteAllNodes();
             RepaintGraph(1, DR_HIGH_OFF  );
         }
 
@@ -650,26 +650,26 @@ namespace Graph_Magics
             RefreshMatrices();
         }
 
-        void mnuHideWeights_Click(object sender, EventArgs e)
+        void miShowEdgeWeights_Click(object sender, EventArgs e)
         {
             // EdgeWeights is a bit mask: 1 weights, 2 distances, 4 capacities; each command flips
             // one bit.
             laycur.EdgeWeights = laycur.EdgeWeights ^ 1;
-            menu_ShowEdgeWeights.Pushed =  pmTggCRD_Weights.Checked = IsEdgeDistShown();
+            tbbShowWeights.Pushed =  miShowEdgeWeights.Checked = IsEdgeDistShown();
             RepaintGraph(2, DR_VIEW );
         }
 
-        void mnuHideDistance_Click(object sender, EventArgs e)
+        void miShowEdgeCapacities_Click(object sender, EventArgs e)
         {
             laycur. EdgeWeights =  laycur. EdgeWeights ^ 2;
-            menu_ShowEdgeDistances.Pushed = pmTggCRD_Distance.Checked = IsEdgeCapShown();
+            tbbShowCapacities.Pushed = miShowEdgeCapacities.Checked = IsEdgeCapShown();
             RepaintGraph(2, DR_VIEW );
         }
 
-        void mnuHideCapacity_Click(object sender, EventArgs e)
+        void miShowEdgeFlow_Click(object sender, EventArgs e)
         {
             laycur.EdgeWeights = laycur.EdgeWeights ^ 4;
-            menu_ShowEdgeCapacities.Pushed = pmTggCRD_Capacity.Checked = IsEdgeFlowShown();
+            tbbShowFlow.Pushed = miShowEdgeFlow.Checked = IsEdgeFlowShown();
             RepaintGraph(2, DR_VIEW );
         }
 
@@ -678,20 +678,20 @@ namespace Graph_Magics
             graph.ClearResults();
             txtDataAlgoResult.Text = "";
 			ShowEditor(true);
-            toggleInfoEdit();
+            UpdateEditingState();
             RepaintGraph(0, DR_VIEW );
         }
 
-        void showProcess_Click(object sender, EventArgs e)
+        void miShowResults_Click(object sender, EventArgs e)
         {
             laycur.ShowProcess = !laycur.ShowProcess;
-            ShowProcess();
-            btnShowProcess.ImageIndex = laycur.ShowProcess == true ? 12 : 11;
-            toggleInfoEdit();
+            UpdateShowResultsButtons();
+            tbbShowResults.ImageIndex = laycur.ShowProcess == true ? 12 : 11;
+            UpdateEditingState();
             RepaintGraph(1, DR_VIEW );
         }
 
-        void MnuGraph_SelectAll_Click(object sender, EventArgs e)
+        void mnuSelectResultVertices_Click(object sender, EventArgs e)
         {
             UnselectAll();
             ArrayList x = new ArrayList();
@@ -702,19 +702,19 @@ namespace Graph_Magics
             RepaintGraph(1, DR_HIGH_OFF );
         }
 
-        void ShowProcess()
+        void UpdateShowResultsButtons()
         {
-            btnShowProcess.Pushed = mnuShowProcess.Checked = laycur.ShowProcess;
-            btnShowProcess.ImageIndex = laycur.ShowProcess == true ? 12 : 11;
+            tbbShowResults.Pushed = miShowResults.Checked = laycur.ShowProcess;
+            tbbShowResults.ImageIndex = laycur.ShowProcess == true ? 12 : 11;
         }
 
         void EdtMnu_Popup(object sender, EventArgs e)
         {
-            mnuEditPaste.Enabled = graph.n > 0;
-            mnuEditRemoveMarks.Enabled = hScrollBar1.Visible || vScrollBar1.Visible;
+            miEditDeleteAllVertices.Enabled = graph.n > 0;
+            miEditRealignView.Enabled = hScrollBar1.Visible || vScrollBar1.Visible;
         }
 
-        void mnuFileAppend_Click(object sender, EventArgs e)
+        void miGeneratorGraph_Click(object sender, EventArgs e)
         {
             frmGen.exportat.Clear();
             frmGen.EnableGrpExport(false);
@@ -770,38 +770,38 @@ namespace Graph_Magics
                 RefreshMatrices();
                 UpdateScrollBars();
                 reading_in_progress = false;
-                ShowPosCounting();
+                RefreshCountStatus();
                 RepaintGraph(1, DR_VIEW);
             }
         }
 
-        void extrasMenu_Click(object sender, EventArgs e)
+        void miGenExt_Click(object sender, EventArgs e)
         {
             if (frmExtAlgo == null)
                 frmExtAlgo = new frmExtAlgo();
             frmExtAlgo.ShowDialog(this);
         }
 
-        void dflCfgMnu_Click(object sender, EventArgs e)
+        void miResetConfiguration_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show(this, "Are you sure you want to reset current configuration set for this program and set it to default ?", "Reset Configuration", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 // The defaults show the toolbars and the status bar; hidden ones are shown first.
-                if (!ShowTlbMain) mnuStatusBar_Click(null, null);
+                if (!ShowTlbMain) miToolbarMain_Click(null, null);
                 if (!ShowTlbView) mnuShowToolViewTlb_Click(null, null);
                 if (!ShowStatusBar) mnuShowState_Click(null, null);
                 ResetConfiguration();
-                mv();
+                SaveSettings();
                 pnlMain.BackColor = PrefGUI.BackColor;
-                ij.Pushed = AddDirectedEdges;
-                mnuEditSnapMove.Pushed = btnSnapMove.Checked = gridSnapOn;
-                btnShowAlgo.Pushed = mnuShowAlgo.Checked = ShowAlgo;
+                tbbDirectedEdges.Pushed = AddDirectedEdges;
+                tbbShowTooltips.Pushed = miShowTooltips.Checked = showVertexTooltips;
+                tbbStepByStep.Pushed = miStepByStep.Checked = ShowAlgo;
                 ShowRFiles();
                 RepaintGraph(1, DR_VIEW );
             }
         }
 
-        void rglView_Click(object sender, EventArgs e)
+        void mnuViewRealign_Click(object sender, EventArgs e)
         {
             UpdateScrollBars();
             ShowOffset(laycur.scrollx, laycur.scrolly);
@@ -879,7 +879,7 @@ namespace Graph_Magics
             }
         }
 
-        void mnuStatusBar_Click(object sender, EventArgs e)
+        void miToolbarMain_Click(object sender, EventArgs e)
         {
             ShowTlbMain = !ShowTlbMain;
             miToolbarMain.Checked = ShowTlbMain;
@@ -908,7 +908,7 @@ namespace Graph_Magics
             int npos;
             // A file already listed moves to the top instead of being added twice; comparison
             // ignores case.
-            if ((npos = FindInRecent1(newfile)) >= 0)
+            if ((npos = FindInRecent(newfile)) >= 0)
             {
                 ShiftRFiles(npos);
             }
@@ -925,7 +925,7 @@ namespace Graph_Magics
             }
         }
 
-        int FindInRecent1(string newfile)
+        int FindInRecent(string newfile)
         {
             for (int npos = 0; npos < curRecentNum; npos++)
                 if (String.Compare(newfile, recentFiles[npos], true) == 0)
@@ -933,7 +933,7 @@ namespace Graph_Magics
             return -1;
         }
 
-        void DelR(int i)
+        void RemoveRecentFile(int i)
         {
             // Removes slot i and closes the gap; assumes 0 <= i < maxFiles.
             curRecentNum--;
@@ -1000,7 +1000,7 @@ namespace Graph_Magics
             }
         }
 
-        void mnuViewColors_Click(object sender, EventArgs e)
+        void miRegister_Click(object sender, EventArgs e)
         {
             string backuppath = RNume;
             frmReg.ShowDialog(this);
@@ -1019,7 +1019,7 @@ namespace Graph_Magics
             }
         }
 
-        void EdtMnuPrefs_Click(object sender, EventArgs e)
+        void miPreferences_Click(object sender, EventArgs e)
         {
             int oldStyle = PrefGUI.EdgesStyle;
             Color oldColor = PrefGUI.BackColor;
@@ -1054,16 +1054,16 @@ namespace Graph_Magics
             frmAbout.ShowDialog(this);
         }
 
-        void btnNew_Click(object sender, EventArgs e)
+        void miFileSave_Click(object sender, EventArgs e)
         {
             // Without a file name yet, Save falls back to Save As.
             if (hasFile == false)
-                btnNewAs_Click(null, null);
+                miMainSaveAs_Click(null, null);
             else
                 SaveCurrentGraphFile(SaveFileDialog1.FileName);
         }
 
-        void btnNewAs_Click(object sender, EventArgs e)
+        void miMainSaveAs_Click(object sender, EventArgs e)
         {
             // A graph with a file keeps its full path here, which Save writes to even after a
             // cancelled Save As.
@@ -1103,7 +1103,7 @@ namespace Graph_Magics
             UnselectAll();
             undo.Clear();
             UpdateUndoRedo();
-            RightSelectedNode.Clear();
+            AllNodes.Clear();
             graph.StartNode = graph.EndNode = -1;
 
             int s;
@@ -1120,16 +1120,16 @@ namespace Graph_Magics
                     graph.nodes[i].TextH = (int)larger.Height;
                     // Every loaded vertex becomes right-selected, so later layout commands act on
                     // the whole graph.
-                    RightSelectedNode.Add(i, i);
+                    AllNodes.Add(i, i);
                 }
-                txtEdges.Hide();
-                txtNodeNo.Hide();
+                txtEdgeLabel.Hide();
+                txtNodeName.Hide();
                 UpdateScrollBars();
                 CopyNodesFromGraph(0, graph.n);
                 // -1 makes SwitchToTab treat tab 0 as a new tab and load its layout.
                 CurrentLayout = -1;
                 SelectLayout(0, false);
-                ShowPosCounting();
+                RefreshCountStatus();
                 RefreshMatrices();
                 SaveFileDialog1.FileName = fname;
                 hasFile = true;
@@ -1140,9 +1140,9 @@ namespace Graph_Magics
             else
             {
                 MessageBox.Show(this, "Error encountered while opening the graph", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                s = FindInRecent1(fname);
+                s = FindInRecent(fname);
                 if (s >= 0)
-                    DelR(s);
+                    RemoveRecentFile(s);
                 // On failure the broken entry is dropped from the recent list and an empty graph
                 // is started.
                 NewGraph_Click(miFileNew, null);
@@ -1177,7 +1177,7 @@ namespace Graph_Magics
                         graph.nodes[s].TextH = (int)larger.Height;
                         graph.nodes[s].PosX1 += (xnou - minx);
                         graph.nodes[s].PosX2 += (xnou - minx);
-                        RightSelectedNode.Add(s, s);
+                        AllNodes.Add(s, s);
                         // Like an added vertex, an appended one takes this place in every layout.
                         for (int q = 0; q < lays.Length; q++)
                         {
@@ -1191,7 +1191,7 @@ namespace Graph_Magics
                 }
                 CopyNodesFromGraph(oldn, graph.n);
                 RecalculateBounds(true);
-                ShowPosCounting();
+                RefreshCountStatus();
                 RefreshMatrices();
                 RepaintGraph(1, DR_VIEW);
                 return 0;
@@ -1203,9 +1203,9 @@ namespace Graph_Magics
                 if (s == 1)
                 {
                     MessageBox.Show(this, "Error encountered while opening the graph", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    int r = FindInRecent1(fname);
+                    int r = FindInRecent(fname);
                     if (r >= 0)
-                        DelR(r);
+                        RemoveRecentFile(r);
                 }
                 else
                     if (s == 2)

@@ -43,7 +43,7 @@ namespace Graph_Magics
 					UpdateGraphics(1,0,graph.n,true);
 					SetNodesLayout(1,false);
 					ResetStatusBar();
-					nl();
+					ResetScrollOffsets();
 					RefreshMatrices();
 					RepaintGraph(1,1);
 					StrFile="untitled";
@@ -78,10 +78,10 @@ namespace Graph_Magics
 			ShowFileName();
 			undo.Clear();
 			UpdateUndoRedo();
-			RightSelectedNode.Clear();
+			AllNodes.Clear();
 			graph.AddNodes(0);
 			CurrentLayout=-1;
-			txtEdges.Visible=txtNodeNo.Visible=false;
+			txtEdgeLabel.Visible=txtNodeName.Visible=false;
 			SelectLayout(0,false);
 			ResetStatusBar();
 			RefreshMatrices();
@@ -105,10 +105,10 @@ namespace Graph_Magics
 		{
 			if(e.KeyCode == Keys.Delete && !ShowingResult())		// del -> delete vertices
 				DeleteSelectedVertices();
-			else if(e.KeyCode == Keys.Add && fx.Enabled)		// Add-> Zoom in
-				HandleToolbarClick(fx, new ToolBarButtonClickEventArgs(fx));
-			else if(e.KeyCode == Keys.Subtract && fy.Enabled)	// Subtract-> Zoom out
-				HandleToolbarClick(fy, new ToolBarButtonClickEventArgs(fy));
+			else if(e.KeyCode == Keys.Add && tbbZoomIn.Enabled)		// Add-> Zoom in
+				HandleToolbarClick(tbbZoomIn, new ToolBarButtonClickEventArgs(tbbZoomIn));
+			else if(e.KeyCode == Keys.Subtract && tbbZoomOut.Enabled)	// Subtract-> Zoom out
+				HandleToolbarClick(tbbZoomOut, new ToolBarButtonClickEventArgs(tbbZoomOut));
 		}
 		/// <summary>
 		/// handles a mouse down event in the main panel
@@ -119,7 +119,7 @@ namespace Graph_Magics
 				pnlMain.Focus();
 			if(e.Button == (MouseButtons.Left|MouseButtons.Right))
 			{
-				// Simultaneous left and right press toggles kt between 1 and 2 (1 -> 2, 2 -> 1,
+				// Simultaneous left and right press toggles editMode between 1 and 2 (1 -> 2, 2 -> 1,
 				// and any other value -> 1 or 2) and fires the matching toolbar button.
 				editMode = editMode % 2 + 1;
 				switch (editMode)
@@ -128,11 +128,11 @@ namespace Graph_Magics
 						HandleToolbarClick(btnSelectVertex, new ToolBarButtonClickEventArgs(btnSelectVertex));
 						break;
 					case 2:
-						HandleToolbarClick(az, new ToolBarButtonClickEventArgs(az));
+						HandleToolbarClick(tbbAddVertex, new ToolBarButtonClickEventArgs(tbbAddVertex));
 						break;
 				}
 			}
-			// While a drag is in progress (ky set), further presses are not routed to the graph;
+			// While a drag is in progress (flagDrag set), further presses are not routed to the graph;
 			// mouse coordinates are converted to graph space by adding the current scroll offset.
 			if(!flagDrag)
 				GraphMouseDown(e.X + laycur.scrollx,e.Y + laycur.scrolly,e.Button,e.Clicks);
@@ -147,7 +147,7 @@ namespace Graph_Magics
 		private void pnlMain_MouseUp(object sender,System.Windows.Forms.MouseEventArgs e)
 		{
 			if(flagDrag)
-				ss(e.X + laycur.scrollx,e.Y + laycur.scrolly);
+				GraphMouseUp(e.X + laycur.scrollx,e.Y + laycur.scrolly);
 		}
 		#region mouse scroll wheel
 		/// <summary>
@@ -164,9 +164,9 @@ namespace Graph_Magics
 				// clamped there rather than to Maximum.
 				newValue = Math.Min(vScrollBar1.Maximum - vScrollBar1.LargeChange, newValue);
 				vScrollBar1.Value = newValue;
-				// nk is called directly because setting Value from code does not reproduce the
+				// vScrollBar1_Scroll is called directly because setting Value from code does not reproduce the
 				// user scroll path that updates the view.
-				nk(null,null);
+				vScrollBar1_Scroll(null,null);
 			}
 		}
 		#endregion
@@ -176,11 +176,11 @@ namespace Graph_Magics
 		/// </summary>
 		private void pnlMain_Paint(object sender,PaintEventArgs e)
 		{
-			// While BG1AA is set the panel repaints from the saved bitmap lh only when lr is set;
+			// While ignoreChange is set the panel repaints from the saved bitmap imgMain only when algoRunning is set;
 			// otherwise it is redrawn in full.
 			if(!ignoreChange)
 				RepaintGraph(2,-1);
-			else if(lr)
+			else if(algoRunning)
 				grView.DrawImage(imgMain,0,0);
 		}
 		private void UpdateSelectionStatus()
@@ -191,23 +191,23 @@ namespace Graph_Magics
 		/// </summary>
 		private void ShowPos(int x,int y)
 		{
-			tf(ref x,ref y);
-			dq.Text="Position: "+x+" , "+y;
+			FromScreen(ref x,ref y);
+			StatusBarPosition.Text="Position: "+x+" , "+y;
 		}
 		/// <summary>
 		/// resolve mouseable offset of the mouse to its correct position within the graph
 		/// </summary>
 		private void ShowOffset(int x,int y)
 		{
-			tf(ref x,ref y);
-			ff.Text="Offset: "+x+" , "+y;
+			FromScreen(ref x,ref y);
+			StatusBarOffset.Text="Offset: "+x+" , "+y;
 		}
 		/// <summary>
 		/// show the number of vertices of the graph
 		/// </summary>
 		private void ShowCounting()
 		{
-			dr.Text="Vertices in graph: "+graph.n;
+			StatusBarVertexCount.Text="Vertices in graph: "+graph.n;
 		}
 		private void ResetStatusBar()
 		{
@@ -220,12 +220,12 @@ namespace Graph_Magics
 		/// </summary>
 		private void ShowFileName()
 		{
-			ke.Text = StrFile;
+			StatusBarFile.Text = StrFile;
 		}
 		/// <summary>
 		/// convenience method to show position and graph counting 
 		/// </summary>
-		private void ShowPosCounting()
+		private void RefreshCountStatus()
 		{
 			UpdateSelectionStatus();
 			ShowCounting();
@@ -237,12 +237,12 @@ namespace Graph_Magics
 		/// <param name="index">Index into the node data array to measure</param>
 		private void UpdateNodeSize(int index)
 		{
-			SizeF size=grView.MeasureString(nodedata[index].text,lf);
+			SizeF size=grView.MeasureString(nodedata[index].text,fontNode);
 			// The 10-pixel padding is added to both dimensions, e.g. a 40x15 text at PosX1=100
 			// gives PosX2=150.
 			nodedata[index].PosX2=nodedata[index].PosX1+(int)size.Width+10;
 			nodedata[index].PosY2=nodedata[index].PosY1+(int)size.Height+10;
-			// Node positions are written back to the graph only when kj is 1.
+			// Node positions are written back to the graph only when CurrentLayout is 1.
 			if(CurrentLayout == 1) {
 				graph.nodes[index].PosX1=nodedata[index].PosX1;
 				graph.nodes[index].PosX2=nodedata[index].PosX2;
@@ -266,35 +266,35 @@ namespace Graph_Magics
 		/// the index of the node to delete.
 		/// Then clear the selector hashtable.
 		/// </summary>
-		private void DeleteSelectedNodes()
+		private void DeleteAllNodes()
 		{
-			graph.DelNode(hashNodeDataPtrs_ToIntArray(RightSelectedNode));
+			graph.DelNode(NodeTableToArray(AllNodes));
 			ShowCounting();
 			UnselectAll();
-			RightSelectedNode.Clear();
+			AllNodes.Clear();
 		}
 		/// <summary>
 		/// Same as Delete Nodes but ignore the selector hashtable.
 		/// </summary>
 		private void DeleteMarkedNodes()
 		{
-			// After deletion ks is refilled with 0..n-1, because indices of the remaining nodes
+			// After deletion AllNodes is refilled with 0..n-1, because indices of the remaining nodes
 			// shift down when nodes are removed.
-			RightSelectedNode.Clear();
-			graph.DelNode(hashNodeDataPtrs_ToIntArray(SelectedNodes));
+			AllNodes.Clear();
+			graph.DelNode(NodeTableToArray(SelectedNodes));
 			ShowCounting();
 			UnselectAll();
 			for(int i=0;i<graph.n;i++)
-				RightSelectedNode.Add(i,i);
+				AllNodes.Add(i,i);
 		}
 		/// <summary>
 		/// Used just before adding a graph to the screen, all indicies 0-n should be in the table.
 		/// </summary>
-		private void SelectAllNodes()
+		private void RefillAllNodes()
 		{
-			RightSelectedNode.Clear();
+			AllNodes.Clear();
 			for(int i=0;i<graph.n;i++)
-				RightSelectedNode.Add(i,i);
+				AllNodes.Add(i,i);
 		}
 		/// <summary>
 		/// Update graphics information.  This involves adding names to nodes,
@@ -313,7 +313,7 @@ namespace Graph_Magics
 				UnselectAll();
 				undo.Clear();
 				UpdateUndoRedo();
-				RightSelectedNode.Clear();
+				AllNodes.Clear();
 				graph.StartNode=graph.EndNode=-1;
 			}
 			hasFile=false;
@@ -321,15 +321,15 @@ namespace Graph_Magics
 			SizeF size;
 			for(i=start;i<end;i++)
 			{
-				// Every examined index is added to ks; a duplicate key would make Hashtable.Add
-				// throw, which is why ks is cleared first when clearRefs is set.
-				RightSelectedNode.Add(i,i);
+				// Every examined index is added to AllNodes; a duplicate key would make Hashtable.Add
+				// throw, which is why AllNodes is cleared first when clearRefs is set.
+				AllNodes.Add(i,i);
 				if(layout>=0)
 				{
 					graph.nodes[i].style=(short)laycur.NodesStyle;
 					graph.nodes[i].text=General.SetNodeName(graph,i);
 					graph.nodes[i].ZOrder=i;
-					size=grView.MeasureString(graph.nodes[i].text,lf);
+					size=grView.MeasureString(graph.nodes[i].text,fontNode);
 					graph.nodes[i].TextW=(int)Math.Round(size.Width);
 					graph.nodes[i].TextH=(int)Math.Round(size.Height);
 				}
@@ -350,16 +350,16 @@ namespace Graph_Magics
 			switch(layout)
 			{
 				case 1:
-					CircularNodeLayout(of(temp),true);
+					CircularNodeLayout(ToReversedIntArray(temp),true);
 					break;
 				case 2:
 					// Layout 2 leaves the current positions unchanged.
 					break;
 				case 3:
-					LayeredNodeLayout(of(temp),true);
+					LayeredNodeLayout(ToReversedIntArray(temp),true);
 					break;
 				case 4:
-					ArrangeTree(of(temp),0,true);
+					ArrangeTree(ToReversedIntArray(temp),0,true);
 					break;
 			}
 			StoreCurrentLayout();
@@ -537,12 +537,12 @@ namespace Graph_Magics
 		///  already had the right visibility.</param>
 		private void UpdateScrollBars(bool optupdate = false)
 		{
-			// Skipped while minimized, while BG1AA is set, and before the graph exists, since the
+			// Skipped while minimized, while ignoreChange is set, and before the graph exists, since the
 			// client size is then meaningless.
 			if(WindowState == FormWindowState.Minimized || ignoreChange || graph == null)
 				return;
 			int ww = ClientSize.Width;
-			int wh = GetBottomPanelTop() - GetDrawingTop() - (hmonitor.Visible ? hmonitor.Height + splitter1.Height : 0);
+			int wh = GetBottomPanelTop() - GetDrawingTop() - (pnlMonitor.Visible ? pnlMonitor.Height + splitter1.Height : 0);
 			bool sbx = false;
 			bool sby = false;
 			int unchanged = 0;
@@ -658,11 +658,11 @@ namespace Graph_Magics
 			// exist as long as their paired graphics buffers
 			if(unchanged < 2)
 			{
-				// Each Graphics is disposed before its replacement; lj and lk draw into lh and li,
+				// Each Graphics is disposed before its replacement; lj and lk draw into imgMain and li,
 				// so each bitmap must outlive its paired Graphics.
 				if(grView != null) grView.Dispose();
 				grView = pnlMain.CreateGraphics();
-				CG1A1 = 3;
+				pendingValidationLevel = 3;
 				if(grMain != null) grMain.Dispose();
 				if(imgMain != null) imgMain.Dispose();
 				imgMain = new Bitmap(pnlMain.Width, pnlMain.Height);
@@ -687,26 +687,26 @@ namespace Graph_Magics
 		{
 			// Open edit boxes are committed with a synthetic Enter before the click is processed,
 			// so their values are stored first.
-			if(BF1AA >=0)
-				od(pnlMain,new KeyEventArgs(Keys.Enter));
+			if(editEdgeFrom >=0)
+				txtEdgeLabel_KeyDown(pnlMain,new KeyEventArgs(Keys.Enter));
 			
-			if(txtEdges.Visible)
-				od(txtEdges, new KeyEventArgs(Keys.Enter));
+			if(txtEdgeLabel.Visible)
+				txtEdgeLabel_KeyDown(txtEdgeLabel, new KeyEventArgs(Keys.Enter));
 			
-			if(txtNodeNo.Visible)
-				oe();
+			if(txtNodeName.Visible)
+				CommitNodeNameEdit();
 			
 			switch(editMode)
 			{
 				case 1:	
-					// kw >= 0 means the mouse is over a resize handle found during the last mouse
-					// move; the drag then resizes the selection (kv 3).
-					if(dragNode>=0 && !ShowingResult())
+					// resizeHandleNode >= 0 means the mouse is over a resize handle found during the last mouse
+					// move; the drag then resizes the selection (dragMode 3).
+					if(resizeHandleNode>=0 && !ShowingResult())
 					{
 						// moving a group of vertices
 						if(ShowingResult())
 							return;
-						kv=3;
+						dragMode=3;
 						flagDrag=true;
 						selStartX=x;
 						selStartY=y;
@@ -718,12 +718,12 @@ namespace Graph_Magics
 						int ctrl, alt;
 						int found=-1;
 						int n=graph.n;
-						kv= 1;
+						dragMode= 1;
 						// scanning backwards with respect to Z-ordering is critical for
 						// locating the item under the mouse
 						for(i=n-1;i>=0;i--)
 						{
-							if(sz(x, y, graph.SortedZOrder[i])>=0)
+							if(HitTestNode(x, y, graph.SortedZOrder[i])>=0)
 							{
 								found=graph.SortedZOrder[i];
 								break;
@@ -744,8 +744,8 @@ namespace Graph_Magics
 										// GetKeyState 17 is Control; shifting right 7 tests the
 										// high bit, which is set while the key is down.
 										if( GetKeyState(17) >> 7 != 0)
-											sw(lastNode);
-										else if(ANparams[lastNode]==0)
+											ToggleNodeSelection(lastNode);
+										else if(nodeSelectedFlags[lastNode]==0)
 										{
 											UnselectAll();
 											SelectNodes(lastNode);
@@ -753,11 +753,11 @@ namespace Graph_Magics
 										}
 									}
 									// initialize the name editor box and find the right spot for it.
-									ma=ToScreen((nodedata[found].PosX1+nodedata[found].PosX2)/2.0)-laycur.scrollx;
-									mb=ToScreen((nodedata[found].PosY1+nodedata[found].PosY2)/2.0)-laycur.scrolly;
-									txtNodeNo.Text=nodedata[found].text;
-									txtNodeNo.Visible=true;
-									txtNodeNo.Focus();
+									editorCenterX=ToScreen((nodedata[found].PosX1+nodedata[found].PosX2)/2.0)-laycur.scrollx;
+									editorCenterY=ToScreen((nodedata[found].PosY1+nodedata[found].PosY2)/2.0)-laycur.scrolly;
+									txtNodeName.Text=nodedata[found].text;
+									txtNodeName.Visible=true;
+									txtNodeName.Focus();
 								}
 								else
 								{
@@ -770,8 +770,8 @@ namespace Graph_Magics
 									
 									// do the selection code based on whether the user held the control key or not
 									if( GetKeyState(17) >> 7 != 0)
-										sw(lastNode);
-									else if(ANparams[lastNode]==0)
+										ToggleNodeSelection(lastNode);
+									else if(nodeSelectedFlags[lastNode]==0)
 									{
 										UnselectAll();
 										SelectNodes(lastNode);
@@ -876,17 +876,17 @@ namespace Graph_Magics
 									// regenerate circular, grid and two port layouts
 									if(laycur.NodesLayout==3)
 									{
-										LayeredNodeLayout(hashNodeDataPtrs_ToIntArray(RightSelectedNode),true);
+										LayeredNodeLayout(NodeTableToArray(AllNodes),true);
 										RecalculateBounds(true);
 									}
 									else if(laycur.NodesLayout==4)
 									{
-										ArrangeTree(hashNodeDataPtrs_ToIntArray(RightSelectedNode),0,true);
+										ArrangeTree(NodeTableToArray(AllNodes),0,true);
 										RecalculateBounds(true);
 									}
 									else if(laycur.NodesLayout==5)
 									{
-										ArrangeGrid(hashNodeDataPtrs_ToIntArray(RightSelectedNode),PrefGUI.ColsNr,true);
+										ArrangeGrid(NodeTableToArray(AllNodes),PrefGUI.ColsNr,true);
 										RecalculateBounds(true);
 									}
 									UpdateMatrixCells();
@@ -911,25 +911,25 @@ namespace Graph_Magics
 
 											for(k=0;k<3;k++)
 												if(IsEdgeInfoShown(k) &&
-													tc(x-laycur.scrollx,
+													HitTestRectangle(x-laycur.scrollx,
 													y-laycur.scrolly,
 													rects[k].Left,rects[k].Top,
 													rects[k].Right,rects[k].Bottom)>=0)
 												{
-													BF1AA=i;
-													CF1A1=j;
-													ma=(rects[k].Left+rects[k].Right)/2;
-													mb=2+(rects[k].Top+rects[k].Bottom)/2;
+													editEdgeFrom=i;
+													editEdgeTo=j;
+													editorCenterX=(rects[k].Left+rects[k].Right)/2;
+													editorCenterY=2+(rects[k].Top+rects[k].Bottom)/2;
 													if(k== 0)
-														txtEdges.Text=System.Convert.ToString(graph.dist[i,j]);
+														txtEdgeLabel.Text=System.Convert.ToString(graph.dist[i,j]);
 													else if(k== 1)
-														txtEdges.Text=System.Convert.ToString(graph.cap[i,j]);
+														txtEdgeLabel.Text=System.Convert.ToString(graph.cap[i,j]);
 													else if(k== 2)
-														txtEdges.Text=System.Convert.ToString(graph.dist[i,j]);
-													txtEdges.MaxLength=(k != 2)?10:50;
-													lz=k;
-													txtEdges.Visible=true;
-													txtEdges.Focus();
+														txtEdgeLabel.Text=System.Convert.ToString(graph.dist[i,j]);
+													txtEdgeLabel.MaxLength=(k != 2)?10:50;
+													editEdgeInfo=k;
+													txtEdgeLabel.Visible=true;
+													txtEdgeLabel.Focus();
 													// Returning here keeps the click from also starting
 													// a selection rectangle.
 													return;
@@ -952,7 +952,7 @@ namespace Graph_Magics
 								selStartX=x;
 								selStartY=y;
 								selEndX=-2000000000;
-								kv= 4;
+								dragMode= 4;
 							}
 							else if(button==System.Windows.Forms.MouseButtons.Right)
 							{
@@ -960,7 +960,7 @@ namespace Graph_Magics
 								// brings up the master form context menu
 								lastX=x - laycur.scrollx;
 								lastY=y - laycur.scrolly;
-								bx.Show(pnlMain, new Point(lastX, lastY));
+								ctxGraphMenu.Show(pnlMain, new Point(lastX, lastY));
 							}
 						}
 					}
@@ -972,7 +972,7 @@ namespace Graph_Magics
 					}
 					else
 					{
-						kv=2;
+						dragMode=2;
 						selStartX=x;
 						selStartY=y;
 						// With SizeToName the vertex is placed at once; otherwise the user drags
@@ -984,7 +984,7 @@ namespace Graph_Magics
 							selEndY=-2000000000;
 						}
 						else
-							ss(x,y);
+							GraphMouseUp(x,y);
 					}
 					break;
 				case 3:
@@ -994,7 +994,7 @@ namespace Graph_Magics
 					}
 					else if(hScrollBar1.Visible || vScrollBar1.Visible)
 					{
-						kv=6;
+						dragMode=6;
 						// Convert to screen coordinates
 						selStartX=selEndX=x-laycur.scrollx;
 						selStartY=selEndY=y-laycur.scrolly;
@@ -1016,12 +1016,12 @@ namespace Graph_Magics
 
 			if(flagDrag)
 			{
-				switch(kv)
+				switch(dragMode)
 				{
 					case 1:	
 						// erase the previous outline, then draw the new one
 						value=selEndX;
-						// lb is reset to the sentinel so the erase call draws the old outline,
+						// selEndX is reset to the sentinel so the erase call draws the old outline,
 						// then the new outline is drawn; the XOR-style pair leaves only one
 						// outline on screen.
 						selEndX=-2000000000;
@@ -1051,24 +1051,24 @@ namespace Graph_Magics
 								// erase the previous outline
 								value=selEndX-selStartX;
 								dy=selEndY-selStartY;
-								// kx is the handle grabbed
-								if(kx==0 || kx==6 || kx==7)
+								// resizeHandle is the handle grabbed
+								if(resizeHandle==0 || resizeHandle==6 || resizeHandle==7)
 								{
 									moveX=value;
 									growX=-value;
 								}
-								else if(kx!=1 && kx!=5)
+								else if(resizeHandle!=1 && resizeHandle!=5)
 									growX=value;
 								// Handles 0 to 2 are on the top edge; handles 3 and 7 only change
 								// width.
-								if(kx<3)
+								if(resizeHandle<3)
 								{
 									moveY=dy;
 									growY=-dy;
 								}
-								else if(kx!=3 && kx!=7)
+								else if(resizeHandle!=3 && resizeHandle!=7)
 									growY=dy;
-								DrawRectRubber(moveX,moveY,growX,growY,kx);
+								DrawRectRubber(moveX,moveY,growX,growY,resizeHandle);
 							}
 							value=x-selStartX;
 							dy=y-selStartY;
@@ -1076,21 +1076,21 @@ namespace Graph_Magics
 							moveY=0;
 							growX=0;
 							growY=0;
-							if(kx==0 || kx==6 || kx==7)
+							if(resizeHandle==0 || resizeHandle==6 || resizeHandle==7)
 							{
 								moveX=value;
 								growX=-value;
 							}
-							else if(kx!=1 && kx!=5)
+							else if(resizeHandle!=1 && resizeHandle!=5)
 								growX=value;
-							if(kx<3)
+							if(resizeHandle<3)
 							{
 								moveY=dy;
 								growY=-dy;
 							}
-							else if(kx!=3 && kx!=7)
+							else if(resizeHandle!=3 && resizeHandle!=7)
 								growY=dy;
-							DrawRectRubber(moveX,moveY,growX,growY,kx);
+							DrawRectRubber(moveX,moveY,growX,growY,resizeHandle);
 							selEndX=x;
 							selEndY=y;
 						}
@@ -1123,19 +1123,19 @@ namespace Graph_Magics
 						if(hScrollBar1.Visible && laycur.scrollx!=hScrollBar1.Value)
 						{
 							// move the open text boxes along with the graph
-							if(txtEdges.Visible)
-								txtEdges.Left-= hScrollBar1.Value- laycur.scrollx;
-							if(txtNodeNo.Visible)
-								txtNodeNo.Left-= hScrollBar1.Value- laycur.scrollx;
+							if(txtEdgeLabel.Visible)
+								txtEdgeLabel.Left-= hScrollBar1.Value- laycur.scrollx;
+							if(txtNodeName.Visible)
+								txtNodeName.Left-= hScrollBar1.Value- laycur.scrollx;
 							laycur.scrollx=hScrollBar1.Value;
 						}
 						
 						if(vScrollBar1.Visible && laycur.scrolly!=vScrollBar1.Value)
 						{
-							if(txtEdges.Visible)
-								txtEdges.Top-= vScrollBar1.Value- laycur.scrolly;
-							if(txtNodeNo.Visible)
-								txtNodeNo.Top-= vScrollBar1.Value- laycur.scrolly;
+							if(txtEdgeLabel.Visible)
+								txtEdgeLabel.Top-= vScrollBar1.Value- laycur.scrolly;
+							if(txtNodeName.Visible)
+								txtNodeName.Top-= vScrollBar1.Value- laycur.scrolly;
 							laycur.scrolly=vScrollBar1.Value;
 						}
 						ShowOffset(laycur.scrollx, laycur.scrolly);
@@ -1147,19 +1147,19 @@ namespace Graph_Magics
 			}
 			else
 			{
-				// kw left stale would start a resize on the next click even after the mouse left
+				// resizeHandleNode left stale would start a resize on the next click even after the mouse left
 				// the handle.
-				dragNode=-1; // this must be reset for each mouse move
+				resizeHandleNode=-1; // this must be reset for each mouse move
 				int node=-1;
 				int j;
 
 				// scanning backwards with respect to Z-ordering is critical for
 				// locating the item under the mouse
-				if(!txtNodeNo.Visible && gridSnapOn)
+				if(!txtNodeName.Visible && showVertexTooltips)
 				{
 					for(j=graph.n-1;j>=0;j--)
 					{
-						if(sz(x, y, graph.SortedZOrder[j])>=0)
+						if(HitTestNode(x, y, graph.SortedZOrder[j])>=0)
 						{
 							node=graph.SortedZOrder[j];
 							break;
@@ -1176,12 +1176,12 @@ namespace Graph_Magics
 					// we've matched the mouse position to a node
 					overNode=true;
 					tip="ID: "+nodedata[node].Index+"\n\nName:\n "+nodedata[node].text;
-					if(tip!=B02AA)
+					if(tip!=lastToolTipText)
 					{
-						B02AA=tip;
+						lastToolTipText=tip;
 						// Mono starts showing a tip only for a ToolTip already active.
 						ToolTip1.Active=true;
-						ToolTip1.SetToolTip(pnlMain, B02AA);
+						ToolTip1.SetToolTip(pnlMain, lastToolTipText);
 					}
 				}
 
@@ -1201,66 +1201,66 @@ namespace Graph_Magics
 							// Eight 6-pixel handles surround each selected vertex one pixel
 							// outside its box, numbered clockwise from the top-left corner (0) to
 							// the left middle (7).
-							if(tc(x, y, left-6-1, top-6-1, left-1, top)>=0)
+							if(HitTestRectangle(x, y, left-6-1, top-6-1, left-1, top)>=0)
 							{
-								dragNode=value;
-								kx=0;
+								resizeHandleNode=value;
+								resizeHandle=0;
 								break;
 							}
-							if(tc(x, y, (left+right-6)/2, top-6-1, (left+right+6)/2, top)>=0)
+							if(HitTestRectangle(x, y, (left+right-6)/2, top-6-1, (left+right+6)/2, top)>=0)
 							{
-								dragNode=value;
-								kx=1;
+								resizeHandleNode=value;
+								resizeHandle=1;
 								break;
 							}
-							if(tc(x, y, right+1, top-6-1, right+1+6, top)>=0)
+							if(HitTestRectangle(x, y, right+1, top-6-1, right+1+6, top)>=0)
 							{
-								dragNode=value;
-								kx=2;
+								resizeHandleNode=value;
+								resizeHandle=2;
 								break;
 							}
-							if(tc(x, y, right+1, (top+bottom-6)/2, right+6+1, (top+bottom+6)/2)>=0)
+							if(HitTestRectangle(x, y, right+1, (top+bottom-6)/2, right+6+1, (top+bottom+6)/2)>=0)
 							{
-								dragNode=value;
-								kx=3;
+								resizeHandleNode=value;
+								resizeHandle=3;
 								break;
 							}
-							if(tc(x, y, right+1, bottom+1, right+6+1, bottom+6+1)>=0)
+							if(HitTestRectangle(x, y, right+1, bottom+1, right+6+1, bottom+6+1)>=0)
 							{
-								dragNode=value;
-								kx=4;
+								resizeHandleNode=value;
+								resizeHandle=4;
 								break;
 							}
-							if(tc(x, y, (left+right-6)/2, bottom+1, (left+right+6)/2, bottom+6+1)>=0)
+							if(HitTestRectangle(x, y, (left+right-6)/2, bottom+1, (left+right+6)/2, bottom+6+1)>=0)
 							{
-								dragNode=value;
-								kx=5;
+								resizeHandleNode=value;
+								resizeHandle=5;
 								break;
 							}
-							if(tc(x, y, left-6-1, bottom+1, left-1, bottom+6+1)>=0)
+							if(HitTestRectangle(x, y, left-6-1, bottom+1, left-1, bottom+6+1)>=0)
 							{
-								dragNode=value;
-								kx=6;
+								resizeHandleNode=value;
+								resizeHandle=6;
 								break;
 							}
-							if(tc(x, y, left-6-1, (top+bottom-6)/2, left-1, (top+bottom+6)/2)>=0)
+							if(HitTestRectangle(x, y, left-6-1, (top+bottom-6)/2, left-1, (top+bottom+6)/2)>=0)
 							{
-								dragNode=value;
-								kx=7;
+								resizeHandleNode=value;
+								resizeHandle=7;
 								break;
 							}
 						}
 					}
 
 					// set the cursor for the handle under the mouse
-					if(dragNode<0)
+					if(resizeHandleNode<0)
 					{
 						pnlMain.Cursor=Cursors.Default;
-						kx=0;
+						resizeHandle=0;
 					}
 					else
 					{
-						switch(kx)
+						switch(resizeHandle)
 						{
 							case 0:
 								pnlMain.Cursor=Cursors.SizeNWSE;
@@ -1295,7 +1295,7 @@ namespace Graph_Magics
 			{
 				ToolTip1.Active=overNode;
 				if(!overNode)
-					B02AA="";
+					lastToolTipText="";
 			}
 		}
 	}

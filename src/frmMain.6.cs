@@ -15,10 +15,10 @@ namespace Graph_Magics {
         /// <summary>
         /// for undo ops
         /// </summary>
-        private void ss(int x, int y) {
+        private void GraphMouseUp(int x, int y) {
             int j;
             int k;
-            switch (kv) {
+            switch (dragMode) {
             // move
             case 1:
             flagDrag = false;
@@ -28,7 +28,7 @@ namespace Graph_Magics {
                 AddUndo(1, "Move");
                 // Only the mouse offset since the drag began is applied, converted from zoomed
                 // screen pixels back to graph units.
-                st(tf(x - selStartX), tf(y - selStartY), 0, 0);
+                MoveResizeSelectedNodes(FromScreen(x - selStartX), FromScreen(y - selStartY), 0, 0);
             }
             RecalculateBounds(true);
             RepaintGraph(1, 1);
@@ -44,7 +44,7 @@ namespace Graph_Magics {
             }
             // Both drag corners are converted from zoomed screen pixels to graph units before the
             // vertex is created.
-            tf(ref selStartX, ref selStartY, ref x, ref y);
+            FromScreen(ref selStartX, ref selStartY, ref x, ref y);
             AddUndo(2, "Add Vertex");
             SizeF sizeF = grView.MeasureString(General.SetNodeName(frmMain.graph), Font);
             // With SizeToName set, the dragged size is ignored and the box is the measured name
@@ -70,9 +70,9 @@ namespace Graph_Magics {
             if (CheckNodeBounds(j) != 0) {
                 UpdateScrollBars(true);
             }
-            // The new vertex is recorded in ks, and everything else is deselected before it is
+            // The new vertex is recorded in AllNodes, and everything else is deselected before it is
             // selected and made current.
-            RightSelectedNode.Add((object)j, (object)j);
+            AllNodes.Add((object)j, (object)j);
             UnselectAll();
             SelectNodes(j);
             UpdateSelectionStatus();
@@ -87,28 +87,28 @@ namespace Graph_Magics {
             int p = 0;
             int q = 0;
             AddUndo(1, "Resize");
-            j = tf(x - selStartX);
-            k = tf(y - selStartY);
+            j = FromScreen(x - selStartX);
+            k = FromScreen(y - selStartY);
             // Handles 0, 6 and 7 drag the left edge: X1 moves by j and the width changes by -j, so
-            // X2 stays put. For example, with kx = 0 and a drag of (-5, -3), X1 and Y1 drop by 5
+            // X2 stays put. For example, with resizeHandle = 0 and a drag of (-5, -3), X1 and Y1 drop by 5
             // and 3 while X2 and Y2 are unchanged.
-            if (kx == 0 || kx == 6 || kx == 7) {
+            if (resizeHandle == 0 || resizeHandle == 6 || resizeHandle == 7) {
                 n = j;
                 p = -j;
-            } else if (kx != 1 && kx != 5) {
+            } else if (resizeHandle != 1 && resizeHandle != 5) {
                 p = j;
             }
             // Handles 0, 1 and 2 drag the top edge, keeping Y2 fixed. Handles 4, 5 and 6 move only
             // Y2. Handles 3 and 7 leave the height alone.
-            if (kx < 3) {
+            if (resizeHandle < 3) {
                 o = k;
                 q = -k;
-            } else if (kx != 7 && kx != 3) {
+            } else if (resizeHandle != 7 && resizeHandle != 3) {
                 q = k;
             }
-            // The deltas are in graph units and apply to every vertex in kr, not just the one
+            // The deltas are in graph units and apply to every vertex in SelectedNodes, not just the one
             // under the handle.
-            st(n, o, p, q);
+            MoveResizeSelectedNodes(n, o, p, q);
             pnlMain.Cursor = Cursors.Default;
             flagDrag = false;
             RecalculateBounds(true);
@@ -116,10 +116,10 @@ namespace Graph_Magics {
             break;
             // select
             case 4:
-            // The previous rubber band is drawn once more only when lb holds a value above this
+            // The previous rubber band is drawn once more only when selEndX holds a value above this
             // sentinel.
             if (selEndX > -2000000000) DrawResizeRectRawDimensions(selStartX, selStartY, selEndX, selEndY, 1, 0, grView, true);
-            // The corners are sorted so that (kz, la) is the top-left and (x, y) the bottom-right,
+            // The corners are sorted so that (selStartX, selStartY) is the top-left and (x, y) the bottom-right,
             // whichever way the user dragged.
             if (x < selStartX) {
                 j = x;
@@ -139,9 +139,9 @@ namespace Graph_Magics {
                 // The rectangle is in zoomed coordinates, so vertex bounds are zoomed before the
                 // overlap test. Touching counts as inside.
                 if (selStartX <= ToScreen(nodedata[j].PosX2) && x >= ToScreen(nodedata[j].PosX1) && selStartY <= ToScreen(nodedata[j].PosY2) && y >= ToScreen(nodedata[j].PosY1)) {
-                    // Vertices that are already selected are skipped, so su is never called twice
+                    // Vertices that are already selected are skipped, so SelectNodes is never called twice
                     // for the same vertex.
-                    if (ANparams[j] == 0) {
+                    if (nodeSelectedFlags[j] == 0) {
                         SelectNodes(j);
                         if (k == 0) {
                             k = 1;
@@ -163,7 +163,7 @@ namespace Graph_Magics {
         /// <summary>
         /// moves vertices
         /// </summary>
-        private void st(int dx, int dy, int dw, int dh) {
+        private void MoveResizeSelectedNodes(int dx, int dy, int dw, int dh) {
             int j;
             int k;
             int n;
@@ -183,29 +183,29 @@ namespace Graph_Magics {
                     n = nodedata[j].PosX2;
                     int r = nodedata[j].PosY1;
                     int s = nodedata[j].PosY2;
-                    int so = Math.Max(Math.Abs(n - k), Math.Abs(s - r));
-                    switch (kx) {
+                    int squareSide = Math.Max(Math.Abs(n - k), Math.Abs(s - r));
+                    switch (resizeHandle) {
                     // resize from left-top
                     case 0:
                     // Sign keeps the edge on the same side of the anchor even when the box is
                     // currently inverted.
-                    nodedata[j].PosY1 = s - so * Math.Sign(s - r);
-                    nodedata[j].PosX1 = n - so * Math.Sign(n - k);
+                    nodedata[j].PosY1 = s - squareSide * Math.Sign(s - r);
+                    nodedata[j].PosX1 = n - squareSide * Math.Sign(n - k);
                     break;
                     // resize from right-top
                     case 2:
-                    nodedata[j].PosY1 = s - so * Math.Sign(s - r);
-                    nodedata[j].PosX2 = k + so * Math.Sign(n - k);
+                    nodedata[j].PosY1 = s - squareSide * Math.Sign(s - r);
+                    nodedata[j].PosX2 = k + squareSide * Math.Sign(n - k);
                     break;
                     // resize from right-bottom
                     case 4:
-                    nodedata[j].PosY2 = r + so * Math.Sign(s - r);
-                    nodedata[j].PosX2 = k + so * Math.Sign(n - k);
+                    nodedata[j].PosY2 = r + squareSide * Math.Sign(s - r);
+                    nodedata[j].PosX2 = k + squareSide * Math.Sign(n - k);
                     break;
                     // resize from left-bottom
                     case 6:
-                    nodedata[j].PosY2 = r + so * Math.Sign(s - r);
-                    nodedata[j].PosX1 = n - so * Math.Sign(n - k);
+                    nodedata[j].PosY2 = r + squareSide * Math.Sign(s - r);
+                    nodedata[j].PosX1 = n - squareSide * Math.Sign(n - k);
                     break;
                     // Side handles copy the dragged dimension onto the other one, so a width
                     // change also sets the height.
@@ -238,7 +238,7 @@ namespace Graph_Magics {
         /// select vertex
         /// </summary>
         private void SelectNodes(int node) {
-            ANparams[node] = 1;
+            nodeSelectedFlags[node] = 1;
             SelectedNodes.Add((object)node, (object)node);
             UpdateClipboardCommands();
         }
@@ -249,7 +249,7 @@ namespace Graph_Magics {
         private void SelectNodes(ArrayList nodes) {
             for (int j = 0; j < nodes.Count; j++) {
                 int k = (int)nodes[j];
-                ANparams[k] = 1;
+                nodeSelectedFlags[k] = 1;
                 SelectedNodes.Add((object)k, (object)k);
             }
             UpdateSelectionStatus();
@@ -259,11 +259,11 @@ namespace Graph_Magics {
         /// <summary>
         /// recovers selected vertices
         /// </summary>
-        private void BFAAA() {
+        private void RestoreSelectedNodes() {
             SelectedNodes.Clear();
-            IDictionaryEnumerator enumerator = RightSelectedNode.GetEnumerator();
+            IDictionaryEnumerator enumerator = AllNodes.GetEnumerator();
             while (enumerator.MoveNext()) {
-                ANparams[(int)enumerator.Value] = 1;
+                nodeSelectedFlags[(int)enumerator.Value] = 1;
                 SelectedNodes.Add((object)(int)enumerator.Value, (object)(int)enumerator.Value);
             }
             UpdateSelectionStatus();
@@ -273,8 +273,8 @@ namespace Graph_Magics {
         /// <summary>
         /// deselect vertex
         /// </summary>
-        private void CFAA1(int node) {
-            ANparams[node] = 0;
+        private void UnselectNode(int node) {
+            nodeSelectedFlags[node] = 0;
             SelectedNodes.Remove((object)node);
             UpdateClipboardCommands();
         }
@@ -283,7 +283,7 @@ namespace Graph_Magics {
         /// deselect all
         /// </summary>
         private void UnselectAll() {
-            Array.Clear(ANparams, 0, ANparams.Length);
+            Array.Clear(nodeSelectedFlags, 0, nodeSelectedFlags.Length);
             SelectedNodes.Clear();
             UpdateSelectionStatus();
             UpdateClipboardCommands();
@@ -292,11 +292,11 @@ namespace Graph_Magics {
         /// <summary>
         /// toggle selection
         /// </summary>
-        private void sw(int node) {
-            // kq holds only 0 or 1, so 1 - value flips it. kr is updated to match, keeping both
+        private void ToggleNodeSelection(int node) {
+            // nodeSelectedFlags holds only 0 or 1, so 1 - value flips it. SelectedNodes is updated to match, keeping both
             // selection records in step.
-            ANparams[node] = (byte)(1 - ANparams[node]);
-            if (ANparams[node] != 0) {
+            nodeSelectedFlags[node] = (byte)(1 - nodeSelectedFlags[node]);
+            if (nodeSelectedFlags[node] != 0) {
                 SelectedNodes.Add((object)node, (object)node);
             } else {
                 SelectedNodes.Remove((object)node);
@@ -307,13 +307,13 @@ namespace Graph_Magics {
         /// <summary>
         /// gets node box-container
         /// </summary>
-        private void sx(out int x1, out int y1, out int x2, out int y2, int node) {
+        private void GetNodeBox(out int x1, out int y1, out int x2, out int y2, int node) {
             x1 = nodedata[node].PosX1;
             y1 = nodedata[node].PosY1;
-            // While a longest-path algorithm is shown and tn() holds, the hit box follows the
-            // displayed text of tm(node) plus 10 units of padding instead of the stored box.
+            // While a longest-path algorithm is shown and ShowingResult() holds, the hit box follows the
+            // displayed text of GetNodeData(node) plus 10 units of padding instead of the stored box.
             if (ShowingResult() && SizeNodesToResult()) {
-                SizeF sizeF = grView.MeasureString(GetNodeData(node), lf);
+                SizeF sizeF = grView.MeasureString(GetNodeData(node), fontNode);
                 x2 = x1 + (int)sizeF.Width + 10;
                 y2 = y1 + (int)sizeF.Height + 10;
             } else {
@@ -338,24 +338,24 @@ namespace Graph_Magics {
         /// <summary>
         /// checks if point is in shape
         /// </summary>
-        private int sz(int x, int y, int node) {
+        private int HitTestNode(int x, int y, int node) {
             int j;
             int k;
             int i;
             int l;
-            sx(out j, out k, out i, out l, node);
+            GetNodeBox(out j, out k, out i, out l, node);
             // The box is scaled to zoomed coordinates, so x and y must already be zoomed.
             ToScreen(ref j, ref k, ref i, ref l);
             switch (nodedata[node].style) {
             case 1:
             case 4:
-            return tc(x, y, j, k, i, l);
+            return HitTestRectangle(x, y, j, k, i, l);
             case 2:
-            return tb(x, y, j, k, i, l);
+            return HitTestEllipse(x, y, j, k, i, l);
             case 3:
-            return ta(x, y, j, k, i, l);
+            return HitTestCircle(x, y, j, k, i, l);
             case 5:
-            return td(x, y, j, k, i, l);
+            return HitTestDiamond(x, y, j, k, i, l);
             }
             return -1;
         }
@@ -363,7 +363,7 @@ namespace Graph_Magics {
         /// <summary>
         /// returns touch with circle
         /// </summary>
-        private int ta(int x, int y, int x1, int y1, int x2, int y2) {
+        private int HitTestCircle(int x, int y, int x1, int y1, int x2, int y2) {
             // The box width is used as the diameter, so d1 is the diameter minus twice the
             // distance from the centre: positive inside, zero on the circle.
             double d1 = x2 - x1 - 2d * Math.Sqrt(Math.Pow(((double)(x2 + x1) / 2) - x, 2) + Math.Pow(((double)(y2 + y1) / 2) - y, 2));
@@ -379,7 +379,7 @@ namespace Graph_Magics {
         /// <summary>
         /// returns touch with ellipse
         /// </summary>
-        private int tb(int x, int y, int x1, int y1, int x2, int y2) {
+        private int HitTestEllipse(int x, int y, int x1, int y1, int x2, int y2) {
             // This is the normalised ellipse equation. The sum is below 1 inside, exactly 1 on the
             // outline and above 1 outside. The midpoint uses integer division.
             double s = Math.Pow((double)(x - (x1 + x2) / 2) * 2 / (x2 - x1), 2) + Math.Pow((double)(y - (y1 + y2) / 2) * 2 / (y2 - y1), 2);
@@ -396,7 +396,7 @@ namespace Graph_Magics {
         /// <summary>
         /// returns touch with rectangle
         /// </summary>
-        private int tc(int x, int y, int x1, int y1, int x2, int y2) {
+        private int HitTestRectangle(int x, int y, int x1, int y1, int x2, int y2) {
             // Strict comparisons mean inside. Points on an edge that lie within the opposite span
             // count as border, returning 0.
             if (x > x1 && x < x2 && y > y1 && y < y2) {
@@ -410,7 +410,7 @@ namespace Graph_Magics {
         /// <summary>
         /// returns touch with diamond
         /// </summary>
-        private int td(int x, int y, int x1, int y1, int x2, int y2) {
+        private int HitTestDiamond(int x, int y, int x1, int y1, int x2, int y2) {
             if (x >= x1 && x <= x2 && y >= y1 && y <= y2) {
                 // A box with zero height or width collapses the diamond to a line, and every point
                 // within the box is treated as border.
@@ -489,7 +489,7 @@ namespace Graph_Magics {
         /// <summary>
         /// converts point from zoom coordinates
         /// </summary>
-        private void tf(ref int x, ref int y) {
+        private void FromScreen(ref int x, ref int y) {
             x = (int)(x / laycur.zoom);
             y = (int)(y / laycur.zoom);
         }
@@ -497,7 +497,7 @@ namespace Graph_Magics {
         /// <summary>
         /// converts rectangle from zoom coordinates
         /// </summary>
-        private void tf(ref int x1, ref int y1, ref int x2, ref int y2) {
+        private void FromScreen(ref int x1, ref int y1, ref int x2, ref int y2) {
             x1 = (int)(x1 / laycur.zoom);
             y1 = (int)(y1 / laycur.zoom);
             x2 = (int)(x2 / laycur.zoom);
@@ -507,7 +507,7 @@ namespace Graph_Magics {
         /// <summary>
         /// converts int from zoom
         /// </summary>
-        private int tf(double value) {
+        private int FromScreen(double value) {
             return (int)(value / laycur.zoom);
         }
     	
@@ -539,7 +539,7 @@ namespace Graph_Magics {
                     l = nodedata[node].PosY1 - k;
                 }
             } else {
-                SizeF sizeF = grView.MeasureString(text, lf);
+                SizeF sizeF = grView.MeasureString(text, fontNode);
                 i = (int)Math.Round(sizeF.Width) + 10;
                 l = (int)Math.Round(sizeF.Height) + 10;
                 j = nodedata[node].PosX1 < nodedata[node].PosX2 ? nodedata[node].PosX1 : nodedata[node].PosX2;
@@ -550,9 +550,9 @@ namespace Graph_Magics {
             ToScreen(ref j, ref k, ref i, ref l);
             j -= laycur.scrollx;
             k -= laycur.scrolly;
-            // With C02A1 set, boxes fully outside the panel are skipped before any GDI objects are
+            // With skipOffscreenNodes set, boxes fully outside the panel are skipped before any GDI objects are
             // created.
-            if (flagRedraw && (j + i < 0 || j > pnlMain.Width || k + l < 0 || k > pnlMain.Height)) {
+            if (skipOffscreenNodes && (j + i < 0 || j > pnlMain.Width || k + l < 0 || k > pnlMain.Height)) {
                 return;
             }
             StringFormat stringFormat = new StringFormat();
@@ -655,7 +655,7 @@ namespace Graph_Magics {
             }
             stringFormat.Alignment = StringAlignment.Center;
             stringFormat.LineAlignment = StringAlignment.Center;
-            g.DrawString(text, lf, solidBrush2, new Rectangle(new Point(j, k), new Size(i, l)), stringFormat);
+            g.DrawString(text, fontNode, solidBrush2, new Rectangle(new Point(j, k), new Size(i, l)), stringFormat);
             stringFormat.Dispose(); solidBrush.Dispose(); solidBrush2.Dispose();
             pen.Dispose(); pen2.Dispose(); pen3.Dispose();
         }
@@ -705,7 +705,7 @@ namespace Graph_Magics {
                 solidBrush.Color = Color.FromArgb(75 + 180 * (state - 2) / graph.mrez2, 0, 0);
                 break;
                 }
-                // The endpoints from ti are in graph units, so they are zoomed and then shifted by
+                // The endpoints from DrawTextPlaceInfo are in graph units, so they are zoomed and then shifted by
                 // the scroll offset.
                 ToScreen(ref j, ref k, ref i, ref l);
                 j -= laycur.scrollx;
@@ -719,7 +719,7 @@ namespace Graph_Magics {
                     Point point3 = Point.Empty;
 
                     // Types 0 to 2 are straight lines. Type 3 and above is a curve bent through
-                    // the point returned by tj.
+                    // the point returned by GetBezierPoint.
                     if (edgeType < 3) {
                         g.DrawLine(pen, point, point2);
                     } else {
@@ -767,7 +767,7 @@ namespace Graph_Magics {
                 } else {
                     pen.Width = 1f;
                     // A self-loop is a circle of diameter B50AA starting at the vertex point. Its
-                    // arrow is placed on the circle using the BE1AA and ki offsets.
+                    // arrow is placed on the circle using the dCosAux and dSinAux offsets.
                     g.DrawEllipse(pen, j, k, ToScreen(B50AA), ToScreen(B50AA));
                     j += ToScreen(B50AA / 2d * (1d - dCosAux));
                     k += ToScreen(B50AA / 2d * (1d + dSinAux));
@@ -801,7 +801,7 @@ namespace Graph_Magics {
                 break;
                 }
                 Pen[] pen2 = new[]{new Pen(flag ? Color.Gray : General.SetBrightness(solidBrushAr[0].Color, 1.15)), new Pen(flag ? Color.Gray : General.SetBrightness(solidBrushAr[1].Color, 1.15)), new Pen(flag ? Color.Gray : General.SetBrightness(solidBrushAr[2].Color, 1.15))};
-                // The first label shows dist[source, target], the second the text from tk, and the
+                // The first label shows dist[source, target], the second the text from GetCapInfo, and the
                 // third the edge's flow.
                 string[] textAr = new[]{rectangle[0].IsEmpty ? "" : graph.dist[source, target].ToString(), rectangle[1].IsEmpty ? "" : GetCapInfo(source, target), rectangle[2].IsEmpty ? "" : GetFlowInfo(source, target)};
                 q = 0;
@@ -817,7 +817,7 @@ namespace Graph_Magics {
                         g.DrawEllipse(pen2[q], rectangle[q].X, rectangle[q].Y, rectangle[q].Width, rectangle[q].Height);
                         break;
                         }
-                        g.DrawString(textAr[q], ld, Brushes.Black, rectangle[q].X + 2, rectangle[q].Y + 2);
+                        g.DrawString(textAr[q], fontEdge, Brushes.Black, rectangle[q].X + 2, rectangle[q].Y + 2);
                     }
                     q++;
                 }

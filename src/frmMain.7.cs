@@ -23,12 +23,12 @@ namespace Graph_Magics
 			// text size plus 10 pixels of padding, not to the stored PosX2/PosY2.
 			if (text1.Length > 0)
 			{
-				textSize = grView.MeasureString(text1, lf);
+				textSize = grView.MeasureString(text1, fontNode);
 				left1    = nodedata[node1].PosX1;
 				right1   = left1 + (int) Math.Round(textSize.Width) + 10;
 				top1     = nodedata[node1].PosY1;
 				bottom1  = top1 + (int) Math.Round(textSize.Height) + 10;
-				textSize = grView.MeasureString(text2, lf);
+				textSize = grView.MeasureString(text2, fontNode);
 				left2    = nodedata[node2].PosX1;
 				right2   = left2 + (int) Math.Round(textSize.Width) + 10;
 				top2     = nodedata[node2].PosY1;
@@ -392,21 +392,21 @@ namespace Graph_Magics
 
 			if (IsEdgeDistShown())
 			{
-				distSize =  gr.MeasureString(distText, ld);
+				distSize =  gr.MeasureString(distText, fontEdge);
 				totalW   += (int) distSize.Width + 6;
 				totalH   =  (int) distSize.Height;
 			}
 
 			if (IsEdgeCapShown())
 			{
-				capSize =  gr.MeasureString(capText, ld);
+				capSize =  gr.MeasureString(capText, fontEdge);
 				totalW  += (int) capSize.Width + 6;
 				totalH  =  (int) capSize.Height;
 			}
 
 			if (IsEdgeFlowShown())
 			{
-				flowSize =  gr.MeasureString(GetFlowInfo(node_1, node_2), ld);
+				flowSize =  gr.MeasureString(GetFlowInfo(node_1, node_2), fontEdge);
 				totalW   += (int) flowSize.Width + 6;
 				totalH   =  (int) flowSize.Height;
 			}
@@ -537,7 +537,7 @@ namespace Graph_Magics
 			// over.
 			if (ValidationLevel >= 0)
 			{
-				CG1A1 = ValidationLevel;
+				pendingValidationLevel = ValidationLevel;
 			}
 
 			if (!pnlMain.Visible)
@@ -545,16 +545,16 @@ namespace Graph_Magics
 				return;
 			}
 
-			if (CG1A1 > 0)
+			if (pendingValidationLevel > 0)
 			{
-				ClearNewBitmap(grMain, true);
+				RenderGraph(grMain, true);
 			}
 
 			grView.DrawImage(imgMain, 0, 0);
 
 			if (RepaintLevel != 0)
 			{
-				if (RepaintLevel == 1 || CG1A1 > 2)
+				if (RepaintLevel == 1 || pendingValidationLevel > 2)
 				{
 					grView2.Clear(Color.Transparent);
 					DrawSelected(grView2);
@@ -563,7 +563,7 @@ namespace Graph_Magics
 				grView.DrawImage(imgView2, 0, 0);
 			}
 
-			CG1A1 = 0;
+			pendingValidationLevel = 0;
 		}
 
 		private int GetArrowType(int node1, int node2)
@@ -611,7 +611,7 @@ namespace Graph_Magics
 			}
 		}
 
-		private void ClearNewBitmap(System.Drawing.Graphics gr, bool full)
+		private void RenderGraph(System.Drawing.Graphics gr, bool full)
 		{
 			int n, s;
 
@@ -663,26 +663,26 @@ namespace Graph_Magics
 
 		private int LocInBMP(System.Drawing.Graphics bmp, int scX, int scY)
 		{
-			// The scroll is moved so that the top-left of the drawing extent (kk, km) lands at
+			// The scroll is moved so that the top-left of the drawing extent (X0, Y0) lands at
 			// (scX, scY) on the target. Then the old scroll is put back, and 0 is returned, or 1
 			// after an exception.
 			var scrollx_old = laycur.scrollx;
 			var scrolly_old = laycur.scrolly;
 			var result = 0;
-			flagRedraw = false;
+			skipOffscreenNodes = false;
 
 			try
 			{
 				laycur.scrollx = X0 - scX;
 				laycur.scrolly = Y0 - scY;
-				ClearNewBitmap(bmp, false);
+				RenderGraph(bmp, false);
 			}
 			catch
 			{
 				result = 1;
 			}
 
-			flagRedraw          = true;
+			skipOffscreenNodes          = true;
 			laycur.scrollx = scrollx_old;
 			laycur.scrolly = scrolly_old;
 
@@ -922,7 +922,7 @@ namespace Graph_Magics
 			{
 				int xAdaug, yAdaug;
 
-				SizeF textSize = grView.MeasureString(GetNodeData(node), lf);
+				SizeF textSize = grView.MeasureString(GetNodeData(node), fontNode);
 
 				// While a result resizes nodes, the handles follow the measured result text plus
 				// 10 pixels, not the stored box.
@@ -1068,10 +1068,10 @@ namespace Graph_Magics
 			dc.ReleaseHdc(hdc);
 
 			// The last drawn frame is kept so it can be erased or applied later.
-			mi = r1;
-			mk = r3;
-			mj = r2;
-			ml = r4;
+			lastFocusRectLeft = r1;
+			lastFocusRectRight = r3;
+			lastFocusRectTop = r2;
+			lastFocusRectBottom = r4;
 		}
 
 		private void DoNodeLayout()
@@ -1079,23 +1079,23 @@ namespace Graph_Magics
 			switch (laycur.NodesLayout)
 			{
 				case 2:
-					CircularNodeLayout(hashNodeDataPtrs_ToIntArray(RightSelectedNode),
+					CircularNodeLayout(NodeTableToArray(AllNodes),
 					    true);
 
 					break;
 				case 3:
-					LayeredNodeLayout(hashNodeDataPtrs_ToIntArray(RightSelectedNode),
+					LayeredNodeLayout(NodeTableToArray(AllNodes),
 					    true);
 
 					break;
 				case 4:
-					ArrangeTree(hashNodeDataPtrs_ToIntArray(RightSelectedNode), 0,
+					ArrangeTree(NodeTableToArray(AllNodes), 0,
 					    true);
 
 					break;
 				case 5:
 				{
-					ArrangeGrid(hashNodeDataPtrs_ToIntArray(RightSelectedNode),
+					ArrangeGrid(NodeTableToArray(AllNodes),
 					    PrefGUI.ColsNr, true);
 
 					break;

@@ -11,7 +11,7 @@ namespace Graph_Magics
 		{
 			this.components = new System.ComponentModel.Container();
 			this.MainMenu1 = new System.Windows.Forms.MainMenu();
-			this.MnM1 = new System.Windows.Forms.MenuItem();
+			this.FileMenu = new System.Windows.Forms.MenuItem();
 			this.miFileNew = new System.Windows.Forms.MenuItem();
 			this.miFileOpen = new System.Windows.Forms.MenuItem();
 			this.miFileSave = new System.Windows.Forms.MenuItem();
@@ -26,26 +26,26 @@ namespace Graph_Magics
 			this.miRecent = new System.Windows.Forms.MenuItem();
 			this.mnuNoRecent = new System.Windows.Forms.MenuItem();
 			this.miExit = new System.Windows.Forms.MenuItem();
-			this.ce = new System.Windows.Forms.MenuItem();
+			this.EditMenu = new System.Windows.Forms.MenuItem();
 			this.miEditUndo = new System.Windows.Forms.MenuItem();
 			this.miEditRedo = new System.Windows.Forms.MenuItem();
-			this.ic = new System.Windows.Forms.MenuItem();
-			this.id = new System.Windows.Forms.MenuItem();
-			this.ie = new System.Windows.Forms.MenuItem();
-			this.ia = new System.Windows.Forms.MenuItem();
-			this.mnuEditPaste = new System.Windows.Forms.MenuItem();
-			this.en = new System.Windows.Forms.MenuItem();
+			this.miEditCutVertices = new System.Windows.Forms.MenuItem();
+			this.miEditCopyVertices = new System.Windows.Forms.MenuItem();
+			this.miEditPasteVertices = new System.Windows.Forms.MenuItem();
+			this.miEditDeleteVertices = new System.Windows.Forms.MenuItem();
+			this.miEditDeleteAllVertices = new System.Windows.Forms.MenuItem();
+			this.miWholeGraph = new System.Windows.Forms.MenuItem();
 			this.miClearAllEdges = new System.Windows.Forms.MenuItem();
 			this.miCreateCompleteGraph = new System.Windows.Forms.MenuItem();
 			this.miPlaceRandomly = new System.Windows.Forms.MenuItem();
-			this.mnuEditRemoveMarks = new System.Windows.Forms.MenuItem();
+			this.miEditRealignView = new System.Windows.Forms.MenuItem();
 			this.miPreferences = new System.Windows.Forms.MenuItem();
 			this.miResetConfiguration = new System.Windows.Forms.MenuItem();
 			this.ViewMenu = new System.Windows.Forms.MenuItem();
-			this.gd = new System.Windows.Forms.MenuItem();
-			this.gc = new System.Windows.Forms.MenuItem();
-			this.kb = new System.Windows.Forms.MenuItem();
-			this.hl = new System.Windows.Forms.MenuItem();
+			this.miViewModeGraph = new System.Windows.Forms.MenuItem();
+			this.miViewModeData = new System.Windows.Forms.MenuItem();
+			this.miViewModeGraphData = new System.Windows.Forms.MenuItem();
+			this.miViewModeDescription = new System.Windows.Forms.MenuItem();
 			this.miViewZoom = new System.Windows.Forms.MenuItem();
 			this.miZoom12 = new System.Windows.Forms.MenuItem();
 			this.miZoom25 = new System.Windows.Forms.MenuItem();
@@ -60,49 +60,49 @@ namespace Graph_Magics
 			this.miZoom1600 = new System.Windows.Forms.MenuItem();
 			this.miZoomIn = new System.Windows.Forms.MenuItem();
 			this.miZoomOut = new System.Windows.Forms.MenuItem();
-			this.pmTggCRD_Weights = new System.Windows.Forms.MenuItem();
-			this.pmTggCRD_Distance = new System.Windows.Forms.MenuItem();
-			this.pmTggCRD_Capacity = new System.Windows.Forms.MenuItem();
-			this.pmViewNoName = new System.Windows.Forms.MenuItem();
-			this.btnSnapMove = new System.Windows.Forms.MenuItem();
+			this.miShowEdgeWeights = new System.Windows.Forms.MenuItem();
+			this.miShowEdgeCapacities = new System.Windows.Forms.MenuItem();
+			this.miShowEdgeFlow = new System.Windows.Forms.MenuItem();
+			this.miSizeToNames = new System.Windows.Forms.MenuItem();
+			this.miShowTooltips = new System.Windows.Forms.MenuItem();
 			this.miGotoNode = new System.Windows.Forms.MenuItem();
 			this.mnuViewRealign = new System.Windows.Forms.MenuItem();
 			this.mnuViewRefresh = new System.Windows.Forms.MenuItem();
 			this.miToolbarMain = new System.Windows.Forms.MenuItem();
 			this.miToolbarView = new System.Windows.Forms.MenuItem();
 			this.miToolbarStatus = new System.Windows.Forms.MenuItem();
-			this.DataAlgoMenu = new System.Windows.Forms.MenuItem();
-			this.cg = new System.Windows.Forms.MenuItem();
-			this.CC0A1 = new System.Windows.Forms.MenuItem();
-			this.cm = new System.Windows.Forms.MenuItem();
-			this.du = new System.Windows.Forms.MenuItem();
-			this.em = new System.Windows.Forms.MenuItem();
-			this.BC0AA = new System.Windows.Forms.MenuItem();
-			this.cl = new System.Windows.Forms.MenuItem();
-			this.ch = new System.Windows.Forms.MenuItem();
-			this.ci = new System.Windows.Forms.MenuItem();
-			this.cj = new System.Windows.Forms.MenuItem();
+			this.LayoutMenu = new System.Windows.Forms.MenuItem();
+			this.miVertexLayout = new System.Windows.Forms.MenuItem();
+			this.miLayoutFree = new System.Windows.Forms.MenuItem();
+			this.miLayoutCircle = new System.Windows.Forms.MenuItem();
+			this.miLayoutBipartite = new System.Windows.Forms.MenuItem();
+			this.miLayoutTree = new System.Windows.Forms.MenuItem();
+			this.miLayoutGrid = new System.Windows.Forms.MenuItem();
+			this.miGraphLayout = new System.Windows.Forms.MenuItem();
+			this.miGraphLayout1 = new System.Windows.Forms.MenuItem();
+			this.miGraphLayout2 = new System.Windows.Forms.MenuItem();
+			this.miGraphLayout3 = new System.Windows.Forms.MenuItem();
 			this.miCopyToLayout1 = new System.Windows.Forms.MenuItem();
 			this.miCopyToLayout2 = new System.Windows.Forms.MenuItem();
 			this.miCopyToLayout3 = new System.Windows.Forms.MenuItem();
 			this.miDefaultShape = new System.Windows.Forms.MenuItem();
-			this.buttonNSCircle = new System.Windows.Forms.MenuItem();
-			this.buttonNSBoxProd = new System.Windows.Forms.MenuItem();
-			this.buttonNSRect = new System.Windows.Forms.MenuItem();
-			this.buttonNSEllipse = new System.Windows.Forms.MenuItem();
-			this.buttonNSHexagon = new System.Windows.Forms.MenuItem();
-			this.aw = new System.Windows.Forms.MenuItem();
-			this.dp = new System.Windows.Forms.MenuItem();
-			this.mnuShowAlgo = new System.Windows.Forms.MenuItem();
-			this.mnuShowProcess = new System.Windows.Forms.MenuItem();
-			this.ax = new System.Windows.Forms.MenuItem();
+			this.miDefaultShapeRectangle = new System.Windows.Forms.MenuItem();
+			this.miDefaultShapeEllipse = new System.Windows.Forms.MenuItem();
+			this.miDefaultShapeCircle = new System.Windows.Forms.MenuItem();
+			this.miDefaultShapeSquare = new System.Windows.Forms.MenuItem();
+			this.miDefaultShapeRhombus = new System.Windows.Forms.MenuItem();
+			this.AlgorithmsMenu = new System.Windows.Forms.MenuItem();
+			this.miRunAlgorithm = new System.Windows.Forms.MenuItem();
+			this.miStepByStep = new System.Windows.Forms.MenuItem();
+			this.miShowResults = new System.Windows.Forms.MenuItem();
+			this.ToolsMenu = new System.Windows.Forms.MenuItem();
 			this.miGeneratorGraph = new System.Windows.Forms.MenuItem();
 			this.miGenExt = new System.Windows.Forms.MenuItem();
 			this.miHelp = new System.Windows.Forms.MenuItem();
 			this.miHelpHelp = new System.Windows.Forms.MenuItem();
 			this.miRegister = new System.Windows.Forms.MenuItem();
 			this.miAbout = new System.Windows.Forms.MenuItem();
-			this.jc = new System.Windows.Forms.MenuItem();
+			this.miAlgorithmList = new System.Windows.Forms.MenuItem();
 			this.miAlgo1 = new System.Windows.Forms.MenuItem();
 			this.miAlgo15 = new System.Windows.Forms.MenuItem();
 			this.miAlgo2 = new System.Windows.Forms.MenuItem();
@@ -120,45 +120,45 @@ namespace Graph_Magics
 			this.miAlgo7 = new System.Windows.Forms.MenuItem();
 			this.miAlgo5 = new System.Windows.Forms.MenuItem();
 			this.miAlgo6 = new System.Windows.Forms.MenuItem();
-			this.bx = new System.Windows.Forms.ContextMenu();
-			this.mnuGraphSelectAll = new System.Windows.Forms.MenuItem();
+			this.ctxGraphMenu = new System.Windows.Forms.ContextMenu();
+			this.mnuSelectResultVertices = new System.Windows.Forms.MenuItem();
 			this.mnuGraphStatistics = new System.Windows.Forms.MenuItem();
-			this.MnuEditClearEdges = new System.Windows.Forms.MenuItem();
-			this.MnuPathNode = new System.Windows.Forms.MenuItem();
-			this.MnuStart_Node = new System.Windows.Forms.MenuItem();
-			this.MnuExit_Node = new System.Windows.Forms.MenuItem();
-			this.MnuModifyNode = new System.Windows.Forms.MenuItem();
-			this.MnuDisowns = new System.Windows.Forms.MenuItem();
-			this.MnuTraverse = new System.Windows.Forms.MenuItem();
+			this.mnuClearResult = new System.Windows.Forms.MenuItem();
+			this.mnuAlgoShortestPath = new System.Windows.Forms.MenuItem();
+			this.mnuAlgoMaxFlow = new System.Windows.Forms.MenuItem();
+			this.mnuAlgoMaxFlowMinCost = new System.Windows.Forms.MenuItem();
+			this.mnuAlgoMinCut = new System.Windows.Forms.MenuItem();
+			this.mnuAlgoAllShortestPaths = new System.Windows.Forms.MenuItem();
+			this.mnuAlgoFloodFill = new System.Windows.Forms.MenuItem();
 			this.ctxNodeMenu = new System.Windows.Forms.ContextMenu();
 			this.miFromHere = new System.Windows.Forms.MenuItem();
 			this.miToHere = new System.Windows.Forms.MenuItem();
 			this.miClearStartEnd = new System.Windows.Forms.MenuItem();
-			this.hx = new System.Windows.Forms.MenuItem();
-			this.hz = new System.Windows.Forms.MenuItem();
+			this.miCutNode = new System.Windows.Forms.MenuItem();
+			this.miCopyNode = new System.Windows.Forms.MenuItem();
 			this.miDeleteNode = new System.Windows.Forms.MenuItem();
-			this.mnuCircle = new System.Windows.Forms.MenuItem();
-			this.mnuPentagon = new System.Windows.Forms.MenuItem();
-			this.mnuRect = new System.Windows.Forms.MenuItem();
-			this.mnuEllipse = new System.Windows.Forms.MenuItem();
-			this.mnuHexagon = new System.Windows.Forms.MenuItem();
-			this.btnSetAsLoop = new System.Windows.Forms.MenuItem();
-			this.btnSetAsNotLoop = new System.Windows.Forms.MenuItem();
+			this.miVertexShapeRectangle = new System.Windows.Forms.MenuItem();
+			this.miVertexShapeEllipse = new System.Windows.Forms.MenuItem();
+			this.miVertexShapeCircle = new System.Windows.Forms.MenuItem();
+			this.miVertexShapeSquare = new System.Windows.Forms.MenuItem();
+			this.miVertexShapeRhombus = new System.Windows.Forms.MenuItem();
+			this.miAddLoop = new System.Windows.Forms.MenuItem();
+			this.miRemoveLoop = new System.Windows.Forms.MenuItem();
 			this.miVertexEdges = new System.Windows.Forms.MenuItem();
 			this.miVertexClearEdges = new System.Windows.Forms.MenuItem();
 			this.miVertexCompleteGraph = new System.Windows.Forms.MenuItem();
 			this.miVertexDeleteOutgoing = new System.Windows.Forms.MenuItem();
 			this.miVertexDeleteIncoming = new System.Windows.Forms.MenuItem();
-			this.miVertexRemoveAllEdges = new System.Windows.Forms.MenuItem();
-			this.mnuAddRmvArrow = new System.Windows.Forms.MenuItem();
+			this.miVertexClearEachOutgoing = new System.Windows.Forms.MenuItem();
+			this.miArrange = new System.Windows.Forms.MenuItem();
 			this.miArrangeCircle = new System.Windows.Forms.MenuItem();
 			this.miArrangeBipartite = new System.Windows.Forms.MenuItem();
 			this.miArrangeTree = new System.Windows.Forms.MenuItem();
 			this.miArrangeGrid = new System.Windows.Forms.MenuItem();
-			this.mnuBatchAlgo = new System.Windows.Forms.MenuItem();
+			this.miSetAsRoot = new System.Windows.Forms.MenuItem();
 			this.miBringToFront = new System.Windows.Forms.MenuItem();
 			this.miSendToBack = new System.Windows.Forms.MenuItem();
-			this.bp = new System.Windows.Forms.MenuItem();
+			this.miNodeRunAlgorithm = new System.Windows.Forms.MenuItem();
 			this.ctxGoToMenu = new System.Windows.Forms.ContextMenu();
 			this.miGoToVertex = new System.Windows.Forms.MenuItem();
 			this.ctxTextMenu = new System.Windows.Forms.ContextMenu();
@@ -170,89 +170,89 @@ namespace Graph_Magics
 			this.tbbSave = new System.Windows.Forms.ToolBarButton();
 			this.tbbSeparator1 = new System.Windows.Forms.ToolBarButton();
 			this.btnSelectVertex = new System.Windows.Forms.ToolBarButton();
-			this.az = new System.Windows.Forms.ToolBarButton();
-			this.btnMoveNodes = new System.Windows.Forms.ToolBarButton();
-			this.ij = new System.Windows.Forms.ToolBarButton();
-			this.mnuNoNodeName = new System.Windows.Forms.ToolBarButton();
+			this.tbbAddVertex = new System.Windows.Forms.ToolBarButton();
+			this.tbbPan = new System.Windows.Forms.ToolBarButton();
+			this.tbbDirectedEdges = new System.Windows.Forms.ToolBarButton();
+			this.tbbSizeToNames = new System.Windows.Forms.ToolBarButton();
 			this.btnGoToNode = new System.Windows.Forms.ToolBarButton();
 			this.tbbSeparator2 = new System.Windows.Forms.ToolBarButton();
 			this.tbbUndo = new System.Windows.Forms.ToolBarButton();
 			this.tbbRedo = new System.Windows.Forms.ToolBarButton();
-			this.B71AA = new System.Windows.Forms.ToolBarButton();
-			this.C71A1 = new System.Windows.Forms.ToolBarButton();
+			this.tbbCopy = new System.Windows.Forms.ToolBarButton();
+			this.tbbPaste = new System.Windows.Forms.ToolBarButton();
 			this.tbbSeparator3 = new System.Windows.Forms.ToolBarButton();
-			this.menu_ShowEdgeWeights = new System.Windows.Forms.ToolBarButton();
-			this.menu_ShowEdgeDistances = new System.Windows.Forms.ToolBarButton();
-			this.menu_ShowEdgeCapacities = new System.Windows.Forms.ToolBarButton();
-			this.mnuEditSnapMove = new System.Windows.Forms.ToolBarButton();
+			this.tbbShowWeights = new System.Windows.Forms.ToolBarButton();
+			this.tbbShowCapacities = new System.Windows.Forms.ToolBarButton();
+			this.tbbShowFlow = new System.Windows.Forms.ToolBarButton();
+			this.tbbShowTooltips = new System.Windows.Forms.ToolBarButton();
 			this.tbbSeparator4 = new System.Windows.Forms.ToolBarButton();
-			this.btnShowAlgo = new System.Windows.Forms.ToolBarButton();
-			this.btnShowProcess = new System.Windows.Forms.ToolBarButton();
+			this.tbbStepByStep = new System.Windows.Forms.ToolBarButton();
+			this.tbbShowResults = new System.Windows.Forms.ToolBarButton();
 			this.ToolBar2 = new System.Windows.Forms.ToolBar();
-			this.fl = new System.Windows.Forms.ToolBarButton();
-			this.fk = new System.Windows.Forms.ToolBarButton();
-			this.ka = new System.Windows.Forms.ToolBarButton();
-			this.hm = new System.Windows.Forms.ToolBarButton();
+			this.tbbViewGraph = new System.Windows.Forms.ToolBarButton();
+			this.tbbViewData = new System.Windows.Forms.ToolBarButton();
+			this.tbbViewGraphData = new System.Windows.Forms.ToolBarButton();
+			this.tbbViewDescription = new System.Windows.Forms.ToolBarButton();
 			this.tbbSeparator5 = new System.Windows.Forms.ToolBarButton();
-			this.fx = new System.Windows.Forms.ToolBarButton();
-			this.fy = new System.Windows.Forms.ToolBarButton();
-			this.C21A1 = new System.Windows.Forms.ToolBarButton();
+			this.tbbZoomIn = new System.Windows.Forms.ToolBarButton();
+			this.tbbZoomOut = new System.Windows.Forms.ToolBarButton();
+			this.tbbZoomLevels = new System.Windows.Forms.ToolBarButton();
 			this.tbbSeparator6 = new System.Windows.Forms.ToolBarButton();
-			this.eg = new System.Windows.Forms.ToolBarButton();
-			this.eh = new System.Windows.Forms.ToolBarButton();
-			this.fo = new System.Windows.Forms.ToolBarButton();
+			this.tbbVertexLayout = new System.Windows.Forms.ToolBarButton();
+			this.tbbGraphLayout = new System.Windows.Forms.ToolBarButton();
+			this.tbbViewResult = new System.Windows.Forms.ToolBarButton();
 			this.StatusBar1 = new System.Windows.Forms.StatusBar();
-			this.ke = new System.Windows.Forms.StatusBarPanel();
+			this.StatusBarFile = new System.Windows.Forms.StatusBarPanel();
 			this.StatusBarZoom = new System.Windows.Forms.StatusBarPanel();
-			this.B01AA = new System.Windows.Forms.StatusBarPanel();
-			this.dq = new System.Windows.Forms.StatusBarPanel();
-			this.ff = new System.Windows.Forms.StatusBarPanel();
-			this.dr = new System.Windows.Forms.StatusBarPanel();
-			this.es = new System.Windows.Forms.StatusBarPanel();
-			this.et = new System.Windows.Forms.StatusBarPanel();
-			this.ToolTipPanel = new System.Windows.Forms.StatusBarPanel();
+			this.StatusBarMessage = new System.Windows.Forms.StatusBarPanel();
+			this.StatusBarPosition = new System.Windows.Forms.StatusBarPanel();
+			this.StatusBarOffset = new System.Windows.Forms.StatusBarPanel();
+			this.StatusBarVertexCount = new System.Windows.Forms.StatusBarPanel();
+			this.StatusBarGraphLayout = new System.Windows.Forms.StatusBarPanel();
+			this.StatusBarNodesLayout = new System.Windows.Forms.StatusBarPanel();
+			this.StatusBarProgress = new System.Windows.Forms.StatusBarPanel();
 			this.lblStatus = new System.Windows.Forms.Label();
 			this.algoProgressBar = new System.Windows.Forms.ProgressBar();
 			this.pnlAlgo = new System.Windows.Forms.Panel();
-			this.dz = new System.Windows.Forms.Button();
+			this.btnAlgoPause = new System.Windows.Forms.Button();
 			this.btnAlgoNext = new System.Windows.Forms.Button();
 			this.btnAlgoStop = new System.Windows.Forms.Button();
 			this.pnlMain = new System.Windows.Forms.Panel();
-			this.txtEdges = new System.Windows.Forms.TextBox();
-			this.txtNodeNo = new System.Windows.Forms.TextBox();
+			this.txtEdgeLabel = new System.Windows.Forms.TextBox();
+			this.txtNodeName = new System.Windows.Forms.TextBox();
 			this.hScrollBar1 = new System.Windows.Forms.HScrollBar();
 			this.vScrollBar1 = new System.Windows.Forms.VScrollBar();
 			this.splitter1 = new System.Windows.Forms.Splitter();
-			this.hmonitor = new System.Windows.Forms.Panel();
-			this.fedit = new System.Windows.Forms.Panel();
+			this.pnlMonitor = new System.Windows.Forms.Panel();
+			this.pnlEditor = new System.Windows.Forms.Panel();
 			this.chkDirected = new System.Windows.Forms.CheckBox();
-			this.fu = new System.Windows.Forms.CheckBox();
-			this.kg = new System.Windows.Forms.CheckBox();
+			this.chkShowZero = new System.Windows.Forms.CheckBox();
+			this.chkNamesAsHeaders = new System.Windows.Forms.CheckBox();
 			this.tabData = new System.Windows.Forms.TabControl();
-			this.je = new System.Windows.Forms.TabPage();
-			this.jm = new System.Windows.Forms.ComboBox();
-			this.jk = new System.Windows.Forms.ComboBox();
-			this.ji = new Graph_Magics.DataTableView();
-			this.jf = new Graph_Magics.DataTableView();
+			this.tpDistances = new System.Windows.Forms.TabPage();
+			this.cboDistVertexName = new System.Windows.Forms.ComboBox();
+			this.cboDistVertexId = new System.Windows.Forms.ComboBox();
+			this.dtvDistanceRow = new Graph_Magics.DataTableView();
+			this.dtvDistances = new Graph_Magics.DataTableView();
 			this.tpCapacities = new System.Windows.Forms.TabPage();
-			this.jx = new System.Windows.Forms.ComboBox();
-			this.jv = new System.Windows.Forms.ComboBox();
-			this.jt = new Graph_Magics.DataTableView();
-			this.jq = new Graph_Magics.DataTableView();
-			this.CB1A1 = new System.Windows.Forms.TextBox();
-			this.hinfo = new System.Windows.Forms.Panel();
-			this.hq = new System.Windows.Forms.Label();
-			this.kd = new System.Windows.Forms.Label();
+			this.cboCapVertexName = new System.Windows.Forms.ComboBox();
+			this.cboCapVertexId = new System.Windows.Forms.ComboBox();
+			this.dtvCapacityRow = new Graph_Magics.DataTableView();
+			this.dtvCapacities = new Graph_Magics.DataTableView();
+			this.txtCellEditor = new System.Windows.Forms.TextBox();
+			this.pnlResultInfo = new System.Windows.Forms.Panel();
+			this.lblAlgoName = new System.Windows.Forms.Label();
+			this.lblResultTitle = new System.Windows.Forms.Label();
 			this.lblTime = new System.Windows.Forms.Label();
 			this.txtDataAlgoResult = new System.Windows.Forms.RichTextBox();
-			this.hg = new System.Windows.Forms.Panel();
+			this.pnlDescription = new System.Windows.Forms.Panel();
 			this.comboBox1 = new System.Windows.Forms.ComboBox();
 			this.lblDescriptionTitle = new System.Windows.Forms.Label();
 			this.lblAlgoInfo1 = new System.Windows.Forms.Label();
 			this.lblRestrictionsTitle = new System.Windows.Forms.Label();
 			this.lblAlgoInfo2 = new System.Windows.Forms.Label();
 			this.lblConditionsTitle = new System.Windows.Forms.Label();
-			this.it = new System.Windows.Forms.TextBox();
+			this.txtAlgoConditions = new System.Windows.Forms.TextBox();
 			this.tmrAlgoAuto = new System.Windows.Forms.Timer(this.components);
 			this.ToolTip1 = new System.Windows.Forms.ToolTip(this.components);
 			this.PrintDocument1 = new System.Drawing.Printing.PrintDocument();
@@ -262,41 +262,41 @@ namespace Graph_Magics
 			this.SaveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
 			this.SaveFileDialog2 = new System.Windows.Forms.SaveFileDialog();
 			this.proHelp = new System.Diagnostics.Process();
-			((System.ComponentModel.ISupportInitialize)(this.ke)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.StatusBarFile)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.StatusBarZoom)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.B01AA)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.dq)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.ff)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.dr)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.es)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.et)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.ToolTipPanel)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.StatusBarMessage)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.StatusBarPosition)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.StatusBarOffset)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.StatusBarVertexCount)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.StatusBarGraphLayout)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.StatusBarNodesLayout)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.StatusBarProgress)).BeginInit();
 			this.StatusBar1.SuspendLayout();
 			this.pnlAlgo.SuspendLayout();
 			this.pnlMain.SuspendLayout();
-			this.hmonitor.SuspendLayout();
-			this.fedit.SuspendLayout();
+			this.pnlMonitor.SuspendLayout();
+			this.pnlEditor.SuspendLayout();
 			this.tabData.SuspendLayout();
-			this.je.SuspendLayout();
+			this.tpDistances.SuspendLayout();
 			this.tpCapacities.SuspendLayout();
-			this.hinfo.SuspendLayout();
-			this.hg.SuspendLayout();
+			this.pnlResultInfo.SuspendLayout();
+			this.pnlDescription.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// MainMenu1
 			// 
 			this.MainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																					  this.MnM1,
-																					  this.ce,
+																					  this.FileMenu,
+																					  this.EditMenu,
 																					  this.ViewMenu,
-																					  this.DataAlgoMenu,
-																					  this.aw,
-																					  this.ax,
+																					  this.LayoutMenu,
+																					  this.AlgorithmsMenu,
+																					  this.ToolsMenu,
 																					  this.miHelp});
 			// 
-			// MnM1
+			// FileMenu
 			// 
-			this.MnM1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.FileMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																				 this.miFileNew,
 																				 this.miFileOpen,
 																				 this.miFileSave,
@@ -314,7 +314,7 @@ namespace Graph_Magics
 																				 this.miRecent,
 																				 new System.Windows.Forms.MenuItem("-"),
 																				 this.miExit});
-			this.MnM1.Text = "&File";
+			this.FileMenu.Text = "&File";
 			// 
 			// miFileNew
 			// 
@@ -329,12 +329,12 @@ namespace Graph_Magics
 			// miFileSave
 			// 
 			this.miFileSave.Text = "&Save";
-			this.miFileSave.Click += new System.EventHandler(this.btnNew_Click);
+			this.miFileSave.Click += new System.EventHandler(this.miFileSave_Click);
 			// 
 			// miMainSaveAs
 			// 
 			this.miMainSaveAs.Text = "Save &As...";
-			this.miMainSaveAs.Click += new System.EventHandler(this.btnNewAs_Click);
+			this.miMainSaveAs.Click += new System.EventHandler(this.miMainSaveAs_Click);
 			// 
 			// miAppendGraph
 			// 
@@ -385,27 +385,27 @@ namespace Graph_Magics
 			// miExit
 			// 
 			this.miExit.Text = "E&xit";
-			this.miExit.Click += new System.EventHandler(this.np);
+			this.miExit.Click += new System.EventHandler(this.miExit_Click);
 			// 
-			// ce
+			// EditMenu
 			// 
-			this.ce.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.EditMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																			   this.miEditUndo,
 																			   this.miEditRedo,
 																			   new System.Windows.Forms.MenuItem("-"),
-																			   this.ic,
-																			   this.id,
-																			   this.ie,
-																			   this.ia,
+																			   this.miEditCutVertices,
+																			   this.miEditCopyVertices,
+																			   this.miEditPasteVertices,
+																			   this.miEditDeleteVertices,
 																			   new System.Windows.Forms.MenuItem("-"),
-																			   this.mnuEditPaste,
-																			   this.en,
-																			   this.mnuEditRemoveMarks,
+																			   this.miEditDeleteAllVertices,
+																			   this.miWholeGraph,
+																			   this.miEditRealignView,
 																			   new System.Windows.Forms.MenuItem("-"),
 																			   this.miPreferences,
 																			   this.miResetConfiguration});
-			this.ce.Text = "&Edit";
-			this.ce.Popup += new System.EventHandler(this.EdtMnu_Popup);
+			this.EditMenu.Text = "&Edit";
+			this.EditMenu.Popup += new System.EventHandler(this.EdtMnu_Popup);
 			// 
 			// miEditUndo
 			// 
@@ -419,90 +419,90 @@ namespace Graph_Magics
 			this.miEditRedo.Text = "&Redo";
 			this.miEditRedo.Click += new System.EventHandler(this.RedoClick);
 			// 
-			// ic
+			// miEditCutVertices
 			// 
-			this.ic.Enabled = false;
-			this.ic.Text = "Cu&t";
-			this.ic.Click += new System.EventHandler(this.CutClick);
+			this.miEditCutVertices.Enabled = false;
+			this.miEditCutVertices.Text = "Cu&t";
+			this.miEditCutVertices.Click += new System.EventHandler(this.CutClick);
 			// 
 			// id
 			// 
-			this.id.Enabled = false;
-			this.id.Text = "&Copy";
-			this.id.Click += new System.EventHandler(this.CopyClick);
+			this.miEditCopyVertices.Enabled = false;
+			this.miEditCopyVertices.Text = "&Copy";
+			this.miEditCopyVertices.Click += new System.EventHandler(this.CopyClick);
 			// 
-			// ie
+			// miEditPasteVertices
 			// 
-			this.ie.Enabled = false;
-			this.ie.Text = "&Paste";
-			this.ie.Click += new System.EventHandler(this.PasteClick);
+			this.miEditPasteVertices.Enabled = false;
+			this.miEditPasteVertices.Text = "&Paste";
+			this.miEditPasteVertices.Click += new System.EventHandler(this.PasteClick);
 			// 
-			// ia
+			// miEditDeleteVertices
 			// 
-			this.ia.Enabled = false;
-			this.ia.Text = "&Delete Vertices";
-			this.ia.Click += new System.EventHandler(this.mnuGraphDelNodes_Click);
+			this.miEditDeleteVertices.Enabled = false;
+			this.miEditDeleteVertices.Text = "&Delete Vertices";
+			this.miEditDeleteVertices.Click += new System.EventHandler(this.mnuGraphDelNodes_Click);
 			// 
-			// mnuEditPaste
+			// miEditDeleteAllVertices
 			// 
-			this.mnuEditPaste.Text = "Delete &All Vertices";
-			this.mnuEditPaste.Click += new System.EventHandler(this.MnuGraph_Delete_Click);
+			this.miEditDeleteAllVertices.Text = "Delete &All Vertices";
+			this.miEditDeleteAllVertices.Click += new System.EventHandler(this.miEditDeleteAllVertices_Click);
 			// 
-			// en
+			// miWholeGraph
 			// 
-			this.en.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.miWholeGraph.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																			   this.miClearAllEdges,
 																			   this.miCreateCompleteGraph,
 																			   this.miPlaceRandomly});
-			this.en.Text = "Whole &Graph";
+			this.miWholeGraph.Text = "Whole &Graph";
 			// 
 			// miClearAllEdges
 			// 
 			this.miClearAllEdges.Text = "Clear All Edges";
-			this.miClearAllEdges.Click += new System.EventHandler(this.MnuArrgCST_ClearEdges_Click);
+			this.miClearAllEdges.Click += new System.EventHandler(this.miClearAllEdges_Click);
 			// 
 			// miCreateCompleteGraph
 			// 
 			this.miCreateCompleteGraph.Text = "Create Complete Graph";
-			this.miCreateCompleteGraph.Click += new System.EventHandler(this.MnuArrgCST_CreateComplGraph_Click);
+			this.miCreateCompleteGraph.Click += new System.EventHandler(this.miCreateCompleteGraph_Click);
 			// 
 			// miPlaceRandomly
 			// 
 			this.miPlaceRandomly.Text = "Place Vertices Randomly";
 			this.miPlaceRandomly.Click += new System.EventHandler(this.MnuGraphPlaceRandomly_Click);
 			// 
-			// mnuEditRemoveMarks
+			// miEditRealignView
 			// 
-			this.mnuEditRemoveMarks.Text = "Rea&lign View";
-			this.mnuEditRemoveMarks.Click += new System.EventHandler(this.rglView_Click);
+			this.miEditRealignView.Text = "Rea&lign View";
+			this.miEditRealignView.Click += new System.EventHandler(this.mnuViewRealign_Click);
 			// 
 			// miPreferences
 			// 
 			this.miPreferences.Text = "Pre&ferences...";
-			this.miPreferences.Click += new System.EventHandler(this.EdtMnuPrefs_Click);
+			this.miPreferences.Click += new System.EventHandler(this.miPreferences_Click);
 			// 
 			// miResetConfiguration
 			// 
 			this.miResetConfiguration.Text = "Reset Configuration";
-			this.miResetConfiguration.Click += new System.EventHandler(this.dflCfgMnu_Click);
+			this.miResetConfiguration.Click += new System.EventHandler(this.miResetConfiguration_Click);
 			// 
 			// ViewMenu
 			// 
 			this.ViewMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																					 this.gd,
-																					 this.gc,
-																					 this.kb,
-																					 this.hl,
+																					 this.miViewModeGraph,
+																					 this.miViewModeData,
+																					 this.miViewModeGraphData,
+																					 this.miViewModeDescription,
 																					 new System.Windows.Forms.MenuItem("-"),
 																					 this.miViewZoom,
 																					 this.miZoomIn,
 																					 this.miZoomOut,
 																					 new System.Windows.Forms.MenuItem("-"),
-																					 this.pmTggCRD_Weights,
-																					 this.pmTggCRD_Distance,
-																					 this.pmTggCRD_Capacity,
-																					 this.pmViewNoName,
-																					 this.btnSnapMove,
+																					 this.miShowEdgeWeights,
+																					 this.miShowEdgeCapacities,
+																					 this.miShowEdgeFlow,
+																					 this.miSizeToNames,
+																					 this.miShowTooltips,
 																					 new System.Windows.Forms.MenuItem("-"),
 																					 this.miGotoNode,
 																					 this.mnuViewRealign,
@@ -513,30 +513,30 @@ namespace Graph_Magics
 																					 this.miToolbarStatus});
 			this.ViewMenu.Text = "&View";
 			// 
-			// gd
+			// miViewModeGraph
 			// 
-			this.gd.Checked = true;
-			this.gd.RadioCheck = true;
-			this.gd.Text = "&Graph";
-			this.gd.Click += new System.EventHandler(this.nq);
+			this.miViewModeGraph.Checked = true;
+			this.miViewModeGraph.RadioCheck = true;
+			this.miViewModeGraph.Text = "&Graph";
+			this.miViewModeGraph.Click += new System.EventHandler(this.miViewModeGraph_Click);
 			// 
-			// gc
+			// miViewModeData
 			// 
-			this.gc.RadioCheck = true;
-			this.gc.Text = "&Data";
-			this.gc.Click += new System.EventHandler(this.nt);
+			this.miViewModeData.RadioCheck = true;
+			this.miViewModeData.Text = "&Data";
+			this.miViewModeData.Click += new System.EventHandler(this.miViewModeData_Click);
 			// 
-			// kb
+			// miViewModeGraphData
 			// 
-			this.kb.RadioCheck = true;
-			this.kb.Text = "Graph &and Data";
-			this.kb.Click += new System.EventHandler(this.ns);
+			this.miViewModeGraphData.RadioCheck = true;
+			this.miViewModeGraphData.Text = "Graph &and Data";
+			this.miViewModeGraphData.Click += new System.EventHandler(this.miViewModeGraphData_Click);
 			// 
-			// hl
+			// miViewModeDescription
 			// 
-			this.hl.RadioCheck = true;
-			this.hl.Text = "D&escription";
-			this.hl.Click += new System.EventHandler(this.B1AAA);
+			this.miViewModeDescription.RadioCheck = true;
+			this.miViewModeDescription.Text = "D&escription";
+			this.miViewModeDescription.Click += new System.EventHandler(this.miViewModeDescription_Click);
 			// 
 			// miViewZoom
 			// 
@@ -558,68 +558,68 @@ namespace Graph_Magics
 			// 
 			this.miZoom12.RadioCheck = true;
 			this.miZoom12.Text = "12%";
-			this.miZoom12.Click += new System.EventHandler(this.oa);
+			this.miZoom12.Click += new System.EventHandler(this.miZoomLevel_Click);
 			// 
 			// miZoom25
 			// 
 			this.miZoom25.RadioCheck = true;
 			this.miZoom25.Text = "25%";
-			this.miZoom25.Click += new System.EventHandler(this.oa);
+			this.miZoom25.Click += new System.EventHandler(this.miZoomLevel_Click);
 			// 
 			// miZoom50
 			// 
 			this.miZoom50.RadioCheck = true;
 			this.miZoom50.Text = "50%";
-			this.miZoom50.Click += new System.EventHandler(this.oa);
+			this.miZoom50.Click += new System.EventHandler(this.miZoomLevel_Click);
 			// 
 			// miZoom75
 			// 
 			this.miZoom75.RadioCheck = true;
 			this.miZoom75.Text = "75%";
-			this.miZoom75.Click += new System.EventHandler(this.oa);
+			this.miZoom75.Click += new System.EventHandler(this.miZoomLevel_Click);
 			// 
 			// miZoom100
 			// 
 			this.miZoom100.Checked = true;
 			this.miZoom100.RadioCheck = true;
 			this.miZoom100.Text = "100%";
-			this.miZoom100.Click += new System.EventHandler(this.oa);
+			this.miZoom100.Click += new System.EventHandler(this.miZoomLevel_Click);
 			// 
 			// miZoom150
 			// 
 			this.miZoom150.RadioCheck = true;
 			this.miZoom150.Text = "150%";
-			this.miZoom150.Click += new System.EventHandler(this.oa);
+			this.miZoom150.Click += new System.EventHandler(this.miZoomLevel_Click);
 			// 
 			// miZoom200
 			// 
 			this.miZoom200.RadioCheck = true;
 			this.miZoom200.Text = "200%";
-			this.miZoom200.Click += new System.EventHandler(this.oa);
+			this.miZoom200.Click += new System.EventHandler(this.miZoomLevel_Click);
 			// 
 			// miZoom300
 			// 
 			this.miZoom300.RadioCheck = true;
 			this.miZoom300.Text = "300%";
-			this.miZoom300.Click += new System.EventHandler(this.oa);
+			this.miZoom300.Click += new System.EventHandler(this.miZoomLevel_Click);
 			// 
 			// miZoom400
 			// 
 			this.miZoom400.RadioCheck = true;
 			this.miZoom400.Text = "400%";
-			this.miZoom400.Click += new System.EventHandler(this.oa);
+			this.miZoom400.Click += new System.EventHandler(this.miZoomLevel_Click);
 			// 
 			// miZoom800
 			// 
 			this.miZoom800.RadioCheck = true;
 			this.miZoom800.Text = "800%";
-			this.miZoom800.Click += new System.EventHandler(this.oa);
+			this.miZoom800.Click += new System.EventHandler(this.miZoomLevel_Click);
 			// 
 			// miZoom1600
 			// 
 			this.miZoom1600.RadioCheck = true;
 			this.miZoom1600.Text = "1600%";
-			this.miZoom1600.Click += new System.EventHandler(this.oa);
+			this.miZoom1600.Click += new System.EventHandler(this.miZoomLevel_Click);
 			// 
 			// miZoomIn
 			// 
@@ -631,30 +631,30 @@ namespace Graph_Magics
 			this.miZoomOut.Text = "Zoom &Out";
 			this.miZoomOut.Click += new System.EventHandler(this.ZoomPreviousClick);
 			// 
-			// pmTggCRD_Weights
+			// miShowEdgeWeights
 			// 
-			this.pmTggCRD_Weights.Text = "Show Edge &Weights";
-			this.pmTggCRD_Weights.Click += new System.EventHandler(this.mnuHideWeights_Click);
+			this.miShowEdgeWeights.Text = "Show Edge &Weights";
+			this.miShowEdgeWeights.Click += new System.EventHandler(this.miShowEdgeWeights_Click);
 			// 
-			// pmTggCRD_Distance
+			// miShowEdgeCapacities
 			// 
-			this.pmTggCRD_Distance.Text = "Show Edge &Capacities";
-			this.pmTggCRD_Distance.Click += new System.EventHandler(this.mnuHideDistance_Click);
+			this.miShowEdgeCapacities.Text = "Show Edge &Capacities";
+			this.miShowEdgeCapacities.Click += new System.EventHandler(this.miShowEdgeCapacities_Click);
 			// 
-			// pmTggCRD_Capacity
+			// miShowEdgeFlow
 			// 
-			this.pmTggCRD_Capacity.Text = "Show Edge &Flow";
-			this.pmTggCRD_Capacity.Click += new System.EventHandler(this.mnuHideCapacity_Click);
+			this.miShowEdgeFlow.Text = "Show Edge &Flow";
+			this.miShowEdgeFlow.Click += new System.EventHandler(this.miShowEdgeFlow_Click);
 			// 
-			// pmViewNoName
+			// miSizeToNames
 			// 
-			this.pmViewNoName.Text = "Size Vertices to &Names";
-			this.pmViewNoName.Click += new System.EventHandler(this.mnuNoNodeName_Click);
+			this.miSizeToNames.Text = "Size Vertices to &Names";
+			this.miSizeToNames.Click += new System.EventHandler(this.miSizeToNames_Click);
 			// 
-			// btnSnapMove
+			// miShowTooltips
 			// 
-			this.btnSnapMove.Text = "Show Vertex &Tooltips";
-			this.btnSnapMove.Click += new System.EventHandler(this.snap_Click);
+			this.miShowTooltips.Text = "Show Vertex &Tooltips";
+			this.miShowTooltips.Click += new System.EventHandler(this.miShowTooltips_Click);
 			// 
 			// miGotoNode
 			// 
@@ -664,7 +664,7 @@ namespace Graph_Magics
 			// mnuViewRealign
 			// 
 			this.mnuViewRealign.Text = "Rea&lign View";
-			this.mnuViewRealign.Click += new System.EventHandler(this.rglView_Click);
+			this.mnuViewRealign.Click += new System.EventHandler(this.mnuViewRealign_Click);
 			// 
 			// mnuViewRefresh
 			// 
@@ -675,7 +675,7 @@ namespace Graph_Magics
 			// 
 			this.miToolbarMain.Checked = true;
 			this.miToolbarMain.Text = "&Main Toolbar";
-			this.miToolbarMain.Click += new System.EventHandler(this.mnuStatusBar_Click);
+			this.miToolbarMain.Click += new System.EventHandler(this.miToolbarMain_Click);
 			// 
 			// miToolbarView
 			// 
@@ -689,178 +689,178 @@ namespace Graph_Magics
 			this.miToolbarStatus.Text = "&Status Bar";
 			this.miToolbarStatus.Click += new System.EventHandler(this.mnuShowState_Click);
 			// 
-			// DataAlgoMenu
+			// LayoutMenu
 			// 
-			this.DataAlgoMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																						 this.cg,
-																						 this.cl,
+			this.LayoutMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																						 this.miVertexLayout,
+																						 this.miGraphLayout,
 																						 this.miDefaultShape});
-			this.DataAlgoMenu.Text = "&Layout";
+			this.LayoutMenu.Text = "&Layout";
 			// 
-			// cg
+			// miVertexLayout
 			// 
-			this.cg.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																			   this.CC0A1,
-																			   this.cm,
-																			   this.du,
-																			   this.em,
-																			   this.BC0AA});
-			this.cg.Text = "&Vertex Layout";
+			this.miVertexLayout.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																			   this.miLayoutFree,
+																			   this.miLayoutCircle,
+																			   this.miLayoutBipartite,
+																			   this.miLayoutTree,
+																			   this.miLayoutGrid});
+			this.miVertexLayout.Text = "&Vertex Layout";
 			// 
-			// CC0A1
+			// miLayoutFree
 			// 
-			this.CC0A1.RadioCheck = true;
-			this.CC0A1.Text = "&Free";
-			this.CC0A1.Click += new System.EventHandler(this.mnuLayoutManual_Click);
+			this.miLayoutFree.RadioCheck = true;
+			this.miLayoutFree.Text = "&Free";
+			this.miLayoutFree.Click += new System.EventHandler(this.mnuLayoutManual_Click);
 			// 
-			// cm
+			// miLayoutCircle
 			// 
-			this.cm.RadioCheck = true;
-			this.cm.Text = "&Circle";
-			this.cm.Click += new System.EventHandler(this.mnuLayoutCircular_Click);
+			this.miLayoutCircle.RadioCheck = true;
+			this.miLayoutCircle.Text = "&Circle";
+			this.miLayoutCircle.Click += new System.EventHandler(this.mnuLayoutCircular_Click);
 			// 
-			// du
+			// miLayoutBipartite
 			// 
-			this.du.RadioCheck = true;
-			this.du.Text = "&Bipartite";
-			this.du.Click += new System.EventHandler(this.mnuLayoutBipartite_Click);
+			this.miLayoutBipartite.RadioCheck = true;
+			this.miLayoutBipartite.Text = "&Bipartite";
+			this.miLayoutBipartite.Click += new System.EventHandler(this.mnuLayoutBipartite_Click);
 			// 
-			// em
+			// miLayoutTree
 			// 
-			this.em.RadioCheck = true;
-			this.em.Text = "&Tree";
-			this.em.Click += new System.EventHandler(this.mnuLayoutTree_Click);
+			this.miLayoutTree.RadioCheck = true;
+			this.miLayoutTree.Text = "&Tree";
+			this.miLayoutTree.Click += new System.EventHandler(this.mnuLayoutTree_Click);
 			// 
-			// BC0AA
+			// miLayoutGrid
 			// 
-			this.BC0AA.RadioCheck = true;
-			this.BC0AA.Text = "&Grid";
-			this.BC0AA.Click += new System.EventHandler(this.mnuLayoutGrid_Click);
+			this.miLayoutGrid.RadioCheck = true;
+			this.miLayoutGrid.Text = "&Grid";
+			this.miLayoutGrid.Click += new System.EventHandler(this.mnuLayoutGrid_Click);
 			// 
-			// cl
+			// miGraphLayout
 			// 
-			this.cl.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																			   this.ch,
-																			   this.ci,
-																			   this.cj,
+			this.miGraphLayout.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																			   this.miGraphLayout1,
+																			   this.miGraphLayout2,
+																			   this.miGraphLayout3,
 																			   new System.Windows.Forms.MenuItem("-"),
 																			   this.miCopyToLayout1,
 																			   this.miCopyToLayout2,
 																			   this.miCopyToLayout3});
-			this.cl.Text = "&Graph Layout";
+			this.miGraphLayout.Text = "&Graph Layout";
 			// 
-			// ch
+			// miGraphLayout1
 			// 
-			this.ch.RadioCheck = true;
-			this.ch.Text = "Graph Layout NR. &1";
-			this.ch.Click += new System.EventHandler(this.tab_Entries_Click);
+			this.miGraphLayout1.RadioCheck = true;
+			this.miGraphLayout1.Text = "Graph Layout NR. &1";
+			this.miGraphLayout1.Click += new System.EventHandler(this.miGraphLayout1_Click);
 			// 
-			// ci
+			// miGraphLayout2
 			// 
-			this.ci.RadioCheck = true;
-			this.ci.Text = "Graph Layout NR. &2";
-			this.ci.Click += new System.EventHandler(this.tab_ViewNode_Click);
+			this.miGraphLayout2.RadioCheck = true;
+			this.miGraphLayout2.Text = "Graph Layout NR. &2";
+			this.miGraphLayout2.Click += new System.EventHandler(this.miGraphLayout2_Click);
 			// 
-			// cj
+			// miGraphLayout3
 			// 
-			this.cj.RadioCheck = true;
-			this.cj.Text = "Graph Layout NR. &3";
-			this.cj.Click += new System.EventHandler(this.tab_DataInput_Click);
+			this.miGraphLayout3.RadioCheck = true;
+			this.miGraphLayout3.Text = "Graph Layout NR. &3";
+			this.miGraphLayout3.Click += new System.EventHandler(this.miGraphLayout3_Click);
 			// 
 			// miCopyToLayout1
 			// 
 			this.miCopyToLayout1.Text = "Copy Current Layout to NR. 1";
-			this.miCopyToLayout1.Click += new System.EventHandler(this.mnuCopyToEntries_Click);
+			this.miCopyToLayout1.Click += new System.EventHandler(this.miCopyToLayout1_Click);
 			// 
 			// miCopyToLayout2
 			// 
 			this.miCopyToLayout2.Text = "Copy Current Layout to NR. 2";
-			this.miCopyToLayout2.Click += new System.EventHandler(this.mnuCopyToViewNode_Click);
+			this.miCopyToLayout2.Click += new System.EventHandler(this.miCopyToLayout2_Click);
 			// 
 			// miCopyToLayout3
 			// 
 			this.miCopyToLayout3.Text = "Copy Current Layout to NR. 3";
-			this.miCopyToLayout3.Click += new System.EventHandler(this.mnuCopyToDataInput_Click);
+			this.miCopyToLayout3.Click += new System.EventHandler(this.miCopyToLayout3_Click);
 			// 
 			// miDefaultShape
 			// 
 			this.miDefaultShape.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																						   this.buttonNSCircle,
-																						   this.buttonNSBoxProd,
-																						   this.buttonNSRect,
-																						   this.buttonNSEllipse,
-																						   this.buttonNSHexagon});
+																						   this.miDefaultShapeRectangle,
+																						   this.miDefaultShapeEllipse,
+																						   this.miDefaultShapeCircle,
+																						   this.miDefaultShapeSquare,
+																						   this.miDefaultShapeRhombus});
 			this.miDefaultShape.Text = "Default Vertex &Shape";
 			// 
-			// buttonNSCircle
+			// miDefaultShapeRectangle
 			// 
-			this.buttonNSCircle.RadioCheck = true;
-			this.buttonNSCircle.Text = "&Rectangle";
-			this.buttonNSCircle.Click += new System.EventHandler(this.btnNS_Click);
+			this.miDefaultShapeRectangle.RadioCheck = true;
+			this.miDefaultShapeRectangle.Text = "&Rectangle";
+			this.miDefaultShapeRectangle.Click += new System.EventHandler(this.miDefaultShape_Click);
 			// 
-			// buttonNSBoxProd
+			// miDefaultShapeEllipse
 			// 
-			this.buttonNSBoxProd.RadioCheck = true;
-			this.buttonNSBoxProd.Text = "&Ellipse";
-			this.buttonNSBoxProd.Click += new System.EventHandler(this.btnNS_Click);
+			this.miDefaultShapeEllipse.RadioCheck = true;
+			this.miDefaultShapeEllipse.Text = "&Ellipse";
+			this.miDefaultShapeEllipse.Click += new System.EventHandler(this.miDefaultShape_Click);
 			// 
-			// buttonNSRect
+			// miDefaultShapeCircle
 			// 
-			this.buttonNSRect.RadioCheck = true;
-			this.buttonNSRect.Text = "&Circle";
-			this.buttonNSRect.Click += new System.EventHandler(this.btnNS_Click);
+			this.miDefaultShapeCircle.RadioCheck = true;
+			this.miDefaultShapeCircle.Text = "&Circle";
+			this.miDefaultShapeCircle.Click += new System.EventHandler(this.miDefaultShape_Click);
 			// 
-			// buttonNSEllipse
+			// miDefaultShapeSquare
 			// 
-			this.buttonNSEllipse.RadioCheck = true;
-			this.buttonNSEllipse.Text = "&Square";
-			this.buttonNSEllipse.Click += new System.EventHandler(this.btnNS_Click);
+			this.miDefaultShapeSquare.RadioCheck = true;
+			this.miDefaultShapeSquare.Text = "&Square";
+			this.miDefaultShapeSquare.Click += new System.EventHandler(this.miDefaultShape_Click);
 			// 
-			// buttonNSHexagon
+			// miDefaultShapeRhombus
 			// 
-			this.buttonNSHexagon.RadioCheck = true;
-			this.buttonNSHexagon.Text = "R&hombus";
-			this.buttonNSHexagon.Click += new System.EventHandler(this.btnNS_Click);
+			this.miDefaultShapeRhombus.RadioCheck = true;
+			this.miDefaultShapeRhombus.Text = "R&hombus";
+			this.miDefaultShapeRhombus.Click += new System.EventHandler(this.miDefaultShape_Click);
 			// 
-			// aw
+			// AlgorithmsMenu
 			// 
-			this.aw.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																			   this.dp,
+			this.AlgorithmsMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																			   this.miRunAlgorithm,
 																			   new System.Windows.Forms.MenuItem("-"),
-																			   this.mnuShowAlgo,
-																			   this.mnuShowProcess});
-			this.aw.Text = "&Algorithms";
+																			   this.miStepByStep,
+																			   this.miShowResults});
+			this.AlgorithmsMenu.Text = "&Algorithms";
 			// 
-			// dp
+			// miRunAlgorithm
 			// 
-			this.dp.Text = "&Run Algorithm";
+			this.miRunAlgorithm.Text = "&Run Algorithm";
 			// 
-			// mnuShowAlgo
+			// miStepByStep
 			// 
-			this.mnuShowAlgo.Text = "&Step by Step";
-			this.mnuShowAlgo.Click += new System.EventHandler(this.show_Compute_Click);
+			this.miStepByStep.Text = "&Step by Step";
+			this.miStepByStep.Click += new System.EventHandler(this.miStepByStep_Click);
 			// 
-			// mnuShowProcess
+			// miShowResults
 			// 
-			this.mnuShowProcess.Text = "Show &Results";
-			this.mnuShowProcess.Click += new System.EventHandler(this.showProcess_Click);
+			this.miShowResults.Text = "Show &Results";
+			this.miShowResults.Click += new System.EventHandler(this.miShowResults_Click);
 			// 
-			// ax
+			// ToolsMenu
 			// 
-			this.ax.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.ToolsMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																			   this.miGeneratorGraph,
 																			   this.miGenExt});
-			this.ax.Text = "&Tools";
+			this.ToolsMenu.Text = "&Tools";
 			// 
 			// miGeneratorGraph
 			// 
 			this.miGeneratorGraph.Text = "Graph &Generator...";
-			this.miGeneratorGraph.Click += new System.EventHandler(this.mnuFileAppend_Click);
+			this.miGeneratorGraph.Click += new System.EventHandler(this.miGeneratorGraph_Click);
 			// 
 			// miGenExt
 			// 
 			this.miGenExt.Text = "&External Graphs...";
-			this.miGenExt.Click += new System.EventHandler(this.extrasMenu_Click);
+			this.miGenExt.Click += new System.EventHandler(this.miGenExt_Click);
 			// 
 			// miHelp
 			// 
@@ -879,16 +879,16 @@ namespace Graph_Magics
 			// miRegister
 			// 
 			this.miRegister.Text = "&Register...";
-			this.miRegister.Click += new System.EventHandler(this.mnuViewColors_Click);
+			this.miRegister.Click += new System.EventHandler(this.miRegister_Click);
 			// 
 			// miAbout
 			// 
 			this.miAbout.Text = "&About...";
 			this.miAbout.Click += new System.EventHandler(this.mnu_About_Click);
 			// 
-			// jc
+			// miAlgorithmList
 			// 
-			this.jc.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.miAlgorithmList.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																			   this.miAlgo1,
 																			   this.miAlgo15,
 																			   this.miAlgo2,
@@ -906,152 +906,152 @@ namespace Graph_Magics
 																			   this.miAlgo7,
 																			   this.miAlgo5,
 																			   this.miAlgo6});
-			this.jc.Text = "&Algorithms";
+			this.miAlgorithmList.Text = "&Algorithms";
 			// 
 			// miAlgo1
 			// 
 			this.miAlgo1.Text = "Shortest Path";
-			this.miAlgo1.Click += new System.EventHandler(this.oi);
+			this.miAlgo1.Click += new System.EventHandler(this.miAlgoShortestPath_Click);
 			// 
 			// miAlgo15
 			// 
 			this.miAlgo15.Text = "All Shortest Paths";
-			this.miAlgo15.Click += new System.EventHandler(this.oj);
+			this.miAlgo15.Click += new System.EventHandler(this.miAlgoAllShortestPaths_Click);
 			// 
 			// miAlgo2
 			// 
 			this.miAlgo2.Text = "Minimal Spanning Tree";
-			this.miAlgo2.Click += new System.EventHandler(this.B3AAA);
+			this.miAlgo2.Click += new System.EventHandler(this.miAlgoMinSpanTree_Click);
 			// 
 			// miAlgo12
 			// 
 			this.miAlgo12.Text = "Flood Fill";
-			this.miAlgo12.Click += new System.EventHandler(this.C3AA1);
+			this.miAlgo12.Click += new System.EventHandler(this.miAlgoFloodFill_Click);
 			// 
 			// miAlgo17
 			// 
 			this.miAlgo17.Text = "Is Graph (Subgraph) Strongly Connected ?";
-			this.miAlgo17.Click += new System.EventHandler(this.op);
+			this.miAlgo17.Click += new System.EventHandler(this.miAlgoIsConnected_Click);
 			// 
 			// miAlgo8
 			// 
 			this.miAlgo8.Text = "Eulerian Path/Circuit";
-			this.miAlgo8.Click += new System.EventHandler(this.ok);
+			this.miAlgo8.Click += new System.EventHandler(this.miAlgoEulerPath_Click);
 			// 
 			// miAlgo16
 			// 
 			this.miAlgo16.Text = "Chinese Postman Problem";
-			this.miAlgo16.Click += new System.EventHandler(this.oo);
+			this.miAlgo16.Click += new System.EventHandler(this.miAlgoChinesePostman_Click);
 			// 
 			// miAlgo13
 			// 
 			this.miAlgo13.Text = "Hamiltonian Path";
-			this.miAlgo13.Click += new System.EventHandler(this.ol);
+			this.miAlgo13.Click += new System.EventHandler(this.miAlgoHamiltonianPath_Click);
 			// 
 			// miAlgo14
 			// 
 			this.miAlgo14.Text = "Hamiltonian Circuit";
-			this.miAlgo14.Click += new System.EventHandler(this.om);
+			this.miAlgo14.Click += new System.EventHandler(this.miAlgoHamiltonianCircuit_Click);
 			// 
 			// miAlgo9
 			// 
 			this.miAlgo9.Text = "Maximum Flow";
-			this.miAlgo9.Click += new System.EventHandler(this.ow);
+			this.miAlgo9.Click += new System.EventHandler(this.miAlgoMaxFlow_Click);
 			// 
 			// miAlgo10
 			// 
 			this.miAlgo10.Text = "Maximum Flow of Minimum Cost";
-			this.miAlgo10.Click += new System.EventHandler(this.ox);
+			this.miAlgo10.Click += new System.EventHandler(this.miAlgoMaxFlowMinCost_Click);
 			// 
 			// miAlgo11
 			// 
 			this.miAlgo11.Text = "Minimum Cut";
-			this.miAlgo11.Click += new System.EventHandler(this.oy);
+			this.miAlgo11.Click += new System.EventHandler(this.miAlgoMinCut_Click);
 			// 
 			// miAlgo3
 			// 
 			this.miAlgo3.Text = "Maximal Subset of Independent Vertices";
-			this.miAlgo3.Click += new System.EventHandler(this.oq);
+			this.miAlgo3.Click += new System.EventHandler(this.miAlgoMaxIndependentSet_Click);
 			// 
 			// miAlgo4
 			// 
 			this.miAlgo4.Text = "Maximum Clique (complete subgraph)";
-			this.miAlgo4.Click += new System.EventHandler(this.os);
+			this.miAlgo4.Click += new System.EventHandler(this.miAlgoMaxClique_Click);
 			// 
 			// miAlgo7
 			// 
 			this.miAlgo7.Text = "Optimal Graph Coloring";
-			this.miAlgo7.Click += new System.EventHandler(this.ov);
+			this.miAlgo7.Click += new System.EventHandler(this.miAlgoColoring_Click);
 			// 
 			// miAlgo5
 			// 
 			this.miAlgo5.Text = "Graph Median";
-			this.miAlgo5.Click += new System.EventHandler(this.ot);
+			this.miAlgo5.Click += new System.EventHandler(this.miAlgoMedian_Click);
 			// 
 			// miAlgo6
 			// 
 			this.miAlgo6.Text = "Graph Center";
-			this.miAlgo6.Click += new System.EventHandler(this.ou);
+			this.miAlgo6.Click += new System.EventHandler(this.miAlgoCenter_Click);
 			// 
-			// bx
+			// ctxGraphMenu
 			// 
-			this.bx.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																			   this.mnuGraphSelectAll,
+			this.ctxGraphMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																			   this.mnuSelectResultVertices,
 																			   this.mnuGraphStatistics,
-																			   this.MnuEditClearEdges,
-																			   this.MnuPathNode,
-																			   this.MnuStart_Node,
-																			   this.MnuExit_Node,
-																			   this.MnuModifyNode,
-																			   this.MnuDisowns,
-																			   this.MnuTraverse,
+																			   this.mnuClearResult,
+																			   this.mnuAlgoShortestPath,
+																			   this.mnuAlgoMaxFlow,
+																			   this.mnuAlgoMaxFlowMinCost,
+																			   this.mnuAlgoMinCut,
+																			   this.mnuAlgoAllShortestPaths,
+																			   this.mnuAlgoFloodFill,
 																			   new System.Windows.Forms.MenuItem("-")});
-			this.bx.Popup += new System.EventHandler(this.mnuGraphPopup_Popup);
+			this.ctxGraphMenu.Popup += new System.EventHandler(this.ctxGraphMenu_Popup);
 			// 
-			// mnuGraphSelectAll
+			// mnuSelectResultVertices
 			// 
-			this.mnuGraphSelectAll.Text = "Select &Result Vertices";
-			this.mnuGraphSelectAll.Click += new System.EventHandler(this.MnuGraph_SelectAll_Click);
+			this.mnuSelectResultVertices.Text = "Select &Result Vertices";
+			this.mnuSelectResultVertices.Click += new System.EventHandler(this.mnuSelectResultVertices_Click);
 			// 
 			// mnuGraphStatistics
 			// 
 			this.mnuGraphStatistics.Text = "Graph\'s &Statistics...";
 			this.mnuGraphStatistics.Click += new System.EventHandler(this.btnGrStats_Click);
 			// 
-			// MnuEditClearEdges
+			// mnuClearResult
 			// 
-			this.MnuEditClearEdges.Text = "&Clear Result";
-			this.MnuEditClearEdges.Click += new System.EventHandler(this.mnuClearResult_Click);
+			this.mnuClearResult.Text = "&Clear Result";
+			this.mnuClearResult.Click += new System.EventHandler(this.mnuClearResult_Click);
 			// 
-			// MnuPathNode
+			// mnuAlgoShortestPath
 			// 
-			this.MnuPathNode.Text = "Shortest Path";
-			this.MnuPathNode.Click += new System.EventHandler(this.oi);
+			this.mnuAlgoShortestPath.Text = "Shortest Path";
+			this.mnuAlgoShortestPath.Click += new System.EventHandler(this.miAlgoShortestPath_Click);
 			// 
-			// MnuStart_Node
+			// mnuAlgoMaxFlow
 			// 
-			this.MnuStart_Node.Text = "Maximum Flow";
-			this.MnuStart_Node.Click += new System.EventHandler(this.ow);
+			this.mnuAlgoMaxFlow.Text = "Maximum Flow";
+			this.mnuAlgoMaxFlow.Click += new System.EventHandler(this.miAlgoMaxFlow_Click);
 			// 
-			// MnuExit_Node
+			// mnuAlgoMaxFlowMinCost
 			// 
-			this.MnuExit_Node.Text = "Maximum Flow of Minimum Cost";
-			this.MnuExit_Node.Click += new System.EventHandler(this.ox);
+			this.mnuAlgoMaxFlowMinCost.Text = "Maximum Flow of Minimum Cost";
+			this.mnuAlgoMaxFlowMinCost.Click += new System.EventHandler(this.miAlgoMaxFlowMinCost_Click);
 			// 
-			// MnuModifyNode
+			// mnuAlgoMinCut
 			// 
-			this.MnuModifyNode.Text = "Minimum Cut";
-			this.MnuModifyNode.Click += new System.EventHandler(this.oy);
+			this.mnuAlgoMinCut.Text = "Minimum Cut";
+			this.mnuAlgoMinCut.Click += new System.EventHandler(this.miAlgoMinCut_Click);
 			// 
-			// MnuDisowns
+			// mnuAlgoAllShortestPaths
 			// 
-			this.MnuDisowns.Text = "All Shortest Paths";
-			this.MnuDisowns.Click += new System.EventHandler(this.oj);
+			this.mnuAlgoAllShortestPaths.Text = "All Shortest Paths";
+			this.mnuAlgoAllShortestPaths.Click += new System.EventHandler(this.miAlgoAllShortestPaths_Click);
 			// 
-			// MnuTraverse
+			// mnuAlgoFloodFill
 			// 
-			this.MnuTraverse.Text = "Flood Fill";
-			this.MnuTraverse.Click += new System.EventHandler(this.C3AA1);
+			this.mnuAlgoFloodFill.Text = "Flood Fill";
+			this.mnuAlgoFloodFill.Click += new System.EventHandler(this.miAlgoFloodFill_Click);
 			// 
 			// ctxNodeMenu
 			// 
@@ -1060,27 +1060,27 @@ namespace Graph_Magics
 																						this.miToHere,
 																						this.miClearStartEnd,
 																						new System.Windows.Forms.MenuItem("-"),
-																						this.hx,
-																						this.hz,
+																						this.miCutNode,
+																						this.miCopyNode,
 																						this.miDeleteNode,
 																						new System.Windows.Forms.MenuItem("-"),
-																						this.mnuCircle,
-																						this.mnuPentagon,
-																						this.mnuRect,
-																						this.mnuEllipse,
-																						this.mnuHexagon,
+																						this.miVertexShapeRectangle,
+																						this.miVertexShapeEllipse,
+																						this.miVertexShapeCircle,
+																						this.miVertexShapeSquare,
+																						this.miVertexShapeRhombus,
 																						new System.Windows.Forms.MenuItem("-"),
-																						this.btnSetAsLoop,
-																						this.btnSetAsNotLoop,
+																						this.miAddLoop,
+																						this.miRemoveLoop,
 																						this.miVertexEdges,
 																						new System.Windows.Forms.MenuItem("-"),
-																						this.mnuAddRmvArrow,
-																						this.mnuBatchAlgo,
+																						this.miArrange,
+																						this.miSetAsRoot,
 																						this.miBringToFront,
 																						this.miSendToBack,
 																						new System.Windows.Forms.MenuItem("-"),
-																						this.bp});
-			this.ctxNodeMenu.Popup += new System.EventHandler(this.mnuNodeStyle_Popup);
+																						this.miNodeRunAlgorithm});
+			this.ctxNodeMenu.Popup += new System.EventHandler(this.ctxNodeMenu_Popup);
 			// 
 			// miFromHere
 			// 
@@ -1095,64 +1095,64 @@ namespace Graph_Magics
 			// miClearStartEnd
 			// 
 			this.miClearStartEnd.Text = "Clear Start and End Vertex";
-			this.miClearStartEnd.Click += new System.EventHandler(this.MnuClear_All_Entties_Click);
+			this.miClearStartEnd.Click += new System.EventHandler(this.miClearStartEnd_Click);
 			// 
-			// hx
+			// miCutNode
 			// 
-			this.hx.Enabled = false;
-			this.hx.Text = "Cu&t";
-			this.hx.Click += new System.EventHandler(this.CutClick);
+			this.miCutNode.Enabled = false;
+			this.miCutNode.Text = "Cu&t";
+			this.miCutNode.Click += new System.EventHandler(this.CutClick);
 			// 
-			// hz
+			// miCopyNode
 			// 
-			this.hz.Enabled = false;
-			this.hz.Text = "&Copy";
-			this.hz.Click += new System.EventHandler(this.CopyClick);
+			this.miCopyNode.Enabled = false;
+			this.miCopyNode.Text = "&Copy";
+			this.miCopyNode.Click += new System.EventHandler(this.CopyClick);
 			// 
 			// miDeleteNode
 			// 
 			this.miDeleteNode.Text = "&Delete Vertices";
 			this.miDeleteNode.Click += new System.EventHandler(this.mnuGraphDelNodes_Click);
 			// 
-			// mnuCircle
+			// miVertexShapeRectangle
 			// 
-			this.mnuCircle.RadioCheck = true;
-			this.mnuCircle.Text = "&Rectangle";
-			this.mnuCircle.Click += new System.EventHandler(this.oz);
+			this.miVertexShapeRectangle.RadioCheck = true;
+			this.miVertexShapeRectangle.Text = "&Rectangle";
+			this.miVertexShapeRectangle.Click += new System.EventHandler(this.miVertexShape_Click);
 			// 
-			// mnuPentagon
+			// miVertexShapeEllipse
 			// 
-			this.mnuPentagon.RadioCheck = true;
-			this.mnuPentagon.Text = "E&llipse";
-			this.mnuPentagon.Click += new System.EventHandler(this.oz);
+			this.miVertexShapeEllipse.RadioCheck = true;
+			this.miVertexShapeEllipse.Text = "E&llipse";
+			this.miVertexShapeEllipse.Click += new System.EventHandler(this.miVertexShape_Click);
 			// 
-			// mnuRect
+			// miVertexShapeCircle
 			// 
-			this.mnuRect.RadioCheck = true;
-			this.mnuRect.Text = "C&ircle";
-			this.mnuRect.Click += new System.EventHandler(this.img_GraphStyle);
+			this.miVertexShapeCircle.RadioCheck = true;
+			this.miVertexShapeCircle.Text = "C&ircle";
+			this.miVertexShapeCircle.Click += new System.EventHandler(this.miVertexShapeCircleOrSquare_Click);
 			// 
-			// mnuEllipse
+			// miVertexShapeSquare
 			// 
-			this.mnuEllipse.RadioCheck = true;
-			this.mnuEllipse.Text = "S&quare";
-			this.mnuEllipse.Click += new System.EventHandler(this.img_GraphStyle);
+			this.miVertexShapeSquare.RadioCheck = true;
+			this.miVertexShapeSquare.Text = "S&quare";
+			this.miVertexShapeSquare.Click += new System.EventHandler(this.miVertexShapeCircleOrSquare_Click);
 			// 
-			// mnuHexagon
+			// miVertexShapeRhombus
 			// 
-			this.mnuHexagon.RadioCheck = true;
-			this.mnuHexagon.Text = "R&hombus";
-			this.mnuHexagon.Click += new System.EventHandler(this.oz);
+			this.miVertexShapeRhombus.RadioCheck = true;
+			this.miVertexShapeRhombus.Text = "R&hombus";
+			this.miVertexShapeRhombus.Click += new System.EventHandler(this.miVertexShape_Click);
 			// 
-			// btnSetAsLoop
+			// miAddLoop
 			// 
-			this.btnSetAsLoop.Text = "Add Loop (Self-Edge)";
-			this.btnSetAsLoop.Click += new System.EventHandler(this.mnuAddLoop_Click);
+			this.miAddLoop.Text = "Add Loop (Self-Edge)";
+			this.miAddLoop.Click += new System.EventHandler(this.mnuAddLoop_Click);
 			// 
-			// btnSetAsNotLoop
+			// miRemoveLoop
 			// 
-			this.btnSetAsNotLoop.Text = "Remove Loop (Self-Edge)";
-			this.btnSetAsNotLoop.Click += new System.EventHandler(this.mnuRemoveLoop_Click);
+			this.miRemoveLoop.Text = "Remove Loop (Self-Edge)";
+			this.miRemoveLoop.Click += new System.EventHandler(this.mnuRemoveLoop_Click);
 			// 
 			// miVertexEdges
 			// 
@@ -1161,42 +1161,42 @@ namespace Graph_Magics
 																						  this.miVertexCompleteGraph,
 																						  this.miVertexDeleteOutgoing,
 																						  this.miVertexDeleteIncoming,
-																						  this.miVertexRemoveAllEdges});
+																						  this.miVertexClearEachOutgoing});
 			this.miVertexEdges.Text = "Ed&ges";
 			// 
 			// miVertexClearEdges
 			// 
 			this.miVertexClearEdges.Text = "Clear All Edges";
-			this.miVertexClearEdges.Click += new System.EventHandler(this.menu_ClearAllEdges_Click);
+			this.miVertexClearEdges.Click += new System.EventHandler(this.miVertexClearEdges_Click);
 			// 
 			// miVertexCompleteGraph
 			// 
 			this.miVertexCompleteGraph.Text = "Create Complete Graph";
-			this.miVertexCompleteGraph.Click += new System.EventHandler(this.menu_CreateCompleteGraph_Click);
+			this.miVertexCompleteGraph.Click += new System.EventHandler(this.miVertexCompleteGraph_Click);
 			// 
 			// miVertexDeleteOutgoing
 			// 
 			this.miVertexDeleteOutgoing.Text = "Delete Out-Going Edges";
-			this.miVertexDeleteOutgoing.Click += new System.EventHandler(this.menu_DeleteOutgoingLinks_Click);
+			this.miVertexDeleteOutgoing.Click += new System.EventHandler(this.miVertexDeleteOutgoing_Click);
 			// 
 			// miVertexDeleteIncoming
 			// 
 			this.miVertexDeleteIncoming.Text = "Delete Incoming Edges";
-			this.miVertexDeleteIncoming.Click += new System.EventHandler(this.menu_DeleteIncommingLinks_Click);
+			this.miVertexDeleteIncoming.Click += new System.EventHandler(this.miVertexDeleteIncoming_Click);
 			// 
-			// miVertexRemoveAllEdges
+			// miVertexClearEachOutgoing
 			// 
-			this.miVertexRemoveAllEdges.Text = "Clear Out-Going Edges of Each Vertex";
-			this.miVertexRemoveAllEdges.Click += new System.EventHandler(this.MnuArrgCST_ClearAllEdges_Click);
+			this.miVertexClearEachOutgoing.Text = "Clear Out-Going Edges of Each Vertex";
+			this.miVertexClearEachOutgoing.Click += new System.EventHandler(this.miVertexClearEachOutgoing_Click);
 			// 
-			// mnuAddRmvArrow
+			// miArrange
 			// 
-			this.mnuAddRmvArrow.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.miArrange.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																						   this.miArrangeCircle,
 																						   this.miArrangeBipartite,
 																						   this.miArrangeTree,
 																						   this.miArrangeGrid});
-			this.mnuAddRmvArrow.Text = "&Arrange";
+			this.miArrange.Text = "&Arrange";
 			// 
 			// miArrangeCircle
 			// 
@@ -1218,10 +1218,10 @@ namespace Graph_Magics
 			this.miArrangeGrid.Text = "Arrange in Grid";
 			this.miArrangeGrid.Click += new System.EventHandler(this.mnuArrangeGrid_Click);
 			// 
-			// mnuBatchAlgo
+			// miSetAsRoot
 			// 
-			this.mnuBatchAlgo.Text = "Set Vertex as &Root of the Tree";
-			this.mnuBatchAlgo.Click += new System.EventHandler(this.mnuSetAsRoot_Click);
+			this.miSetAsRoot.Text = "Set Vertex as &Root of the Tree";
+			this.miSetAsRoot.Click += new System.EventHandler(this.mnuSetAsRoot_Click);
 			// 
 			// miBringToFront
 			// 
@@ -1233,9 +1233,9 @@ namespace Graph_Magics
 			this.miSendToBack.Text = "Send to &Back";
 			this.miSendToBack.Click += new System.EventHandler(this.mnuSendToBack_Click);
 			// 
-			// bp
+			// miNodeRunAlgorithm
 			// 
-			this.bp.Text = "Run &Algorithm";
+			this.miNodeRunAlgorithm.Text = "Run &Algorithm";
 			// 
 			// ctxGoToMenu
 			// 
@@ -1256,12 +1256,12 @@ namespace Graph_Magics
 			// miCtxText1
 			// 
 			this.miCtxText1.Text = "&Copy";
-			this.miCtxText1.Click += new System.EventHandler(this.BAAAA);
+			this.miCtxText1.Click += new System.EventHandler(this.miCtxCopyText_Click);
 			// 
 			// miCtxText2
 			// 
 			this.miCtxText2.Text = "Copy as &RTF";
-			this.miCtxText2.Click += new System.EventHandler(this.CAAA1);
+			this.miCtxText2.Click += new System.EventHandler(this.miCtxCopyRtf_Click);
 			// 
 			// ToolBar1
 			// 
@@ -1272,24 +1272,24 @@ namespace Graph_Magics
 																						this.tbbSave,
 																						this.tbbSeparator1,
 																						this.btnSelectVertex,
-																						this.az,
-																						this.btnMoveNodes,
-																						this.ij,
-																						this.mnuNoNodeName,
+																						this.tbbAddVertex,
+																						this.tbbPan,
+																						this.tbbDirectedEdges,
+																						this.tbbSizeToNames,
 																						this.btnGoToNode,
 																						this.tbbSeparator2,
 																						this.tbbUndo,
 																						this.tbbRedo,
-																						this.B71AA,
-																						this.C71A1,
+																						this.tbbCopy,
+																						this.tbbPaste,
 																						this.tbbSeparator3,
-																						this.menu_ShowEdgeWeights,
-																						this.menu_ShowEdgeDistances,
-																						this.menu_ShowEdgeCapacities,
-																						this.mnuEditSnapMove,
+																						this.tbbShowWeights,
+																						this.tbbShowCapacities,
+																						this.tbbShowFlow,
+																						this.tbbShowTooltips,
 																						this.tbbSeparator4,
-																						this.btnShowAlgo,
-																						this.btnShowProcess});
+																						this.tbbStepByStep,
+																						this.tbbShowResults});
 			this.ToolBar1.DropDownArrows = false;
 			this.ToolBar1.Location = new System.Drawing.Point(0, 0);
 			this.ToolBar1.Name = "ToolBar1";
@@ -1330,33 +1330,33 @@ namespace Graph_Magics
 			this.btnSelectVertex.Text = "Select";
 			this.btnSelectVertex.ToolTipText = "Select and Move Vertices";
 			// 
-			// az
+			// tbbAddVertex
 			// 
-			this.az.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
-			this.az.Tag = "Add";
-			this.az.Text = "Add";
-			this.az.ToolTipText = "Add Vertices";
+			this.tbbAddVertex.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
+			this.tbbAddVertex.Tag = "Add";
+			this.tbbAddVertex.Text = "Add";
+			this.tbbAddVertex.ToolTipText = "Add Vertices";
 			// 
-			// btnMoveNodes
+			// tbbPan
 			// 
-			this.btnMoveNodes.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
-			this.btnMoveNodes.Tag = "Pan";
-			this.btnMoveNodes.Text = "Pan";
-			this.btnMoveNodes.ToolTipText = "Pan the View";
+			this.tbbPan.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
+			this.tbbPan.Tag = "Pan";
+			this.tbbPan.Text = "Pan";
+			this.tbbPan.ToolTipText = "Pan the View";
 			// 
-			// ij
+			// tbbDirectedEdges
 			// 
-			this.ij.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
-			this.ij.Tag = "AddDirectedEdges";
-			this.ij.Text = "Directed";
-			this.ij.ToolTipText = "Add Directed Edges";
+			this.tbbDirectedEdges.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
+			this.tbbDirectedEdges.Tag = "AddDirectedEdges";
+			this.tbbDirectedEdges.Text = "Directed";
+			this.tbbDirectedEdges.ToolTipText = "Add Directed Edges";
 			// 
-			// mnuNoNodeName
+			// tbbSizeToNames
 			// 
-			this.mnuNoNodeName.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
-			this.mnuNoNodeName.Tag = "MatchName";
-			this.mnuNoNodeName.Text = "Fit Names";
-			this.mnuNoNodeName.ToolTipText = "Size Vertices to Names";
+			this.tbbSizeToNames.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
+			this.tbbSizeToNames.Tag = "MatchName";
+			this.tbbSizeToNames.Text = "Fit Names";
+			this.tbbSizeToNames.ToolTipText = "Size Vertices to Names";
 			// 
 			// btnGoToNode
 			// 
@@ -1385,87 +1385,87 @@ namespace Graph_Magics
 			this.tbbRedo.Text = "Redo";
 			this.tbbRedo.ToolTipText = "Redo";
 			// 
-			// B71AA
+			// tbbCopy
 			// 
-			this.B71AA.Enabled = false;
-			this.B71AA.Tag = "Copy";
-			this.B71AA.Text = "Copy";
-			this.B71AA.ToolTipText = "Copy Vertices";
+			this.tbbCopy.Enabled = false;
+			this.tbbCopy.Tag = "Copy";
+			this.tbbCopy.Text = "Copy";
+			this.tbbCopy.ToolTipText = "Copy Vertices";
 			// 
-			// C71A1
+			// tbbPaste
 			// 
-			this.C71A1.Enabled = false;
-			this.C71A1.Tag = "Paste";
-			this.C71A1.Text = "Paste";
-			this.C71A1.ToolTipText = "Paste Vertices";
+			this.tbbPaste.Enabled = false;
+			this.tbbPaste.Tag = "Paste";
+			this.tbbPaste.Text = "Paste";
+			this.tbbPaste.ToolTipText = "Paste Vertices";
 			// 
 			// tbbSeparator3
 			// 
 			this.tbbSeparator3.Style = System.Windows.Forms.ToolBarButtonStyle.Separator;
 			this.tbbSeparator3.Tag = "";
 			// 
-			// menu_ShowEdgeWeights
+			// tbbShowWeights
 			// 
-			this.menu_ShowEdgeWeights.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
-			this.menu_ShowEdgeWeights.Tag = "ShowWeights";
-			this.menu_ShowEdgeWeights.Text = "Weights";
-			this.menu_ShowEdgeWeights.ToolTipText = "Show Edge Weights";
+			this.tbbShowWeights.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
+			this.tbbShowWeights.Tag = "ShowWeights";
+			this.tbbShowWeights.Text = "Weights";
+			this.tbbShowWeights.ToolTipText = "Show Edge Weights";
 			// 
-			// menu_ShowEdgeDistances
+			// tbbShowCapacities
 			// 
-			this.menu_ShowEdgeDistances.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
-			this.menu_ShowEdgeDistances.Tag = "ShowCaps";
-			this.menu_ShowEdgeDistances.Text = "Capacities";
-			this.menu_ShowEdgeDistances.ToolTipText = "Show Edge Capacities";
+			this.tbbShowCapacities.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
+			this.tbbShowCapacities.Tag = "ShowCaps";
+			this.tbbShowCapacities.Text = "Capacities";
+			this.tbbShowCapacities.ToolTipText = "Show Edge Capacities";
 			// 
-			// menu_ShowEdgeCapacities
+			// tbbShowFlow
 			// 
-			this.menu_ShowEdgeCapacities.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
-			this.menu_ShowEdgeCapacities.Tag = "ShowLabels";
-			this.menu_ShowEdgeCapacities.Text = "Flow";
-			this.menu_ShowEdgeCapacities.ToolTipText = "Show Edge Flow";
+			this.tbbShowFlow.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
+			this.tbbShowFlow.Tag = "ShowLabels";
+			this.tbbShowFlow.Text = "Flow";
+			this.tbbShowFlow.ToolTipText = "Show Edge Flow";
 			// 
-			// mnuEditSnapMove
+			// tbbShowTooltips
 			// 
-			this.mnuEditSnapMove.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
-			this.mnuEditSnapMove.Tag = "ShowTooltips";
-			this.mnuEditSnapMove.Text = "Tooltips";
-			this.mnuEditSnapMove.ToolTipText = "Show Vertex Tooltips";
+			this.tbbShowTooltips.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
+			this.tbbShowTooltips.Tag = "ShowTooltips";
+			this.tbbShowTooltips.Text = "Tooltips";
+			this.tbbShowTooltips.ToolTipText = "Show Vertex Tooltips";
 			// 
 			// tbbSeparator4
 			// 
 			this.tbbSeparator4.Style = System.Windows.Forms.ToolBarButtonStyle.Separator;
 			this.tbbSeparator4.Tag = "";
 			// 
-			// btnShowAlgo
+			// tbbStepByStep
 			// 
-			this.btnShowAlgo.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
-			this.btnShowAlgo.Tag = "StepByStep";
-			this.btnShowAlgo.Text = "Steps";
-			this.btnShowAlgo.ToolTipText = "Step by Step";
+			this.tbbStepByStep.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
+			this.tbbStepByStep.Tag = "StepByStep";
+			this.tbbStepByStep.Text = "Steps";
+			this.tbbStepByStep.ToolTipText = "Step by Step";
 			// 
-			// btnShowProcess
+			// tbbShowResults
 			// 
-			this.btnShowProcess.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
-			this.btnShowProcess.Tag = "ShowResults";
-			this.btnShowProcess.Text = "Results";
-			this.btnShowProcess.ToolTipText = "Show Results";
+			this.tbbShowResults.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
+			this.tbbShowResults.Tag = "ShowResults";
+			this.tbbShowResults.Text = "Results";
+			this.tbbShowResults.ToolTipText = "Show Results";
 			// 
 			// ToolBar2
 			// 
 			this.ToolBar2.Appearance = System.Windows.Forms.ToolBarAppearance.Flat;
 			this.ToolBar2.Buttons.AddRange(new System.Windows.Forms.ToolBarButton[] {
-																						this.fl,
-																						this.fk,
-																						this.ka,
-																						this.hm,
+																						this.tbbViewGraph,
+																						this.tbbViewData,
+																						this.tbbViewGraphData,
+																						this.tbbViewDescription,
 																						this.tbbSeparator5,
-																						this.fx,
-																						this.fy,
-																						this.C21A1,
+																						this.tbbZoomIn,
+																						this.tbbZoomOut,
+																						this.tbbZoomLevels,
 																						this.tbbSeparator6,
-																						this.eg,
-																						this.eh});
+																						this.tbbVertexLayout,
+																						this.tbbGraphLayout});
 			this.ToolBar2.DropDownArrows = false;
 			this.ToolBar2.Location = new System.Drawing.Point(0, 28);
 			this.ToolBar2.Name = "ToolBar2";
@@ -1475,82 +1475,82 @@ namespace Graph_Magics
 			this.ToolBar2.TextAlign = System.Windows.Forms.ToolBarTextAlign.Right;
 			this.ToolBar2.ButtonClick += new System.Windows.Forms.ToolBarButtonClickEventHandler(this.HandleToolbarClick);
 			// 
-			// fl
+			// tbbViewGraph
 			// 
-			this.fl.Pushed = true;
-			this.fl.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
-			this.fl.Tag = "ViewGraph";
-			this.fl.Text = "Graph";
-			this.fl.ToolTipText = "View the Graph";
+			this.tbbViewGraph.Pushed = true;
+			this.tbbViewGraph.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
+			this.tbbViewGraph.Tag = "ViewGraph";
+			this.tbbViewGraph.Text = "Graph";
+			this.tbbViewGraph.ToolTipText = "View the Graph";
 			// 
-			// fk
+			// tbbViewData
 			// 
-			this.fk.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
-			this.fk.Tag = "ViewData";
-			this.fk.Text = "Data";
-			this.fk.ToolTipText = "View the Data";
+			this.tbbViewData.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
+			this.tbbViewData.Tag = "ViewData";
+			this.tbbViewData.Text = "Data";
+			this.tbbViewData.ToolTipText = "View the Data";
 			// 
-			// ka
+			// tbbViewGraphData
 			// 
-			this.ka.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
-			this.ka.Tag = "ViewGraphData";
-			this.ka.Text = "Graph and Data";
-			this.ka.ToolTipText = "View the Graph and the Data";
+			this.tbbViewGraphData.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
+			this.tbbViewGraphData.Tag = "ViewGraphData";
+			this.tbbViewGraphData.Text = "Graph and Data";
+			this.tbbViewGraphData.ToolTipText = "View the Graph and the Data";
 			// 
-			// hm
+			// tbbViewDescription
 			// 
-			this.hm.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
-			this.hm.Tag = "ViewDesc";
-			this.hm.Text = "Description";
-			this.hm.ToolTipText = "View the Algorithm Descriptions";
+			this.tbbViewDescription.Style = System.Windows.Forms.ToolBarButtonStyle.ToggleButton;
+			this.tbbViewDescription.Tag = "ViewDesc";
+			this.tbbViewDescription.Text = "Description";
+			this.tbbViewDescription.ToolTipText = "View the Algorithm Descriptions";
 			// 
 			// tbbSeparator5
 			// 
 			this.tbbSeparator5.Style = System.Windows.Forms.ToolBarButtonStyle.Separator;
 			this.tbbSeparator5.Tag = "";
 			// 
-			// fx
+			// tbbZoomIn
 			// 
-			this.fx.Tag = "ZoomIn";
-			this.fx.Text = "Zoom In";
-			this.fx.ToolTipText = "Zoom In";
+			this.tbbZoomIn.Tag = "ZoomIn";
+			this.tbbZoomIn.Text = "Zoom In";
+			this.tbbZoomIn.ToolTipText = "Zoom In";
 			// 
-			// fy
+			// tbbZoomOut
 			// 
-			this.fy.Tag = "ZoomOut";
-			this.fy.Text = "Zoom Out";
-			this.fy.ToolTipText = "Zoom Out";
+			this.tbbZoomOut.Tag = "ZoomOut";
+			this.tbbZoomOut.Text = "Zoom Out";
+			this.tbbZoomOut.ToolTipText = "Zoom Out";
 			// 
-			// C21A1
+			// tbbZoomLevels
 			// 
-			this.C21A1.Style = System.Windows.Forms.ToolBarButtonStyle.DropDownButton;
-			this.C21A1.Tag = "Zoom";
-			this.C21A1.Text = "Zoom";
-			this.C21A1.ToolTipText = "Zoom Levels";
+			this.tbbZoomLevels.Style = System.Windows.Forms.ToolBarButtonStyle.DropDownButton;
+			this.tbbZoomLevels.Tag = "Zoom";
+			this.tbbZoomLevels.Text = "Zoom";
+			this.tbbZoomLevels.ToolTipText = "Zoom Levels";
 			// 
 			// tbbSeparator6
 			// 
 			this.tbbSeparator6.Style = System.Windows.Forms.ToolBarButtonStyle.Separator;
 			this.tbbSeparator6.Tag = "";
 			// 
-			// eg
+			// tbbVertexLayout
 			// 
-			this.eg.Style = System.Windows.Forms.ToolBarButtonStyle.DropDownButton;
-			this.eg.Tag = "VertexLayout";
-			this.eg.Text = "Vertex Layout";
-			this.eg.ToolTipText = "Vertex Layout";
+			this.tbbVertexLayout.Style = System.Windows.Forms.ToolBarButtonStyle.DropDownButton;
+			this.tbbVertexLayout.Tag = "VertexLayout";
+			this.tbbVertexLayout.Text = "Vertex Layout";
+			this.tbbVertexLayout.ToolTipText = "Vertex Layout";
 			// 
-			// eh
+			// tbbGraphLayout
 			// 
-			this.eh.Style = System.Windows.Forms.ToolBarButtonStyle.DropDownButton;
-			this.eh.Tag = "GraphLayout";
-			this.eh.Text = "Graph Layout";
-			this.eh.ToolTipText = "Graph Layout";
+			this.tbbGraphLayout.Style = System.Windows.Forms.ToolBarButtonStyle.DropDownButton;
+			this.tbbGraphLayout.Tag = "GraphLayout";
+			this.tbbGraphLayout.Text = "Graph Layout";
+			this.tbbGraphLayout.ToolTipText = "Graph Layout";
 			// 
-			// fo
+			// tbbViewResult
 			// 
-			this.fo.Tag = "ViewGraphData";
-			this.fo.Text = "Result";
+			this.tbbViewResult.Tag = "ViewGraphData";
+			this.tbbViewResult.Text = "Result";
 			// 
 			// StatusBar1
 			// 
@@ -1559,24 +1559,24 @@ namespace Graph_Magics
 			this.StatusBar1.Location = new System.Drawing.Point(0, 678);
 			this.StatusBar1.Name = "StatusBar1";
 			this.StatusBar1.Panels.AddRange(new System.Windows.Forms.StatusBarPanel[] {
-																						  this.ke,
+																						  this.StatusBarFile,
 																						  this.StatusBarZoom,
-																						  this.B01AA,
-																						  this.dq,
-																						  this.ff,
-																						  this.dr,
-																						  this.es,
-																						  this.et,
-																						  this.ToolTipPanel});
+																						  this.StatusBarMessage,
+																						  this.StatusBarPosition,
+																						  this.StatusBarOffset,
+																						  this.StatusBarVertexCount,
+																						  this.StatusBarGraphLayout,
+																						  this.StatusBarNodesLayout,
+																						  this.StatusBarProgress});
 			this.StatusBar1.ShowPanels = true;
 			this.StatusBar1.Size = new System.Drawing.Size(1000, 22);
 			this.StatusBar1.TabIndex = 2;
 			// 
-			// ke
+			// StatusBarFile
 			// 
-			this.ke.Text = "untitled";
-			this.ke.ToolTipText = "Graph File";
-			this.ke.Width = 150;
+			this.StatusBarFile.Text = "untitled";
+			this.StatusBarFile.ToolTipText = "Graph File";
+			this.StatusBarFile.Width = 150;
 			// 
 			// StatusBarZoom
 			// 
@@ -1585,40 +1585,40 @@ namespace Graph_Magics
 			this.StatusBarZoom.ToolTipText = "Zoom";
 			this.StatusBarZoom.Width = 50;
 			// 
-			// B01AA
+			// StatusBarMessage
 			// 
-			this.B01AA.AutoSize = System.Windows.Forms.StatusBarPanelAutoSize.Spring;
-			this.B01AA.Width = 100;
+			this.StatusBarMessage.AutoSize = System.Windows.Forms.StatusBarPanelAutoSize.Spring;
+			this.StatusBarMessage.Width = 100;
 			// 
-			// dq
+			// StatusBarPosition
 			// 
-			this.dq.Text = "Position: 0 , 0";
-			this.dq.Width = 120;
+			this.StatusBarPosition.Text = "Position: 0 , 0";
+			this.StatusBarPosition.Width = 120;
 			// 
-			// ff
+			// StatusBarOffset
 			// 
-			this.ff.Text = "Offset: 0 , 0";
-			this.ff.Width = 110;
+			this.StatusBarOffset.Text = "Offset: 0 , 0";
+			this.StatusBarOffset.Width = 110;
 			// 
-			// dr
+			// StatusBarVertexCount
 			// 
-			this.dr.Text = "Vertices in graph: 0";
-			this.dr.Width = 130;
+			this.StatusBarVertexCount.Text = "Vertices in graph: 0";
+			this.StatusBarVertexCount.Width = 130;
 			// 
-			// es
+			// StatusBarGraphLayout
 			// 
-			this.es.Text = "Graph Layout: NR. 1";
-			this.es.Width = 130;
+			this.StatusBarGraphLayout.Text = "Graph Layout: NR. 1";
+			this.StatusBarGraphLayout.Width = 130;
 			// 
-			// et
+			// StatusBarNodesLayout
 			// 
-			this.et.Text = "Nodes Layout: FREE";
-			this.et.Width = 160;
+			this.StatusBarNodesLayout.Text = "Nodes Layout: FREE";
+			this.StatusBarNodesLayout.Width = 160;
 			// 
-			// ToolTipPanel
+			// StatusBarProgress
 			// 
-			this.ToolTipPanel.MinWidth = 0;
-			this.ToolTipPanel.Width = 0;
+			this.StatusBarProgress.MinWidth = 0;
+			this.StatusBarProgress.Width = 0;
 			// 
 			// lblStatus
 			// 
@@ -1627,8 +1627,8 @@ namespace Graph_Magics
 			this.lblStatus.Name = "lblStatus";
 			this.lblStatus.Size = new System.Drawing.Size(0, 13);
 			this.lblStatus.TabIndex = 0;
-			this.lblStatus.MouseDown += new System.Windows.Forms.MouseEventHandler(this.nb);
-			this.lblStatus.MouseUp += new System.Windows.Forms.MouseEventHandler(this.nc);
+			this.lblStatus.MouseDown += new System.Windows.Forms.MouseEventHandler(this.lblStatus_MouseDown);
+			this.lblStatus.MouseUp += new System.Windows.Forms.MouseEventHandler(this.lblStatus_MouseUp);
 			// 
 			// algoProgressBar
 			// 
@@ -1642,7 +1642,7 @@ namespace Graph_Magics
 			// 
 			// pnlAlgo
 			// 
-			this.pnlAlgo.Controls.Add(this.dz);
+			this.pnlAlgo.Controls.Add(this.btnAlgoPause);
 			this.pnlAlgo.Controls.Add(this.btnAlgoNext);
 			this.pnlAlgo.Controls.Add(this.btnAlgoStop);
 			this.pnlAlgo.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -1652,14 +1652,14 @@ namespace Graph_Magics
 			this.pnlAlgo.TabIndex = 3;
 			this.pnlAlgo.Visible = false;
 			// 
-			// dz
+			// btnAlgoPause
 			// 
-			this.dz.Location = new System.Drawing.Point(4, 4);
-			this.dz.Name = "dz";
-			this.dz.Size = new System.Drawing.Size(80, 22);
-			this.dz.TabIndex = 0;
-			this.dz.Text = "Pause";
-			this.dz.Click += new System.EventHandler(this.ni);
+			this.btnAlgoPause.Location = new System.Drawing.Point(4, 4);
+			this.btnAlgoPause.Name = "btnAlgoPause";
+			this.btnAlgoPause.Size = new System.Drawing.Size(80, 22);
+			this.btnAlgoPause.TabIndex = 0;
+			this.btnAlgoPause.Text = "Pause";
+			this.btnAlgoPause.Click += new System.EventHandler(this.btnAlgoPause_Click);
 			// 
 			// btnAlgoNext
 			// 
@@ -1668,7 +1668,7 @@ namespace Graph_Magics
 			this.btnAlgoNext.Size = new System.Drawing.Size(80, 22);
 			this.btnAlgoNext.TabIndex = 1;
 			this.btnAlgoNext.Text = "Next Step";
-			this.btnAlgoNext.Click += new System.EventHandler(this.B0AAA);
+			this.btnAlgoNext.Click += new System.EventHandler(this.btnAlgoNext_Click);
 			// 
 			// btnAlgoStop
 			// 
@@ -1677,13 +1677,13 @@ namespace Graph_Magics
 			this.btnAlgoStop.Size = new System.Drawing.Size(80, 22);
 			this.btnAlgoStop.TabIndex = 2;
 			this.btnAlgoStop.Text = "Stop";
-			this.btnAlgoStop.Click += new System.EventHandler(this.nh);
+			this.btnAlgoStop.Click += new System.EventHandler(this.btnAlgoStop_Click);
 			// 
 			// pnlMain
 			// 
 			this.pnlMain.BackColor = System.Drawing.Color.White;
-			this.pnlMain.Controls.Add(this.txtEdges);
-			this.pnlMain.Controls.Add(this.txtNodeNo);
+			this.pnlMain.Controls.Add(this.txtEdgeLabel);
+			this.pnlMain.Controls.Add(this.txtNodeName);
 			this.pnlMain.Location = new System.Drawing.Point(0, 56);
 			this.pnlMain.Name = "pnlMain";
 			this.pnlMain.Size = new System.Drawing.Size(1000, 622);
@@ -1693,28 +1693,28 @@ namespace Graph_Magics
 			this.pnlMain.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pnlMain_MouseMove);
 			this.pnlMain.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pnlMain_MouseUp);
 			// 
-			// txtEdges
+			// txtEdgeLabel
 			// 
-			this.txtEdges.Location = new System.Drawing.Point(0, 0);
-			this.txtEdges.Name = "txtEdges";
-			this.txtEdges.Size = new System.Drawing.Size(40, 20);
-			this.txtEdges.TabIndex = 0;
-			this.txtEdges.Text = "";
-			this.txtEdges.Visible = false;
-			this.txtEdges.KeyDown += new System.Windows.Forms.KeyEventHandler(this.od);
-			this.txtEdges.TextChanged += new System.EventHandler(this.B2AAA);
+			this.txtEdgeLabel.Location = new System.Drawing.Point(0, 0);
+			this.txtEdgeLabel.Name = "txtEdgeLabel";
+			this.txtEdgeLabel.Size = new System.Drawing.Size(40, 20);
+			this.txtEdgeLabel.TabIndex = 0;
+			this.txtEdgeLabel.Text = "";
+			this.txtEdgeLabel.Visible = false;
+			this.txtEdgeLabel.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtEdgeLabel_KeyDown);
+			this.txtEdgeLabel.TextChanged += new System.EventHandler(this.txtEdgeLabel_TextChanged);
 			// 
-			// txtNodeNo
+			// txtNodeName
 			// 
-			this.txtNodeNo.Location = new System.Drawing.Point(0, 0);
-			this.txtNodeNo.Multiline = true;
-			this.txtNodeNo.Name = "txtNodeNo";
-			this.txtNodeNo.Size = new System.Drawing.Size(40, 20);
-			this.txtNodeNo.TabIndex = 1;
-			this.txtNodeNo.Text = "";
-			this.txtNodeNo.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-			this.txtNodeNo.Visible = false;
-			this.txtNodeNo.TextChanged += new System.EventHandler(this.C2AA1);
+			this.txtNodeName.Location = new System.Drawing.Point(0, 0);
+			this.txtNodeName.Multiline = true;
+			this.txtNodeName.Name = "txtNodeName";
+			this.txtNodeName.Size = new System.Drawing.Size(40, 20);
+			this.txtNodeName.TabIndex = 1;
+			this.txtNodeName.Text = "";
+			this.txtNodeName.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+			this.txtNodeName.Visible = false;
+			this.txtNodeName.TextChanged += new System.EventHandler(this.txtNodeName_TextChanged);
 			// 
 			// hScrollBar1
 			// 
@@ -1723,7 +1723,7 @@ namespace Graph_Magics
 			this.hScrollBar1.Size = new System.Drawing.Size(986, 14);
 			this.hScrollBar1.TabIndex = 5;
 			this.hScrollBar1.Visible = false;
-			this.hScrollBar1.Scroll += new System.Windows.Forms.ScrollEventHandler(this.nj);
+			this.hScrollBar1.Scroll += new System.Windows.Forms.ScrollEventHandler(this.hScrollBar1_Scroll);
 			// 
 			// vScrollBar1
 			// 
@@ -1732,7 +1732,7 @@ namespace Graph_Magics
 			this.vScrollBar1.Size = new System.Drawing.Size(14, 608);
 			this.vScrollBar1.TabIndex = 6;
 			this.vScrollBar1.Visible = false;
-			this.vScrollBar1.Scroll += new System.Windows.Forms.ScrollEventHandler(this.nk);
+			this.vScrollBar1.Scroll += new System.Windows.Forms.ScrollEventHandler(this.vScrollBar1_Scroll);
 			// 
 			// splitter1
 			// 
@@ -1745,28 +1745,28 @@ namespace Graph_Magics
 			this.splitter1.Visible = false;
 			this.splitter1.SplitterMoved += new System.Windows.Forms.SplitterEventHandler(this.Splitter_Moved);
 			// 
-			// hmonitor
+			// pnlMonitor
 			// 
-			this.hmonitor.Controls.Add(this.fedit);
-			this.hmonitor.Controls.Add(this.hinfo);
-			this.hmonitor.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.hmonitor.Location = new System.Drawing.Point(0, 448);
-			this.hmonitor.Name = "hmonitor";
-			this.hmonitor.Size = new System.Drawing.Size(1000, 230);
-			this.hmonitor.TabIndex = 8;
-			this.hmonitor.Visible = false;
+			this.pnlMonitor.Controls.Add(this.pnlEditor);
+			this.pnlMonitor.Controls.Add(this.pnlResultInfo);
+			this.pnlMonitor.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.pnlMonitor.Location = new System.Drawing.Point(0, 448);
+			this.pnlMonitor.Name = "pnlMonitor";
+			this.pnlMonitor.Size = new System.Drawing.Size(1000, 230);
+			this.pnlMonitor.TabIndex = 8;
+			this.pnlMonitor.Visible = false;
 			// 
-			// fedit
+			// pnlEditor
 			// 
-			this.fedit.Controls.Add(this.chkDirected);
-			this.fedit.Controls.Add(this.fu);
-			this.fedit.Controls.Add(this.kg);
-			this.fedit.Controls.Add(this.tabData);
-			this.fedit.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.fedit.Location = new System.Drawing.Point(0, 0);
-			this.fedit.Name = "fedit";
-			this.fedit.Size = new System.Drawing.Size(1000, 230);
-			this.fedit.TabIndex = 0;
+			this.pnlEditor.Controls.Add(this.chkDirected);
+			this.pnlEditor.Controls.Add(this.chkShowZero);
+			this.pnlEditor.Controls.Add(this.chkNamesAsHeaders);
+			this.pnlEditor.Controls.Add(this.tabData);
+			this.pnlEditor.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.pnlEditor.Location = new System.Drawing.Point(0, 0);
+			this.pnlEditor.Name = "pnlEditor";
+			this.pnlEditor.Size = new System.Drawing.Size(1000, 230);
+			this.pnlEditor.TabIndex = 0;
 			// 
 			// chkDirected
 			// 
@@ -1776,30 +1776,30 @@ namespace Graph_Magics
 			this.chkDirected.TabIndex = 0;
 			this.chkDirected.Text = "Edited edges are directed";
 			// 
-			// fu
+			// chkShowZero
 			// 
-			this.fu.Location = new System.Drawing.Point(216, 2);
-			this.fu.Name = "fu";
-			this.fu.Size = new System.Drawing.Size(200, 20);
-			this.fu.TabIndex = 1;
-			this.fu.Text = "Show 0 for missing edges";
-			this.fu.CheckedChanged += new System.EventHandler(this.ZeroDisplayChanged);
+			this.chkShowZero.Location = new System.Drawing.Point(216, 2);
+			this.chkShowZero.Name = "chkShowZero";
+			this.chkShowZero.Size = new System.Drawing.Size(200, 20);
+			this.chkShowZero.TabIndex = 1;
+			this.chkShowZero.Text = "Show 0 for missing edges";
+			this.chkShowZero.CheckedChanged += new System.EventHandler(this.ZeroDisplayChanged);
 			// 
-			// kg
+			// chkNamesAsHeaders
 			// 
-			this.kg.Location = new System.Drawing.Point(424, 2);
-			this.kg.Name = "kg";
-			this.kg.Size = new System.Drawing.Size(240, 20);
-			this.kg.TabIndex = 2;
-			this.kg.Text = "Vertex names as column headers";
-			this.kg.CheckedChanged += new System.EventHandler(this.ColumnNamesChanged);
+			this.chkNamesAsHeaders.Location = new System.Drawing.Point(424, 2);
+			this.chkNamesAsHeaders.Name = "chkNamesAsHeaders";
+			this.chkNamesAsHeaders.Size = new System.Drawing.Size(240, 20);
+			this.chkNamesAsHeaders.TabIndex = 2;
+			this.chkNamesAsHeaders.Text = "Vertex names as column headers";
+			this.chkNamesAsHeaders.CheckedChanged += new System.EventHandler(this.ColumnNamesChanged);
 			// 
 			// tabData
 			// 
 			this.tabData.Anchor = (((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
 				| System.Windows.Forms.AnchorStyles.Left) 
 				| System.Windows.Forms.AnchorStyles.Right);
-			this.tabData.Controls.Add(this.je);
+			this.tabData.Controls.Add(this.tpDistances);
 			this.tabData.Controls.Add(this.tpCapacities);
 			this.tabData.Location = new System.Drawing.Point(0, 24);
 			this.tabData.Name = "tabData";
@@ -1807,167 +1807,167 @@ namespace Graph_Magics
 			this.tabData.Size = new System.Drawing.Size(1000, 206);
 			this.tabData.TabIndex = 3;
 			// 
-			// je
+			// tpDistances
 			// 
-			this.je.Controls.Add(this.jm);
-			this.je.Controls.Add(this.jk);
-			this.je.Controls.Add(this.ji);
-			this.je.Controls.Add(this.jf);
-			this.je.Location = new System.Drawing.Point(4, 22);
-			this.je.Name = "je";
-			this.je.Size = new System.Drawing.Size(992, 180);
-			this.je.TabIndex = 0;
-			this.je.Text = "Distances";
+			this.tpDistances.Controls.Add(this.cboDistVertexName);
+			this.tpDistances.Controls.Add(this.cboDistVertexId);
+			this.tpDistances.Controls.Add(this.dtvDistanceRow);
+			this.tpDistances.Controls.Add(this.dtvDistances);
+			this.tpDistances.Location = new System.Drawing.Point(4, 22);
+			this.tpDistances.Name = "tpDistances";
+			this.tpDistances.Size = new System.Drawing.Size(992, 180);
+			this.tpDistances.TabIndex = 0;
+			this.tpDistances.Text = "Distances";
 			// 
-			// jm
+			// cboDistVertexName
 			// 
-			this.jm.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.jm.Location = new System.Drawing.Point(4, 4);
-			this.jm.Name = "jm";
-			this.jm.Size = new System.Drawing.Size(160, 21);
-			this.jm.TabIndex = 0;
-			this.ToolTip1.SetToolTip(this.jm, "Vertex by name");
-			this.jm.SelectedIndexChanged += new System.EventHandler(this.NodeComboChanged);
+			this.cboDistVertexName.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.cboDistVertexName.Location = new System.Drawing.Point(4, 4);
+			this.cboDistVertexName.Name = "cboDistVertexName";
+			this.cboDistVertexName.Size = new System.Drawing.Size(160, 21);
+			this.cboDistVertexName.TabIndex = 0;
+			this.ToolTip1.SetToolTip(this.cboDistVertexName, "Vertex by name");
+			this.cboDistVertexName.SelectedIndexChanged += new System.EventHandler(this.NodeComboChanged);
 			// 
-			// jk
+			// cboDistVertexId
 			// 
-			this.jk.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.jk.Location = new System.Drawing.Point(168, 4);
-			this.jk.Name = "jk";
-			this.jk.Size = new System.Drawing.Size(80, 21);
-			this.jk.TabIndex = 1;
-			this.ToolTip1.SetToolTip(this.jk, "Vertex by ID");
-			this.jk.SelectedIndexChanged += new System.EventHandler(this.NodeComboChanged);
+			this.cboDistVertexId.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.cboDistVertexId.Location = new System.Drawing.Point(168, 4);
+			this.cboDistVertexId.Name = "cboDistVertexId";
+			this.cboDistVertexId.Size = new System.Drawing.Size(80, 21);
+			this.cboDistVertexId.TabIndex = 1;
+			this.ToolTip1.SetToolTip(this.cboDistVertexId, "Vertex by ID");
+			this.cboDistVertexId.SelectedIndexChanged += new System.EventHandler(this.NodeComboChanged);
 			// 
-			// ji
+			// dtvDistanceRow
 			// 
-			this.ji.Anchor = ((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+			this.dtvDistanceRow.Anchor = ((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
 				| System.Windows.Forms.AnchorStyles.Right);
-			this.ji.Location = new System.Drawing.Point(4, 28);
-			this.ji.Name = "ji";
-			this.ji.Size = new System.Drawing.Size(984, 44);
-			this.ji.TabIndex = 2;
-			this.ji.ItemClick += new Graph_Magics.DataTableView._ItemClick(this.TableCellClicked);
-			this.ji.ColumnResize += new Graph_Magics.DataTableView._ColumnResize(this.TableEditEnd);
-			this.ji.ScrollHorizontal += new Graph_Magics.DataTableView._ScrollH(this.TableScrolledHorizontal);
-			this.ji.ScrollVertical += new Graph_Magics.DataTableView._ScrollV(this.TableScrolledVertical);
+			this.dtvDistanceRow.Location = new System.Drawing.Point(4, 28);
+			this.dtvDistanceRow.Name = "dtvDistanceRow";
+			this.dtvDistanceRow.Size = new System.Drawing.Size(984, 44);
+			this.dtvDistanceRow.TabIndex = 2;
+			this.dtvDistanceRow.ItemClick += new Graph_Magics.DataTableView._ItemClick(this.TableCellClicked);
+			this.dtvDistanceRow.ColumnResize += new Graph_Magics.DataTableView._ColumnResize(this.TableColumnResized);
+			this.dtvDistanceRow.ScrollHorizontal += new Graph_Magics.DataTableView._ScrollH(this.TableScrolledHorizontal);
+			this.dtvDistanceRow.ScrollVertical += new Graph_Magics.DataTableView._ScrollV(this.TableScrolledVertical);
 			// 
-			// jf
+			// dtvDistances
 			// 
-			this.jf.Anchor = (((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.dtvDistances.Anchor = (((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
 				| System.Windows.Forms.AnchorStyles.Left) 
 				| System.Windows.Forms.AnchorStyles.Right);
-			this.jf.Controls.Add(this.CB1A1);
-			this.jf.Location = new System.Drawing.Point(4, 76);
-			this.jf.Name = "jf";
-			this.jf.Size = new System.Drawing.Size(984, 100);
-			this.jf.TabIndex = 3;
-			this.jf.ItemClick += new Graph_Magics.DataTableView._ItemClick(this.TableCellClicked);
-			this.jf.ColumnResize += new Graph_Magics.DataTableView._ColumnResize(this.TableEditEnd);
-			this.jf.ScrollHorizontal += new Graph_Magics.DataTableView._ScrollH(this.TableScrolledHorizontal);
-			this.jf.ScrollVertical += new Graph_Magics.DataTableView._ScrollV(this.TableScrolledVertical);
+			this.dtvDistances.Controls.Add(this.txtCellEditor);
+			this.dtvDistances.Location = new System.Drawing.Point(4, 76);
+			this.dtvDistances.Name = "dtvDistances";
+			this.dtvDistances.Size = new System.Drawing.Size(984, 100);
+			this.dtvDistances.TabIndex = 3;
+			this.dtvDistances.ItemClick += new Graph_Magics.DataTableView._ItemClick(this.TableCellClicked);
+			this.dtvDistances.ColumnResize += new Graph_Magics.DataTableView._ColumnResize(this.TableColumnResized);
+			this.dtvDistances.ScrollHorizontal += new Graph_Magics.DataTableView._ScrollH(this.TableScrolledHorizontal);
+			this.dtvDistances.ScrollVertical += new Graph_Magics.DataTableView._ScrollV(this.TableScrolledVertical);
 			// 
-			// CB1A1
+			// txtCellEditor
 			// 
-			this.CB1A1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.CB1A1.Location = new System.Drawing.Point(0, 0);
-			this.CB1A1.Name = "CB1A1";
-			this.CB1A1.Size = new System.Drawing.Size(50, 20);
-			this.CB1A1.TabIndex = 0;
-			this.CB1A1.Text = "";
-			this.CB1A1.Visible = false;
+			this.txtCellEditor.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.txtCellEditor.Location = new System.Drawing.Point(0, 0);
+			this.txtCellEditor.Name = "txtCellEditor";
+			this.txtCellEditor.Size = new System.Drawing.Size(50, 20);
+			this.txtCellEditor.TabIndex = 0;
+			this.txtCellEditor.Text = "";
+			this.txtCellEditor.Visible = false;
 			// 
 			// tpCapacities
 			// 
-			this.tpCapacities.Controls.Add(this.jx);
-			this.tpCapacities.Controls.Add(this.jv);
-			this.tpCapacities.Controls.Add(this.jt);
-			this.tpCapacities.Controls.Add(this.jq);
+			this.tpCapacities.Controls.Add(this.cboCapVertexName);
+			this.tpCapacities.Controls.Add(this.cboCapVertexId);
+			this.tpCapacities.Controls.Add(this.dtvCapacityRow);
+			this.tpCapacities.Controls.Add(this.dtvCapacities);
 			this.tpCapacities.Location = new System.Drawing.Point(4, 22);
 			this.tpCapacities.Name = "tpCapacities";
 			this.tpCapacities.Size = new System.Drawing.Size(992, 180);
 			this.tpCapacities.TabIndex = 1;
 			this.tpCapacities.Text = "Capacities";
 			// 
-			// jx
+			// cboCapVertexName
 			// 
-			this.jx.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.jx.Location = new System.Drawing.Point(4, 4);
-			this.jx.Name = "jx";
-			this.jx.Size = new System.Drawing.Size(160, 21);
-			this.jx.TabIndex = 0;
-			this.ToolTip1.SetToolTip(this.jx, "Vertex by name");
-			this.jx.SelectedIndexChanged += new System.EventHandler(this.NodeComboChanged);
+			this.cboCapVertexName.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.cboCapVertexName.Location = new System.Drawing.Point(4, 4);
+			this.cboCapVertexName.Name = "cboCapVertexName";
+			this.cboCapVertexName.Size = new System.Drawing.Size(160, 21);
+			this.cboCapVertexName.TabIndex = 0;
+			this.ToolTip1.SetToolTip(this.cboCapVertexName, "Vertex by name");
+			this.cboCapVertexName.SelectedIndexChanged += new System.EventHandler(this.NodeComboChanged);
 			// 
-			// jv
+			// cboCapVertexId
 			// 
-			this.jv.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.jv.Location = new System.Drawing.Point(168, 4);
-			this.jv.Name = "jv";
-			this.jv.Size = new System.Drawing.Size(80, 21);
-			this.jv.TabIndex = 1;
-			this.ToolTip1.SetToolTip(this.jv, "Vertex by ID");
-			this.jv.SelectedIndexChanged += new System.EventHandler(this.NodeComboChanged);
+			this.cboCapVertexId.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.cboCapVertexId.Location = new System.Drawing.Point(168, 4);
+			this.cboCapVertexId.Name = "cboCapVertexId";
+			this.cboCapVertexId.Size = new System.Drawing.Size(80, 21);
+			this.cboCapVertexId.TabIndex = 1;
+			this.ToolTip1.SetToolTip(this.cboCapVertexId, "Vertex by ID");
+			this.cboCapVertexId.SelectedIndexChanged += new System.EventHandler(this.NodeComboChanged);
 			// 
-			// jt
+			// dtvCapacityRow
 			// 
-			this.jt.Anchor = ((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+			this.dtvCapacityRow.Anchor = ((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
 				| System.Windows.Forms.AnchorStyles.Right);
-			this.jt.Location = new System.Drawing.Point(4, 28);
-			this.jt.Name = "jt";
-			this.jt.Size = new System.Drawing.Size(984, 44);
-			this.jt.TabIndex = 2;
-			this.jt.ItemClick += new Graph_Magics.DataTableView._ItemClick(this.TableCellClicked);
-			this.jt.ColumnResize += new Graph_Magics.DataTableView._ColumnResize(this.TableEditEnd);
-			this.jt.ScrollHorizontal += new Graph_Magics.DataTableView._ScrollH(this.TableScrolledHorizontal);
-			this.jt.ScrollVertical += new Graph_Magics.DataTableView._ScrollV(this.TableScrolledVertical);
+			this.dtvCapacityRow.Location = new System.Drawing.Point(4, 28);
+			this.dtvCapacityRow.Name = "dtvCapacityRow";
+			this.dtvCapacityRow.Size = new System.Drawing.Size(984, 44);
+			this.dtvCapacityRow.TabIndex = 2;
+			this.dtvCapacityRow.ItemClick += new Graph_Magics.DataTableView._ItemClick(this.TableCellClicked);
+			this.dtvCapacityRow.ColumnResize += new Graph_Magics.DataTableView._ColumnResize(this.TableColumnResized);
+			this.dtvCapacityRow.ScrollHorizontal += new Graph_Magics.DataTableView._ScrollH(this.TableScrolledHorizontal);
+			this.dtvCapacityRow.ScrollVertical += new Graph_Magics.DataTableView._ScrollV(this.TableScrolledVertical);
 			// 
-			// jq
+			// dtvCapacities
 			// 
-			this.jq.Anchor = (((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.dtvCapacities.Anchor = (((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
 				| System.Windows.Forms.AnchorStyles.Left) 
 				| System.Windows.Forms.AnchorStyles.Right);
-			this.jq.Location = new System.Drawing.Point(4, 76);
-			this.jq.Name = "jq";
-			this.jq.Size = new System.Drawing.Size(984, 100);
-			this.jq.TabIndex = 3;
-			this.jq.ItemClick += new Graph_Magics.DataTableView._ItemClick(this.TableCellClicked);
-			this.jq.ColumnResize += new Graph_Magics.DataTableView._ColumnResize(this.TableEditEnd);
-			this.jq.ScrollHorizontal += new Graph_Magics.DataTableView._ScrollH(this.TableScrolledHorizontal);
-			this.jq.ScrollVertical += new Graph_Magics.DataTableView._ScrollV(this.TableScrolledVertical);
+			this.dtvCapacities.Location = new System.Drawing.Point(4, 76);
+			this.dtvCapacities.Name = "dtvCapacities";
+			this.dtvCapacities.Size = new System.Drawing.Size(984, 100);
+			this.dtvCapacities.TabIndex = 3;
+			this.dtvCapacities.ItemClick += new Graph_Magics.DataTableView._ItemClick(this.TableCellClicked);
+			this.dtvCapacities.ColumnResize += new Graph_Magics.DataTableView._ColumnResize(this.TableColumnResized);
+			this.dtvCapacities.ScrollHorizontal += new Graph_Magics.DataTableView._ScrollH(this.TableScrolledHorizontal);
+			this.dtvCapacities.ScrollVertical += new Graph_Magics.DataTableView._ScrollV(this.TableScrolledVertical);
 			// 
-			// hinfo
+			// pnlResultInfo
 			// 
-			this.hinfo.Controls.Add(this.hq);
-			this.hinfo.Controls.Add(this.kd);
-			this.hinfo.Controls.Add(this.lblTime);
-			this.hinfo.Controls.Add(this.txtDataAlgoResult);
-			this.hinfo.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.hinfo.Location = new System.Drawing.Point(0, 0);
-			this.hinfo.Name = "hinfo";
-			this.hinfo.Size = new System.Drawing.Size(1000, 230);
-			this.hinfo.TabIndex = 1;
-			this.hinfo.Visible = false;
-			this.hinfo.Resize += new System.EventHandler(this.na);
+			this.pnlResultInfo.Controls.Add(this.lblAlgoName);
+			this.pnlResultInfo.Controls.Add(this.lblResultTitle);
+			this.pnlResultInfo.Controls.Add(this.lblTime);
+			this.pnlResultInfo.Controls.Add(this.txtDataAlgoResult);
+			this.pnlResultInfo.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.pnlResultInfo.Location = new System.Drawing.Point(0, 0);
+			this.pnlResultInfo.Name = "pnlResultInfo";
+			this.pnlResultInfo.Size = new System.Drawing.Size(1000, 230);
+			this.pnlResultInfo.TabIndex = 1;
+			this.pnlResultInfo.Visible = false;
+			this.pnlResultInfo.Resize += new System.EventHandler(this.pnlResultInfo_Resize);
 			// 
-			// hq
+			// lblAlgoName
 			// 
-			this.hq.AutoSize = true;
-			this.hq.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold);
-			this.hq.Location = new System.Drawing.Point(4, 4);
-			this.hq.Name = "hq";
-			this.hq.Size = new System.Drawing.Size(0, 13);
-			this.hq.TabIndex = 0;
+			this.lblAlgoName.AutoSize = true;
+			this.lblAlgoName.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold);
+			this.lblAlgoName.Location = new System.Drawing.Point(4, 4);
+			this.lblAlgoName.Name = "lblAlgoName";
+			this.lblAlgoName.Size = new System.Drawing.Size(0, 13);
+			this.lblAlgoName.TabIndex = 0;
 			// 
-			// kd
+			// lblResultTitle
 			// 
-			this.kd.AutoSize = true;
-			this.kd.Location = new System.Drawing.Point(4, 22);
-			this.kd.Name = "kd";
-			this.kd.Size = new System.Drawing.Size(48, 13);
-			this.kd.TabIndex = 1;
-			this.kd.Text = "RESULT";
-			this.kd.Resize += new System.EventHandler(this.AlignMatrixLabel);
+			this.lblResultTitle.AutoSize = true;
+			this.lblResultTitle.Location = new System.Drawing.Point(4, 22);
+			this.lblResultTitle.Name = "lblResultTitle";
+			this.lblResultTitle.Size = new System.Drawing.Size(48, 13);
+			this.lblResultTitle.TabIndex = 1;
+			this.lblResultTitle.Text = "RESULT";
+			this.lblResultTitle.Resize += new System.EventHandler(this.AlignMatrixLabel);
 			// 
 			// lblTime
 			// 
@@ -1989,22 +1989,22 @@ namespace Graph_Magics
 			this.txtDataAlgoResult.TabIndex = 3;
 			this.txtDataAlgoResult.Text = "";
 			// 
-			// hg
+			// pnlDescription
 			// 
-			this.hg.Controls.Add(this.comboBox1);
-			this.hg.Controls.Add(this.lblDescriptionTitle);
-			this.hg.Controls.Add(this.lblAlgoInfo1);
-			this.hg.Controls.Add(this.lblRestrictionsTitle);
-			this.hg.Controls.Add(this.lblAlgoInfo2);
-			this.hg.Controls.Add(this.lblConditionsTitle);
-			this.hg.Controls.Add(this.it);
-			this.hg.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.hg.Location = new System.Drawing.Point(0, 56);
-			this.hg.Name = "hg";
-			this.hg.Size = new System.Drawing.Size(1000, 622);
-			this.hg.TabIndex = 9;
-			this.hg.Visible = false;
-			this.hg.Resize += new System.EventHandler(this.mz);
+			this.pnlDescription.Controls.Add(this.comboBox1);
+			this.pnlDescription.Controls.Add(this.lblDescriptionTitle);
+			this.pnlDescription.Controls.Add(this.lblAlgoInfo1);
+			this.pnlDescription.Controls.Add(this.lblRestrictionsTitle);
+			this.pnlDescription.Controls.Add(this.lblAlgoInfo2);
+			this.pnlDescription.Controls.Add(this.lblConditionsTitle);
+			this.pnlDescription.Controls.Add(this.txtAlgoConditions);
+			this.pnlDescription.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.pnlDescription.Location = new System.Drawing.Point(0, 56);
+			this.pnlDescription.Name = "pnlDescription";
+			this.pnlDescription.Size = new System.Drawing.Size(1000, 622);
+			this.pnlDescription.TabIndex = 9;
+			this.pnlDescription.Visible = false;
+			this.pnlDescription.Resize += new System.EventHandler(this.pnlDescription_Resize);
 			// 
 			// comboBox1
 			// 
@@ -2056,19 +2056,19 @@ namespace Graph_Magics
 			// 
 			// it
 			// 
-			this.it.BackColor = System.Drawing.SystemColors.Control;
-			this.it.BorderStyle = System.Windows.Forms.BorderStyle.None;
-			this.it.Location = new System.Drawing.Point(100, 128);
-			this.it.Multiline = true;
-			this.it.Name = "it";
-			this.it.ReadOnly = true;
-			this.it.Size = new System.Drawing.Size(900, 494);
-			this.it.TabIndex = 6;
-			this.it.Text = "";
+			this.txtAlgoConditions.BackColor = System.Drawing.SystemColors.Control;
+			this.txtAlgoConditions.BorderStyle = System.Windows.Forms.BorderStyle.None;
+			this.txtAlgoConditions.Location = new System.Drawing.Point(100, 128);
+			this.txtAlgoConditions.Multiline = true;
+			this.txtAlgoConditions.Name = "txtAlgoConditions";
+			this.txtAlgoConditions.ReadOnly = true;
+			this.txtAlgoConditions.Size = new System.Drawing.Size(900, 494);
+			this.txtAlgoConditions.TabIndex = 6;
+			this.txtAlgoConditions.Text = "";
 			// 
 			// tmrAlgoAuto
 			// 
-			this.tmrAlgoAuto.Tick += new System.EventHandler(this.C0AA1);
+			this.tmrAlgoAuto.Tick += new System.EventHandler(this.tmrAlgoAuto_Tick);
 			// 
 			// PrintDocument1
 			// 
@@ -2094,8 +2094,8 @@ namespace Graph_Magics
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(1000, 700);
-			this.Controls.Add(this.hg);
-			this.Controls.Add(this.hmonitor);
+			this.Controls.Add(this.pnlDescription);
+			this.Controls.Add(this.pnlMonitor);
 			this.Controls.Add(this.splitter1);
 			this.Controls.Add(this.pnlMain);
 			this.Controls.Add(this.hScrollBar1);
@@ -2109,30 +2109,30 @@ namespace Graph_Magics
 			this.Menu = this.MainMenu1;
 			this.Name = "frmMain";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.Closing += new System.ComponentModel.CancelEventHandler(this.nm);
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.frmMain_Closing);
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmMain_KeyDown);
-			this.Load += new System.EventHandler(this.no);
+			this.Load += new System.EventHandler(this.frmMain_Load);
 			this.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.frmMain_MouseWheel);
-			this.Resize += new System.EventHandler(this.nn);
-			((System.ComponentModel.ISupportInitialize)(this.ke)).EndInit();
+			this.Resize += new System.EventHandler(this.frmMain_Resize);
+			((System.ComponentModel.ISupportInitialize)(this.StatusBarFile)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.StatusBarZoom)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.B01AA)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.dq)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.ff)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.dr)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.es)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.et)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.ToolTipPanel)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.StatusBarMessage)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.StatusBarPosition)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.StatusBarOffset)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.StatusBarVertexCount)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.StatusBarGraphLayout)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.StatusBarNodesLayout)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.StatusBarProgress)).EndInit();
 			this.StatusBar1.ResumeLayout(false);
 			this.pnlAlgo.ResumeLayout(false);
 			this.pnlMain.ResumeLayout(false);
-			this.hmonitor.ResumeLayout(false);
-			this.fedit.ResumeLayout(false);
+			this.pnlMonitor.ResumeLayout(false);
+			this.pnlEditor.ResumeLayout(false);
 			this.tabData.ResumeLayout(false);
-			this.je.ResumeLayout(false);
+			this.tpDistances.ResumeLayout(false);
 			this.tpCapacities.ResumeLayout(false);
-			this.hinfo.ResumeLayout(false);
-			this.hg.ResumeLayout(false);
+			this.pnlResultInfo.ResumeLayout(false);
+			this.pnlDescription.ResumeLayout(false);
 			this.ResumeLayout(false);
 
 		}
@@ -2165,7 +2165,7 @@ namespace Graph_Magics
 		private System.Windows.Forms.MenuItem miVertexCompleteGraph;
 		private System.Windows.Forms.MenuItem miVertexDeleteOutgoing;
 		private System.Windows.Forms.MenuItem miVertexDeleteIncoming;
-		private System.Windows.Forms.MenuItem miVertexRemoveAllEdges;
+		private System.Windows.Forms.MenuItem miVertexClearEachOutgoing;
 		private System.Windows.Forms.MenuItem miArrangeCircle;
 		private System.Windows.Forms.MenuItem miArrangeBipartite;
 		private System.Windows.Forms.MenuItem miArrangeTree;

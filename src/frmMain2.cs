@@ -92,7 +92,7 @@ namespace Graph_Magics
 		/// <summary>
 		/// Lays out the tree rooted at node first, then each component not yet written, side by
 		/// side to its right. While a file is being read, the rooted pass is skipped, and nx comes
-		/// from ue().
+		/// from MaxNodeWidth().
 		/// </summary>
 		private void ArrangeTree(int[] nodes, int node, bool fast)
 		{
@@ -110,7 +110,7 @@ namespace Graph_Magics
 			if(!reading_in_progress)
 			{
 				NodeRecurseCount(nodes, visit, vis, written, node, -1, 0, ref depth);
-				mo = node;
+				lastTreeRoot = node;
 			}
 
 			if(fast)
@@ -244,18 +244,18 @@ namespace Graph_Magics
 				nodedata[i].style = laycur.styles[i];
 			}
 		    
-			nz(laycur.zoom);
-			ShowProcess();
+			SetZoom(laycur.zoom);
+			UpdateShowResultsButtons();
 
-			menu_ShowEdgeWeights.Pushed = pmTggCRD_Weights.Checked = IsEdgeDistShown();
-			menu_ShowEdgeDistances.Pushed = pmTggCRD_Distance.Checked = IsEdgeCapShown();
-			menu_ShowEdgeCapacities.Pushed = pmTggCRD_Capacity.Checked = IsEdgeFlowShown();
-			mnuNoNodeName.Pushed = pmViewNoName.Checked = laycur.SizeToName;
+			tbbShowWeights.Pushed = miShowEdgeWeights.Checked = IsEdgeDistShown();
+			tbbShowCapacities.Pushed = miShowEdgeCapacities.Checked = IsEdgeCapShown();
+			tbbShowFlow.Pushed = miShowEdgeFlow.Checked = IsEdgeFlowShown();
+			tbbSizeToNames.Pushed = miSizeToNames.Checked = laycur.SizeToName;
 
 			SetNodesLayout(laycur.NodesLayout, false);
 			SetNodesStyle(laycur.NodesStyle);
 
-			// The kk..kn state is cleared before redrawing with the new layout.
+			// The X0..Y1 state is cleared before redrawing with the new layout.
 			X0 = 0;
 			X1 = 0;
 			Y0 = 0;
@@ -268,28 +268,28 @@ namespace Graph_Magics
 		{
 			laycur.NodesLayout = l;
 			
-			CC0A1.Checked = l == 1;
-			cm.Checked    = l == 2;
-			du.Checked    = l == 3;
-			em.Checked    = l == 4;
-			BC0AA.Checked = l == 5; 
+			miLayoutFree.Checked = l == 1;
+			miLayoutCircle.Checked    = l == 2;
+			miLayoutBipartite.Checked    = l == 3;
+			miLayoutTree.Checked    = l == 4;
+			miLayoutGrid.Checked = l == 5; 
 
 			switch (l)
 			{
 			    case 1: 
-					et.Text = "Nodes Layout: FREE"; 
+					StatusBarNodesLayout.Text = "Nodes Layout: FREE"; 
 					break;
 			    case 2: 
-					et.Text = "Nodes Layout: CIRCLE";
+					StatusBarNodesLayout.Text = "Nodes Layout: CIRCLE";
 					break;
 			    case 3: 
-					et.Text = "Nodes Layout: BIPARTITE"; 
+					StatusBarNodesLayout.Text = "Nodes Layout: BIPARTITE"; 
 					break;
 			    case 4: 
-					et.Text = "Nodes Layout: TREE"; 
+					StatusBarNodesLayout.Text = "Nodes Layout: TREE"; 
 					break;
 			    case 5: 
-					et.Text = "Nodes Layout: GRID"; 
+					StatusBarNodesLayout.Text = "Nodes Layout: GRID"; 
 					break;
 			}
 
@@ -304,11 +304,11 @@ namespace Graph_Magics
 		{
 			laycur.NodesStyle = NodeStyl;
 			
-			buttonNSCircle.Checked = NodeStyl == 1;
-			buttonNSBoxProd.Checked = NodeStyl == 2;
-			buttonNSRect.Checked = NodeStyl == 3;
-			buttonNSEllipse.Checked = NodeStyl == 4;
-			buttonNSHexagon.Checked = NodeStyl == 5;	
+			miDefaultShapeRectangle.Checked = NodeStyl == 1;
+			miDefaultShapeEllipse.Checked = NodeStyl == 2;
+			miDefaultShapeCircle.Checked = NodeStyl == 3;
+			miDefaultShapeSquare.Checked = NodeStyl == 4;
+			miDefaultShapeRhombus.Checked = NodeStyl == 5;	
 		}
 
 		private void SelectLayout(int l, bool saveit)
@@ -316,27 +316,27 @@ namespace Graph_Magics
 			if (l == CurrentLayout)
                 return;
 		
-			ch.Checked = (l == 0);
-			ci.Checked = (l == 1);
-			cj.Checked = (l == 2);
-			es.Text = "Graph Layout: NR. " + (l+1);
+			miGraphLayout1.Checked = (l == 0);
+			miGraphLayout2.Checked = (l == 1);
+			miGraphLayout3.Checked = (l == 2);
+			StatusBarGraphLayout.Text = "Graph Layout: NR. " + (l+1);
 			LoadLayout(l, saveit);
 		}
 
 		private void RefreshMatrices()
 		{
-			if(!nw()) return;
+			if(!IsMatrixViewShown()) return;
 
 			matrix_changed = false;
 			FillDistanceTables();
 			FillCapacityTables();
 			if (graph.n > 0)
-				jm.SelectedIndex = 0;
+				cboDistVertexName.SelectedIndex = 0;
 		}
 
 		private void AlignMatrixLabel(object sender, EventArgs e)
 		{
-			lblTime.Location = new Point(kd.Right + 5, kd.Top);
+			lblTime.Location = new Point(lblResultTitle.Right + 5, lblResultTitle.Top);
 		}
 
 		/// <summary>
@@ -346,7 +346,7 @@ namespace Graph_Magics
 		private string DistanceText(int x, int y)
 		{
 			if (graph.map[x, y] == 0)
-				return (fu.Checked) ? "0" : "";
+				return (chkShowZero.Checked) ? "0" : "";
 			if (graph.map[x, y] > 0)
 				return (graph.dist[x, y].ToString());
 			if (graph.map[x, y] == -1)
@@ -369,23 +369,23 @@ namespace Graph_Magics
 
 		private void FillDistanceTables()
 		{
-			if (!nw())
+			if (!IsMatrixViewShown())
 				return;
 
-			CB1A1.Visible = false;
+			txtCellEditor.Visible = false;
 
 			int N = graph.n;
 
-			InitTableColumns(jf);
-			InitTableColumns(ji);
+			InitTableColumns(dtvDistances);
+			InitTableColumns(dtvDistanceRow);
 
-			jm.Items.Clear();
-			jk.Items.Clear();
+			cboDistVertexName.Items.Clear();
+			cboDistVertexId.Items.Clear();
 
 			for (int i = 0; i < N; i++)
 			{
-				jm.Items.Add(nodedata[i].text);
-				jk.Items.Add(graph.nodes[i].Index);
+				cboDistVertexName.Items.Add(nodedata[i].text);
+				cboDistVertexId.Items.Add(graph.nodes[i].Index);
 
 				ArrayList kings = new ArrayList(N + 3);
 				kings.Add((i + 1).ToString());
@@ -395,32 +395,32 @@ namespace Graph_Magics
 				for (int j = 0; j < N; j++)
 					kings.Add(DistanceText(i, j));
 
-				jf.Rows.Add(kings, i%2 == 1 ? Color.FromArgb(235,235,230) : Color.White);
+				dtvDistances.Rows.Add(kings, i%2 == 1 ? Color.FromArgb(235,235,230) : Color.White);
 			}
 
-			jf.Update();
+			dtvDistances.Update();
 		}
 
 		private void FillCapacityTables()
 		{
-			if (!nw())
+			if (!IsMatrixViewShown())
 				return;
 
-			CB1A1.Visible = false;
+			txtCellEditor.Visible = false;
 
 			int N = graph.n;
 
-			InitTableColumns(jq);
-			InitTableColumns(jt);
+			InitTableColumns(dtvCapacities);
+			InitTableColumns(dtvCapacityRow);
 			
-			jx.Items.Clear();
-			jv.Items.Clear();
-			B12AA = -1;
+			cboCapVertexName.Items.Clear();
+			cboCapVertexId.Items.Clear();
+			shownNodeIndex = -1;
 
 			for (int i = 0; i < N; i++)
 			{
-				jx.Items.Add(nodedata[i].text);
-				jv.Items.Add(graph.nodes[i].Index);
+				cboCapVertexName.Items.Add(nodedata[i].text);
+				cboCapVertexId.Items.Add(graph.nodes[i].Index);
 
 				ArrayList kings = new ArrayList(N + 3);
 				kings.Add((i + 1).ToString());
@@ -430,10 +430,10 @@ namespace Graph_Magics
 				for (int j = 0; j < N; j++)
 					kings.Add(CapacityText(i, j));
 
-				jq.Rows.Add(kings, i%2 == 1 ? Color.FromArgb(235,235,230) : Color.White);
+				dtvCapacities.Rows.Add(kings, i%2 == 1 ? Color.FromArgb(235,235,230) : Color.White);
 			}
 
-			jq.Update();
+			dtvCapacities.Update();
 		}
 
 		private void RefreshMatrixTables()
@@ -451,7 +451,7 @@ namespace Graph_Magics
 			tab.MarginCols = 3;
 
 			for (int i = 1; i <= graph.n; i++)
-				tab.Columns.Add(kg.Checked ? graph.nodes[i-1].text : i.ToString(), 50, StringAlignment.Center);
+				tab.Columns.Add(chkNamesAsHeaders.Checked ? graph.nodes[i-1].text : i.ToString(), 50, StringAlignment.Center);
 		}
 
 		/// <summary>
@@ -460,37 +460,37 @@ namespace Graph_Magics
 		/// </summary>
 		private void UpdateMatrixCells(int x, int y)
 		{
-			if (x < 0 || y < 0 || x >= graph.n || y >= graph.n || !nw())
+			if (x < 0 || y < 0 || x >= graph.n || y >= graph.n || !IsMatrixViewShown())
 				return;
 
-			jf.Rows[x][y+3] = DistanceText(x, y);
-			jq.Rows[x][y+3] = CapacityText(x, y);
-			jf.Rows[y][x+3] = DistanceText(y, x);
-			jq.Rows[y][x+3] = CapacityText(y, x);
+			dtvDistances.Rows[x][y+3] = DistanceText(x, y);
+			dtvCapacities.Rows[x][y+3] = CapacityText(x, y);
+			dtvDistances.Rows[y][x+3] = DistanceText(y, x);
+			dtvCapacities.Rows[y][x+3] = CapacityText(y, x);
 
-			int n = jm.SelectedIndex;
-
-			if (n == x)
-				ji.Rows[0][y+3] = DistanceText(x, y);
-			else if (n == y)
-				ji.Rows[0][x+3] = DistanceText(y, x);
-
-			n = jx.SelectedIndex;
+			int n = cboDistVertexName.SelectedIndex;
 
 			if (n == x)
-				jt.Rows[0][y+3] = CapacityText(x, y);
+				dtvDistanceRow.Rows[0][y+3] = DistanceText(x, y);
 			else if (n == y)
-				jt.Rows[0][x+3] = CapacityText(y, x);
+				dtvDistanceRow.Rows[0][x+3] = DistanceText(y, x);
 
-			jf.Update();
-			ji.Update();
-			jq.Update();
-			jt.Update();
+			n = cboCapVertexName.SelectedIndex;
+
+			if (n == x)
+				dtvCapacityRow.Rows[0][y+3] = CapacityText(x, y);
+			else if (n == y)
+				dtvCapacityRow.Rows[0][x+3] = CapacityText(y, x);
+
+			dtvDistances.Update();
+			dtvDistanceRow.Update();
+			dtvCapacities.Update();
+			dtvCapacityRow.Update();
 		}
 
 		private void UpdateMatrixCells()
 		{
-			if (nw())
+			if (IsMatrixViewShown())
 			{
 				int x, y;
 				int N = graph.n;
@@ -498,45 +498,45 @@ namespace Graph_Magics
 				for (x = 0; x < N; x++)
 					for (y = 0; y < N; y++)
 					{
-						jf.Rows[x][y+3] = DistanceText(x, y);
-						jq.Rows[x][y+3] = CapacityText(x, y);
+						dtvDistances.Rows[x][y+3] = DistanceText(x, y);
+						dtvCapacities.Rows[x][y+3] = CapacityText(x, y);
 					}
 
-				x = jm.SelectedIndex;
+				x = cboDistVertexName.SelectedIndex;
 
 				for (y = 0; y < N; y++)
-					ji.Rows[0][y+3] = DistanceText(x, y);
+					dtvDistanceRow.Rows[0][y+3] = DistanceText(x, y);
 
-				x = jx.SelectedIndex;
+				x = cboCapVertexName.SelectedIndex;
 
 				for (y = 0; y < N; y++)
-					jt.Rows[0][y+3] = CapacityText(x, y);
+					dtvCapacityRow.Rows[0][y+3] = CapacityText(x, y);
 
-				jf.Update();
-				ji.Update();
-				jq.Update();
-				jt.Update();
+				dtvDistances.Update();
+				dtvDistanceRow.Update();
+				dtvCapacities.Update();
+				dtvCapacityRow.Update();
 			}
 		}
 
 		private void UpdateZeroCells()
 		{
-			bool DisplayZero = fu.Checked;
+			bool DisplayZero = chkShowZero.Checked;
 			int N = graph.n;
 
 			for (int j = 0; j < N; j++)
 				for (int i = 0; i < N; i++)
 					if (graph.map[j, i] == 0)
-						jf.Rows[j][i+3] = DisplayZero ? "0" : "";
+						dtvDistances.Rows[j][i+3] = DisplayZero ? "0" : "";
 
-			int x = jm.SelectedIndex;
+			int x = cboDistVertexName.SelectedIndex;
 
 			for (int j = 0; j < N; j++)
 				if (graph.map[x, j] == 0)
-					ji.Rows[0][j+3] = DisplayZero ? "0" : "";
+					dtvDistanceRow.Rows[0][j+3] = DisplayZero ? "0" : "";
 
-			jf.Update();
-			ji.Update();
+			dtvDistances.Update();
+			dtvDistanceRow.Update();
 		}
 
 		private void UpdateColumnNames()
@@ -545,34 +545,34 @@ namespace Graph_Magics
 
 			for (int i = 0; i < N; i++)
 			{
-				DataTableView.Column c = jf.Columns[i+3];
-				DataTableView.Column e = ji.Columns[i+3];
+				DataTableView.Column c = dtvDistances.Columns[i+3];
+				DataTableView.Column e = dtvDistanceRow.Columns[i+3];
 
 				string text;
-				if (!kg.Checked) text = (i+1).ToString();
+				if (!chkNamesAsHeaders.Checked) text = (i+1).ToString();
 				else text = nodedata[i].text;
 
 				c.name = text;
 				e.name = text;
-				jq.Columns[i+3].name = jt.Columns[i+3].name = text;
+				dtvCapacities.Columns[i+3].name = dtvCapacityRow.Columns[i+3].name = text;
 			}
 
-			jf.Update();
-			ji.Update();
-			jq.Update();
-			jt.Update();
+			dtvDistances.Update();
+			dtvDistanceRow.Update();
+			dtvCapacities.Update();
+			dtvCapacityRow.Update();
 		}
 
 		/// <summary>
-		/// Copies row x from the full tables, so jf/jq must already hold current text.
+		/// Copies row x from the full tables, so dtvDistances/dtvCapacities must already hold current text.
 		/// </summary>
 		private void ShowNodeRow(int x)
 		{
 			int i, j, N = graph.n;
 
 			i = x;
-			ji.Rows.Clear();
-			jt.Rows.Clear();
+			dtvDistanceRow.Rows.Clear();
+			dtvCapacityRow.Rows.Clear();
 
 			ArrayList kings1 = new ArrayList(N + 3);
 			ArrayList kings2 = new ArrayList(N + 3);
@@ -586,27 +586,27 @@ namespace Graph_Magics
 
 			for (j = 0; j < N; j++)
 			{
-				kings1.Add(jf.Rows[i][j+3]);
-				kings2.Add(jq.Rows[i][j+3]);
+				kings1.Add(dtvDistances.Rows[i][j+3]);
+				kings2.Add(dtvCapacities.Rows[i][j+3]);
 			}
 
-			ji.Rows.Add(kings1);
-			jt.Rows.Add(kings2);
+			dtvDistanceRow.Rows.Add(kings1);
+			dtvCapacityRow.Rows.Add(kings2);
 
-			ji.Update();
-			jt.Update();
+			dtvDistanceRow.Update();
+			dtvCapacityRow.Update();
 		}
 
 		private void NodeComboChanged(object sender, System.EventArgs e)
 		{
 			// All four combos share this handler. Setting their SelectedIndex re-enters it, and
 			// this check stops the recursion.
-			if (((ComboBox)sender).SelectedIndex == B12AA)
+			if (((ComboBox)sender).SelectedIndex == shownNodeIndex)
 				return;
 
-			B12AA = ((ComboBox)sender).SelectedIndex;
-			jm.SelectedIndex = jk.SelectedIndex = jx.SelectedIndex = jv.SelectedIndex = B12AA;
-			ShowNodeRow(B12AA);
+			shownNodeIndex = ((ComboBox)sender).SelectedIndex;
+			cboDistVertexName.SelectedIndex = cboDistVertexId.SelectedIndex = cboCapVertexName.SelectedIndex = cboCapVertexId.SelectedIndex = shownNodeIndex;
+			ShowNodeRow(shownNodeIndex);
 		}
 
 		private void ZeroDisplayChanged(object sender, System.EventArgs e)
@@ -623,34 +623,34 @@ namespace Graph_Magics
 		{
 			BeginCellEdit((DataTableView)sender, row, col);
 
-			if(CB1A1.Visible)
+			if(txtCellEditor.Visible)
 			{
-				CB1A1.Focus();
-				CB1A1.SelectionStart  = 0;
-				CB1A1.SelectionLength = CB1A1.Text.Length;
+				txtCellEditor.Focus();
+				txtCellEditor.SelectionStart  = 0;
+				txtCellEditor.SelectionLength = txtCellEditor.Text.Length;
 			}
 		}
 
-		private void TableEditEnd(object sender, int row)
+		private void TableColumnResized(object sender, int row)
 		{
 			EndCellEdit();
 		}
 
 		private void TableScrolledHorizontal(object sender, int w)
 		{
-			if(CB1A1.Visible && (object)CB1A1.Parent == sender)
-				CB1A1.Left -= w;
+			if(txtCellEditor.Visible && (object)txtCellEditor.Parent == sender)
+				txtCellEditor.Left -= w;
 		}
 
 		private void TableScrolledVertical(object sender, int w)
 		{
-			if(CB1A1.Visible && (object)CB1A1.Parent == sender)
-				CB1A1.Top -= w;
+			if(txtCellEditor.Visible && (object)txtCellEditor.Parent == sender)
+				txtCellEditor.Top -= w;
 		}
 
 		/// <summary>
 		/// Closes any open edit first, so the previous cell is committed before the editor moves.
-		/// ChMrow stores the column and ChMcol stores the row; EndCellEdit reads them the same way.
+		/// editCellCol stores the column and editCellRow stores the row; EndCellEdit reads them the same way.
 		/// </summary>
 		private void BeginCellEdit(DataTableView tab, int iRow, int iCol)
 		{
@@ -658,74 +658,74 @@ namespace Graph_Magics
 
 			Rectangle rect = tab.GetItemBounds(iRow, iCol);
 
-			ChMrow = iCol;
-			ChMcol = iRow;
-			CB1A1.Parent = (Control)tab;
-			CB1A1.Bounds = rect;
-			CB1A1.Text   = tab.Rows[ChMcol][ChMrow];
+			editCellCol = iCol;
+			editCellRow = iRow;
+			txtCellEditor.Parent = (Control)tab;
+			txtCellEditor.Bounds = rect;
+			txtCellEditor.Text   = tab.Rows[editCellRow][editCellCol];
 
 			// Missing distance cells show as "" when zero display is off, so the editor starts
 			// from "0" instead.
-			if (CB1A1.Text == "" && (tab == jf || tab == ji))
-				CB1A1.Text = "0";
+			if (txtCellEditor.Text == "" && (tab == dtvDistances || tab == dtvDistanceRow))
+				txtCellEditor.Text = "0";
 
-			CB1A1.Visible = true;
+			txtCellEditor.Visible = true;
 		}
 
 		/// <summary>
-		/// Commits the floating editor CB1A1. When the editor sits on a single-row table, its row
-		/// is always 0, so the shown node B12AA is added to get the real matrix row.
+		/// Commits the floating editor txtCellEditor. When the editor sits on a single-row table, its row
+		/// is always 0, so the shown node shownNodeIndex is added to get the real matrix row.
 		/// </summary>
 		private void EndCellEdit()
 		{
-			if(CB1A1.Visible)
+			if(txtCellEditor.Visible)
 			{
-				CB1A1.Visible = false;
+				txtCellEditor.Visible = false;
 
-				bool changedRow = (CB1A1.Parent == ji || CB1A1.Parent == jt);
+				bool changedRow = (txtCellEditor.Parent == dtvDistanceRow || txtCellEditor.Parent == dtvCapacityRow);
 				int val, x, y;
 
-				x = ChMcol;
-				y = ChMrow - 3;
+				x = editCellRow;
+				y = editCellCol - 3;
 
 				if (changedRow)
-					x += B12AA;
+					x += shownNodeIndex;
 
 				// Column 2 (y == -1) is the Name column. Editing it renames the node, and also
-				// renames its column headers when kg shows names.
+				// renames its column headers when chkNamesAsHeaders shows names.
 				if (x < 0 || y < -1)
 					return;
 
 				if (y == -1)
 				{
-					jf.Rows[x][2] = CB1A1.Text;
-					jq.Rows[x][2] = CB1A1.Text;
-					nodedata[x].text = graph.nodes[x].text = CB1A1.Text;
+					dtvDistances.Rows[x][2] = txtCellEditor.Text;
+					dtvCapacities.Rows[x][2] = txtCellEditor.Text;
+					nodedata[x].text = graph.nodes[x].text = txtCellEditor.Text;
 
-					if (kg.Checked)
+					if (chkNamesAsHeaders.Checked)
 					{
-						jf.Columns[x+3].name = CB1A1.Text;
-						ji.Columns[x+3].name = nodedata[x].text;
-						jq.Columns[x+3].name = jt.Columns[x+3].name = CB1A1.Text;
+						dtvDistances.Columns[x+3].name = txtCellEditor.Text;
+						dtvDistanceRow.Columns[x+3].name = nodedata[x].text;
+						dtvCapacities.Columns[x+3].name = dtvCapacityRow.Columns[x+3].name = txtCellEditor.Text;
 					}
 
-					if (B12AA == x)
-						ji.Rows[0][2] = jt.Rows[0][2] = CB1A1.Text;
+					if (shownNodeIndex == x)
+						dtvDistanceRow.Rows[0][2] = dtvCapacityRow.Rows[0][2] = txtCellEditor.Text;
 
-					jf.Update();
-					ji.Update();
-					jq.Update();
-					jt.Update();
+					dtvDistances.Update();
+					dtvDistanceRow.Update();
+					dtvCapacities.Update();
+					dtvCapacityRow.Update();
 				}
 				else
 				{
-					if(tabData.SelectedTab == je)
+					if(tabData.SelectedTab == tpDistances)
 					{
 						try
 						{
 							// Text that cannot be parsed keeps the old distance as the cell shows it,
 							// negative for the reverse direction and 0 without an edge.
-							val = (CB1A1.Text == "") ? 0 : Convert.ToInt32(CB1A1.Text);
+							val = (txtCellEditor.Text == "") ? 0 : Convert.ToInt32(txtCellEditor.Text);
 						}
 						catch
 						{
@@ -746,7 +746,7 @@ namespace Graph_Magics
 						{
 							// An empty capacity cell becomes int.MinValue, which SetEdgeValue
 							// treats as "remove edge".
-							val = (CB1A1.Text == "") ? int.MinValue : Convert.ToInt32(CB1A1.Text);
+							val = (txtCellEditor.Text == "") ? int.MinValue : Convert.ToInt32(txtCellEditor.Text);
 						}
 						catch
 						{
@@ -781,7 +781,7 @@ namespace Graph_Magics
 			{
 				bool haseupdat;
 
-				// With ft unchecked, values are mirrored into [y, x] unless map[x, y] is 2. A
+				// With chkDirected unchecked, values are mirrored into [y, x] unless map[x, y] is 2. A
 				// negative value marks the edge as -1 one way and 1 the other way.
 				if (!chkDirected.Checked)
 				{
@@ -832,7 +832,7 @@ namespace Graph_Magics
 				}
 				else
 				{
-					// With ft checked, edges are always signed pairs (1/-1 or -1/1). The edge is
+					// With chkDirected checked, edges are always signed pairs (1/-1 or -1/1). The edge is
 					// only rebuilt, and the other quantity reset to its default, when the sign
 					// pair does not already match the sign of val.
 					if (val < 0)
@@ -859,42 +859,42 @@ namespace Graph_Magics
 			}
 
 			// Updates both [x, y] and [y, x] cells, because the branches above may have changed
-			// either direction. The single-row views (ji/jt) are mirrored only when they show row
+			// either direction. The single-row views (dtvDistanceRow/dtvCapacityRow) are mirrored only when they show row
 			// x or row y.
-			jf.Rows[x][y+3] = DistanceText(x, y);
-			if (B12AA == x)
-				ji.Rows[0][y+3] = jf.Rows[x][y+3];
-			jq.Rows[x][y+3] = CapacityText(x, y);
-			if (B12AA == x)
-				jt.Rows[0][y+3] = jq.Rows[x][y+3];
-			jf.Rows[y][x+3] = DistanceText(y, x);
-			if (B12AA == y)
-				ji.Rows[0][x+3] = jf.Rows[y][x+3];
-			jq.Rows[y][x+3] = CapacityText(y, x);
-			if (B12AA == y)
-				jt.Rows[0][x+3] = jq.Rows[y][x+3];
+			dtvDistances.Rows[x][y+3] = DistanceText(x, y);
+			if (shownNodeIndex == x)
+				dtvDistanceRow.Rows[0][y+3] = dtvDistances.Rows[x][y+3];
+			dtvCapacities.Rows[x][y+3] = CapacityText(x, y);
+			if (shownNodeIndex == x)
+				dtvCapacityRow.Rows[0][y+3] = dtvCapacities.Rows[x][y+3];
+			dtvDistances.Rows[y][x+3] = DistanceText(y, x);
+			if (shownNodeIndex == y)
+				dtvDistanceRow.Rows[0][x+3] = dtvDistances.Rows[y][x+3];
+			dtvCapacities.Rows[y][x+3] = CapacityText(y, x);
+			if (shownNodeIndex == y)
+				dtvCapacityRow.Rows[0][x+3] = dtvCapacities.Rows[y][x+3];
 
-			jf.Update();
-			ji.Update();
-			jq.Update();
-			jt.Update();
+			dtvDistances.Update();
+			dtvDistanceRow.Update();
+			dtvCapacities.Update();
+			dtvCapacityRow.Update();
 		}
 
 		private void FillAlgorithmList()
 		{
-			for (int i = 0; i < toolbarImageMap.Length; i++)
-				comboBox1.Items.Add(AlgoDesc.NameByIndex[toolbarImageMap[i]]);
+			for (int i = 0; i < algoListOrder.Length; i++)
+				comboBox1.Items.Add(AlgoDesc.NameByIndex[algoListOrder[i]]);
 			comboBox1.SelectedIndex = 0;
 			AlgorithmChanged(null, null);
 		}
 
 		private void AlgorithmChanged(object sender, System.EventArgs e)
 		{
-			int cod = toolbarImageMap[comboBox1.SelectedIndex];
+			int cod = algoListOrder[comboBox1.SelectedIndex];
 
 			lblAlgoInfo1.Text = AlgoDesc.Descriptions[cod];
 			lblAlgoInfo2.Text = AlgoDesc.Restrictions[cod];
-			it.Text    = AlgoDesc.Conditions[cod];
+			txtAlgoConditions.Text    = AlgoDesc.Conditions[cod];
 		}
 
 		public void AddUndo(int type, string desc)
@@ -963,12 +963,12 @@ namespace Graph_Magics
 
 		private void ZoomNextClick(object sender, System.EventArgs e)
 		{
-			nz(ob());
+			SetZoom(GetNextZoomIn());
 		}
 
 		private void ZoomPreviousClick(object sender, System.EventArgs e)
 		{
-			nz(oc());
+			SetZoom(GetNextZoomOut());
 		}
 
 		/// <summary>
@@ -992,32 +992,32 @@ namespace Graph_Magics
 			if (undo == 0 && undinf.type == 1)
 			{
 				StoreLayout(undinf.data1, undinf.nodes);
-				ShowPosCounting();
+				RefreshCountStatus();
 
 				if (undinf.data1 == CurrentLayout)
 				{
 					Array.Copy(undinf.nodes, nodedata, undinf.nodes.Length);
 					graph.zsorted = false;
 					RecalculateBounds(true);
-					timGrUpdate();
+					RepaintGraphIgnoringChanges();
 				}
 			}
 			else
 			{
 				this.undo.GetEdgeUndo(graph, undinf);
 				graph.zsorted = false;
-				SelectAllNodes();
+				RefillAllNodes();
 
 				StoreLayout(undinf.data1, undinf.nodes);
 				UnselectAll();
-				ShowPosCounting();
+				RefreshCountStatus();
 				graph.StartNode = undinf.StartNode;
 				graph.EndNode = undinf.EndNode;
 				Array.Copy(undinf.nodes, nodedata, undinf.nodes.Length);
 				RefreshMatrices();
 
 				RecalculateBounds(true);
-				timGrUpdate();
+				RepaintGraphIgnoringChanges();
 			}
 			// Names are the graph's, not a layout's: the restored ones reach it too.
 			for (int i = 0; i < undinf.n; i++)
@@ -1031,25 +1031,25 @@ namespace Graph_Magics
 		{
 			bool haseup = (SelectedNodes.Count > 0 && !ShowingResult());
 
-			// The toolbar buttons are compared too: toggleInfoEdit re-enables the whole toolbar.
-			if(ic.Enabled != haseup || B71AA.Enabled != haseup)
+			// The toolbar buttons are compared too: UpdateEditingState re-enables the whole toolbar.
+			if(miEditCutVertices.Enabled != haseup || tbbCopy.Enabled != haseup)
 			{
-				ic.Enabled = id.Enabled = hx.Enabled = B71AA.Enabled = ia.Enabled = hz.Enabled = haseup;
+				miEditCutVertices.Enabled = miEditCopyVertices.Enabled = miCutNode.Enabled = tbbCopy.Enabled = miEditDeleteVertices.Enabled = miCopyNode.Enabled = haseup;
 			}
 
 			haseup = (ClipData.n > 0 && !ShowingResult());
 
-			if(ie.Enabled != haseup || C71A1.Enabled != haseup)
+			if(miEditPasteVertices.Enabled != haseup || tbbPaste.Enabled != haseup)
 			{
-				ie.Enabled = kh.Enabled = C71A1.Enabled = haseup;
+				miEditPasteVertices.Enabled = miPasteHere.Enabled = tbbPaste.Enabled = haseup;
 			}
 		}
 
 		private void CutClick(object sender, System.EventArgs e)
 		{
-			// Returns while a text field (bj, cf) has focus, so the field's own clipboard handling
+			// Returns while a text field (txtEdgeLabel, txtNodeName) has focus, so the field's own clipboard handling
 			// is left alone.
-			if (txtEdges.Focused || txtNodeNo.Focused)
+			if (txtEdgeLabel.Focused || txtNodeName.Focused)
 				return;
 
 			ClipData.Cut(SelectedNodes);
@@ -1061,7 +1061,7 @@ namespace Graph_Magics
 
 		private void CopyClick(object sender, System.EventArgs e)
 		{
-			if (txtEdges.Focused || txtNodeNo.Focused)
+			if (txtEdgeLabel.Focused || txtNodeName.Focused)
 				return;
 
 			ClipData.Copy(SelectedNodes);
@@ -1070,7 +1070,7 @@ namespace Graph_Magics
 
 		private void PasteClick(object sender, System.EventArgs e)
 		{
-			if (txtEdges.Focused || txtNodeNo.Focused)
+			if (txtEdgeLabel.Focused || txtNodeName.Focused)
 				return;
 
 			// graph.size limits the total node count. The paste is refused whole rather than
@@ -1084,7 +1084,7 @@ namespace Graph_Magics
 
 			int old_n_nod = graph.n;
 
-			if (sender == kh)
+			if (sender == miPasteHere)
 				ClipData.Paste(false, lastX, lastY);
 			else
 				ClipData.Paste(true, 0, 0);
@@ -1103,7 +1103,7 @@ namespace Graph_Magics
 
 			SelectNodes(sel);
 			UpdateClipboardCommands();
-			nl();
+			ResetScrollOffsets();
 			ResetStatusBar();
 			RefreshMatrices();
 			RepaintGraph(1, 1);

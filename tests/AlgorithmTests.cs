@@ -74,7 +74,7 @@ namespace Graph_Magics.Tests
             frmMain form = Open(4, 1, 4, Diamond);
             try
             {
-                form.Get<MenuItem>("dp").MenuItems[0].PerformClick();
+                form.Get<MenuItem>("miRunAlgorithm").MenuItems[0].PerformClick();
                 Assert.Contains("Shortest distance - <B>4", frmMain.graph.strResult);
                 Assert.Equal(new[] { 5, 4, 3, 2 }, new[] { frmMain.graph.noderez[0], frmMain.graph.noderez[1], frmMain.graph.noderez[2], frmMain.graph.noderez[3] });
                 RichTextBox box = form.Get<RichTextBox>("txtDataAlgoResult");
@@ -82,7 +82,7 @@ namespace Graph_Magics.Tests
                 Assert.Contains("3        3             3\n4        4             4", box.Text);
                 box.Select(box.Text.IndexOf("distance - 4") + 11, 1);
                 Assert.True(box.SelectionFont.Bold);
-                Assert.Equal("RESULT", form.Get<Label>("kd").Text);
+                Assert.Equal("RESULT", form.Get<Label>("lblResultTitle").Text);
                 Assert.Equal("( Time Elapsed - 0 sec.)", form.Get<Label>("lblTime").Text);
             }
             finally { form.Close(); }
@@ -250,14 +250,14 @@ namespace Graph_Magics.Tests
             {
                 int step = form.Get<int>("algoStep");
                 ticks++;
-                if (state == 0 && step >= 1) { form.Get<Button>("dz").PerformClick(); form.Set("ls", DateTime.Now.Ticks - TimeSpan.TicksPerHour); state = 1; ticks = 0; }
+                if (state == 0 && step >= 1) { form.Get<Button>("btnAlgoPause").PerformClick(); form.Set("algoStartTicks", DateTime.Now.Ticks - TimeSpan.TicksPerHour); state = 1; ticks = 0; }
                 else if (state == 1 && ticks == 10) held = step;
                 else if (state == 1 && ticks == 20) { before = step; form.Get<Button>("btnAlgoNext").PerformClick(); state = 2; }
                 else if ((state == 2 && step > before) || ticks > 500) { user.Stop(); form.Get<Button>("btnAlgoStop").PerformClick(); state = 3; }
             };
             try
             {
-                form.Call("HandleToolbarClick", null, new ToolBarButtonClickEventArgs(form.Get<ToolBarButton>("btnShowAlgo")));
+                form.Call("HandleToolbarClick", null, new ToolBarButtonClickEventArgs(form.Get<ToolBarButton>("tbbStepByStep")));
                 Assert.True(frmMain.ShowAlgo);
                 frmMain.PrefGUI.Delay = 30;
                 user.Start();
@@ -265,9 +265,9 @@ namespace Graph_Magics.Tests
                 Assert.Equal(3, state);
                 Assert.Equal(held, before);
                 Assert.Equal(before + 1, form.Get<int>("algoStep"));
-                Assert.Equal("Continue", form.Get<Button>("dz").Text);
+                Assert.Equal("Continue", form.Get<Button>("btnAlgoPause").Text);
                 Assert.Equal(30, form.Get<Timer>("tmrAlgoAuto").Interval);
-                Assert.Equal("EXECUTION INTERRUPTED", form.Get<Label>("kd").Text);
+                Assert.Equal("EXECUTION INTERRUPTED", form.Get<Label>("lblResultTitle").Text);
                 Assert.Matches(@"- \d sec", form.Get<Label>("lblTime").Text);
                 Assert.Equal(5, frmMain.graph.cap[0, 1]);
             }
@@ -292,7 +292,7 @@ namespace Graph_Magics.Tests
                 Assert.Equal("Finds the largest subset of vertices that are connected all to each other", form.Get<Label>("lblAlgoInfo1").Text);
                 Assert.Equal("Edges' directions are ignored when running the algorithm.", form.Get<Label>("lblAlgoInfo2").Text);
                 list.SelectedIndex = list.Items.IndexOf("Shortest Path");
-                Assert.Equal("Start and End vertices must be selected.", form.Get<Control>("it").Text);
+                Assert.Equal("Start and End vertices must be selected.", form.Get<Control>("txtAlgoConditions").Text);
             }
             finally { form.Close(); }
         }
@@ -304,17 +304,17 @@ namespace Graph_Magics.Tests
             try
             {
                 form.PerformClick("miAlgo1");
-                form.PerformClick("mnuShowProcess");
-                Assert.False(frmMain.laycur.ShowProcess || form.Get<ToolBarButton>("btnShowProcess").Pushed);
-                form.PerformClick("mnuShowProcess");
-                Assert.True(frmMain.laycur.ShowProcess && form.Get<MenuItem>("mnuShowProcess").Checked);
-                form.PerformClick("mnuGraphSelectAll");
+                form.PerformClick("miShowResults");
+                Assert.False(frmMain.laycur.ShowProcess || form.Get<ToolBarButton>("tbbShowResults").Pushed);
+                form.PerformClick("miShowResults");
+                Assert.True(frmMain.laycur.ShowProcess && form.Get<MenuItem>("miShowResults").Checked);
+                form.PerformClick("mnuSelectResultVertices");
                 Assert.Equal(4, form.Get<System.Collections.Hashtable>("SelectedNodes").Count);
                 form.PerformClick("miCtxText1");
                 Assert.StartsWith("Start Vertex - 1\n", Clipboard.GetText());
                 form.PerformClick("miCtxText2");
                 Assert.StartsWith(@"{\rtf", (string)Clipboard.GetData(DataFormats.Rtf));
-                form.PerformClick("MnuEditClearEdges");
+                form.PerformClick("mnuClearResult");
                 Assert.Equal("", form.Get<RichTextBox>("txtDataAlgoResult").Text);
                 Assert.Equal(0, frmMain.graph.nrez);
                 Assert.Equal(0, frmMain.graph.noderez[0]);

@@ -253,7 +253,7 @@ namespace Graph_Magics.Tests
             try
             {
                 if (frmMain.ShowStatusBar) form.PerformClick("miToolbarStatus");
-                if (!frmMain.ShowAlgo) form.PerformClick("mnuShowAlgo");
+                if (!frmMain.ShowAlgo) form.PerformClick("miStepByStep");
                 frmMain.PrefGUI.Prefix = "p";
                 App.Answer = DialogResult.No;
                 form.PerformClick("miResetConfiguration");
@@ -265,8 +265,8 @@ namespace Graph_Magics.Tests
                 Assert.Equal("", frmMain.PrefGUI.Prefix);
                 Assert.True(form.Get<StatusBar>("StatusBar1").Visible);
                 Assert.True(form.Get<MenuItem>("miToolbarStatus").Checked);
-                Assert.False(form.Get<MenuItem>("mnuShowAlgo").Checked);
-                Assert.False(form.Get<ToolBarButton>("btnShowAlgo").Pushed);
+                Assert.False(form.Get<MenuItem>("miStepByStep").Checked);
+                Assert.False(form.Get<ToolBarButton>("tbbStepByStep").Pushed);
             }
             finally
             {
@@ -350,7 +350,7 @@ namespace Graph_Magics.Tests
             try
             {
                 Generate(form, 8, 7, "chkTree");
-                if (!frmMain.ShowAlgo) form.PerformClick("mnuShowAlgo");
+                if (!frmMain.ShowAlgo) form.PerformClick("miStepByStep");
                 App.OnMain = f =>
                 {
                     App.OnMain = null;

@@ -19,8 +19,8 @@ namespace Graph_Magics.Tests
             frmMain.laycur.NodesStyle = 1;
             frmMain.laycur.EdgeWeights = 1;
             frmMain.AddDirectedEdges = false;
-            f.Set("gridSnapOn", false);
-            Press(f, "az");
+            f.Set("showVertexTooltips", false);
+            Press(f, "tbbAddVertex");
             for (int i = 0; i < xy.Length; i += 2)
                 Mouse(f, "Down", MouseButtons.Left, xy[i], xy[i + 1]);
             Press(f, "btnSelectVertex");
@@ -118,17 +118,17 @@ namespace Graph_Magics.Tests
                 frmMain.PrefGUI.NodeNames = 2;
                 frmMain.PrefGUI.AddPrefix = true;
                 frmMain.PrefGUI.Prefix = "v";
-                Press(f, "az");
+                Press(f, "tbbAddVertex");
                 Mouse(f, "Down", MouseButtons.Left, 100, 80);
-                Press(f, "mnuNoNodeName");
-                Press(f, "az");
+                Press(f, "tbbSizeToNames");
+                Press(f, "tbbAddVertex");
                 Drag(f, 200, 100, 260, 150);
                 Assert.Equal(2, G.n);
                 Assert.Equal(new[] { "va", "vb" }, new[] { frmMain.nodedata[0].text, frmMain.nodedata[1].text });
                 Assert.Equal(new[] { 100, 80 }, new[] { frmMain.nodedata[0].PosX1, frmMain.nodedata[0].PosY1 });
                 Graph.node_struct b = frmMain.nodedata[1];
                 Assert.Equal(new[] { 200, 100, 260, 150 }, new[] { b.PosX1, b.PosY1, b.PosX2, b.PosY2 });
-                Assert.Equal("Vertices in graph: 2", f.Get<StatusBarPanel>("dr").Text);
+                Assert.Equal("Vertices in graph: 2", f.Get<StatusBarPanel>("StatusBarVertexCount").Text);
                 Assert.Equal("&Undo Add Vertex", UndoText(f));
                 Assert.Equal(new[] { 1 }, Selected(f));
             }
@@ -148,7 +148,7 @@ namespace Graph_Magics.Tests
                 Drag(f, 250, 150, 350, 250);
                 Assert.Equal(new[] { 2 }, Selected(f));
                 Assert.Equal(2, f.Get<int>("lastNode"));
-                Press(f, "mnuEditSnapMove");
+                Press(f, "tbbShowTooltips");
                 Mouse(f, "Move", MouseButtons.None, 105, 105);
                 Assert.Equal("ID: 1\n\nName:\n 1", f.Get<ToolTip>("ToolTip1").GetToolTip(f.pnlMain));
             }, 100, 100, 200, 100, 300, 200);
@@ -185,10 +185,10 @@ namespace Graph_Magics.Tests
                 Assert.Equal("&Undo Add/Remove Edges", UndoText(f));
                 Click(f, 305, 105, MouseButtons.Right);
                 Assert.Equal(0, G.GetNEdges());
-                Press(f, "ij");
+                Press(f, "tbbDirectedEdges");
                 Click(f, 305, 105, MouseButtons.Right);
                 Assert.Equal(new sbyte[] { 1, -1 }, new[] { G.map[0, 2], G.map[2, 0] });
-                Press(f, "ij");
+                Press(f, "tbbDirectedEdges");
                 Assert.False(frmMain.AddDirectedEdges);
             }, 100, 100, 200, 100, 300, 100);
         }
@@ -232,7 +232,7 @@ namespace Graph_Magics.Tests
             {
                 Click(f, 105, 105);
                 Mouse(f, "Down", MouseButtons.Left, 105, 105, 2);
-                TextBox editor = f.Get<TextBox>("txtNodeNo");
+                TextBox editor = f.Get<TextBox>("txtNodeName");
                 Assert.True(editor.Visible);
                 Assert.Equal("1", editor.Text);
                 editor.Text = "Alpha";
@@ -256,10 +256,10 @@ namespace Graph_Magics.Tests
             {
                 Click(f, 105, 105);
                 Click(f, 305, 105, MouseButtons.Right);
-                TextBox editor = f.Get<TextBox>("txtEdges");
+                TextBox editor = f.Get<TextBox>("txtEdgeLabel");
                 foreach (int k in new[] { 0, 1 })
                 {
-                    if (k == 1) Press(f, "menu_ShowEdgeDistances");
+                    if (k == 1) Press(f, "tbbShowCapacities");
                     Rectangle r = ((Rectangle[])typeof(frmMain).GetMethod("GetTextRect", BindingFlags.NonPublic | BindingFlags.Instance, null,
                         new[] { typeof(int), typeof(int), typeof(string), typeof(string), typeof(Graphics) }, null)
                         .Invoke(f, new object[] { 0, 1, "", "", f.Get<Graphics>("grView") }))[k];
@@ -287,14 +287,14 @@ namespace Graph_Magics.Tests
                 Assert.Equal(1, G.map[0, 1]);
                 Assert.Equal("&Undo Delete Vertices", UndoText(f));
                 Click(f, 305, 105);
-                f.PerformClick("ia");
+                f.PerformClick("miEditDeleteVertices");
                 Assert.Equal(2, G.n);
                 Click(f, 105, 105);
                 f.PerformClick("miDeleteNode");
                 Assert.Equal("4", G.nodes[0].text);
-                f.PerformClick("mnuEditPaste");
+                f.PerformClick("miEditDeleteAllVertices");
                 Assert.Equal(0, G.n);
-                Assert.Equal("Vertices in graph: 0", f.Get<StatusBarPanel>("dr").Text);
+                Assert.Equal("Vertices in graph: 0", f.Get<StatusBarPanel>("StatusBarVertexCount").Text);
             }, 100, 100, 200, 100, 300, 100, 400, 100);
         }
 
@@ -317,7 +317,7 @@ namespace Graph_Magics.Tests
                 f.PerformClick("miVertexDeleteOutgoing");
                 Assert.Equal(0, G.GetNEdges());
                 f.PerformClick("miCreateCompleteGraph");
-                f.PerformClick("miVertexRemoveAllEdges");
+                f.PerformClick("miVertexClearEachOutgoing");
                 Assert.Equal(new sbyte[] { 0, 0, 0 }, new[] { G.map[0, 1], G.map[0, 2], G.map[1, 2] });
                 f.PerformClick("miCreateCompleteGraph");
                 f.PerformClick("miVertexClearEdges");
@@ -331,11 +331,11 @@ namespace Graph_Magics.Tests
             With(f =>
             {
                 SelectFirstTwo(f);
-                f.PerformClick("btnSetAsLoop");
+                f.PerformClick("miAddLoop");
                 Assert.Equal(new sbyte[] { 1, 1 }, new[] { G.map[0, 0], G.map[1, 1] });
                 Assert.Equal(frmMain.PrefGUI.DefWeight, G.dist[1, 1]);
                 Assert.Equal("&Undo Add Loop (Self-Edge)", UndoText(f));
-                f.PerformClick("btnSetAsNotLoop");
+                f.PerformClick("miRemoveLoop");
                 Assert.Equal(0, G.GetNEdges());
             }, 100, 100, 200, 100);
         }
@@ -366,18 +366,18 @@ namespace Graph_Magics.Tests
             With(f =>
             {
                 Click(f, 105, 105);
-                f.PerformClick("mnuRect");
+                f.PerformClick("miVertexShapeCircle");
                 Graph.node_struct a = frmMain.nodedata[0];
                 Assert.Equal(3, a.style);
                 Assert.Equal(a.PosX2 - a.PosX1, a.PosY2 - a.PosY1);
-                f.PerformClick("mnuHexagon");
+                f.PerformClick("miVertexShapeRhombus");
                 Assert.Equal(new short[] { 5, 5, 1 }, new[] { frmMain.nodedata[0].style, G.nodes[0].style, frmMain.nodedata[1].style });
-                f.PerformClick("buttonNSEllipse");
-                Assert.True(f.Get<MenuItem>("buttonNSEllipse").Checked);
-                Press(f, "az");
+                f.PerformClick("miDefaultShapeSquare");
+                Assert.True(f.Get<MenuItem>("miDefaultShapeSquare").Checked);
+                Press(f, "tbbAddVertex");
                 Mouse(f, "Down", MouseButtons.Left, 300, 100);
                 Assert.Equal(4, G.nodes[2].style);
-                f.PerformClick("buttonNSCircle");
+                f.PerformClick("miDefaultShapeRectangle");
                 Assert.Equal(1, frmMain.laycur.NodesStyle);
             }, 100, 100, 200, 100);
         }
@@ -416,7 +416,7 @@ namespace Graph_Magics.Tests
                 Assert.Equal("&Redo Add/Remove Edges", f.Get<ToolBarButton>("tbbRedo").ToolTipText);
                 Press(f, "tbbUndo");
                 Assert.Equal(1, G.n);
-                Assert.Equal("Vertices in graph: 1", f.Get<StatusBarPanel>("dr").Text);
+                Assert.Equal("Vertices in graph: 1", f.Get<StatusBarPanel>("StatusBarVertexCount").Text);
                 f.PerformClick("miEditRedo");
                 Press(f, "tbbRedo");
                 Assert.Equal(2, G.n);
@@ -444,18 +444,18 @@ namespace Graph_Magics.Tests
                 Click(f, 205, 105, MouseButtons.Right);
                 Hold("ctrl", () => Click(f, 205, 105));
                 Click(f, 305, 105, MouseButtons.Right);
-                f.PerformClick("id");
-                f.PerformClick("ie");
+                f.PerformClick("miEditCopyVertices");
+                f.PerformClick("miEditPasteVertices");
                 Assert.Equal(5, G.n);
                 Assert.Equal(new[] { 3, 4 }, Selected(f));
                 Assert.Equal(300, G.nodes[3].PosX1 + G.nodes[4].PosX1);
                 Assert.Equal(4, G.GetNEdges());
                 RightClickMenu(f, 400, 300);
-                f.PerformClick("kh");
+                f.PerformClick("miPasteHere");
                 Assert.Equal(new[] { 900, 300, 300 }, new[] { G.nodes[5].PosX1 + G.nodes[6].PosX1, G.nodes[5].PosY1, G.nodes[6].PosY1 });
                 Assert.Equal(5, G.GetNEdges());
                 Assert.Equal(new sbyte[] { 1, 0 }, new[] { G.map[5, 6], G.map[5, 2] });
-                f.PerformClick("ic");
+                f.PerformClick("miEditCutVertices");
                 Assert.Equal(5, G.n);
                 Assert.Equal(2, f.Get<CopyPaste>("ClipData").n);
                 Assert.Equal("&Undo Delete Vertices", UndoText(f));
@@ -468,10 +468,10 @@ namespace Graph_Magics.Tests
             With(f =>
             {
                 Click(f, 205, 105);
-                f.PerformClick("id");
-                f.PerformClick("ie");
-                f.PerformClick("ie");
-                Press(f, "az");
+                f.PerformClick("miEditCopyVertices");
+                f.PerformClick("miEditPasteVertices");
+                f.PerformClick("miEditPasteVertices");
+                Press(f, "tbbAddVertex");
                 Mouse(f, "Down", MouseButtons.Left, 202, 102);
                 Assert.Equal(new[] { 1, 2, 3, 4, 5 }, new[] { G.nodes[0].Index, G.nodes[1].Index, G.nodes[2].Index, G.nodes[3].Index, G.nodes[4].Index });
                 Assert.True(G.nodes[4].ZOrder > Math.Max(G.nodes[2].ZOrder, G.nodes[3].ZOrder));
@@ -487,15 +487,15 @@ namespace Graph_Magics.Tests
                 frmMain.laycur.ShowProcess = true;
                 Click(f, 400, 300);
                 f.PerformClick("miAlgo7");
-                Assert.False(f.Get<ToolBarButton>("B71AA").Enabled);
-                f.PerformClick("MnuEditClearEdges");
-                Assert.False(f.Get<ToolBarButton>("B71AA").Enabled);
-                Assert.False(f.Get<ToolBarButton>("C71A1").Enabled);
+                Assert.False(f.Get<ToolBarButton>("tbbCopy").Enabled);
+                f.PerformClick("mnuClearResult");
+                Assert.False(f.Get<ToolBarButton>("tbbCopy").Enabled);
+                Assert.False(f.Get<ToolBarButton>("tbbPaste").Enabled);
                 Click(f, 105, 105);
-                Assert.True(f.Get<ToolBarButton>("B71AA").Enabled);
-                Press(f, "B71AA");
-                Assert.True(f.Get<ToolBarButton>("C71A1").Enabled);
-                Assert.True(f.Get<MenuItem>("kh").Enabled);
+                Assert.True(f.Get<ToolBarButton>("tbbCopy").Enabled);
+                Press(f, "tbbCopy");
+                Assert.True(f.Get<ToolBarButton>("tbbPaste").Enabled);
+                Assert.True(f.Get<MenuItem>("miPasteHere").Enabled);
             }, 100, 100, 200, 100);
         }
 

@@ -152,7 +152,7 @@ namespace Graph_Magics.Tests
             // A vertex added after opening gets an ID after the file's.
             g.AddNode(0, 0, 10, 10, 1, "new");
             Assert.Equal(System.Math.Max(g.nodes[0].Index, System.Math.Max(g.nodes[1].Index, g.nodes[2].Index)) + 1, g.nodes[3].Index);
-            Assert.Equal("sample.gm", form.Get<StatusBarPanel>("ke").Text);
+            Assert.Equal("sample.gm", form.Get<StatusBarPanel>("StatusBarFile").Text);
             Assert.Equal("&1 " + path, form.recent[0].Text);
             Done(form);
         }
@@ -165,13 +165,13 @@ namespace Graph_Magics.Tests
             Answer(null, copy);
             form.PerformClick("miMainSaveAs");
             Assert.Equal(Sample, File.ReadAllText(copy));
-            Assert.Equal("copy.gm", form.Get<StatusBarPanel>("ke").Text);
+            Assert.Equal("copy.gm", form.Get<StatusBarPanel>("StatusBarFile").Text);
             form.PerformClick("miFileNew");
             string empty = Temp("empty.gm");
             Answer(null, empty);
             form.PerformClick("miFileSave");
             Assert.StartsWith("GM 2.00\n\n0\n", File.ReadAllText(empty));
-            Assert.Equal("empty.gm", form.Get<StatusBarPanel>("ke").Text);
+            Assert.Equal("empty.gm", form.Get<StatusBarPanel>("StatusBarFile").Text);
             Done(form);
         }
 
@@ -194,7 +194,7 @@ namespace Graph_Magics.Tests
             form.PerformClick("miFileNew");
             Assert.Equal(0, frmMain.graph.n);
             Assert.Equal(new[] { -1, -1 }, new[] { frmMain.graph.StartNode, frmMain.graph.EndNode });
-            Assert.Equal("untitled", form.Get<StatusBarPanel>("ke").Text);
+            Assert.Equal("untitled", form.Get<StatusBarPanel>("StatusBarFile").Text);
             Assert.False(form.Get<bool>("hasFile"));
             Assert.Equal(1, frmMain.lays[1].NodesLayout);
             // IDs start again at 1, as after a first start.
@@ -276,7 +276,7 @@ namespace Graph_Magics.Tests
             Assert.Equal(3, g.n);
             Assert.Equal(new[] { 4, 5, 7, 9 }, new[] { g.dist[0, 1], g.dist[2, 1], g.cap[1, 0], g.cap[1, 2] });
             Assert.Equal(new sbyte[] { 1, 1 }, new[] { g.map[1, 2], g.map[2, 1] });
-            Assert.Equal(new[] { "2", "untitled" }, new[] { g.nodes[1].text, form.Get<StatusBarPanel>("ke").Text });
+            Assert.Equal(new[] { "2", "untitled" }, new[] { g.nodes[1].text, form.Get<StatusBarPanel>("StatusBarFile").Text });
             Assert.False(form.Get<bool>("hasFile"));
             Done(form);
         }

@@ -21,7 +21,7 @@ namespace Graph_Magics.Tests
             frmMain form = App.Open();
             try
             {
-                Tool(form, "az");
+                Tool(form, "tbbAddVertex");
                 foreach (Point p in at)
                 {
                     Mouse(form, "pnlMain_MouseDown", p.X, p.Y);
@@ -56,7 +56,7 @@ namespace Graph_Magics.Tests
         static void Edit(frmMain form, DataTableView table, int row, int col, string text)
         {
             form.Call("TableCellClicked", table, row, col);
-            form.Get<TextBox>("CB1A1").Text = text;
+            form.Get<TextBox>("txtCellEditor").Text = text;
             form.Call("TableCellClicked", table, row, 0);
         }
 
@@ -67,25 +67,25 @@ namespace Graph_Magics.Tests
             {
                 frmMain.graph.AddEdge(0, 1, 1, 1, 0);
                 frmMain.graph.AddEdge(1, 2, 1, 1, 0);
-                form.PerformClick("cm");
-                Assert.Equal("Nodes Layout: CIRCLE", form.Get<StatusBarPanel>("et").Text);
+                form.PerformClick("miLayoutCircle");
+                Assert.Equal("Nodes Layout: CIRCLE", form.Get<StatusBarPanel>("StatusBarNodesLayout").Text);
                 // Three vertices spread evenly on a circle: their mean is its centre.
                 for (int v = 0; v < 3; v++)
                     Assert.InRange(Distance(v, (X(0) + X(1) + X(2)) / 3, (Y(0) + Y(1) + Y(2)) / 3), frmMain.PrefGUI.CircRad - 2, frmMain.PrefGUI.CircRad + 2);
-                form.PerformClick("du");
+                form.PerformClick("miLayoutBipartite");
                 Assert.Equal(X(0), X(2));
                 Assert.NotEqual(X(0), X(1));
-                form.PerformClick("em");
+                form.PerformClick("miLayoutTree");
                 Assert.True(Y(0) < Y(1) && Y(1) < Y(2));
                 form.Set("lastNode", 2);
-                form.PerformClick("mnuBatchAlgo");
+                form.PerformClick("miSetAsRoot");
                 Assert.True(Y(2) < Y(1) && Y(1) < Y(0));
-                form.PerformClick("BC0AA");
+                form.PerformClick("miLayoutGrid");
                 Assert.True(Y(0) == Y(2) && X(0) < X(1) && X(1) < X(2));
                 int x2 = X(2);
-                form.PerformClick("CC0A1");
+                form.PerformClick("miLayoutFree");
                 Assert.Equal(1, frmMain.laycur.NodesLayout);
-                Assert.True(form.Get<MenuItem>("CC0A1").Checked);
+                Assert.True(form.Get<MenuItem>("miLayoutFree").Checked);
                 Assert.Equal(x2, X(2));
             });
         }
@@ -122,8 +122,8 @@ namespace Graph_Magics.Tests
             {
                 With(new[] { new Point(100, 100), new Point(300, 200) }, form =>
                 {
-                    form.PerformClick("ci");
-                    Assert.Equal("Graph Layout: NR. 2", form.Get<StatusBarPanel>("es").Text);
+                    form.PerformClick("miGraphLayout2");
+                    Assert.Equal("Graph Layout: NR. 2", form.Get<StatusBarPanel>("StatusBarGraphLayout").Text);
                     int x = X(1);
                     // Drags the second vertex 200 to the right in layout 2.
                     Mouse(form, "pnlMain_MouseDown", 305, 205);
@@ -131,18 +131,18 @@ namespace Graph_Magics.Tests
                     Mouse(form, "pnlMain_MouseUp", 505, 205);
                     Assert.Equal(x + 200, X(1));
                     form.PerformClick("miCopyToLayout3");
-                    form.PerformClick("ch");
+                    form.PerformClick("miGraphLayout1");
                     Assert.Equal(x, X(1));
-                    form.PerformClick("cj");
+                    form.PerformClick("miGraphLayout3");
                     Assert.Equal(x + 200, X(1));
                     Assert.Equal(0, form.Call("SaveCurrentGraphFile", file));
                     form.PerformClick("miFileNew");
                     Assert.Equal(0, frmMain.graph.n);
                     Assert.Equal(0, form.Call("PromptFileOpen", file));
                     Assert.Equal(x, X(1));
-                    form.PerformClick("ci");
+                    form.PerformClick("miGraphLayout2");
                     Assert.Equal(x + 200, X(1));
-                    form.PerformClick("cj");
+                    form.PerformClick("miGraphLayout3");
                     Assert.Equal(x + 200, X(1));
                 });
             }
@@ -175,7 +175,7 @@ namespace Graph_Magics.Tests
                 form.Call("frmMain_MouseWheel", form, new MouseEventArgs(MouseButtons.None, 0, 0, 0, -120));
                 Assert.Equal(y + 50, frmMain.laycur.scrolly);
                 Assert.Equal(y + 50, bar.Value);
-                Tool(form, "btnMoveNodes");
+                Tool(form, "tbbPan");
                 int x = frmMain.laycur.scrollx;
                 Mouse(form, "pnlMain_MouseDown", 400, 300);
                 Mouse(form, "pnlMain_MouseMove", 340, 260);
@@ -183,7 +183,7 @@ namespace Graph_Magics.Tests
                 Assert.Equal(x + 60, frmMain.laycur.scrollx);
                 Assert.Equal(y + 90, frmMain.laycur.scrolly);
                 form.PerformClick("mnuViewRealign");
-                Assert.Equal("Offset: " + (x + 60) / 4 + " , " + (y + 90) / 4, form.Get<StatusBarPanel>("ff").Text);
+                Assert.Equal("Offset: " + (x + 60) / 4 + " , " + (y + 90) / 4, form.Get<StatusBarPanel>("StatusBarOffset").Text);
             });
         }
 
@@ -192,20 +192,20 @@ namespace Graph_Magics.Tests
         {
             With(new[] { new Point(100, 100) }, form =>
             {
-                Panel data = form.Get<Panel>("hmonitor"), description = form.Get<Panel>("hg");
-                form.PerformClick("gc");
+                Panel data = form.Get<Panel>("pnlMonitor"), description = form.Get<Panel>("pnlDescription");
+                form.PerformClick("miViewModeData");
                 Assert.True(data.Visible && !form.pnlMain.Visible && data.Dock == DockStyle.Fill);
-                form.PerformClick("kb");
+                form.PerformClick("miViewModeGraphData");
                 Assert.True(data.Visible && form.pnlMain.Visible && form.Get<Splitter>("splitter1").Visible);
                 int height = form.pnlMain.Height;
                 data.Height -= 50;
                 form.Call("Splitter_Moved", form.Get<Splitter>("splitter1"), new SplitterEventArgs(0, 0, 0, 0));
                 Assert.Equal(height + 50, form.pnlMain.Height);
-                form.PerformClick("hl");
+                form.PerformClick("miViewModeDescription");
                 Assert.True(description.Visible && !data.Visible && !form.pnlMain.Visible);
-                form.PerformClick("gd");
+                form.PerformClick("miViewModeGraph");
                 Assert.True(form.pnlMain.Visible && !data.Visible && !description.Visible);
-                Assert.True(form.Get<MenuItem>("gd").Checked && form.Get<ToolBarButton>("fl").Pushed);
+                Assert.True(form.Get<MenuItem>("miViewModeGraph").Checked && form.Get<ToolBarButton>("tbbViewGraph").Pushed);
                 Assert.Equal(1, form.View);
             });
         }
@@ -231,12 +231,12 @@ namespace Graph_Magics.Tests
                     form.PerformClick("miToolbarView");
                     form.PerformClick("miToolbarStatus");
                     Assert.Equal(new Point(top, height), new Point(form.pnlMain.Top, form.pnlMain.Height));
-                    Assert.Equal("Vertices in graph: 2", form.Get<StatusBarPanel>("dr").Text);
+                    Assert.Equal("Vertices in graph: 2", form.Get<StatusBarPanel>("StatusBarVertexCount").Text);
                     Mouse(form, "pnlMain_MouseMove", 150, 60);
-                    Assert.Equal("Position: 150 , 60", form.Get<StatusBarPanel>("dq").Text);
-                    Assert.Equal("Offset: 0 , 0", form.Get<StatusBarPanel>("ff").Text);
+                    Assert.Equal("Position: 150 , 60", form.Get<StatusBarPanel>("StatusBarPosition").Text);
+                    Assert.Equal("Offset: 0 , 0", form.Get<StatusBarPanel>("StatusBarOffset").Text);
                     form.Call("SaveCurrentGraphFile", file);
-                    Assert.Equal(Path.GetFileName(file), form.Get<StatusBarPanel>("ke").Text);
+                    Assert.Equal(Path.GetFileName(file), form.Get<StatusBarPanel>("StatusBarFile").Text);
                 });
             }
             finally
@@ -253,10 +253,10 @@ namespace Graph_Magics.Tests
             MethodInfo rects = typeof(frmMain).GetMethod("GetTextRect", BindingFlags.NonPublic | BindingFlags.Instance, null,
                 new[] { typeof(int), typeof(int), typeof(string), typeof(string), typeof(Graphics) }, null);
                 frmMain.graph.AddEdge(0, 1, 25, 30, 0);
-                form.PerformClick("pmTggCRD_Distance");
-                form.PerformClick("pmTggCRD_Capacity");
+                form.PerformClick("miShowEdgeCapacities");
+                form.PerformClick("miShowEdgeFlow");
                 Assert.Equal(7, frmMain.laycur.EdgeWeights);
-                Assert.True(form.Get<MenuItem>("pmTggCRD_Capacity").Checked && form.Get<ToolBarButton>("menu_ShowEdgeCapacities").Pushed);
+                Assert.True(form.Get<MenuItem>("miShowEdgeFlow").Checked && form.Get<ToolBarButton>("tbbShowFlow").Pushed);
                 Rectangle[] r = (Rectangle[])rects.Invoke(form, new object[] { 0, 1, "", "", form.Get<Graphics>("grView") });
                 Assert.True(r[0].Right < r[1].Left && r[1].Right < r[2].Left);
                 // The flow label reads the flow, 0 without a flow result, in a box measured from it.
@@ -267,21 +267,21 @@ namespace Graph_Magics.Tests
                     for (int y = r[2].Top + 2; y < r[2].Bottom - 1; y++)
                         text |= img.GetPixel(x, y).GetBrightness() < 0.3;
                 Assert.True(text);
-                form.PerformClick("pmTggCRD_Weights");
+                form.PerformClick("miShowEdgeWeights");
                 Assert.Equal(6, frmMain.laycur.EdgeWeights);
-                Assert.False(form.Get<MenuItem>("pmTggCRD_Weights").Checked);
+                Assert.False(form.Get<MenuItem>("miShowEdgeWeights").Checked);
                 r = (Rectangle[])rects.Invoke(form, new object[] { 0, 1, "", "", form.Get<Graphics>("grView") });
                 Assert.True(r[0].IsEmpty && !r[1].IsEmpty);
                 bool sized = frmMain.laycur.SizeToName;
-                form.PerformClick("pmViewNoName");
+                form.PerformClick("miSizeToNames");
                 Assert.Equal(!sized, frmMain.laycur.SizeToName);
-                Assert.Equal(!sized, form.Get<ToolBarButton>("mnuNoNodeName").Pushed);
-                form.PerformClick("ci");
+                Assert.Equal(!sized, form.Get<ToolBarButton>("tbbSizeToNames").Pushed);
+                form.PerformClick("miGraphLayout2");
                 Assert.Equal(sized, frmMain.laycur.SizeToName);
-                Assert.Equal(sized, form.Get<MenuItem>("pmViewNoName").Checked);
-                form.PerformClick("ch");
-                Assert.Equal(!sized, form.Get<MenuItem>("pmViewNoName").Checked);
-                form.PerformClick("pmViewNoName");
+                Assert.Equal(sized, form.Get<MenuItem>("miSizeToNames").Checked);
+                form.PerformClick("miGraphLayout1");
+                Assert.Equal(!sized, form.Get<MenuItem>("miSizeToNames").Checked);
+                form.PerformClick("miSizeToNames");
             });
         }
 
@@ -291,8 +291,8 @@ namespace Graph_Magics.Tests
             With(new[] { new Point(100, 100), new Point(300, 100), new Point(500, 100) }, form =>
             {
                 frmMain.graph.AddEdge(0, 1, 4, 9, 0);
-                form.PerformClick("gc");
-                DataTableView jf = form.Get<DataTableView>("jf"), jq = form.Get<DataTableView>("jq");
+                form.PerformClick("miViewModeData");
+                DataTableView jf = form.Get<DataTableView>("dtvDistances"), jq = form.Get<DataTableView>("dtvCapacities");
                 Assert.Equal(3, jf.Rows.Count);
                 Assert.True(jf.Rows[0][4] == "4" && jf.Rows[1][3] == "4" && jq.Rows[0][4] == "9");
                 Edit(form, jf, 0, 5, "6");
@@ -306,13 +306,13 @@ namespace Graph_Magics.Tests
                 form.Get<TabControl>("tabData").SelectedIndex = 1;
                 Edit(form, jq, 0, 5, "8");
                 Assert.True(frmMain.graph.cap[2, 0] == 8 && frmMain.graph.dist[0, 2] == 6);
-                form.Get<CheckBox>("fu").Checked = true;
+                form.Get<CheckBox>("chkShowZero").Checked = true;
                 Assert.Equal("0", jf.Rows[0][4]);
-                form.Get<CheckBox>("kg").Checked = true;
+                form.Get<CheckBox>("chkNamesAsHeaders").Checked = true;
                 Assert.True(jf.Columns[5].name == "C" && jq.Columns[5].name == "C");
-                form.Get<ComboBox>("jm").SelectedIndex = 2;
-                Assert.Equal(2, form.Get<ComboBox>("jk").SelectedIndex);
-                Assert.True(form.Get<DataTableView>("jt").Rows[0][2] == "C" && form.Get<DataTableView>("ji").Rows[0][3] == "6");
+                form.Get<ComboBox>("cboDistVertexName").SelectedIndex = 2;
+                Assert.Equal(2, form.Get<ComboBox>("cboDistVertexId").SelectedIndex);
+                Assert.True(form.Get<DataTableView>("dtvCapacityRow").Rows[0][2] == "C" && form.Get<DataTableView>("dtvDistanceRow").Rows[0][3] == "6");
                 form.PerformClick("miFileNew");
                 Assert.Equal(0, jf.Rows.Count);
             });
@@ -332,8 +332,8 @@ namespace Graph_Magics.Tests
             for (int i = 0; i < at.Length; i++) at[i] = new Point(60 + 80 * (i % 6), 60 + 100 * (i / 6));
             With(at, form =>
             {
-                form.PerformClick("kb");
-                DataTableView jf = form.Get<DataTableView>("jf");
+                form.PerformClick("miViewModeGraphData");
+                DataTableView jf = form.Get<DataTableView>("dtvDistances");
                 VScrollBar down = jf.Controls.OfType<VScrollBar>().First();
                 down.Value = down.Maximum - down.LargeChange + 1;
                 Rectangle last = jf.GetItemBounds(17, 5);
@@ -351,7 +351,7 @@ namespace Graph_Magics.Tests
                 Rectangle cell = jf.GetItemBounds(15, 3);
                 TableMouse(jf, "MouseMove", cell.X + 25, cell.Y + 7);
                 TableMouse(jf, "MouseDown", cell.X + 25, cell.Y + 7);
-                Assert.True(form.Get<TextBox>("CB1A1").Visible && form.Get<TextBox>("CB1A1").Location == cell.Location);
+                Assert.True(form.Get<TextBox>("txtCellEditor").Visible && form.Get<TextBox>("txtCellEditor").Location == cell.Location);
             });
         }
 
@@ -361,8 +361,8 @@ namespace Graph_Magics.Tests
             With(new[] { new Point(100, 100), new Point(300, 100) }, form =>
             {
                 sbyte[,] map = frmMain.graph.map;
-                form.PerformClick("gc");
-                DataTableView jf = form.Get<DataTableView>("jf"), jq = form.Get<DataTableView>("jq");
+                form.PerformClick("miViewModeData");
+                DataTableView jf = form.Get<DataTableView>("dtvDistances"), jq = form.Get<DataTableView>("dtvCapacities");
                 // A negative distance makes an arc from the column's vertex to the row's.
                 Edit(form, jf, 0, 4, "-3");
                 Assert.True(map[0, 1] == -1 && map[1, 0] == 1 && frmMain.graph.dist[1, 0] == 3);
@@ -373,8 +373,8 @@ namespace Graph_Magics.Tests
                 Edit(form, jf, 0, 4, "5");
                 Assert.True(map[0, 1] == 1 && map[1, 0] == -1 && frmMain.graph.dist[0, 1] == 5);
                 // The one-vertex row edits the row of the vertex the combo boxes show.
-                form.Get<ComboBox>("jm").SelectedIndex = 1;
-                Edit(form, form.Get<DataTableView>("ji"), 0, 3, "7");
+                form.Get<ComboBox>("cboDistVertexName").SelectedIndex = 1;
+                Edit(form, form.Get<DataTableView>("dtvDistanceRow"), 0, 3, "7");
                 Assert.True(map[1, 0] == 1 && map[0, 1] == -1 && frmMain.graph.dist[1, 0] == 7);
                 // A capacity of 0 keeps the edge; an empty capacity cell removes it.
                 form.Get<TabControl>("tabData").SelectedIndex = 1;
