@@ -112,8 +112,8 @@ namespace Graph_Magics
 
     public AlgoDesc() {
       // Starts at 1 so the empty placeholder name at index 0 is never added as a key.
-      for (int Ln = 1; Ln < NameByIndex.Length; Ln++)
-        IndexByName.Add(NameByIndex[Ln], Ln);
+      for (int index = 1; index < NameByIndex.Length; index++)
+        IndexByName.Add(NameByIndex[index], index);
     }
     /// <summary>
     /// Returns the position in the parallel arrays, e.g. "Graph Median" gives 5.

@@ -10,7 +10,7 @@ namespace Graph_Magics
 	{
 		public Graph graph;
 		public Graph.muchie[] muchii;
-		private int[] Data;
+		private int[] nodeIds;
 		private Graph.node_struct[] nodes;
 
 		public int n = 0;
@@ -23,21 +23,21 @@ namespace Graph_Magics
 		{
 			// Selection values are node ids; their order here fixes the local index each node gets
 			// in nodes and in edge endpoints.
-			Data = (int[])new ArrayList(SelObj.Values).ToArray(typeof(int));
-			n = Data.Length;
+			nodeIds = (int[])new ArrayList(SelObj.Values).ToArray(typeof(int));
+			n = nodeIds.Length;
 			nodes = new Graph.node_struct[n];
 			// The array is sized by GetNEdges over the same ids, so the loop below must count
 			// edges the same way or c will run past or short of it.
-			muchii = new Graph.muchie[graph.GetNEdges(Data)];
+			muchii = new Graph.muchie[graph.GetNEdges(nodeIds)];
 			int i, j;
 			int c = 0;
 			for (i = 0; i < n; i++)
 			{
-				int ai = Data[i];
+				int ai = nodeIds[i];
 				nodes[i] = frmMain.nodedata[ai];
 				for (j = 0; j < n; j++)
 				{
-					int aj = Data[j];
+					int aj = nodeIds[j];
 					// A pair with 1 both ways is stored once, only when j >= i; every other
 					// positive map entry gives its own edge in that direction.
 					if (graph.map[ai, aj] > 0 && ((graph.map[ai, aj] != 1 || graph.map[aj, ai] != 1) || j >= i))

@@ -54,7 +54,7 @@ namespace Graph_Magics
 			}
 			public void Add(Color BackColor)
 			{
-				// An empty string per column, as _Add pads short input.
+				// An empty string per column, as AddPadded pads short input.
 				arr.Add(new Row(ArrayList.Repeat("", owner.Columns.Count), BackColor));
 				totalHeight += owner.RowHeight;
 				owner.requestUpdate();
@@ -70,13 +70,13 @@ namespace Graph_Magics
 			}
 			public void Add(ArrayList values, Color BackColor)
 			{
-				_Add(values, BackColor);
+				AddPadded(values, BackColor);
 			}
 			public void Add(ArrayList values)
 			{
-				_Add(values, Color.White);
+				AddPadded(values, Color.White);
 			}
-			public void _Add(ArrayList Values, Color BackColor)
+			public void AddPadded(ArrayList Values, Color BackColor)
 			{
 				// Pads short input with empty strings and drops extra values, so every row has one
 				// value per column at add time.
@@ -236,21 +236,21 @@ namespace Graph_Magics
 		/// </summary>
 		Font font = new Font("Microsoft Sans Serif", 8.25F);
 
-		bool AutoSize = false;
+		bool autoUpdate = false;
 
 		int oldWidth = 0, oldHeight = 0;
 
-		public delegate void _ColumnResize(object sender, int Col);
-		public event _ColumnResize ColumnResize;
+		public delegate void ColumnResizeHandler(object sender, int Col);
+		public event ColumnResizeHandler ColumnResize;
 
-		public delegate void _ItemClick(object sender, int Row, int Col);
-		public event _ItemClick ItemClick;
+		public delegate void ItemClickHandler(object sender, int Row, int Col);
+		public event ItemClickHandler ItemClick;
 
-		public delegate void _ScrollH(object sender, int Amount);
-		public event _ScrollH ScrollHorizontal;
+		public delegate void ScrollHorizontalHandler(object sender, int Amount);
+		public event ScrollHorizontalHandler ScrollHorizontal;
 
-		public delegate void _ScrollV(object sender, int Amount);
-		public event _ScrollV ScrollVertical;
+		public delegate void ScrollVerticalHandler(object sender, int Amount);
+		public event ScrollVerticalHandler ScrollVertical;
 
 		protected override void Dispose(bool disposing)
 		{
@@ -332,7 +332,7 @@ namespace Graph_Magics
 		{
 			// With AutoUpdate off, collection changes only adjust totals; the caller must call
 			// Update to relayout.
-			if (AutoSize)
+			if (autoUpdate)
 			    Update();
 		}
 		new public void Update()
@@ -617,11 +617,11 @@ namespace Graph_Magics
 		private bool selectCol = false;
 		private int SepStart;
 
-		int sel_col_sep = -1, oX, oY;
+		int sel_col_sep = -1, dragLineX, dragStartY;
 
 		private void DataTableView_MouseDown(object sender, MouseEventArgs e)
 		{
-			int i, j, x, y, mm;
+			int i, j, x, y, marginCx;
 
 			// A pointer near a header separator starts a column resize instead of a cell click.
 			if (sel_col_sep >= 0)
@@ -629,9 +629,9 @@ namespace Graph_Magics
 				if (ColumnResize != null)
 					ColumnResize(this, sel_col_sep);
 				selectCol = true;
-				SepStart = oX = e.X;
-				oY = e.Y;
-				DrawTempColBorder(oX);
+				SepStart = dragLineX = e.X;
+				dragStartY = e.Y;
+				DrawTempColBorder(dragLineX);
 				return;
 			}
 			// Ignores clicks past the column area or above the rows and below the last row.
@@ -658,11 +658,11 @@ namespace Graph_Magics
 					}
 
 					x = -OffsetX;
-					mm = getMarginWidth();
+					marginCx = getMarginWidth();
 					for (j = 0; j < Columns.Count; j++)
 					{
 						// Scrolled columns only count where they show to the right of the margin.
-						if (e.X > mm && x <= e.X && x + Columns[j].width >= e.X)
+						if (e.X > marginCx && x <= e.X && x + Columns[j].width >= e.X)
 						{
 							if (ItemClick != null)
 								ItemClick(this, i, j);
@@ -682,13 +682,13 @@ namespace Graph_Magics
 			{
 				// The reversible line is drawn again at the old spot to erase it before drawing at
 				// the new one.
-				DrawTempColBorder(oX);
+				DrawTempColBorder(dragLineX);
 				// Keeps the dragged column at least 5 pixels wide. With width 40 and SepStart 200,
 				// the line stops at x 165.
 				if (Columns[sel_col_sep].width - (this.SepStart - e.X) <= 5)
-					oX = this.SepStart - Columns[sel_col_sep].width + 5;
-				else oX = e.X;
-				DrawTempColBorder(oX);
+					dragLineX = this.SepStart - Columns[sel_col_sep].width + 5;
+				else dragLineX = e.X;
+				DrawTempColBorder(dragLineX);
 			}
 			else
 			{
@@ -709,11 +709,11 @@ namespace Graph_Magics
 					if (sel_col_sep < 0)
 					{
 						x = -OffsetX;
-						int mm = getMarginWidth();
+						int marginCx = getMarginWidth();
 						for (i = 0; i < Columns.Count; i++)
 						{
 							x += Columns[i].width;
-							if (x > mm && Math.Abs(x - e.X) < 3)
+							if (x > marginCx && Math.Abs(x - e.X) < 3)
 							{
 								sel_col_sep = i;
 								break;
@@ -736,11 +736,11 @@ namespace Graph_Magics
 		{
 			if (selectCol)
 			{
-				DrawTempColBorder(oX);
+				DrawTempColBorder(dragLineX);
 				selectCol = false;
 				// The new width is the old one shifted by the drag distance.
-				Columns[sel_col_sep].width = Columns[sel_col_sep].width - (this.SepStart - oX);
-				Columns.totalWidth -= this.SepStart - oX;
+				Columns[sel_col_sep].width = Columns[sel_col_sep].width - (this.SepStart - dragLineX);
+				Columns.totalWidth -= this.SepStart - dragLineX;
 				// The resize cursor stays only when release is still in the header and not over a
 				// scrollbar.
 				if (!(e.Y <= header_height && (!ScrollH.Visible || e.Y < ScrollH.Top) && (!ScrollV.Visible || e.X < ScrollV.Left)))
@@ -752,13 +752,13 @@ namespace Graph_Magics
 			}
 		}
 
-		private void DrawTempColBorder(int SepStart)
+		private void DrawTempColBorder(int lineX)
 		{
 			// The guide line is not drawn over the vertical scrollbar; it stops at the horizontal
 			// one.
-			if (!ScrollV.Visible || SepStart < ScrollV.Left)
-				ControlPaint.DrawReversibleLine(PointToScreen(new Point(SepStart, 0)), PointToScreen(
-					new Point(SepStart, (ScrollH.Visible ? ScrollH.Top : this.Height))),
+			if (!ScrollV.Visible || lineX < ScrollV.Left)
+				ControlPaint.DrawReversibleLine(PointToScreen(new Point(lineX, 0)), PointToScreen(
+					new Point(lineX, (ScrollH.Visible ? ScrollH.Top : this.Height))),
 					Color.White);
 		}
 
@@ -791,7 +791,7 @@ namespace Graph_Magics
 		{
 			// Auto updating is paused so the two Clear calls do not each relayout; one Update
 			// follows.
-			bool autosize = AutoUpdate;
+			bool wasAutoUpdate = AutoUpdate;
 
 			// Scroll values are reset first so no offset remains for an empty table.
 			ScrollV.Value = ScrollH.Value = OffsetY = OffsetX = 0;
@@ -801,7 +801,7 @@ namespace Graph_Magics
 			Columns.Clear();
 			Rows.Clear();
 
-			AutoUpdate = autosize;
+			AutoUpdate = wasAutoUpdate;
 			Update();
 		}
 
@@ -809,11 +809,11 @@ namespace Graph_Magics
 		{
 			get
 			{
-				return AutoSize;
+				return autoUpdate;
 			}
 			set
 			{
-				AutoSize = value;
+				autoUpdate = value;
 			}
 		}
 

@@ -145,24 +145,24 @@ namespace Graph_Magics
     /// </summary>
     public static string SpecFolder(CSIDL Folder, IntPtr pidl)
     {
-      IntPtr path;
+      IntPtr usedPidl;
       int res;
       
       if (pidl == IntPtr.Zero)
-        path = SpecFolderPIDL(Folder);
+        usedPidl = SpecFolderPIDL(Folder);
       else 
-        path = pidl;
+        usedPidl = pidl;
 
       // The buffer must hold MAX_PATH characters because SHGetPathFromIDList writes up to that
       // many without being told the size.
       System.Text.StringBuilder wPath = new System.Text.StringBuilder (MAX_PATH);
       string str = "";
-      if (path != IntPtr.Zero)
+      if (usedPidl != IntPtr.Zero)
       {
-        res = SHGetPathFromIDList(path, wPath);
+        res = SHGetPathFromIDList(usedPidl, wPath);
         if (res != 0) str = wPath.ToString(); 
       }
-      CoTaskMemFree(path);
+      CoTaskMemFree(usedPidl);
       return str; 
     }
 
@@ -176,7 +176,7 @@ namespace Graph_Magics
     /// The PIDL overload also requests SHGFI_DISPLAYNAME, because special folders take their node
     /// text from szDisplayName.
     /// </summary>
-    public static SHFILEINFO GetIcon(IntPtr strPath, bool selected)
+    public static SHFILEINFO GetIcon(IntPtr pidl, bool selected)
     {
       SHFILEINFO info = new SHFILEINFO(true);
       int cbFileInfo = Marshal.SizeOf(info);
@@ -186,21 +186,21 @@ namespace Graph_Magics
     
       // 256 is passed as file attributes, but SHGFI_USEFILEATTRIBUTES is not set, so the shell
       // ignores it. The return value is not checked; on failure info keeps its zeroed fields.
-      SHGetFileInfo(strPath, 256, out info, cbFileInfo, flags);
+      SHGetFileInfo(pidl, 256, out info, cbFileInfo, flags);
       return info;
     }
 
     /// <summary>
     /// The path overload asks only for the icon; callers take node text from the path itself.
     /// </summary>
-    public static SHFILEINFO GetIcon(string strPath, bool selected)
+    public static SHFILEINFO GetIcon(string pidl, bool selected)
     {
       SHFILEINFO info = new SHFILEINFO(true);
       int cbFileInfo = Marshal.SizeOf(info);
       SHGFI flags = SHGFI.SHGFI_ICON | SHGFI.SHGFI_SMALLICON |
                     (selected ? SHGFI.SHGFI_OPENICON : 0);
     
-      SHGetFileInfo(strPath, 256, out info, cbFileInfo, flags);
+      SHGetFileInfo(pidl, 256, out info, cbFileInfo, flags);
       return info;
     }
 

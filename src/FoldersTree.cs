@@ -185,11 +185,11 @@ public class FoldersTree : System.Windows.Forms.UserControl
         arrSubDirs = Directory.GetDirectories(path);
 
       int cmprez; 
-      int i, dirsleft = 0, nodesleft = 0;
+      int i, nodeIndex = 0, nodeCount = 0;
       
       Array.Sort(arrSubDirs);
       
-      nodesleft = Node.Nodes.Count;
+      nodeCount = Node.Nodes.Count;
       string fpath, subdir;
       for(int j=0; j<arrSubDirs.Length; j++)
       {
@@ -206,37 +206,37 @@ public class FoldersTree : System.Windows.Forms.UserControl
         do 
         {
 
-        if (dirsleft < nodesleft) 
-          cmprez = string.Compare(Node.Nodes[dirsleft].Text, subdir, true);
+        if (nodeIndex < nodeCount) 
+          cmprez = string.Compare(Node.Nodes[nodeIndex].Text, subdir, true);
         else 
           cmprez = 1; 
         if (cmprez == 0) 
         { 
-          dirsleft ++;
+          nodeIndex ++;
         } 
         else if (cmprez > 0) 
         { 
-          TreeNode sistem = new TreeNode(); 
-          sistem.Text = subdir;
-          sistem.Tag = subdir;
-          sistem.ImageIndex = AddIconToList(fpath, false, out shInfo, IntPtr.Zero);
-          sistem.SelectedImageIndex = AddIconToList(fpath, true, out shInfo, IntPtr.Zero);
-          Node.Nodes.Insert(dirsleft, sistem);
-          AddDummyNode(fpath, sistem);
-          dirsleft ++; 
-          nodesleft ++;
+          TreeNode newNode = new TreeNode(); 
+          newNode.Text = subdir;
+          newNode.Tag = subdir;
+          newNode.ImageIndex = AddIconToList(fpath, false, out shInfo, IntPtr.Zero);
+          newNode.SelectedImageIndex = AddIconToList(fpath, true, out shInfo, IntPtr.Zero);
+          Node.Nodes.Insert(nodeIndex, newNode);
+          AddDummyNode(fpath, newNode);
+          nodeIndex ++; 
+          nodeCount ++;
         } 
         else
         {
-          Node.Nodes.RemoveAt(dirsleft);
-          nodesleft --;
+          Node.Nodes.RemoveAt(nodeIndex);
+          nodeCount --;
         }
         } while (cmprez < 0);   
       }
 
       // Any nodes left after the last directory sort after every directory and are gone from disk.
-      cmprez = dirsleft;
-      for (i=cmprez; i < nodesleft; i++) Node.Nodes.RemoveAt(cmprez);
+      cmprez = nodeIndex;
+      for (i=cmprez; i < nodeCount; i++) Node.Nodes.RemoveAt(cmprez);
     }
     catch {}
   }
@@ -465,28 +465,28 @@ public class FoldersTree : System.Windows.Forms.UserControl
   /// </summary>
   public void RefreshTree(string path, TreeNode node)
   {
-    TreeNodeCollection tree;
+    TreeNodeCollection children;
     if (node == null)
     {
       path = "";
-      tree = this.tree.Nodes;
+      children = this.tree.Nodes;
     }
     else
     {
       if (!NodeCanBeExpanded(node)) return;
-      tree = node.Nodes;
+      children = node.Nodes;
     }
     
-    for (int i=0; i<tree.Count; i++)
-      if ((path.Length == 0) || (tree[i] == DesktopNode) || Directory.Exists(path+(string)tree[i].Tag))
+    for (int i=0; i<children.Count; i++)
+      if ((path.Length == 0) || (children[i] == DesktopNode) || Directory.Exists(path+(string)children[i].Tag))
       {
-        if (NodeCanBeExpanded(tree[i]))
-            RepopulateTree(path+tree[i].Tag.ToString()+"\\", tree[i]);
-        if (tree[i].IsExpanded)
-            RefreshTree((tree[i] == DesktopNode) ? "" : path+(string)tree[i].Tag+"\\", tree[i]);
+        if (NodeCanBeExpanded(children[i]))
+            RepopulateTree(path+children[i].Tag.ToString()+"\\", children[i]);
+        if (children[i].IsExpanded)
+            RefreshTree((children[i] == DesktopNode) ? "" : path+(string)children[i].Tag+"\\", children[i]);
       }
       else
-        tree[i--].Remove();
+        children[i--].Remove();
   }
 }
 

@@ -45,28 +45,28 @@ namespace Graph_Magics
 			return null;
 		}
 
-		public static string SetNodeName(Graph g)
+		public static string NewNodeName(Graph g)
 		{
-			return SetNodeName(g, g.n);
+			return NewNodeName(g, g.n);
 		}
-		public static string SetNodeName(Graph g, int nr)
+		public static string NewNodeName(Graph g, int nr)
 		{
 			int r;
-			string itext;
+			string name;
 			while(true)
 			{
 				if (Graph_Magics.frmMain.PrefGUI.NodeNames==NodeNameEntry.Numbers) 
-					itext=Convert.ToString(nr+1); else
-					itext=new string((char)(nr%26+'a'), nr/26+1);
-				if(Graph_Magics.frmMain.PrefGUI.AddPrefix) itext = Graph_Magics.frmMain.PrefGUI.Prefix + itext;
-				if(Graph_Magics.frmMain.PrefGUI.AddSuffix) itext += Graph_Magics.frmMain.PrefGUI.Suffix;
-				bool b=false;
+					name=Convert.ToString(nr+1); else
+					name=new string((char)(nr%26+'a'), nr/26+1);
+				if(Graph_Magics.frmMain.PrefGUI.AddPrefix) name = Graph_Magics.frmMain.PrefGUI.Prefix + name;
+				if(Graph_Magics.frmMain.PrefGUI.AddSuffix) name += Graph_Magics.frmMain.PrefGUI.Suffix;
+				bool taken=false;
 				for (r=0;r<g.n;r++)
-					if (itext==g.nodes[r].text) { b=true; break;}
-				if (!b) break;
+					if (name==g.nodes[r].text) { taken=true; break;}
+				if (!taken) break;
 				nr++;
 			}
-			return itext;
+			return name;
 		}
 
 		static readonly char[] EndChars={' ', '\n'};
@@ -83,7 +83,7 @@ namespace Graph_Magics
 		/// </summary>
 		public static void FormatText(string text, RichTextBox target)
 		{
-			int i=0, st;
+			int i=0, boldEnd;
 			int deleted=0;
 			if(text==null) text="";
 			string newtext=text;
@@ -99,11 +99,11 @@ namespace Graph_Magics
 				if (i<text.Length-3) c2=text.Substring(i, 4); else c2="";
 				if(c1=="<b>" || c1=="<B>") 
 				{ 
-					if (c1=="<b>") st=text.IndexOf("</b>", i+3);
-					else st=IndexOfSeparator(text, i);
-					if (st<0) st=text.Length;
+					if (c1=="<b>") boldEnd=text.IndexOf("</b>", i+3);
+					else boldEnd=IndexOfSeparator(text, i);
+					if (boldEnd<0) boldEnd=text.Length;
 					target.SelectionStart=i-deleted;
-					target.SelectionLength=st-i-3;
+					target.SelectionLength=boldEnd-i-3;
 					target.SelectionFont=new Font(target.Font, FontStyle.Bold);
 					deleted+=3;
 					i+=2;
@@ -128,7 +128,7 @@ namespace Graph_Magics
 			int nr = cols.Length;
 			int itemcount=cols[0].Count;
 			int maxlen=0;
-			int[] poss=new int[cols.Length];
+			int[] colStart=new int[cols.Length];
 			string result=colAlign;
 			for (i=0;i<nr;i++)
 			{
@@ -139,18 +139,18 @@ namespace Graph_Magics
 				if (maxlen+3>j+spaces.Length) 
 					spaces=new string(' ', maxlen+3-j);
 				result+=(string)cols[i][0]+spaces;
-				if (i+1<nr) poss[i+1]=result.Length;
+				if (i+1<nr) colStart[i+1]=result.Length;
 			}
 			result+="\n";
 			for (j=1;j<itemcount;j++)
 			{
-				string act=colAlign;
+				string line=colAlign;
 				for (i=0;i<nr;i++)
 				{
-					if(i>0) act+=new string(' ', poss[i]-act.Length);
-					act+=itemAlign+(string)cols[i][j];
+					if(i>0) line+=new string(' ', colStart[i]-line.Length);
+					line+=itemAlign+(string)cols[i][j];
 				}
-				result+=act+"\n";
+				result+=line+"\n";
 			}
 			return result;
 		}
@@ -159,7 +159,7 @@ namespace Graph_Magics
 
 		public static string ColSep=new string(' ', 8);
 
-		public static string Merge(string src)
+		public static string FlattenLineBreaks(string src)
 		{
 			return src.Replace("\r\n", "||");
 		}

@@ -18,7 +18,7 @@ namespace Graph_Magics
 		public bool LongType = false;
 		public int n;
 		public sbyte[,] map;
-		public int[] nmap;
+		public int[] neighbourCount;
 		public int[,] cap;
 		public int[,] dist;
 		public long[,] dist_long;
@@ -167,7 +167,7 @@ namespace Graph_Magics
 			size = newSize;
 			n = 0;
 			map = new sbyte[newSize,newSize];
-			nmap = new int[newSize];
+			neighbourCount = new int[newSize];
 			LongType = longType;
 			if (!LongType)
 				dist = new int[newSize,newSize];
@@ -203,7 +203,7 @@ namespace Graph_Magics
 			StreamReader sr = null;
 			try
 			{
-				int i,j,dist1;
+				int i,j,weight;
 				int caprez = 0;
 
 				sr = new StreamReader(File.OpenRead(Path));
@@ -225,11 +225,11 @@ namespace Graph_Magics
 							nodes[i].Index = i+1;
 							for (j=0; j<n; j++)
 							{
-								dist1 = st.ParseInt32();
-								if (dist1!=0)
-									dist[i,j] = dist[j,i] = Math.Abs(dist1);
+								weight = st.ParseInt32();
+								if (weight!=0)
+									dist[i,j] = dist[j,i] = Math.Abs(weight);
 
-								if (dist1 > 0) 
+								if (weight > 0) 
 								{
 									map[i,j] = 1;
 									// A lone arc i->j seen at row i gets -1 on the reverse side;
@@ -239,7 +239,7 @@ namespace Graph_Magics
 										if (map[j,i]==0)
 											map[j,i] = -1;
 								}
-								else if (dist1 < 0) 
+								else if (weight < 0) 
 									map[i,j] = -1;
 								else
 								{
@@ -286,14 +286,14 @@ namespace Graph_Magics
 						{
 							int n1 = st.ParseInt32();
 							int n2 = st.ParseInt32();
-							dist1 = st.ParseInt32();
+							weight = st.ParseInt32();
 							if (ImportCaps)
 								caprez = st.ParseInt32();
 
 							n1--;
 							n2--;
 							map[n1,n2] = map[n2,n1] = 1;
-							dist[n1,n2] = dist[n2,n1] = dist1;
+							dist[n1,n2] = dist[n2,n1] = weight;
 
 							if (ImportCaps)
 								cap[n1,n2] = cap[n2,n1] = caprez;
@@ -321,7 +321,7 @@ namespace Graph_Magics
 			StreamWriter f = null;
 			try
 			{
-				int i,j,caprez;
+				int i,j,edgeCount;
 				f = new StreamWriter(File.Open(Path, FileMode.Create, FileAccess.Write));
 
 				switch(Type)
@@ -344,10 +344,10 @@ namespace Graph_Magics
 
 					case 2:
 						f.WriteLine(n);
-						SetNMap(false);
+						CountNeighbours(false);
 						for (i=0; i<n; i++)
 						{
-							f.Write(nmap[i]);
+							f.Write(neighbourCount[i]);
 							for (j=0; j<n; j++)
 								if (map[i,j]==1 || map[i,j]==2)
 									f.Write(" "+(j+1));
@@ -356,12 +356,12 @@ namespace Graph_Magics
 						break;
 
 					case 3:
-						caprez = 0;
+						edgeCount = 0;
 						for (i=0; i<n; i++)
 							for (j=i; j<n; j++)
 								if (map[i,j]>0 || map[j,i]>0)
-									caprez++;
-						f.WriteLine(n + " "+caprez);
+									edgeCount++;
+						f.WriteLine(n + " "+edgeCount);
 						for (i=0; i<n; i++)
 							for (j=i; j<n; j++)
 								if (map[i,j]>0 || map[j,i]>0)
@@ -384,8 +384,8 @@ namespace Graph_Magics
 		//returns 0-ok 1-file not found 2-too many vertices 3-append failed
 		public int Append(string Path)
 		{
-			int n1;
-			Graph GG = null;
+			int fileN;
+			Graph fileGraph = null;
 			try
 			{
 				StreamReader sr = new StreamReader(File.OpenRead(Path));
@@ -400,49 +400,49 @@ namespace Graph_Magics
 					}
 					sr.ReadLine();
 					sr.ReadLine();
-					n1 = st.ParseInt32();
+					fileN = st.ParseInt32();
 					// A combined graph is capped at 1000 vertices.
-					if (n1+n>1000)
+					if (fileN+n>1000)
 					{
 						st.Close();
 						return 2;
 					}
-					GG = new Graph(n1);
+					fileGraph = new Graph(fileN);
 
 					st.Close();
-					// GG.Open reads the file's layouts into frmMain.lays; this graph's layouts are
+					// fileGraph.Open reads the file's layouts into frmMain.lays; this graph's layouts are
 					// set aside meanwhile, so that the file's do not overwrite them.
 					frmMain.lay_data[] kept = frmMain.lays;
 					frmMain.lays = new frmMain.lay_data[kept.Length];
 					for (int j=0; j<kept.Length; j++)
 					{
-						frmMain.lays[j].PosX1 = new int[n1];
-						frmMain.lays[j].PosY1 = new int[n1];
-						frmMain.lays[j].PosX2 = new int[n1];
-						frmMain.lays[j].PosY2 = new int[n1];
-						frmMain.lays[j].styles = new short[n1];
+						frmMain.lays[j].PosX1 = new int[fileN];
+						frmMain.lays[j].PosY1 = new int[fileN];
+						frmMain.lays[j].PosX2 = new int[fileN];
+						frmMain.lays[j].PosY2 = new int[fileN];
+						frmMain.lays[j].styles = new short[fileN];
 					}
-					int opened = GG.Open(Path);
+					int opened = fileGraph.Open(Path);
 					frmMain.lays = kept;
 					if (opened!=0)
 					{
 						return 1;
 					}
-					// The file is loaded into its own graph GG and then appended onto this one;
-					// that step also moves GG's z-orders and indexes past this graph's.
-					if (GG.Append(this)!=0)
+					// The file is loaded into its own graph fileGraph and then appended onto this one;
+					// that step also moves fileGraph's z-orders and indexes past this graph's.
+					if (fileGraph.Append(this)!=0)
 					{
 						return 3;
 					}
                     zsorted = false;
-					GG = null;
+					fileGraph = null;
 					GC.Collect();
 				}
 				catch
 				{
-					if (GG!=null)
+					if (fileGraph!=null)
 					{
-						GG = null;
+						fileGraph = null;
 						GC.Collect();
 					}
 					st.Close();
@@ -768,12 +768,12 @@ namespace Graph_Magics
 			// These arrays use size, not the subset length; only the first nn entries are read.
 			long[] dist = new long[size];
 			int[] father = new int[size];
-			byte[] c = new byte[size];
+			byte[] state = new byte[size];
 			cost = 0;
 
 			for (i=1; i<nn; i++) dist[i] = lINF;
 			progunit = 1000000/nn;
-			c[0] = 1;
+			state[0] = 1;
 			father[0] = -1;
 
 			while (true)
@@ -781,7 +781,7 @@ namespace Graph_Magics
 				diff = lINF;
 				k = -1;
 				for (i=0; i<nn; i++)
-					if (c[i]==1 && dist[i] < diff) 
+					if (state[i]==1 && dist[i] < diff) 
 					{
 						k = i; 
 						diff = dist[i];
@@ -790,7 +790,7 @@ namespace Graph_Magics
 				if (k<0) 
 				{
 					for (i=0; i<nn; i++) 
-						if (c[i]==0) 
+						if (state[i]==0) 
 						{
 							k = i;  
 							dist[i] = 0;
@@ -802,17 +802,17 @@ namespace Graph_Magics
 
 				if (k<0) break;
 
-				c[k] = 2;
+				state[k] = 2;
 				for (i=0; i<nn; i++)
-					if (map[nodes[k],nodes[i]]!=0 && this.dist[nodes[k],nodes[i]] < dist[i] && c[i]<2)
+					if (map[nodes[k],nodes[i]]!=0 && this.dist[nodes[k],nodes[i]] < dist[i] && state[i]<2)
 					{
 						dist[i] = this.dist[nodes[k],nodes[i]];
 						father[i] = k;
-						c[i] = 1;
+						state[i] = 1;
 					}
 
 				if (EndProcess) return null;
-				if (frmMain.ShowAlgo) frmMain.AlgoProgress(2, dist, father, c, nodes);
+				if (frmMain.ShowAlgo) frmMain.AlgoProgress(2, dist, father, state, nodes);
 				while (frmMain.Pause!=0) {Application.DoEvents(); Thread.Sleep(50);}
 				progress+=progunit;
 				frmMain.Progress();
@@ -821,19 +821,19 @@ namespace Graph_Magics
 
 			if (n > 1)
 			{
-				int[,] nn2 = new int[n-1,2];
+				int[,] treeEdges = new int[n-1,2];
 				j=0;
 				for (i=0; i<nn; i++)
 				{
-					if (c[i]==2 && father[i]>=0) 
+					if (state[i]==2 && father[i]>=0) 
 					{
-						nn2[j,0] = father[i];
-						nn2[j,1] = i;
+						treeEdges[j,0] = father[i];
+						treeEdges[j,1] = i;
 						j++;
 					}
 					cost += dist[i];
 				}
-				return nn2;
+				return treeEdges;
 			}
 			return null;
 		}
@@ -841,7 +841,7 @@ namespace Graph_Magics
 		//returns (vertex, depth) pairs; treeEdges gets the (parent, child) pairs
 		private short[,] BreadthFirst(int[] subset, int start, ref short[,] treeEdges)
 		{
-			int i,j,nm;
+			int i,j,reachedCount;
 			int n = subset.Length;
 			progunit = 1000000/n;
 
@@ -851,7 +851,7 @@ namespace Graph_Magics
 			int h = 0, t = 1;
 			q[0] = start;
 			d[start] = 1;
-			nm = 1;
+			reachedCount = 1;
 			while (h<t)
 			{
 				i = q[h++];
@@ -859,7 +859,7 @@ namespace Graph_Magics
 					if (d[j]==0 && map[subset[i],subset[j]]>0) 
 					{
 						d[j] = (short)(d[i]+1);
-						nm++;
+						reachedCount++;
 						list.Add((short)i);
 						list.Add((short)j);
 						q[t++] = j;
@@ -872,14 +872,14 @@ namespace Graph_Magics
 				frmMain.Progress();
 			}
 
-			short[,] ret = new short[nm,2];
-			nm = 0;
+			short[,] ret = new short[reachedCount,2];
+			reachedCount = 0;
 			for (j=0; j<n; j++)
 				if (d[j]>0)
 				{
-					ret[nm,0] = (short)j;
-					ret[nm,1] = d[j];
-					nm++;
+					ret[reachedCount,0] = (short)j;
+					ret[reachedCount,1] = d[j];
+					reachedCount++;
 				}
 
 			treeEdges = new short[list.Count/2,2];
@@ -944,7 +944,7 @@ namespace Graph_Magics
 		/// </summary>
 		public short[] euler(int[] nodes, int src, out int nres)
 		{
-			int i,j,k,w,t,t2,t3;
+			int i,j,k,w,t,outHeavyCount,oddDegreeCount;
 			int n = nodes.Length;
 			int m = 0;
 			int[] x = new int[n];
@@ -973,22 +973,22 @@ namespace Graph_Magics
 						if (map[nodes[j],nodes[i]]!=1 || j>=i) m++;
 					}
 
-			bool cond5 = EdgeKinds(nodes) == 1 ? false : true;
+			bool directed = EdgeKinds(nodes) == 1 ? false : true;
 
 			t=0; 
-			t2=0; 
-			t3 = 0;
+			outHeavyCount=0; 
+			oddDegreeCount = 0;
 			for (i=0; i<n; i++)
 			{
 				if (talon[i]<0) t++;
-				else if (talon[i]>0) t2++;
-				if (deg[i]%2!=0) t3++;
+				else if (talon[i]>0) outHeavyCount++;
+				if (deg[i]%2!=0) oddDegreeCount++;
 			}
 
 			nres = 0;
 			bool ok;
-			if (!cond5 && (t3==0 || t3==2)) ok = true;
-			else ok = cond5 && ((t==0 && t2==0) || (t==1 && t2==1));
+			if (!directed && (oddDegreeCount==0 || oddDegreeCount==2)) ok = true;
+			else ok = directed && ((t==0 && outHeavyCount==0) || (t==1 && outHeavyCount==1));
 			if (!ok) return null;
 
 			short[] ret = new short[m+100];
@@ -1005,7 +1005,7 @@ namespace Graph_Magics
 					if (deg[j]>0) i=j;
 			if (src<0)
 				for (j=0; j<n; j++)
-					if (cond5 ? talon[j]>0 : deg[j]%2!=0)
+					if (directed ? talon[j]>0 : deg[j]%2!=0)
 					{
 						i=j;
 						break;
@@ -1056,7 +1056,7 @@ namespace Graph_Magics
 		public bool find_hamilton(int node, int lv)
 		{
 			int i;
-			int j = nmap[node];
+			int j = neighbourCount[node];
 			// Every vertex has been placed. For a circuit, the last vertex must also be next to
 			// current[0], and the start is repeated at the end of the list.
 			if (lv==counter)
@@ -1161,20 +1161,20 @@ namespace Graph_Magics
 					relabel[i] = nn;
 					rev_relabel[nn++] = i;
 				}
-			long[,] dd = new long[n,n];
-			short[,] T = new short[n,n];
+			long[,] pathDist = new long[n,n];
+			short[,] pathVia = new short[n,n];
 			for (i=0; i<n; i++)
 			{
 				for (j=0 ; j<n; j++)
 					if (map[nodes[i],nodes[j]] > 0)
 					{
-						dd[i,j] = dist[nodes[i],nodes[j]];
-						T[i,j] = (short)i;
+						pathDist[i,j] = dist[nodes[i],nodes[j]];
+						pathVia[i,j] = (short)i;
 					}
 					else
 					{
-						dd[i,j] = lINF;
-						T[i,j] = -1;
+						pathDist[i,j] = lINF;
+						pathVia[i,j] = -1;
 					}
 			}
 
@@ -1184,13 +1184,13 @@ namespace Graph_Magics
 			for (i=0; i<n; i++)
 			{
 				for (j=0; j<n; j++)
-					if (j!=i && dd[j,i] < lINF)
+					if (j!=i && pathDist[j,i] < lINF)
 					{
 						for (k=0; k<n; k++)
-							if (k!=i && k!=j && dd[i,k] < lINF && dd[j,k] > dd[j,i] + dd[i,k])
+							if (k!=i && k!=j && pathDist[i,k] < lINF && pathDist[j,k] > pathDist[j,i] + pathDist[i,k])
 							{
-								dd[j,k] = dd[j,i] + dd[i,k];
-								T[j,k] = (short)i;
+								pathDist[j,k] = pathDist[j,i] + pathDist[i,k];
+								pathVia[j,k] = (short)i;
 							}
 					}
 
@@ -1218,22 +1218,22 @@ namespace Graph_Magics
 				{
 					G.AddEdge(0, i+1, 1, -dif[rev_relabel[i]], 1);
 					for (j=0; j<nn; j++)
-						if (dd[rev_relabel[i], rev_relabel[j]] < lINF && dif[rev_relabel[j]] > 0)
-							G.AddEdge(i+1, j+1, dd[rev_relabel[i], rev_relabel[j]], -dif[rev_relabel[i]], 1);
+						if (pathDist[rev_relabel[i], rev_relabel[j]] < lINF && dif[rev_relabel[j]] > 0)
+							G.AddEdge(i+1, j+1, pathDist[rev_relabel[i], rev_relabel[j]], -dif[rev_relabel[i]], 1);
 				}
 			}
 
-			int[] vv = new int[G.n];
-			for (i=0; i<vv.Length; i++) vv[i] = i;
-			long v = 0;
-			long vv2 = 0;
+			int[] flowNodes = new int[G.n];
+			for (i=0; i<flowNodes.Length; i++) flowNodes[i] = i;
+			long flow = 0;
+			long flowCost = 0;
 
-			Graph.flux_muchie[] muc = G.MinCostFlowPaths(vv,0,nn+1,ref v, ref vv2);
-			int[,] aa = new int[n,n];
+			Graph.flux_muchie[] muc = G.MinCostFlowPaths(flowNodes,0,nn+1,ref flow, ref flowCost);
+			int[,] passes = new int[n,n];
 			for (i=0; i<n; i++)
 				for (j=0; j<n; j++)
 					if (map[nodes[i],nodes[j]]>0)
-						aa[i,j]++;					
+						passes[i,j]++;					
 
 			for (k=0; k<muc.Length; k++)
 				if (muc[k].flux != muc[k].cap)
@@ -1241,51 +1241,51 @@ namespace Graph_Magics
 					i = muc[k].p1;
 					j = muc[k].p2;
 					if (i>0 && i<=nn && j>0 && j<=nn)
-						AddPathFlow(rev_relabel[i-1], rev_relabel[j-1], nodes, T, aa, (int)muc[k].fluxr);
+						AddPathFlow(rev_relabel[i-1], rev_relabel[j-1], nodes, pathVia, passes, (int)muc[k].fluxr);
 				}
 
 			k = 0;
 			for (i=0; i<n; i++)
 				for (j=0; j<n; j++)
-					k+=aa[i,j];
+					k+=passes[i,j];
 
-			int[] stackq = new int[k+100];
-			int[] stackd = new int[k+100];
+			int[] stack = new int[k+100];
+			int[] circuit = new int[k+100];
 
 			int h = 0;
 			int t = 0;
 			int p = 0;
 			int q;
-			// Hierholzer walk over the arc counts in aa, starting at local vertex 0. stackd holds
+			// Hierholzer walk over the arc counts in passes, starting at local vertex 0. circuit holds
 			// the circuit in reverse order as vertices are finished.
 			while (true)
 			{
 				k = 0;
 				for (q=0; q<n; q++)
 				{
-					if (aa[t, q] > 0)
+					if (passes[t, q] > 0)
 					{
 						k = 1;
-						aa[t, q]--;
-						stackq[h++] = t;
+						passes[t, q]--;
+						stack[h++] = t;
 						t = q;
 						break;
 					}
 				}
 				if (k==0)
 				{
-					stackd[p++] = t;
+					circuit[p++] = t;
 					if (h==0) break;
-					t = stackq[--h];
+					t = stack[--h];
 				}
 			}
 
 			total_cost = 0;
 			for (i=p-1; i>0; i--)
-				total_cost += this.dist[nodes[stackd[i-1]], nodes[stackd[i]]];
+				total_cost += this.dist[nodes[circuit[i-1]], nodes[circuit[i]]];
 
 			int[] ret = new int[p];
-			Array.Copy(stackd, ret, p);
+			Array.Copy(circuit, ret, p);
 			return ret;
 		}
 
@@ -1326,11 +1326,11 @@ namespace Graph_Magics
 					else
 						algo[j,i] = algo[i,j] = 0;
 
-			short[,] T = new short[n,n];
-			int[] nr = new int[n];
+			short[,] neigh = new short[n,n];
+			int[] neighCount = new int[n];
 			loops = new ArrayList[n];
 			for (i=0; i<n; i++) loops[i] = new ArrayList();
-			GetVecinii2(nodes, algo, ref nr, ref T);
+			GetVeciniiFromCosts(nodes, algo, ref neighCount, ref neigh);
 
 			//deal with straight paths
 			byte[] viz = new byte[n];
@@ -1351,12 +1351,12 @@ namespace Graph_Magics
 							if (talon[k]>1) break;
 							viz[k]=1;
 							cond2 = false;
-							for (int t = 0; t<nr[k]; t++)
-								if (T[k,t]!=j && viz[T[k,t]]==0)
+							for (int t = 0; t<neighCount[k]; t++)
+								if (neigh[k,t]!=j && viz[neigh[k,t]]==0)
 								{
-									talon[T[k,t]]--;
+									talon[neigh[k,t]]--;
 									j = k;
-									k = T[k,t];
+									k = neigh[k,t];
 									cond2 = true;
 									break;
 								}
@@ -1375,29 +1375,29 @@ namespace Graph_Magics
 					}
 
 			total_cost = -1;  
-			int ndd = 0;
+			int oddCount = 0;
 			int[] relabel = new int[n];
 			int[] rev_relabel = new int[n];
 			for (i=0; i<n; i++)
 				if (viz[i]==0 && talon[i]%2!=0)
 				{
-					relabel[i] = ndd;
-					rev_relabel[ndd++] = i;
+					relabel[i] = oddCount;
+					rev_relabel[oddCount++] = i;
 				}
-			long[,] dd = new long[n,n];
-			short[,] T2 = new short[n,n];
+			long[,] pathDist = new long[n,n];
+			short[,] pathVia = new short[n,n];
 			for (i=0; i<n; i++)
 			{
 				for (j=0 ; j<n; j++)
 					if (viz[i]==0 && viz[j]==0 && map[nodes[i],nodes[j]] > 0)
 					{
-						dd[i,j] = dist[nodes[i],nodes[j]];
-						T2[i,j] = (short)i;
+						pathDist[i,j] = dist[nodes[i],nodes[j]];
+						pathVia[i,j] = (short)i;
 					}
 					else
 					{
-						dd[i,j] = lINF;
-						T2[i,j] = -1;
+						pathDist[i,j] = lINF;
+						pathVia[i,j] = -1;
 					}
 			}
 
@@ -1405,13 +1405,13 @@ namespace Graph_Magics
 				if (viz[i]==0)
 				{
 					for (j=0; j<n; j++)
-						if (viz[j]==0 && j!=i && dd[j,i] < lINF)
+						if (viz[j]==0 && j!=i && pathDist[j,i] < lINF)
 						{
 							for (k=0; k<n; k++)
-								if (viz[k]==0 && k!=i && k!=j && dd[i,k] < lINF && dd[j,k] > dd[j,i] + dd[i,k])
+								if (viz[k]==0 && k!=i && k!=j && pathDist[i,k] < lINF && pathDist[j,k] > pathDist[j,i] + pathDist[i,k])
 								{
-									dd[j,k] = dd[j,i] + dd[i,k];
-									T2[j,k] = (short)i;
+									pathDist[j,k] = pathDist[j,i] + pathDist[i,k];
+									pathVia[j,k] = (short)i;
 								}
 						}
 
@@ -1422,61 +1422,61 @@ namespace Graph_Magics
 				}
 
 			//build min cost perfect matching graph
-			Graph G = new Graph(ndd, true);
+			Graph G = new Graph(oddCount, true);
 			G.frmMain = frmMain;
 			G.parent_graph = this;
 
-			G.AddNodes(ndd);
-			for (i=0; i<ndd; i++)
-				for (j=i+1; j<ndd; j++)
-					if (dd[rev_relabel[i],rev_relabel[j]] < lINF)
-						G.AddEdge(i, j, dd[rev_relabel[i],rev_relabel[j]], 1, 0);
+			G.AddNodes(oddCount);
+			for (i=0; i<oddCount; i++)
+				for (j=i+1; j<oddCount; j++)
+					if (pathDist[rev_relabel[i],rev_relabel[j]] < lINF)
+						G.AddEdge(i, j, pathDist[rev_relabel[i],rev_relabel[j]], 1, 0);
 			
-			long vv2=0;
+			long matchingCost=0;
 
-			int[,] mm = G.MinPerfectMatching(out vv2);
+			int[,] matching = G.MinPerfectMatching(out matchingCost);
 			G = null;
 
-			int[,] aa = new int[n,n]; //aa[a,b] - flow from a to b
+			int[,] passes = new int[n,n]; //passes[a,b] - flow from a to b
             for (i=0; i<n; i++)
                 for (j=i; j<n; j++)
                     if (viz[i]==0 && viz[j]==0 && map[nodes[i],nodes[j]] > 0)
 					{
-						aa[i,j]++;
-						aa[j,i]++;
+						passes[i,j]++;
+						passes[j,i]++;
 					}					
 
 
 			//duplicate the shortest path between each matched pair
-			for (k=0; k<mm.Length/2; k++)
-					AddPathFlowBoth(rev_relabel[mm[k,0]], rev_relabel[mm[k,1]], nodes, T2, aa, 1);
+			for (k=0; k<matching.Length/2; k++)
+					AddPathFlowBoth(rev_relabel[matching[k,0]], rev_relabel[matching[k,1]], nodes, pathVia, passes, 1);
 
 			k = 0;
             for (i=0; i<n; i++)
                 for (j=i; j<n; j++)
-					k+=aa[i,j];
+					k+=passes[i,j];
 
-			int[] stackq = new int[k+100];
-			int[] stackd = new int[k+100];
+			int[] stack = new int[k+100];
+			int[] circuit = new int[k+100];
 
 			int h = 0;
-			int t1 = 0;
+			int walkVertex = 0;
 			int p = 0;
 			int q = 0;
 			for (i=0; i<n; i++)
-				if (viz[i]==0) { t1 = i; break;}
+				if (viz[i]==0) { walkVertex = i; break;}
 			while (true)
 			{
 				k = 0;
 				for (q=0; q<n; q++)
 				{
-					if (aa[t1, q] > 0)
+					if (passes[walkVertex, q] > 0)
 					{
 						k = 1;
-						aa[t1, q]--;
-						aa[q, t1]--;
-						stackq[h++] = t1;
-						t1 = q;
+						passes[walkVertex, q]--;
+						passes[q, walkVertex]--;
+						stack[h++] = walkVertex;
+						walkVertex = q;
 						break;
 					}
 				}
@@ -1485,15 +1485,15 @@ namespace Graph_Magics
 					// The very first vertex the walk finishes with is left out when nothing has
 					// been walked yet, so an empty edge set gives an empty circuit.
 					if (p!=0 || h!=0)
-						stackd[p++] = t1;
+						circuit[p++] = walkVertex;
 					if (h==0) break;
-					t1 = stackq[--h];
+					walkVertex = stack[--h];
 				}
 			}
 			
 			total_cost = 0;
 			for (i=p-1; i>0; i--)
-				total_cost += this.dist[nodes[stackd[i-1]], nodes[stackd[i]]];
+				total_cost += this.dist[nodes[circuit[i-1]], nodes[circuit[i]]];
 
 
 			//insert possibly lost straight paths
@@ -1502,13 +1502,13 @@ namespace Graph_Magics
 			// their edges are counted twice in the cost.
 			for (k=0; k<p; k++)
 			{
-				i = stackd[k];
+				i = circuit[k];
 				ret.Add(i);
-				for (j=0; j<nr[i]; j++)
-					if (T[i,j]!=i && viz[T[i,j]]==1)
+				for (j=0; j<neighCount[i]; j++)
+					if (neigh[i,j]!=i && viz[neigh[i,j]]==1)
 					{
-						total_cost += 2*algo[i,T[i,j]];
-						WalkBranch(T[i,j], ret, nr, T, viz, ref total_cost);
+						total_cost += 2*algo[i,neigh[i,j]];
+						WalkBranch(neigh[i,j], ret, neighCount, neigh, viz, ref total_cost);
 						ret.Add(i);
 					}
 			}
@@ -1517,7 +1517,7 @@ namespace Graph_Magics
 			// vertex 0.
 			if (p==0) 
 			{
-				WalkBranch(0, ret, nr, T, viz, ref total_cost);
+				WalkBranch(0, ret, neighCount, neigh, viz, ref total_cost);
 			}
 				ret.Reverse();
 				return (int[])ret.ToArray(typeof(int));
@@ -1567,28 +1567,28 @@ namespace Graph_Magics
 				}
 		}
 
-		private void WalkLoops(int node, ArrayList arr, int[] counts, short[,] neigh, byte[] viz, ref long cost)
+		private void WalkLoops(int node, ArrayList path, int[] counts, short[,] neigh, byte[] viz, ref long cost)
 		{
 			int i;
 			if (algo[node,node]>0)
 			{
-				arr.Add(node);
+				path.Add(node);
 				cost+=algo[node,node];
 				algo[node,node] = 0;
 			}
 			i = 0;
 			while (i<loops[node].Count)
 			{
-				ArrayList nlst = (ArrayList)loops[node][i];
-				if (nlst.Count<1) {i++; continue;}
-				for (int j=0; j<nlst.Count; j++)
+				ArrayList loop = (ArrayList)loops[node][i];
+				if (loop.Count<1) {i++; continue;}
+				for (int j=0; j<loop.Count; j++)
 				{
-					WalkNode((int)nlst[j], arr, counts, neigh, viz, ref cost);
-					if (j<nlst.Count-1) cost+=algo[(int)nlst[j],(int)nlst[j+1]];
+					WalkNode((int)loop[j], path, counts, neigh, viz, ref cost);
+					if (j<loop.Count-1) cost+=algo[(int)loop[j],(int)loop[j+1]];
 				}
-				cost+=algo[node,(int)nlst[0]];
-				cost+=algo[(int)nlst[nlst.Count-1],node];
-				arr.Add(node);
+				cost+=algo[node,(int)loop[0]];
+				cost+=algo[(int)loop[loop.Count-1],node];
+				path.Add(node);
 				i++;
 			}
 
@@ -1633,8 +1633,8 @@ namespace Graph_Magics
 					OrientChain(list);
 				for (h=0; h<list.Count-1; h++)
 				{
-					int ff = (short)list[h];
-					WalkNode(ff, path, counts, neigh, viz, ref cost); 
+					int node = (short)list[h];
+					WalkNode(node, path, counts, neigh, viz, ref cost); 
 				}
 
 				return true;
@@ -1648,8 +1648,8 @@ namespace Graph_Magics
 					OrientChain(list);
 				for (h=0; h<list.Count-1; h++)
 				{
-					int ff = (short)list[h];
-					WalkNode(ff, path, counts, neigh, viz, ref cost);
+					int node = (short)list[h];
+					WalkNode(node, path, counts, neigh, viz, ref cost);
 				}
 
 				return true;
@@ -1703,47 +1703,47 @@ namespace Graph_Magics
 			int i;
 			curTour[len,0] = node;
 			curTour[len++,1] = 1;
-			int notalon = 0;
+			int edgeLeft = 0;
 			bool cond;
-			short ij;
-			short ij2;
-			short curd = 0;
-			short curd2 = -1;
+			short end1;
+			short end2;
+			short reached = 0;
+			short firstReached = -1;
 			for (i=0; i<count; i++)
 				if (edgeUse[i]==0) 
 				{
-					notalon = 1;
-					ij = edgeEnds[i,0];
-					ij2 = edgeEnds[i,1];
+					edgeLeft = 1;
+					end1 = edgeEnds[i,0];
+					end2 = edgeEnds[i,1];
 					
-					//edge node >> ij
+					//edge node >> end1
 					cond = false;
-					curd2 = -1;
-					// First option: walk the shortest path from node to ij, then cross the unused
-					// edge ij->ij2. A branch is entered only if its cost so far is below bestCost;
+					firstReached = -1;
+					// First option: walk the shortest path from node to end1, then cross the unused
+					// edge end1->end2. A branch is entered only if its cost so far is below bestCost;
 					// that check is what prunes the search.
-					if (shortest[node,ij]<lINF && shortest[node,ij]+cost<bestCost)
+					if (shortest[node,end1]<lINF && shortest[node,end1]+cost<bestCost)
 					{
-						if (node!=ij) MarkPath(node,ij, 1, false);
-						long mxx = shortest[node,ij];						
-						curd = ij;
+						if (node!=end1) MarkPath(node,end1, 1, false);
+						long stepCost = shortest[node,end1];						
+						reached = end1;
 
-						// The edge is added directly only when the shortest path to ij does not
-						// already end by coming in from ij2; otherwise ij2 would be revisited and
+						// The edge is added directly only when the shortest path to end1 does not
+						// already end by coming in from end2; otherwise end2 would be revisited and
 						// the edge would be wasted.
-						if (node==ij || (via[node,ij] != ij2))
-						if (direct[ij,ij2]>0)
+						if (node==end1 || (via[node,end1] != end2))
+						if (direct[end1,end2]>0)
 						{
-							curd = ij2;
-							MarkPath(ij,ij2, 1, true);
-							mxx+=direct[ij,ij2];
+							reached = end2;
+							MarkPath(end1,end2, 1, true);
+							stepCost+=direct[end1,end2];
 
 							// A -1 in column 1 of curTour marks that the edge was crossed straight
 							// from this vertex. When the tour is rebuilt, a -1 entry is expanded
 							// with WalkChain or WalkNode rather than WalkPath.
-							if (ij!=node)
+							if (end1!=node)
 							{
-								curTour[len,0] = ij;
+								curTour[len,0] = end1;
 								curTour[len++,1] = -1;
 							}
 							else curTour[len-1,1] = -1;
@@ -1752,69 +1752,69 @@ namespace Graph_Magics
 
 						if (!cond)
 						{
-							if (cost+mxx<bestCost)
-								SearchTour(curd,depth+1,count,cost+mxx, len);
+							if (cost+stepCost<bestCost)
+								SearchTour(reached,depth+1,count,cost+stepCost, len);
 							if (EndProcess) return;
 							// Undo in reverse order of the marks made above: drop the pushed tour
 							// entry (or reset the flag on the last one), then release the edge.
-							if (curd==ij2) 
+							if (reached==end2) 
 							{
-								if (ij!=node) len--;
+								if (end1!=node) len--;
 								else curTour[len-1,1] = 1;
 
-								MarkPath(ij,ij2, -1, true);
+								MarkPath(end1,end2, -1, true);
 							}
 						}
-						if (node!=ij) MarkPath(node,ij, -1, false);
+						if (node!=end1) MarkPath(node,end1, -1, false);
 					}
 					// Remember where the first option ended. The second option below is skipped if
 					// it would reach the same vertex, so the same state is not searched twice.
-					if (!cond) curd2 = curd;
+					if (!cond) firstReached = reached;
 					
-					//edge node >> ij2
+					//edge node >> end2
 					cond = false;
-					if (shortest[node,ij2]<lINF && shortest[node,ij2]+cost<bestCost)
+					if (shortest[node,end2]<lINF && shortest[node,end2]+cost<bestCost)
 					{
-						if (node!=ij2) MarkPath(node,ij2, 1, false);
-						long mxx = shortest[node,ij2];
-						curd = ij2;
+						if (node!=end2) MarkPath(node,end2, 1, false);
+						long stepCost = shortest[node,end2];
+						reached = end2;
 
-						if (node==ij2 || (via[node,ij2] != ij))
-						if (direct[ij2,ij]>0 && curd2!=ij)
+						if (node==end2 || (via[node,end2] != end1))
+						if (direct[end2,end1]>0 && firstReached!=end1)
 						{
-							curd = ij;
-							MarkPath(ij2,ij, 1, true);
-							mxx+=direct[ij2,ij];
+							reached = end1;
+							MarkPath(end2,end1, 1, true);
+							stepCost+=direct[end2,end1];
 							
-							if (ij2!=node)
+							if (end2!=node)
 							{
-								curTour[len,0] = ij2;
+								curTour[len,0] = end2;
 								curTour[len++,1] = -1;
 							}
 							else curTour[len-1,1] = -1;
 						}
 						else cond = true;
 
-						if (!cond && curd2!=curd)
+						if (!cond && firstReached!=reached)
 						{
-							if (cost+mxx<bestCost)
-								SearchTour(curd,depth+1,count,cost+mxx, len);
+							if (cost+stepCost<bestCost)
+								SearchTour(reached,depth+1,count,cost+stepCost, len);
 							if (EndProcess) return;
-							if (curd==ij) 
+							if (reached==end1) 
 							{
-								if (ij2!=node) len--; else curTour[len-1,1] = 1;
+								if (end2!=node) len--; else curTour[len-1,1] = 1;
 						
-								MarkPath(ij2,ij, -1, true);
+								MarkPath(end2,end1, -1, true);
 							}
 						}
-						if (node!=ij2) MarkPath(node,ij2, -1, false);
+						if (node!=end2) MarkPath(node,end2, -1, false);
 					}					
 				}
 
 
-			// notalon stays 0 only when every edge is used; the tour is then closed back to
+			// edgeLeft stays 0 only when every edge is used; the tour is then closed back to
 			// tourStart with the shortest return path and kept if it is the cheapest so far.
-			if (notalon==0)
+			if (edgeLeft==0)
 			{
 				if (node==tourStart)
 				{
@@ -1926,9 +1926,9 @@ namespace Graph_Magics
 						d[j]++;
 					}
 
-			short[,] T = new short[counter,counter];
-			int[] nr = new int[counter];
-			GetVecinii2(direct, ref nr, ref T);
+			short[,] neigh = new short[counter,counter];
+			int[] neighCount = new int[counter];
+			GetVeciniiFromCosts(direct, ref neighCount, ref neigh);
 
 			//remove straight paths and closed loops
 			byte[] viz = new byte[counter];
@@ -1958,16 +1958,16 @@ namespace Graph_Magics
 								changed = true;
 								viz[k]=1;
 								cond2 = false;
-								for (t = 0; t<nr[k]; t++)
-									if (T[k,t]!=j && viz[T[k,t]]==0)
+								for (t = 0; t<neighCount[k]; t++)
+									if (neigh[k,t]!=j && viz[neigh[k,t]]==0)
 									{
 										// A pendant edge must be walked in and back out, so its
 										// cost is counted twice in baseCost, the cost outside the
 										// searched tour.
-										baseCost += 2*algo[k,T[k,t]];
-										d[T[k,t]]--;
+										baseCost += 2*algo[k,neigh[k,t]];
+										d[neigh[k,t]]--;
 										j = k;
-										k = T[k,t];
+										k = neigh[k,t];
 										cond2 = true;
 										break;
 									}
@@ -1978,9 +1978,9 @@ namespace Graph_Magics
 
 				for (i=0; i<counter; i++)
 					if (viz[i]==0)
-						for (j=0; j<nr[i]; j++)
+						for (j=0; j<neighCount[i]; j++)
 						{
-							k = T[i,j];
+							k = neigh[i,j];
 							if (k!=i && direct[i,k]>0 && viz[k]==0 && d[k]==2)
 							{
 								closed = false;
@@ -1991,9 +1991,9 @@ namespace Graph_Magics
 								while (!done)
 								{
 									cond = false;
-									for (t=0; t<nr[k]; t++)
+									for (t=0; t<neighCount[k]; t++)
 									{
-										g = T[k,t];
+										g = neigh[k,t];
 										if (g==prev || direct[k,g]<=0) continue;
 										if (g==i)
 										{
@@ -2052,14 +2052,14 @@ namespace Graph_Magics
 				{
 					// This break stops the whole chain scan at the first vertex whose first two
 					// neighbours are not both unvisited, not just skip that vertex.
-					if (viz[T[i,0]]!=0 || viz[T[i,1]]!=0) break;
+					if (viz[neigh[i,0]]!=0 || viz[neigh[i,1]]!=0) break;
 					for (g=0; g<2; g++)
 					{
 						list.Clear();
 						list.Add((short)i);
 						chainCost = 0;
 						d[i]--;
-						k = T[i,g];
+						k = neigh[i,g];
 						j = i;
 						kind = 0;
 						inner = false;
@@ -2080,11 +2080,11 @@ namespace Graph_Magics
 							viz[k] = 2;
 							cond2 = false;
 							mid.Add(k);
-							for (t=0; t<nr[k]; t++)
-								if (T[k,t]!=j && viz[T[k,t]]==0)
+							for (t=0; t<neighCount[k]; t++)
+								if (neigh[k,t]!=j && viz[neigh[k,t]]==0)
 								{
 									j = k;
-									k = T[k,t];
+									k = neigh[k,t];
 									cond2 = true;
 									break;
 								}
@@ -2243,10 +2243,10 @@ namespace Graph_Magics
 						k = bestTour[i,0];
 						if (bestTour[i-1,1]<0) //backwards
 						{
-							if (!WalkChain(j,k,list,nr,T,viz,ref total_cost))
-								WalkNode(j,list,nr,T,viz,ref total_cost);
+							if (!WalkChain(j,k,list,neighCount,neigh,viz,ref total_cost))
+								WalkNode(j,list,neighCount,neigh,viz,ref total_cost);
 						}
-						else WalkPath(j, k, list, nr, T, viz, ref total_cost);
+						else WalkPath(j, k, list, neighCount, neigh, viz, ref total_cost);
 						for (j=0; j<list.Count; j++)
 							result.Add(list[j]);
 					}
@@ -2263,7 +2263,7 @@ namespace Graph_Magics
 				for (i=0; i<counter; i++)
 					if (viz[i]==0)
 					{
-						WalkNode(i, result, nr, T, viz, ref total_cost);
+						WalkNode(i, result, neighCount, neigh, viz, ref total_cost);
 						break;
 					}
 				if (i==counter)
@@ -2271,10 +2271,10 @@ namespace Graph_Magics
 					for (i=0; i<counter; i++)
 						if (viz[i]==1)
 						{
-							WalkNode(i, result, nr, T, viz, ref total_cost);
+							WalkNode(i, result, neighCount, neigh, viz, ref total_cost);
 							break;
 						}
-					WalkNode(0, result, nr, T, viz, ref total_cost);
+					WalkNode(0, result, neighCount, neigh, viz, ref total_cost);
 				}
 				bestLength = 1;
 			}
@@ -2295,13 +2295,13 @@ namespace Graph_Magics
 
 			if (result!=null && result.Count>0)
 			{
-				int[] ff = new int[result.Count];
+				int[] tour = new int[result.Count];
 				// result is built in walk order and handed back reversed.
-				for (i=ff.Length-1; i>=0; i--)
-					ff[ff.Length-i-1] = (int)result[i];
+				for (i=tour.Length-1; i>=0; i--)
+					tour[tour.Length-i-1] = (int)result[i];
 
 
-				return ff;
+				return tour;
 			}
 			return null;
 		}
@@ -2319,38 +2319,38 @@ namespace Graph_Magics
 				while (frmMain.Pause!=0) {Application.DoEvents(); Thread.Sleep(50);}
 				frmMain.Progress();
 			}
-			int pi_ = from;
-			while (pi_<n && current[pi_]>=0)
-				pi_++;
+			int first = from;
+			while (first<n && current[first]>=0)
+				first++;
 			int j;
 
-			// depth counts pairs from 1, so at depth n/2 exactly one unmatched vertex after pi_ is
+			// depth counts pairs from 1, so at depth n/2 exactly one unmatched vertex after first is
 			// left and it is paired without branching.
 			if (depth==n/2) //last pair
 			{
-				for (j=pi_+1; j<n; j++)
+				for (j=first+1; j<n; j++)
 					if (current[j]<0)
 						break;
-				if (dist_long[pi_,j] + cost < bestCost)
+				if (dist_long[first,j] + cost < bestCost)
 				{
-					current[pi_] = j;
-					current[j] = pi_;
+					current[first] = j;
+					current[j] = first;
 					Array.Copy(current, bestSet, n);
 
-					bestCost = dist_long[pi_,j] + cost;
-					current[pi_] = current[j] = -1;
+					bestCost = dist_long[first,j] + cost;
+					current[first] = current[j] = -1;
 				}
 			}
 			else
 			{
-				for (j=pi_+1; j<n; j++)
-					if (current[j]<0 && bestCost > cost + dist_long[pi_,j])
+				for (j=first+1; j<n; j++)
+					if (current[j]<0 && bestCost > cost + dist_long[first,j])
 					{
-						current[pi_] = j;
-						current[j] = pi_;
-						SearchMatching(pi_+1, cost + dist_long[pi_,j], depth+1);
+						current[first] = j;
+						current[j] = first;
+						SearchMatching(first+1, cost + dist_long[first,j], depth+1);
 						if (EndProcess) return;
-						current[pi_] = current[j] = -1;
+						current[first] = current[j] = -1;
 					}
 			}
 
@@ -2359,7 +2359,7 @@ namespace Graph_Magics
 		}
 
 		/// <summary>
-		/// Needs an even n. Each pair goes into ret2 once because both ends are set to -1 as soon
+		/// Needs an even n. Each pair goes into pairs once because both ends are set to -1 as soon
 		/// as the first one is read.
 		/// </summary>
 		private int[,] MinPerfectMatching(out long cost)
@@ -2377,17 +2377,17 @@ namespace Graph_Magics
 
 			cost = bestCost;
 
-			int[,] ret2 = new int[n/2,2];
+			int[,] pairs = new int[n/2,2];
 			for (i=0; i<n; i++)
 				if (bestSet[i]>=0)
 				{
-					ret2[l,0] = i;
-					ret2[l++,1] = bestSet[i];
+					pairs[l,0] = i;
+					pairs[l++,1] = bestSet[i];
 					bestSet[i] = bestSet[bestSet[i]] = -1;
 				}
 
 			cost = bestCost;
-			return ret2;
+			return pairs;
 		}
 
 		/// <summary>
@@ -2607,20 +2607,20 @@ namespace Graph_Magics
 		private void ColorStep(int left, int total)
 		{
 			int i;
-			int d2 = 0;
-			int it = -1;
+			int newColor = 0;
+			int vertex = -1;
 			for (i=0; i<total; i++)
 				if (current[i]==0 && marks[i]>0) 
 				{
-					it = i; 
+					vertex = i; 
 					break;
 				}
-			if (it<0)
+			if (vertex<0)
 			{
 				for (i=0; i<total; i++)
 					if (current[i]==0 && marks[i]==0) 
 					{
-						it = i; 
+						vertex = i; 
 						break;
 					}
 			}
@@ -2628,16 +2628,16 @@ namespace Graph_Magics
 			int q;
 			for (q=0; q<Math.Min(counter+1,bestCount); q++)
 			{
-				if (colorUse[it,q]==0)
+				if (colorUse[vertex,q]==0)
 				{
-					current[it] = q+1;
+					current[vertex] = q+1;
 					if (q==counter) 
 					{
-						d2 = 1;
+						newColor = 1;
 						counter++;
 					}
 					else 
-						d2 = 0;
+						newColor = 0;
 
 					if (left==1) //last -> check best
 					{
@@ -2647,15 +2647,15 @@ namespace Graph_Magics
 							WriteCurResult(bestCount.ToString());
 							Array.Copy(current, bestSet, current.Length);
 						}
-						counter-=d2;
-						current[it] = 0;
+						counter-=newColor;
+						current[vertex] = 0;
 						return;
 					}
 				
-					for (i=0; i<listLen[it]; i++)
-						colorUse[algo[it,i], q]++;
-					for (i=0; i<listLen[it]; i++)
-						marks[algo[it,i]]++;
+					for (i=0; i<listLen[vertex]; i++)
+						colorUse[algo[vertex,i], q]++;
+					for (i=0; i<listLen[vertex]; i++)
+						marks[algo[vertex,i]]++;
 
 					ColorStep(left-1, total);
 					if (EndProcess) return;
@@ -2663,20 +2663,20 @@ namespace Graph_Magics
 					progress+=progunit;
 					frmMain.Progress();
 
-					counter-=d2;
+					counter-=newColor;
 
-					for (i=0; i<listLen[it]; i++)
-						colorUse[algo[it,i],q]--;
-					for (i=0; i<listLen[it]; i++)
-						marks[algo[it,i]]--;
+					for (i=0; i<listLen[vertex]; i++)
+						colorUse[algo[vertex,i],q]--;
+					for (i=0; i<listLen[vertex]; i++)
+						marks[algo[vertex,i]]--;
 
 
 					// No colouring at this point can beat one with counter colours, so the other
 					// colours need not be tried.
-					if (bestCount==counter) {current[it]=0; return;}
+					if (bestCount==counter) {current[vertex]=0; return;}
 				}
 			}
-			current[it] = 0;
+			current[vertex] = 0;
 			return;
 		}
 
@@ -2731,9 +2731,9 @@ namespace Graph_Magics
 		private flux_muchie[] BuildFlowEdges(int[] subset, ref int src, ref int sink, out long total)
 		{
 			int i,j,m;
-			int m2 = GetNEdges2(subset);
+			int edgeCount = GetNEdgesByNodeIndex(subset);
 
-			flux_muchie[] x = new flux_muchie[m2];
+			flux_muchie[] edges = new flux_muchie[edgeCount];
 			total=0;
 			int n = subset.Length;
 			int nodi,nodj;
@@ -2746,105 +2746,105 @@ namespace Graph_Magics
 					nodj = subset[j];
 					if (map[nodi,nodj] > 0)
 					{
-						x[m].p1 = (short)i;
-						x[m].p2 = (short)j;
-						x[m].cap = cap[nodi,nodj];
-						x[m].flux = cap[nodi,nodj];
-						x[m].cost = LongType ? dist_long[nodi,nodj] : dist[nodi,nodj];
-						if (map[nodj,nodi]==1) x[m].fluxr = cap[nodj,nodi];
-						else x[m].fluxr = 0;
+						edges[m].p1 = (short)i;
+						edges[m].p2 = (short)j;
+						edges[m].cap = cap[nodi,nodj];
+						edges[m].flux = cap[nodi,nodj];
+						edges[m].cost = LongType ? dist_long[nodi,nodj] : dist[nodi,nodj];
+						if (map[nodj,nodi]==1) edges[m].fluxr = cap[nodj,nodi];
+						else edges[m].fluxr = 0;
 						// total is the sum of capacities into the sink, used only to scale
 						// progress.
-						if (x[m].p2 == sink) total+= (int)x[m].flux;
+						if (edges[m].p2 == sink) total+= (int)edges[m].flux;
 						m++;
 					}
 					if (map[nodj,nodi] > 0 && map[nodi,nodj]!=1)
 					{
-						x[m].p1 = (short)j;
-						x[m].p2 = (short)i;
-						x[m].cap = cap[nodj,nodi];
-						x[m].flux = cap[nodj,nodi];
-						x[m].cost = LongType ? dist_long[nodj,nodi] : dist[nodj,nodi];
-						x[m].fluxr = 0;
-						if (x[m].p2 == sink) total+= (int)x[m].flux;
+						edges[m].p1 = (short)j;
+						edges[m].p2 = (short)i;
+						edges[m].cap = cap[nodj,nodi];
+						edges[m].flux = cap[nodj,nodi];
+						edges[m].cost = LongType ? dist_long[nodj,nodi] : dist[nodj,nodi];
+						edges[m].fluxr = 0;
+						if (edges[m].p2 == sink) total+= (int)edges[m].flux;
 						m++;
 					}
 				}
-			return x;
+			return edges;
 		}
 
-		//px - best bottleneck; pt - state; py - edge used to reach; updsrc - depth
+		// bottleneck: best bottleneck; state: 0 unseen, 1 open, 2 closed; reachEdge: edge used to reach; depth: edges from the source
 		private flux_muchie[] MaxFlowPaths(int[] subset, int src, int sink, ref long flow)
 		{
 			int i,j,m,n,p,q;
 			int n2 = subset.Length;
 			long min;
 			long cur,cur2;
-			int y = src;
-			int u = sink;
-			int[] updsrc = new int[n2];
+			int source = src;
+			int target = sink;
+			int[] depth = new int[n2];
 			int[] route = new int[n2];
-			long ret = 0;
+			long totalFlow = 0;
 
-			flux_muchie[] T = BuildFlowEdges(subset, ref y, ref u, out cur);
+			flux_muchie[] T = BuildFlowEdges(subset, ref source, ref target, out cur);
 
 			int m2 = T.Length;
-			int[][] b2 = new int[n2][];
+			int[][] incident = new int[n2][];
 
-			int[] nmap = new int[n2];//deg
-			int[] nmap2 = new int[n2];//crt
-			long[] px = new long[n2];
-			int[] py = new int[n2];
-			byte[] pt = new byte[n2];		
+			int[] degree = new int[n2];//deg
+			int[] filled = new int[n2];//crt
+			long[] bottleneck = new long[n2];
+			int[] reachEdge = new int[n2];
+			byte[] state = new byte[n2];		
 	
 			for (i=0; i<m2; i++)
 			{
-				nmap[T[i].p1]++;
-				nmap[T[i].p2]++;
+				degree[T[i].p1]++;
+				degree[T[i].p2]++;
 			}
 			for (i=0; i<n2; i++)
-				b2[i] = new int[nmap[i]];
+				incident[i] = new int[degree[i]];
 
 			for (i=0; i<m2; i++)
 			{
 				n = T[i].p1;
 				m = T[i].p2;
-				b2[n][nmap2[n]++] = i;
-				b2[m][nmap2[m]++] = i;
+				incident[n][filled[n]++] = i;
+				incident[m][filled[m]++] = i;
 			}	
 
 			progunit = (int)(cur==0 ? 1 : 1000000 / cur);
 			
 			while (true)
 			{
-				Array.Clear(px, 0, n2);
-				Array.Clear(pt, 0, n2);
+				Array.Clear(bottleneck, 0, n2);
+				Array.Clear(state, 0, n2);
 				// The source starts with an int.MaxValue bottleneck, so the first edge on the path
 				// sets the real bottleneck.
-				px[y] = int.MaxValue;
-				pt[y] = 1;
-				updsrc[y] = 0;
+				bottleneck[source] = int.MaxValue;
+				state[source] = 1;
+				depth[source] = 0;
 				while (true)
 				{
 					m = -1;
 					cur=0;
 					q = 0;
 					for (i=0; i<n2; i++)
-						if (pt[i]==1 && (px[i] > cur || (px[i]==cur && updsrc[i]<q)))
+						if (state[i]==1 && (bottleneck[i] > cur || (bottleneck[i]==cur && depth[i]<q)))
 						{
-							cur=px[i];
+							cur=bottleneck[i];
 							m=i;
-							q = updsrc[i];
+							q = depth[i];
 						}
 
-					if (m<0 || m==u) break;
-					pt[m]=2;
+					if (m<0 || m==target) break;
+					state[m]=2;
 
 					// A vertex reached with zero bottleneck is closed without expanding it.
 					if (cur==0) continue;
-					for (i=0; i<nmap[m]; i++)
+					for (i=0; i<degree[m]; i++)
 					{
-						j = b2[m][i];
+						j = incident[m][i];
 						n = T[j].p1;
 						p = T[j].p2;
 						// Using the edge from its p1 end uses flux, and from its p2 end uses
@@ -2853,27 +2853,27 @@ namespace Graph_Magics
 						if (p==m) p = n;
 
 						cur2 = Math.Min(q, cur);
-						if (cur2 > 0 && (pt[p]==0 || cur2>px[p]))
+						if (cur2 > 0 && (state[p]==0 || cur2>bottleneck[p]))
 						{
-							pt[p] = 1;
-							px[p] = cur2;
-							py[p] = j;
-							updsrc[p] = updsrc[m]+1;
+							state[p] = 1;
+							bottleneck[p] = cur2;
+							reachEdge[p] = j;
+							depth[p] = depth[m]+1;
 						}
 					}
 				}
 
 
-				if (m!=u) break;
+				if (m!=target) break;
 
 				//reconstruct, update T
-				min = px[u];
-				ret+=min;
+				min = bottleneck[target];
+				totalFlow+=min;
 				
-				i = u;	j = 0;
-				while (i!=y)
+				i = target;	j = 0;
+				while (i!=source)
 				{
-					n = py[i];
+					n = reachEdge[i];
 					route[j++] = n;
 					
 					m = T[n].p1;
@@ -2892,7 +2892,7 @@ namespace Graph_Magics
 					}
 				}
 				if (EndProcess) return null;
-				if (frmMain.ShowAlgo) frmMain.AlgoProgress(9, subset, y, u, T, route, j);
+				if (frmMain.ShowAlgo) frmMain.AlgoProgress(9, subset, source, target, T, route, j);
 				while (frmMain.Pause!=0) {Application.DoEvents(); Thread.Sleep(50);}
 				progress+=Math.Min(1000000,(int)(min * progunit));
 				if (progress>10000000) progress = 1000000;
@@ -2900,7 +2900,7 @@ namespace Graph_Magics
 				frmMain.Progress();
 			}
 			
-			flow = ret;
+			flow = totalFlow;
 			return T;
 		}
 
@@ -2910,20 +2910,20 @@ namespace Graph_Magics
 		/// </summary>
 		private flux_muchie[] MinCostFlowPaths(int[] subset, int src, int sink, ref long flow, ref long cost)
 		{
-			int i,m,n,p,w2,q,k;
+			int i,m,n,p,sign,q,k;
 			int n2 = subset.Length;
 			long w;
 
 			long[] d = new long[n2];
-			int[] ref_= new int[n2];
+			int[] reachEdge= new int[n2];
 			int[] route = new int[n2];
-			byte[] Ez = new byte[n2];
-			long ret = 0;
-			long ret2 = 0;
+			byte[] reached = new byte[n2];
+			long totalFlow = 0;
+			long totalCost = 0;
 			
-			int ii = src;
-			int ij = sink;
-			flux_muchie[] T = BuildFlowEdges(subset, ref ii, ref ij, out w);
+			int source = src;
+			int target = sink;
+			flux_muchie[] T = BuildFlowEdges(subset, ref source, ref target, out w);
 
 			int m2 = T.Length;
 	
@@ -2931,9 +2931,9 @@ namespace Graph_Magics
 			while (true)
 			{
 				i=1;
-				Array.Clear(Ez, 0, Ez.Length);
-				d[ii] = 0;
-				Ez[ii]=1;
+				Array.Clear(reached, 0, reached.Length);
+				d[source] = 0;
+				reached[source]=1;
 				while (i==1)
 				{
 					i=0;
@@ -2945,23 +2945,23 @@ namespace Graph_Magics
 						// An undirected edge with no flow has flux+fluxr == 2*cap. Once it carries
 						// flow the other way, going forward cancels that flow, so the cost becomes
 						// negative.
-						w2 = (T[n].fluxr+T[n].flux==2L*T[n].cap && T[n].flux>T[n].fluxr) ? -1 : 1;
-						if (T[n].flux>0 && Ez[k]==1)
-							if (Ez[m]==0 || d[k] + w2*T[n].cost< d[m])
+						sign = (T[n].fluxr+T[n].flux==2L*T[n].cap && T[n].flux>T[n].fluxr) ? -1 : 1;
+						if (T[n].flux>0 && reached[k]==1)
+							if (reached[m]==0 || d[k] + sign*T[n].cost< d[m])
 							{
-								Ez[m] = 1;
-								d[m] = d[k] + w2*T[n].cost;
-								ref_[m] = n;
+								reached[m] = 1;
+								d[m] = d[k] + sign*T[n].cost;
+								reachEdge[m] = n;
 								i=1;
 							}
 
-						w2 = (T[n].fluxr+T[n].flux==2L*T[n].cap && T[n].flux>=T[n].fluxr) ? 1 : -1;
-						if (T[n].fluxr>0 && Ez[m]==1)
-							if (Ez[k]==0 || d[m] + w2*T[n].cost< d[k])
+						sign = (T[n].fluxr+T[n].flux==2L*T[n].cap && T[n].flux>=T[n].fluxr) ? 1 : -1;
+						if (T[n].fluxr>0 && reached[m]==1)
+							if (reached[k]==0 || d[m] + sign*T[n].cost< d[k])
 							{
-								Ez[k] = 1;
-								d[k] = d[m] + w2*T[n].cost;
-								ref_[k] = n;
+								reached[k] = 1;
+								d[k] = d[m] + sign*T[n].cost;
+								reachEdge[k] = n;
 								i=1;
 							}
 					}
@@ -2969,16 +2969,16 @@ namespace Graph_Magics
 				}
 
 				//no more flow possible
-				if (Ez[ij]==0) break;
+				if (reached[target]==0) break;
 
 
 				//reconstruct
-				m=ij;
+				m=target;
 				// Bottleneck cast to int, so one round's capacities must fit in int.
 				p=int.MaxValue;
-				while (m!=ii)
+				while (m!=source)
 				{
-                    n = ref_[m];
+                    n = reachEdge[m];
 					if (T[n].p2 == m)
 					{
 						p = (int)Math.Min(p, T[n].flux);
@@ -2991,11 +2991,11 @@ namespace Graph_Magics
 					}
 				}
 
-				m=ij;
+				m=target;
 				q=0;
-				while (m!=ii)
+				while (m!=source)
 				{
-					n = ref_[m];
+					n = reachEdge[m];
 					route[q++] = n;
 
 					if (T[n].p2 == m)
@@ -3012,14 +3012,14 @@ namespace Graph_Magics
 					}
 				}
 
-				ret+=p;
-				ret2+=p * d[ij];
+				totalFlow+=p;
+				totalCost+=p * d[target];
 
 				if (EndProcess) return null;
 				if (frmMain != null)
 				{
 
-					if (frmMain.ShowAlgo) frmMain.AlgoProgress(10, subset, ii, ij, T, route, q);
+					if (frmMain.ShowAlgo) frmMain.AlgoProgress(10, subset, source, target, T, route, q);
 					while (frmMain.Pause!=0) {Application.DoEvents(); Thread.Sleep(50);}
 					progress+=Math.Min(1000000,p*progunit);
 					if (progress>10000000) progress = 1000000;
@@ -3029,8 +3029,8 @@ namespace Graph_Magics
 				}
 			}
 
-			flow = ret;
-			cost = ret2;
+			flow = totalFlow;
+			cost = totalCost;
 			return T;
 		}
 
@@ -3038,7 +3038,7 @@ namespace Graph_Magics
 		//max flow, then the vertices reachable from the source in the residual graph
 		private short[,] CutEdges(int[] subset, int src, int sink, out long flow)
 		{
-			int i,m,n,p,w,k;
+			int i,m,n,p,edge,k;
 			int n2 = subset.Length;
 			flow=0;
 
@@ -3047,82 +3047,82 @@ namespace Graph_Magics
 			if (T==null) return null;
 
 			m2 = T.Length;
-			int[][] A = new int[n2][];
+			int[][] incident = new int[n2][];
 
-			int[] nmap = new int[n2];//deg
-			int[] nmap2 = new int[n2];//crt
-			byte[] ret = new byte[n2];
-			int[] ret2 = new int[n2];
+			int[] degree = new int[n2];//deg
+			int[] filled = new int[n2];//crt
+			byte[] reachable = new byte[n2];
+			int[] queue = new int[n2];
 
 			for (i=0; i<m2; i++)
 			{
-				nmap[T[i].p1]++;
-				nmap[T[i].p2]++;
+				degree[T[i].p1]++;
+				degree[T[i].p2]++;
 			}
 			for (i=0; i<n2; i++)
-				A[i] = new int[nmap[i]];
+				incident[i] = new int[degree[i]];
 
 			for (i=0; i<m2; i++)
 			{
 				n = T[i].p1;
 				p = T[i].p2;
-				A[n][nmap2[n]++] = i;
-				A[p][nmap2[p]++] = i;
+				incident[n][filled[n]++] = i;
+				incident[p][filled[p]++] = i;
 			}
 
 			//bfs
 			k=0;
-			int w2=1;
-			ret2[0] = src;
-			ret[src]=1;
-			while (k<w2)
+			int queueEnd=1;
+			queue[0] = src;
+			reachable[src]=1;
+			while (k<queueEnd)
 			{
-				m = ret2[k++];
-				for (i=0; i<nmap[m]; i++)
+				m = queue[k++];
+				for (i=0; i<degree[m]; i++)
 				{
-					w = A[m][i];
-					n = T[w].p1;
-					p = T[w].p2;
-					if (n == m && ret[p]==0 && T[w].flux > 0) //arc out from m
+					edge = incident[m][i];
+					n = T[edge].p1;
+					p = T[edge].p2;
+					if (n == m && reachable[p]==0 && T[edge].flux > 0) //arc out from m
 					{
-						ret[p]=1;
-						ret2[w2++] = p;
+						reachable[p]=1;
+						queue[queueEnd++] = p;
 					}
-					else if (p == m && ret[n]==0 && T[w].fluxr > 0) //arc into m
+					else if (p == m && reachable[n]==0 && T[edge].fluxr > 0) //arc into m
 					{
-						ret[n]=1;
-						ret2[w2++] = n;
+						reachable[n]=1;
+						queue[queueEnd++] = n;
 					}
 				}
 			}
 
-			if (frmMain.ShowAlgo) frmMain.AlgoProgress(11, subset, ret);
+			if (frmMain.ShowAlgo) frmMain.AlgoProgress(11, subset, reachable);
 			while (frmMain.Pause!=0) {Application.DoEvents(); Thread.Sleep(50);}
 
 			k=0;
 			for (i=0; i<m2; i++)
-				if (ret[T[i].p1]+ret[T[i].p2]==1) k++;
+				if (reachable[T[i].p1]+reachable[T[i].p2]==1) k++;
 
 			
-			short[,] ret3 = new short[k,2];
+			short[,] cut = new short[k,2];
 			k=0;
 			for (i=0; i<m2; i++)
-				if (ret[T[i].p1]+ret[T[i].p2]==1)
+				if (reachable[T[i].p1]+reachable[T[i].p2]==1)
 				{
-					if (ret[T[i].p1]==1)
+					if (reachable[T[i].p1]==1)
 					{
-						ret3[k,0] = T[i].p1;
-						ret3[k,1] = T[i].p2;
+						cut[k,0] = T[i].p1;
+						cut[k,1] = T[i].p2;
 					}
 					else 
 					{
-						ret3[k,0] = T[i].p2;
-						ret3[k,1] = T[i].p1;
+						cut[k,0] = T[i].p2;
+						cut[k,1] = T[i].p1;
 					}
 					k++;
 				}
 
-			return ret3;
+			return cut;
 		}
 
 		public long ShortestPath(int[] nodes, int src, int dest)
@@ -3147,23 +3147,23 @@ namespace Graph_Magics
 				mrez = ret.Length-1;
 				mrez2 = mrez;
 
-				int ww, tr, next, culz=0;
-				for (ww = 0; ww <= mrez; ++ww)
+				int step, node, next, distSoFar=0;
+				for (step = 0; step <= mrez; ++step)
 				{
-					tr = nodes[ret[ww]];
-					noderez[tr] = mrez+2-ww;
+					node = nodes[ret[step]];
+					noderez[node] = mrez+2-step;
 
 					col1.Add(col1.Count+"");
-					col2.Add(General.GetMNodeText(this.nodes[tr]));
-					col3.Add(culz+"");
+					col2.Add(General.GetMNodeText(this.nodes[node]));
+					col3.Add(distSoFar+"");
 
-					if (ww < mrez)
+					if (step < mrez)
 					{
-						next = nodes[ret[ww+1]];
-						rez[mrez-ww-1,0] = tr;
-						rez[mrez-ww-1,1] = next;
-						rez[mrez-ww-1,2] = mrez+2-ww;
-						culz+=dist[tr,next];
+						next = nodes[ret[step+1]];
+						rez[mrez-step-1,0] = node;
+						rez[mrez-step-1,1] = next;
+						rez[mrez-step-1,2] = mrez+2-step;
+						distSoFar+=dist[node,next];
 					}
 				}			
 
@@ -3453,10 +3453,10 @@ namespace Graph_Magics
 		{
 			ClearResults();
 			if (VertexMissing(12, src < 0)) return null;
-			short[,] ret2=null;
-			short[,] ret = BreadthFirst(nodes, LocalIndex(nodes, src), ref ret2);
+			short[,] treeEdges=null;
+			short[,] ret = BreadthFirst(nodes, LocalIndex(nodes, src), ref treeEdges);
 			if (ret==null) return null;
-			short[] ret3 = new short[nodes.Length];
+			short[] depth = new short[nodes.Length];
 			int i;
 			nrez=mrez=mrez2=0;
 
@@ -3464,7 +3464,7 @@ namespace Graph_Magics
 			{
 				for (i=0; i<ret.Length/2; i++) 
 				{
-					ret3[ret[i,0]]=ret[i,1];
+					depth[ret[i,0]]=ret[i,1];
 					nrez = Math.Max(nrez, ret[i,1]);
 				}
 				for (i=0; i<ret.Length/2; i++)
@@ -3488,18 +3488,18 @@ namespace Graph_Magics
 				col3.Add("-"); 
 				col4.Add("0");
 
-				mrez = ret2.Length/2;
+				mrez = treeEdges.Length/2;
 				mrez2 = nrez-1;
-				for (i=0; i<ret2.Length/2; i++)
+				for (i=0; i<treeEdges.Length/2; i++)
 				{
-					rez[i,0] = nodes[ret2[i,0]];
-					rez[i,1] = nodes[ret2[i,1]];
-					rez[i,2] = noderez[nodes[ret2[i,1]]];
+					rez[i,0] = nodes[treeEdges[i,0]];
+					rez[i,1] = nodes[treeEdges[i,1]];
+					rez[i,2] = noderez[nodes[treeEdges[i,1]]];
 
 					col1.Add((i+2)+""); 
-					col2.Add(General.GetMNodeText(this.nodes[nodes[ret2[i,1]]]));
-					col3.Add(General.GetMNodeText(this.nodes[nodes[ret2[i,0]]])); 
-					col4.Add((ret3[ret2[i,1]]-1)+"");
+					col2.Add(General.GetMNodeText(this.nodes[nodes[treeEdges[i,1]]]));
+					col3.Add(General.GetMNodeText(this.nodes[nodes[treeEdges[i,0]]])); 
+					col4.Add((depth[treeEdges[i,1]]-1)+"");
 				}
 				
 				strResult += General.StrMakeCols(col1, col2, col3, col4);
@@ -3741,16 +3741,16 @@ namespace Graph_Magics
 		private int RunFlow(bool minCost, int[] subset, int src, int sink, out long flow, out long cost)
 		{
 			ClearResults();
-			int j,k,n2;
+			int j,from,to;
 			System.Collections.ArrayList col1, col2, col3, col4, col5;
-			flux_muchie[] fl;
+			flux_muchie[] flowEdges;
 			cost=flow = 0;
 			if (VertexMissing(minCost ? 10 : 9, src < 0 || sink < 0)) return -1;
-			if (!minCost) fl = MaxFlowPaths(subset, LocalIndex(subset, src), LocalIndex(subset, sink), ref flow);
-			else fl = MinCostFlowPaths(subset, LocalIndex(subset, src), LocalIndex(subset, sink), ref flow, ref cost);
-			if (fl==null) return -1;
-			byte[] d = new byte[n];
-			d[src] = d[sink] = 1;
+			if (!minCost) flowEdges = MaxFlowPaths(subset, LocalIndex(subset, src), LocalIndex(subset, sink), ref flow);
+			else flowEdges = MinCostFlowPaths(subset, LocalIndex(subset, src), LocalIndex(subset, sink), ref flow, ref cost);
+			if (flowEdges==null) return -1;
+			byte[] touched = new byte[n];
+			touched[src] = touched[sink] = 1;
 			mrez = 0;
 			Array.Clear(algo, 0, algo.Length);
 			strResult = "Source Vertex - <b>"+General.GetMNodeText(nodes[src])+"</b>\n";
@@ -3765,47 +3765,47 @@ namespace Graph_Magics
 			col5 = new System.Collections.ArrayList();
 			col1.Add("#"); col2.Add("Edge From"); col3.Add("To");  col4.Add("Capacity"); col5.Add("Flow");
 
-			for (j=0; j<fl.Length; j++)
+			for (j=0; j<flowEdges.Length; j++)
 			{
-				k = subset[fl[j].p1];
-				n2 = subset[fl[j].p2];
-				if (fl[j].flux != fl[j].cap)
+				from = subset[flowEdges[j].p1];
+				to = subset[flowEdges[j].p2];
+				if (flowEdges[j].flux != flowEdges[j].cap)
 				{
-					rez[mrez,0] = k;
-					rez[mrez,1] = n2;
+					rez[mrez,0] = from;
+					rez[mrez,1] = to;
 					rez[mrez, 2] = 10001;
 
 					col1.Add((mrez+1)+"");
-					if (fl[j].flux > fl[j].cap)
+					if (flowEdges[j].flux > flowEdges[j].cap)
 					{
-						algo[k,n2] = (int)fl[j].fluxr;
-						col2.Add(General.GetMNodeText(nodes[n2]));
-						col3.Add(General.GetMNodeText(nodes[k]));
-						col5.Add((fl[j].cap-fl[j].fluxr)+"");
+						algo[from,to] = (int)flowEdges[j].fluxr;
+						col2.Add(General.GetMNodeText(nodes[to]));
+						col3.Add(General.GetMNodeText(nodes[from]));
+						col5.Add((flowEdges[j].cap-flowEdges[j].fluxr)+"");
 					}
 					else
 					{
-						algo[k,n2] = (int)fl[j].flux;
-						col2.Add(General.GetMNodeText(nodes[k]));
-						col3.Add(General.GetMNodeText(nodes[n2]));
-						col5.Add((fl[j].cap-fl[j].flux)+"");
+						algo[from,to] = (int)flowEdges[j].flux;
+						col2.Add(General.GetMNodeText(nodes[from]));
+						col3.Add(General.GetMNodeText(nodes[to]));
+						col5.Add((flowEdges[j].cap-flowEdges[j].flux)+"");
 					}
-					col4.Add(fl[j].cap+"");					
-					d[k] = d[n2] = 1;
+					col4.Add(flowEdges[j].cap+"");					
+					touched[from] = touched[to] = 1;
 					mrez++;
 				}
 				else
-					algo[k,n2] = fl[j].cap;
+					algo[from,to] = flowEdges[j].cap;
 				// An undirected edge that carries no flow (flux+fluxr == 2*cap) gets the same
 				// value stored in both directions.
-				if (fl[j].flux+fl[j].fluxr==2*fl[j].cap)
-					algo[n2,k] = algo[k,n2];
+				if (flowEdges[j].flux+flowEdges[j].fluxr==2*flowEdges[j].cap)
+					algo[to,from] = algo[from,to];
 			}
 
 			strResult += General.StrMakeCols(col1, col2, col3, col4, col5);
 
 			for (j=0; j<n; j++)
-				if (d[j]==1)
+				if (touched[j]==1)
 				{
 					noderez[j] = 2;
 					nrez++;
@@ -3863,7 +3863,7 @@ namespace Graph_Magics
 			strResult += "Maximal Flow is <B>"+total+"\n\n";
 
 			mrez = mrez2 = ret.Length/2;
-			byte[] ret2 = new byte[n];
+			byte[] onCut = new byte[n];
 
 			ArrayList col1 = new ArrayList();
 			ArrayList col2 = new ArrayList();
@@ -3876,7 +3876,7 @@ namespace Graph_Magics
 			strResult += "Cut edges are:\n";
 			for (i=0; i<ret.Length/2; i++)
 			{
-				ret2[ret[i,0]] = ret2[ret[i,1]] = 1;
+				onCut[ret[i,0]] = onCut[ret[i,1]] = 1;
 				rez[i,0] = nodes[ret[i,0]];
 				rez[i,1] = nodes[ret[i,1]];
 				rez[i,2] = 10001;
@@ -3890,7 +3890,7 @@ namespace Graph_Magics
 
 			nrez=0;
 			for (i=0; i<n; i++)
-				nrez+=ret2[i];
+				nrez+=onCut[i];
 			
 			return total;
 		}
@@ -3976,48 +3976,48 @@ namespace Graph_Magics
             zsorted = false;
 		}
 
-		public void GetVecinii2(long[,] dist, ref int[] nmap, ref short[,] dest)
+		public void GetVeciniiFromCosts(long[,] dist, ref int[] counts, ref short[,] dest)
 		{
-			Array.Clear(nmap, 0, nmap.Length);
+			Array.Clear(counts, 0, counts.Length);
 			int i,j;
-			int nn = nmap.Length;
+			int nn = counts.Length;
 			for (i=0; i<nn; i++)
 				for (j=0; j<nn; j++)
 					if (i!=j && (dist[i,j]!=0 || dist[j,i]!=0))
-						dest[i,nmap[i]++] = (short)j;
+						dest[i,counts[i]++] = (short)j;
 		}
 
-		public void GetVecinii2(int[] nodes, int[,] dist, ref int[] nmap, ref short[,] dest)
+		public void GetVeciniiFromCosts(int[] nodes, int[,] dist, ref int[] counts, ref short[,] dest)
 		{
-			Array.Clear(nmap, 0, nmap.Length);
+			Array.Clear(counts, 0, counts.Length);
 			int i,j;
 			int nn = nodes.Length;
 			for (i=0; i<nn; i++)
 				for (j=0; j<nn; j++)
 					if (i!=j && dist[i,j]!=0)
-						dest[i,nmap[i]++] = (short)j;
+						dest[i,counts[i]++] = (short)j;
 		}
 
 		public void GetVecinii(int[] nodes, ref int[,] dest)
 		{
-			Array.Clear(nmap, 0, nmap.Length);
+			Array.Clear(neighbourCount, 0, neighbourCount.Length);
 			int i,j;
 			int nn = nodes.Length;
 			for (i=0; i<nn; i++)
 				for (j=0; j<nn; j++)
 					if (i!=j && map[nodes[i],nodes[j]] > 0)
-						dest[i,nmap[i]++] = j;
+						dest[i,neighbourCount[i]++] = j;
 		}
 
-		public void SetNMap(bool all)
+		public void CountNeighbours(bool all)
 		{
 			for (int i=0; i<n; i++)
 			{
-				nmap[i]=0;
+				neighbourCount[i]=0;
 
 				for (int j=0; j<n; j++)
 					if ((all && map[i,j]!=0) || (!all && map[i,j] > 0))
-						nmap[i]++;
+						neighbourCount[i]++;
 			}
 		}
 
@@ -4033,7 +4033,7 @@ namespace Graph_Magics
 			return ret;
 		}
 
-		public int GetNEdges2(int[] nodes)
+		public int GetNEdgesByNodeIndex(int[] nodes)
 		{
 			int i,j,nn1,nn2;
 			int n = nodes.Length;
@@ -4153,36 +4153,36 @@ namespace Graph_Magics
 		{
 			int i,j;
 			int k=0;
-			int[] aux1 = new int[size];
-			int[] aux2 = new int[size];
+			int[] deleted = new int[size];
+			int[] newIndex = new int[size];
 
 			for (i=0; i<delnodes.Length; i++)
-				aux1[delnodes[i]] = 1;
+				deleted[delnodes[i]] = 1;
 
 			for (i=0; i<n; i++)
 			{
-				if (aux1[i]!=1)
-					aux2[i] = i-k;
+				if (deleted[i]!=1)
+					newIndex[i] = i-k;
 				else k++;
 			}
 
 			for (i=0; i<mrez; i++)
 			{
-				rez[i,0] = aux2[rez[i,0]];
-				rez[i,1] = aux2[rez[i,1]];
+				rez[i,0] = newIndex[rez[i,0]];
+				rez[i,1] = newIndex[rez[i,1]];
 			}
 			for (i=0; i<n; i++)
 			{
-				if (aux1[i]!=1)
+				if (deleted[i]!=1)
 				{
-					noderez[aux2[i]] = noderez[i];
+					noderez[newIndex[i]] = noderez[i];
 					for (j=0; j<n; j++)
 					{
-						if (aux1[j]==0)
+						if (deleted[j]==0)
 						{
-							map[i,aux2[j]] = map[i,j];
-							dist[i,aux2[j]] = dist[i,j];
-							cap[i,aux2[j]] = cap[i,j];
+							map[i,newIndex[j]] = map[i,j];
+							dist[i,newIndex[j]] = dist[i,j];
+							cap[i,newIndex[j]] = cap[i,j];
 						}
 					}
 				}
@@ -4196,7 +4196,7 @@ namespace Graph_Magics
 			k=0;
 			for (i=0; i<n; i++)
 			{
-				if (aux1[i]==1)
+				if (deleted[i]==1)
 				{
 					if (StartNode==i) StartNode=-1; 
 					else if (EndNode==i) EndNode=-1;
@@ -4356,13 +4356,13 @@ namespace Graph_Magics
 			if (!zsorted)
 			{
 				int i;
-				int[] sz = new int[n];
+				int[] zOrders = new int[n];
 				for (i=0; i<n; i++)
 				{
-					sz[i] = nodes[i].ZOrder;
+					zOrders[i] = nodes[i].ZOrder;
 					SortedZOrder[i] = i;
 				}
-				Array.Sort(sz, SortedZOrder, 0, n);
+				Array.Sort(zOrders, SortedZOrder, 0, n);
                 zsorted = true;
 			}
 		}

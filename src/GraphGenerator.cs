@@ -36,13 +36,13 @@ namespace Graph_Magics
 		private int m; // nr of edges generated
 
 		// the graph representation (adjacency table)
-		private byte[] edge;
+		private byte[] nodeMark;
 		private byte[,] matrix;
 		private int[] arbore;
 		// the list of nodes not yet connected to each node
 		ArrayList[] vectori;
 		// list of incomplete nodes in the selected schema 
-		ArrayList lin = new ArrayList();
+		ArrayList incompleteNodes = new ArrayList();
 		// list of added edges
 		ArrayList muchiiadaugate=new ArrayList();
 		ArrayList neselectate=new ArrayList();
@@ -60,7 +60,7 @@ private struct Edge { public int n1,n2;}
 			// MaxNode sizes every per-node buffer, so node2 must stay below it or the node loops
 			// index past the arrays.
 			this.MAXNODE=MaxNode;
-			this.edge = new byte[MaxNode];
+			this.nodeMark = new byte[MaxNode];
 			this.vectori = new ArrayList[MaxNode];
 		}
 
@@ -92,11 +92,11 @@ private struct Edge { public int n1,n2;}
 			this.directed=DirectedEdges;
 			this.bucle=SelfEdges;
 			this.MAXNODE=MaxNodes;
-			this.edge = new byte[MaxNodes];
+			this.nodeMark = new byte[MaxNodes];
 			this.vectori = new ArrayList[MaxNodes];
 		}
 
-		public void RemEdge(int k){
+		public void MarkNodeInTree(int k){
 			if(neselectate.Contains(k))
 				neselectate.Remove(k);
 			if(!noduri.Contains(k))
@@ -128,7 +128,7 @@ private struct Edge { public int n1,n2;}
 			this.muchiiadaugate.Clear();
 			this.neselectate.Clear();
 			this.noduri.Clear();
-			this.lin.Clear();
+			this.incompleteNodes.Clear();
 
 			int i,j,k,t;
 			Edge act;
@@ -152,7 +152,7 @@ private struct Edge { public int n1,n2;}
 			{
 				  // edge[] holds per-node marks. 0 means the node is still untouched and 1 means
 				  // it lies on the spanning tree; case 2 later adds 2 and 3.
-				  Array.Clear(edge,0,n);
+				  Array.Clear(nodeMark,0,n);
 				  act=new Edge();      // 1 muchie
 				  // acum se calculeaza pozitiile muchiilor
 				  // in matrice
@@ -172,16 +172,16 @@ private struct Edge { public int n1,n2;}
 						// level 2.
 						i=0;
 						//aleg un nod de plecare
-						act.n1=i; RemEdge(i);
+						act.n1=i; MarkNodeInTree(i);
 						//aleg un nod (random)
 						j=(int) neselectate[rndgen.Next(neselectate.Count)];
-						act.n2=j; RemEdge(j);
+						act.n2=j; MarkNodeInTree(j);
 						matrix[i,j]=matrix[j,i]=1;
 						muchiiadaugate.Add(act);
 						arbore[i]=1;
 						arbore[j]=2;
-						edge[i]=1;
-						edge[j]=1;
+						nodeMark[i]=1;
+						nodeMark[j]=1;
 				      // A free tree that need not be connected still grows a full tree here; case
 				      // 3 later trims it down to m edges.
 				      while ((muchiiadaugate.Count<n-1) && ((muchiiadaugate.Count<m) ||
@@ -208,8 +208,8 @@ private struct Edge { public int n1,n2;}
 
 						  matrix[j,i]=matrix[i,j]=1;
 						  muchiiadaugate.Add(act);
-						  edge[i]=1;
-						  RemEdge(i);
+						  nodeMark[i]=1;
+						  MarkNodeInTree(i);
 					  }
 				  }
 					  
@@ -225,7 +225,7 @@ private struct Edge { public int n1,n2;}
 							  }
 						  if (t>0) 
 							  //adaug noduri(incomplete in sc), daca ele exista
-							  lin.Add(i);
+							  incompleteNodes.Add(i);
 					  }
 					// instantierea random-ului
 					rndgen = null;
@@ -238,12 +238,12 @@ private struct Edge { public int n1,n2;}
 						   case 1 : //neorientat --->
 							 // genereaza restul muchiilor pina se ajunge la nr dororit
 							 // in random
-							 while (lin.Count>0 && muchiiadaugate.Count<m)
+							 while (incompleteNodes.Count>0 && muchiiadaugate.Count<m)
 							 {
 								// selectia unui nod cu indexul t
-								t=rndgen.Next(lin.Count);
+								t=rndgen.Next(incompleteNodes.Count);
 								// i va contine randomul
-								i=(int) lin[t];
+								i=(int) incompleteNodes[t];
 								// j va contine randomul
 								j=rndgen.Next(vectori[i].Count);
 								// selectez nodul j commpletat
@@ -254,11 +254,11 @@ private struct Edge { public int n1,n2;}
 
 								muchiiadaugate.Add(act);
                                 // marchez nodurile completate 
-								edge[i]=edge[k]=1;
+								nodeMark[i]=nodeMark[k]=1;
 								
 								vectori[i].RemoveAt(j);
 								// sterg nodul daca nu mai contine nici o muchie
-								if (vectori[i].Count==0) lin.RemoveAt(t);
+								if (vectori[i].Count==0) incompleteNodes.RemoveAt(t);
                        
 							 }
 							 break;
@@ -271,36 +271,36 @@ private struct Edge { public int n1,n2;}
 							 // in mod random
 							 for(i=0;i<muchiiadaugate.Count;i++)
 							 {
-								int g,k2;
-								g=((Edge) muchiiadaugate[i]).n1;
-								k2=((Edge) muchiiadaugate[i]).n2;
-								if (edge[g]==1 && edge[k2]==1)
+								int end1,end2;
+								end1=((Edge) muchiiadaugate[i]).n1;
+								end2=((Edge) muchiiadaugate[i]).n2;
+								if (nodeMark[end1]==1 && nodeMark[end2]==1)
 								 {
 									 if (rndgen.Next(2)==0)
 									 {
-									   edge[g]=2;
-									   edge[k2]=3;
+									   nodeMark[end1]=2;
+									   nodeMark[end2]=3;
 									 }
 									 else
 									 {
-									   edge[g]=3;
-									   edge[k2]=2;
+									   nodeMark[end1]=3;
+									   nodeMark[end2]=2;
 									 }
 								 }
-								 else if (edge[g]==1) 
-									 edge[g]=(byte) ((edge[k2]==2) ? 3 : 2);
-								 else if (edge[k2]==1) 
-									 edge[k2]=(byte) ((edge[g]==2) ? 3 : 2);
+								 else if (nodeMark[end1]==1) 
+									 nodeMark[end1]=(byte) ((nodeMark[end2]==2) ? 3 : 2);
+								 else if (nodeMark[end2]==1) 
+									 nodeMark[end2]=(byte) ((nodeMark[end1]==2) ? 3 : 2);
 							 }
                                
 							 // genereaza restul muchiilor pina se ajunge la nr dororit
 							 // in random
-							 while (lin.Count>0 && muchiiadaugate.Count<m)
+							 while (incompleteNodes.Count>0 && muchiiadaugate.Count<m)
 							 {
 								// selectia unui nod cu indexul t
-								t=rndgen.Next(lin.Count);
+								t=rndgen.Next(incompleteNodes.Count);
 								// i va contine randomul
-								i=(int) lin[t];
+								i=(int) incompleteNodes[t];
 								// j va contine randomul
 								j=rndgen.Next(vectori[i].Count);
 								// selectez nodul j commpletat
@@ -308,38 +308,38 @@ private struct Edge { public int n1,n2;}
 								act.n1=i;
 								act.n2=k;
 								// daca ambele noduri neselectate
-								if (edge[i]+edge[k]==0)
+								if (nodeMark[i]+nodeMark[k]==0)
 								{
 									if (rndgen.Next(2)==0)
 									{
-										edge[i]=2;
-										edge[k]=3;
+										nodeMark[i]=2;
+										nodeMark[k]=3;
 									}
 									else
 									{
-										edge[i]=3;
-										edge[k]=2;
+										nodeMark[i]=3;
+										nodeMark[k]=2;
 									}
 									muchiiadaugate.Add(act);
 								}
 								else 
-									if (edge[i]==0 && edge[k]!=1)
+									if (nodeMark[i]==0 && nodeMark[k]!=1)
 								{
-									edge[i]=(byte) ((edge[k]==2) ? 3 : 2);
+									nodeMark[i]=(byte) ((nodeMark[k]==2) ? 3 : 2);
 									muchiiadaugate.Add(act);
 								}
 								else 
-									if (edge[k]==0 && edge[i]!=1)
+									if (nodeMark[k]==0 && nodeMark[i]!=1)
 								{
-									edge[k]=(byte) ((edge[i]==2) ? 3 : 2);
+									nodeMark[k]=(byte) ((nodeMark[i]==2) ? 3 : 2);
 									muchiiadaugate.Add(act);
 								}
 								else 
-									if (edge[k]!=edge[i]) muchiiadaugate.Add(act);
+									if (nodeMark[k]!=nodeMark[i]) muchiiadaugate.Add(act);
 								
 								vectori[i].RemoveAt(j);
 								// sterg nodul daca nu mai contine nici o muchie
-								if (vectori[i].Count==0) lin.RemoveAt(t);
+								if (vectori[i].Count==0) incompleteNodes.RemoveAt(t);
                        
 							 }					
 							 break;				

@@ -7,23 +7,23 @@ namespace Graph_Magics
 {
 public class StringTokenizer  {
 
-	public StreamReader f;
+	public StreamReader reader;
 
 	/// <summary>
 	/// Numbers are parsed with "." as the decimal separator whatever the current culture.
 	/// </summary>
 	public StringTokenizer (StreamReader str) {
-		f = str;
+		reader = str;
     NFI.NumberDecimalSeparator = ".";
 	}
 
 	~StringTokenizer () {
-		f.Close();
+		reader.Close();
 	}
 
   public void Close()
   {
-    f.Close();
+    reader.Close();
   }
 
 	public sbyte ParseSByte () {
@@ -52,11 +52,11 @@ public class StringTokenizer  {
 	/// </summary>
 	public string Parse() 
 	{
-      string st = "";
+      string token = "";
       int ch;
       char c = ' ';
 
-      while ((ch = f.Read()) != -1) 
+      while ((ch = reader.Read()) != -1) 
       {
         c = (char)ch;
         if (((c >= '0') && (c<='9')) || ((c>='a') && (c<='z')) || ((c>='A') && (c<='Z')) ||
@@ -65,19 +65,19 @@ public class StringTokenizer  {
       }
       if (ch == -1) throw new Exception("");
 
-      st = Convert.ToString(c);
+      token = Convert.ToString(c);
       // Peek is used so that the delimiter ending a token stays in the stream for the next read or
       // ReadLine.
-      while ((ch = f.Peek()) != -1) 
+      while ((ch = reader.Peek()) != -1) 
       {
         c = (char)ch;
         if (((c < '0') || (c > '9')) && ((c<'a') || (c>'z')) && ((c<'A') || (c>'Z')) 
           && (c != '-') && (c != '.'))
           break;
-        f.Read();
-        st += c;
+        reader.Read();
+        token += c;
       }
-      return st;
+      return token;
   }
 
 
@@ -85,7 +85,7 @@ public class StringTokenizer  {
 
   public string ReadLine()
   {
-    return f.ReadLine();
+    return reader.ReadLine();
   }
 
   NumberFormatInfo NFI = new NumberFormatInfo();

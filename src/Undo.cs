@@ -186,11 +186,11 @@ public class Undo
 
   public void AddLastRedo(Graph.node_struct[] nodes, Graph graph)
   {
-    UndoInfo un = (UndoInfo)undoList[Levels-1];
-    UndoInfo u = new UndoInfo(un.type, maxNodes, un.desc, nodes, un.data1, un.data2, graph);
+    UndoInfo last = (UndoInfo)undoList[Levels-1];
+    UndoInfo redo = new UndoInfo(last.type, maxNodes, last.desc, nodes, last.data1, last.data2, graph);
     
-    undoBytes += Size(u);
-    undoList.Add(u);
+    undoBytes += Size(redo);
+    undoList.Add(redo);
   }
   
   public void Clear()

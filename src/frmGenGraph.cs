@@ -841,7 +841,7 @@ namespace Graph_Magics {
 			// from/to pair is ordered. Otherwise it returns before anything is written, so PrefGen
 			// keeps its previous values in full.
 			int min = 0, max = 0;
-			int et = 0, weight = 0;
+			int capFixed = 0, weight = 0;
 
 			try {
 				
@@ -863,11 +863,11 @@ namespace Graph_Magics {
 				if (min_e > max_e)
 					return;
 
-				et = System.Convert.ToInt32(txtCapFixed.Text);
-				int et1 = System.Convert.ToInt32(txtCapFrom.Text);
-				int et2 = System.Convert.ToInt32(txtCapTo.Text);
+				capFixed = System.Convert.ToInt32(txtCapFixed.Text);
+				int capFrom = System.Convert.ToInt32(txtCapFrom.Text);
+				int capTo = System.Convert.ToInt32(txtCapTo.Text);
 
-				if (et1 > et2)
+				if (capFrom > capTo)
 					return;
 
 				weight = System.Convert.ToInt32(txtWeightFixed.Text);
@@ -896,9 +896,9 @@ namespace Graph_Magics {
 				frmMain.PrefGen.Weight2 = weight2;
 
 				frmMain.PrefGen.CapRnd = chkCapRandom.Checked;
-				frmMain.PrefGen.Cap = et;
-				frmMain.PrefGen.Cap1 = et1;
-				frmMain.PrefGen.Cap2 = et2;
+				frmMain.PrefGen.Cap = capFixed;
+				frmMain.PrefGen.Cap1 = capFrom;
+				frmMain.PrefGen.Cap2 = capTo;
 
 				// The binary tree is the fall-through case, so a new graph type needs its own
 				// branch above it.
@@ -1176,16 +1176,16 @@ namespace Graph_Magics {
         /// range in exportat. Exporting to a file uses the export format chosen in PrefGUI.
         /// </summary>
         private void btnExport_Click(object sender, System.EventArgs e) {
-            ExpInfo ee;
+            ExpInfo range;
             if (chkExportToEditor.Checked) {
                 if (!chkAppend.Checked) {
                     // Replacing the editor graph discards all earlier ranges, so exportat then
                     // holds only this one entry starting at 0.
                     exportat.Clear();
-                    ee.n1 = 0;
-                    ee.n2 = gen.graph.n;
-                    ee.type = gen.type;
-                    exportat.Add(ee);
+                    range.n1 = 0;
+                    range.n2 = gen.graph.n;
+                    range.type = gen.type;
+                    exportat.Add(range);
                     gen.graph.Copy(frmMain.graph);
                 } else {
                     // The combined vertex count must fit within the editor graph's size. Otherwise
@@ -1194,10 +1194,10 @@ namespace Graph_Magics {
                         MessageBox.Show(this, "The number of vertices of existing and generated graphs exceeds the maximum allowed number of " + 1000 + " vertices per graph", "Append Graph", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
-                    ee.n1 = frmMain.graph.n;
-                    ee.n2 = ee.n1 + gen.graph.n;
-                    ee.type = gen.type;
-                    exportat.Add(ee);
+                    range.n1 = frmMain.graph.n;
+                    range.n2 = range.n1 + gen.graph.n;
+                    range.type = gen.type;
+                    exportat.Add(range);
                     // The undo step is recorded before the append, so it captures the graph as it
                     // was before.
                     frmMain.AddUndo((int)frmMain.UnDo_Type.machine_changed, "Append Graph");
@@ -1206,14 +1206,14 @@ namespace Graph_Magics {
             } else {
                 // Only export types 1 and 3 take an extra flag. For every other type, false is
                 // passed.
-                bool exports = false;
+                bool expAdd = false;
                 if (frmMain.PrefGUI.ExpType == 1)
-                    exports = frmMain.PrefGUI.ExpAdiacentaNegativ;
+                    expAdd = frmMain.PrefGUI.ExpAdiacentaNegativ;
                 else if (frmMain.PrefGUI.ExpType == 3)
-                    exports = frmMain.PrefGUI.ExpMuchiiCaps;
+                    expAdd = frmMain.PrefGUI.ExpMuchiiCaps;
 
                 // A nonzero return from Export is treated as failure.
-                if (gen.graph.Export(txtFile.Text, frmMain.PrefGUI.ExpType, exports) != 0)
+                if (gen.graph.Export(txtFile.Text, frmMain.PrefGUI.ExpType, expAdd) != 0)
                     MessageBox.Show(this, "Error encountered while exporting the graph", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

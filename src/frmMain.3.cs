@@ -593,7 +593,7 @@ namespace Graph_Magics
                             AddUndo(2, "Add Vertex");
                             // These node layouts place vertices themselves, so the vertex is
                             // created at once at 0,0 instead of waiting for a click on the canvas.
-                            int v = graph.AddNode(0, 0, 0, 0, (short)laycur.NodesStyle, General.SetNodeName(graph));
+                            int v = graph.AddNode(0, 0, 0, 0, (short)laycur.NodesStyle, General.NewNodeName(graph));
                             this.ShowCounting();
                             SizeF st = grView.MeasureString(Convert.ToString(graph.n), this.Font);
                             graph.nodes[v].TextW = (int)st.Width;

@@ -327,7 +327,7 @@ namespace Graph_Magics
 				if(layout>=0)
 				{
 					graph.nodes[i].style=(short)laycur.NodesStyle;
-					graph.nodes[i].text=General.SetNodeName(graph,i);
+					graph.nodes[i].text=General.NewNodeName(graph,i);
 					graph.nodes[i].ZOrder=i;
 					size=grView.MeasureString(graph.nodes[i].text,fontNode);
 					graph.nodes[i].TextW=(int)Math.Round(size.Width);

@@ -46,13 +46,13 @@ namespace Graph_Magics {
             // vertex is created.
             FromScreen(ref selStartX, ref selStartY, ref x, ref y);
             AddUndo(2, "Add Vertex");
-            SizeF sizeF = grView.MeasureString(General.SetNodeName(frmMain.graph), Font);
+            SizeF sizeF = grView.MeasureString(General.NewNodeName(frmMain.graph), Font);
             // With SizeToName set, the dragged size is ignored and the box is the measured name
             // plus 10 units of padding on each axis.
             if (!(!laycur.SizeToName)) {
-                j = graph.AddNode(selStartX, selStartY, selStartX + (int)sizeF.Width + 10, selStartY + (int)sizeF.Height + 10, laycur.NodesStyle, General.SetNodeName(frmMain.graph));
+                j = graph.AddNode(selStartX, selStartY, selStartX + (int)sizeF.Width + 10, selStartY + (int)sizeF.Height + 10, laycur.NodesStyle, General.NewNodeName(frmMain.graph));
             } else {
-                j = graph.AddNode(selStartX, selStartY, x, y, laycur.NodesStyle, General.SetNodeName(frmMain.graph));
+                j = graph.AddNode(selStartX, selStartY, x, y, laycur.NodesStyle, General.NewNodeName(frmMain.graph));
             }
             ShowCounting();
             graph.nodes[j].TextW = (int)sizeF.Width;

@@ -1847,10 +1847,10 @@ namespace Graph_Magics
 			this.dtvDistanceRow.Name = "dtvDistanceRow";
 			this.dtvDistanceRow.Size = new System.Drawing.Size(984, 44);
 			this.dtvDistanceRow.TabIndex = 2;
-			this.dtvDistanceRow.ItemClick += new Graph_Magics.DataTableView._ItemClick(this.TableCellClicked);
-			this.dtvDistanceRow.ColumnResize += new Graph_Magics.DataTableView._ColumnResize(this.TableColumnResized);
-			this.dtvDistanceRow.ScrollHorizontal += new Graph_Magics.DataTableView._ScrollH(this.TableScrolledHorizontal);
-			this.dtvDistanceRow.ScrollVertical += new Graph_Magics.DataTableView._ScrollV(this.TableScrolledVertical);
+			this.dtvDistanceRow.ItemClick += new Graph_Magics.DataTableView.ItemClickHandler(this.TableCellClicked);
+			this.dtvDistanceRow.ColumnResize += new Graph_Magics.DataTableView.ColumnResizeHandler(this.TableColumnResized);
+			this.dtvDistanceRow.ScrollHorizontal += new Graph_Magics.DataTableView.ScrollHorizontalHandler(this.TableScrolledHorizontal);
+			this.dtvDistanceRow.ScrollVertical += new Graph_Magics.DataTableView.ScrollVerticalHandler(this.TableScrolledVertical);
 			// 
 			// dtvDistances
 			// 
@@ -1862,10 +1862,10 @@ namespace Graph_Magics
 			this.dtvDistances.Name = "dtvDistances";
 			this.dtvDistances.Size = new System.Drawing.Size(984, 100);
 			this.dtvDistances.TabIndex = 3;
-			this.dtvDistances.ItemClick += new Graph_Magics.DataTableView._ItemClick(this.TableCellClicked);
-			this.dtvDistances.ColumnResize += new Graph_Magics.DataTableView._ColumnResize(this.TableColumnResized);
-			this.dtvDistances.ScrollHorizontal += new Graph_Magics.DataTableView._ScrollH(this.TableScrolledHorizontal);
-			this.dtvDistances.ScrollVertical += new Graph_Magics.DataTableView._ScrollV(this.TableScrolledVertical);
+			this.dtvDistances.ItemClick += new Graph_Magics.DataTableView.ItemClickHandler(this.TableCellClicked);
+			this.dtvDistances.ColumnResize += new Graph_Magics.DataTableView.ColumnResizeHandler(this.TableColumnResized);
+			this.dtvDistances.ScrollHorizontal += new Graph_Magics.DataTableView.ScrollHorizontalHandler(this.TableScrolledHorizontal);
+			this.dtvDistances.ScrollVertical += new Graph_Magics.DataTableView.ScrollVerticalHandler(this.TableScrolledVertical);
 			// 
 			// txtCellEditor
 			// 
@@ -1917,10 +1917,10 @@ namespace Graph_Magics
 			this.dtvCapacityRow.Name = "dtvCapacityRow";
 			this.dtvCapacityRow.Size = new System.Drawing.Size(984, 44);
 			this.dtvCapacityRow.TabIndex = 2;
-			this.dtvCapacityRow.ItemClick += new Graph_Magics.DataTableView._ItemClick(this.TableCellClicked);
-			this.dtvCapacityRow.ColumnResize += new Graph_Magics.DataTableView._ColumnResize(this.TableColumnResized);
-			this.dtvCapacityRow.ScrollHorizontal += new Graph_Magics.DataTableView._ScrollH(this.TableScrolledHorizontal);
-			this.dtvCapacityRow.ScrollVertical += new Graph_Magics.DataTableView._ScrollV(this.TableScrolledVertical);
+			this.dtvCapacityRow.ItemClick += new Graph_Magics.DataTableView.ItemClickHandler(this.TableCellClicked);
+			this.dtvCapacityRow.ColumnResize += new Graph_Magics.DataTableView.ColumnResizeHandler(this.TableColumnResized);
+			this.dtvCapacityRow.ScrollHorizontal += new Graph_Magics.DataTableView.ScrollHorizontalHandler(this.TableScrolledHorizontal);
+			this.dtvCapacityRow.ScrollVertical += new Graph_Magics.DataTableView.ScrollVerticalHandler(this.TableScrolledVertical);
 			// 
 			// dtvCapacities
 			// 
@@ -1931,10 +1931,10 @@ namespace Graph_Magics
 			this.dtvCapacities.Name = "dtvCapacities";
 			this.dtvCapacities.Size = new System.Drawing.Size(984, 100);
 			this.dtvCapacities.TabIndex = 3;
-			this.dtvCapacities.ItemClick += new Graph_Magics.DataTableView._ItemClick(this.TableCellClicked);
-			this.dtvCapacities.ColumnResize += new Graph_Magics.DataTableView._ColumnResize(this.TableColumnResized);
-			this.dtvCapacities.ScrollHorizontal += new Graph_Magics.DataTableView._ScrollH(this.TableScrolledHorizontal);
-			this.dtvCapacities.ScrollVertical += new Graph_Magics.DataTableView._ScrollV(this.TableScrolledVertical);
+			this.dtvCapacities.ItemClick += new Graph_Magics.DataTableView.ItemClickHandler(this.TableCellClicked);
+			this.dtvCapacities.ColumnResize += new Graph_Magics.DataTableView.ColumnResizeHandler(this.TableColumnResized);
+			this.dtvCapacities.ScrollHorizontal += new Graph_Magics.DataTableView.ScrollHorizontalHandler(this.TableScrolledHorizontal);
+			this.dtvCapacities.ScrollVertical += new Graph_Magics.DataTableView.ScrollVerticalHandler(this.TableScrolledVertical);
 			// 
 			// pnlResultInfo
 			// 

@@ -14,14 +14,14 @@ namespace Graph_Magics.Tests
                 g.n = 2;
                 g.nodes[0].text = "3";
                 frmMain.PrefGUI.NodeNames = NodeNameEntry.Numbers;
-                Assert.Equal("4", General.SetNodeName(g));
+                Assert.Equal("4", General.NewNodeName(g));
                 frmMain.PrefGUI.NodeNames = 2;
-                Assert.Equal("c", General.SetNodeName(g));
-                Assert.Equal("bb", General.SetNodeName(g, 27));
+                Assert.Equal("c", General.NewNodeName(g));
+                Assert.Equal("bb", General.NewNodeName(g, 27));
                 frmMain.PrefGUI.AddPrefix = frmMain.PrefGUI.AddSuffix = true;
                 frmMain.PrefGUI.Prefix = "v";
                 frmMain.PrefGUI.Suffix = "'";
-                Assert.Equal("vc'", General.SetNodeName(g));
+                Assert.Equal("vc'", General.NewNodeName(g));
             }
             finally
             {
