@@ -2685,7 +2685,7 @@ namespace Graph_Magics
 			int i, j;
 			int n = subset.Length;
 			// Progress step about 4/n^4 of the full range, at least 1.
-			progunit = Math.Max((int)((1000000/n)*4/n/n/n), 1);
+			progunit = Math.Max((1000000/n)*4/n/n/n, 1);
 
 			for (i=0; i<n; i++)
 			{

@@ -389,7 +389,7 @@ namespace Graph_Magics
 
             sb = new StringBuilder("");
             General.FormatText(sb.ToString(), this.txtDataAlgoResult);
-            grView.DrawImage((Image)imgMain, 0, 0);
+            grView.DrawImage(imgMain, 0, 0);
             System.Windows.Forms.Application.DoEvents();
             algoStep++;
             if (this.saveAlgoFrames)

@@ -638,13 +638,13 @@ namespace Graph_Magics
 
 		private void TableScrolledHorizontal(object sender, int w)
 		{
-			if(txtCellEditor.Visible && (object)txtCellEditor.Parent == sender)
+			if(txtCellEditor.Visible && txtCellEditor.Parent == sender)
 				txtCellEditor.Left -= w;
 		}
 
 		private void TableScrolledVertical(object sender, int w)
 		{
-			if(txtCellEditor.Visible && (object)txtCellEditor.Parent == sender)
+			if(txtCellEditor.Visible && txtCellEditor.Parent == sender)
 				txtCellEditor.Top -= w;
 		}
 
@@ -660,7 +660,7 @@ namespace Graph_Magics
 
 			editCellCol = iCol;
 			editCellRow = iRow;
-			txtCellEditor.Parent = (Control)tab;
+			txtCellEditor.Parent = tab;
 			txtCellEditor.Bounds = rect;
 			txtCellEditor.Text   = tab.Rows[editCellRow][editCellCol];
 

@@ -762,7 +762,7 @@ namespace Graph_Magics
 				frmImgFormat.lblBorderColor.BackColor = ImgPaintBorderColor;
 				frmImgFormat.nudBorderWidth.Value     = ImgPaintBorderW;
 				frmImgFormat.cboColorDepth.SelectedIndex =
-				    (int) (ImgPaintColorDepth / 8 - 1);
+				    ImgPaintColorDepth / 8 - 1;
 				frmImgFormat.cboCompression.SelectedIndex = ImgPaintCompression;
 				frmImgFormat.nudMarginWidth.Value         = ImgPaintMarginW;
 				frmImgFormat.nudQuality.Value             = ImgPaintQuality;
@@ -790,9 +790,9 @@ namespace Graph_Magics
 				var        imageCodecInfo = General.GetEncoderInfo(format);
 				int        comp;
 				var epary = new EncoderParameters(3);
-				epary.Param[0] = new EncoderParameter(Encoder.Quality, (long) ImgPaintQuality);
+				epary.Param[0] = new EncoderParameter(Encoder.Quality, ImgPaintQuality);
 
-				epary.Param[1] = new EncoderParameter(Encoder.ColorDepth, (long) ImgPaintColorDepth);
+				epary.Param[1] = new EncoderParameter(Encoder.ColorDepth, ImgPaintColorDepth);
 
 				// These are GDI+ EncoderValue codes: 6 is CompressionNone, 5 is CompressionRle and
 				// 2 is CompressionLZW.
@@ -809,7 +809,7 @@ namespace Graph_Magics
 					comp = 2;
 				}
 
-				epary.Param[2] = new EncoderParameter(Encoder.Compression, (long) comp);
+				epary.Param[2] = new EncoderParameter(Encoder.Compression, comp);
 
 				if (LocInBMP(imageGraphics,
 				        ImgPaintMarginW + ImgPaintBorderW, ImgPaintMarginW + ImgPaintBorderW) != 0)

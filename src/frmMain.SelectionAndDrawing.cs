@@ -72,7 +72,7 @@ namespace Graph_Magics {
             }
             // The new vertex is recorded in AllNodes, and everything else is deselected before it is
             // selected and made current.
-            AllNodes.Add((object)j, (object)j);
+            AllNodes.Add(j, j);
             UnselectAll();
             SelectNodes(j);
             UpdateSelectionStatus();
@@ -239,7 +239,7 @@ namespace Graph_Magics {
         /// </summary>
         private void SelectNodes(int node) {
             nodeSelectedFlags[node] = 1;
-            SelectedNodes.Add((object)node, (object)node);
+            SelectedNodes.Add(node, node);
             UpdateClipboardCommands();
         }
 
@@ -250,7 +250,7 @@ namespace Graph_Magics {
             for (int j = 0; j < nodes.Count; j++) {
                 int k = (int)nodes[j];
                 nodeSelectedFlags[k] = 1;
-                SelectedNodes.Add((object)k, (object)k);
+                SelectedNodes.Add(k, k);
             }
             UpdateSelectionStatus();
             UpdateClipboardCommands();
@@ -264,7 +264,7 @@ namespace Graph_Magics {
             IDictionaryEnumerator enumerator = AllNodes.GetEnumerator();
             while (enumerator.MoveNext()) {
                 nodeSelectedFlags[(int)enumerator.Value] = 1;
-                SelectedNodes.Add((object)(int)enumerator.Value, (object)(int)enumerator.Value);
+                SelectedNodes.Add((int)enumerator.Value, (int)enumerator.Value);
             }
             UpdateSelectionStatus();
             UpdateClipboardCommands();
@@ -275,7 +275,7 @@ namespace Graph_Magics {
         /// </summary>
         private void UnselectNode(int node) {
             nodeSelectedFlags[node] = 0;
-            SelectedNodes.Remove((object)node);
+            SelectedNodes.Remove(node);
             UpdateClipboardCommands();
         }
 
@@ -297,9 +297,9 @@ namespace Graph_Magics {
             // selection records in step.
             nodeSelectedFlags[node] = (byte)(1 - nodeSelectedFlags[node]);
             if (nodeSelectedFlags[node] != 0) {
-                SelectedNodes.Add((object)node, (object)node);
+                SelectedNodes.Add(node, node);
             } else {
-                SelectedNodes.Remove((object)node);
+                SelectedNodes.Remove(node);
             }
             UpdateClipboardCommands();
         }
@@ -422,7 +422,7 @@ namespace Graph_Magics {
                 // i is how far the diamond's left and right edges are pulled in at row y, growing
                 // linearly away from the middle row. For a box 0..20 x 0..10, i is 0 at y = 5 and
                 // 10 at y = 10, so only x = 10 is left there.
-                int i = (int)((double)(j - x1) / (double)(y2 - k) * Math.Abs(y - k));
+                int i = (int)((j - x1) / (double)(y2 - k) * Math.Abs(y - k));
                 if (x == i + x1 || x == x2 - i) {
                     return 0;
                 }
@@ -742,7 +742,7 @@ namespace Graph_Magics {
                     if (edgeType == 3) {
                         i = point3.X;
                         l = point3.Y;
-                        r = i - j != 0 ? (double)(l - k) / (double)(j - i) : 0;
+                        r = i - j != 0 ? (l - k) / (double)(j - i) : 0;
                     }
                     if (edgeType > 0) {
                         pen.Width = 1;
