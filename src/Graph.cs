@@ -401,8 +401,8 @@ namespace Graph_Magics
 					sr.ReadLine();
 					sr.ReadLine();
 					fileN = st.ParseInt32();
-					// A combined graph is capped at 1000 vertices.
-					if (fileN+n>1000)
+					// A combined graph is capped at frmMain.MaxN vertices.
+					if (fileN+n>frmMain.MaxN)
 					{
 						st.Close();
 						return 2;

@@ -79,7 +79,7 @@ namespace Graph_Magics {
 		/// The generator is built with 1000, the same vertex limit that cmdGenerate_Click checks
 		/// and that the append message quotes.
 		/// </summary>
-		public GraphGenerator gen = new GraphGenerator(1000);
+		public GraphGenerator gen = new GraphGenerator(frmMain.MaxN);
 
 		
 		#region Struct ExpInfo
@@ -1002,10 +1002,10 @@ namespace Graph_Magics {
                 }
                 // Throwing here reuses the parse-failure message for out-of-range values, so both
                 // cases show the same 1 to 1000 text.
-                if (min < 1 || max < 1 || min > 1000 || max > 1000)
+                if (min < 1 || max < 1 || min > frmMain.MaxN || max > frmMain.MaxN)
                     throw new Exception();
             } catch {
-                MessageBox.Show(this, "Please enter a valid number of vertices between " + 1 + " and " + 1000 + " inclusive", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, "Please enter a valid number of vertices between " + 1 + " and " + frmMain.MaxN + " inclusive", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.Cursor = Cursors.Default;
                 return;
             }
@@ -1034,7 +1034,7 @@ namespace Graph_Magics {
             } catch {
                 // The upper figure shown is 1000*999/2 = 499500, the edge count of a complete
                 // simple graph on 1000 vertices. Only negative counts are refused, not larger ones.
-                MessageBox.Show(this, "Please enter a valid number of edges between " + 0 + " and " + (1000*(1000-1)/2) + " inclusive", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, "Please enter a valid number of edges between " + 0 + " and " + (frmMain.MaxN*(frmMain.MaxN-1)/2) + " inclusive", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				this.Cursor = Cursors.Default;
 				return;
             }
@@ -1191,7 +1191,7 @@ namespace Graph_Magics {
                     // The combined vertex count must fit within the editor graph's size. Otherwise
                     // nothing is appended and no undo step is recorded.
                     if (gen.graph.n + frmMain.graph.n > frmMain.graph.size) {
-                        MessageBox.Show(this, "The number of vertices of existing and generated graphs exceeds the maximum allowed number of " + 1000 + " vertices per graph", "Append Graph", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(this, "The number of vertices of existing and generated graphs exceeds the maximum allowed number of " + frmMain.MaxN + " vertices per graph", "Append Graph", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
                     range.n1 = frmMain.graph.n;

@@ -36,7 +36,7 @@ namespace Graph_Magics
             this.algoProgressBar.Value = 0;
             this.StatusBar1.Visible = false;
             pnlAlgo.Visible = true;
-            this.RepaintGraph(0, -1);
+            this.RepaintGraph(0, DR_HIGH_OFF);
             System.Windows.Forms.Application.DoEvents();
 
             if (ShowAlgo)
@@ -86,7 +86,7 @@ namespace Graph_Magics
                 this.UpdateEditingState();
             System.Windows.Forms.Application.DoEvents();
 
-            this.RepaintGraph(1, 1);
+            this.RepaintGraph(1, DR_VIEW);
             if (this.saveAlgoFrames) imgMain.Save("final.gif", System.Drawing.Imaging.ImageFormat.Gif);
             ignoreChange = false;
         }
@@ -470,7 +470,7 @@ namespace Graph_Magics
                 laycur.scrollx = hScrollBar1.Value;
                 this.ShowOffset(laycur.scrollx, laycur.scrolly);
                 if (this.pnlMain.Enabled)
-                    this.RepaintGraph(1, 1);
+                    this.RepaintGraph(1, DR_VIEW);
             }
         }
 
@@ -483,7 +483,7 @@ namespace Graph_Magics
                 laycur.scrolly = vScrollBar1.Value;
                 this.ShowOffset(laycur.scrollx, laycur.scrolly);
                 if (this.pnlMain.Enabled)
-                    this.RepaintGraph(1, 1);
+                    this.RepaintGraph(1, DR_VIEW);
             }
         }
 
@@ -618,7 +618,7 @@ namespace Graph_Magics
                             this.RecalculateBounds(true);
                             graph.nodes[v] = nodedata[v];
                             this.UpdateEditModeButtons();
-                            this.RepaintGraph(1, 1);
+                            this.RepaintGraph(1, DR_VIEW);
                             this.RefreshMatrixTables();
                             break;
                     }
@@ -707,7 +707,7 @@ namespace Graph_Magics
                     this.pnlMonitor.Visible = false;
                     this.pnlDescription.Visible = false;
                     this.UpdateScrollBars(false);
-                    this.RepaintGraph(2, -1);
+                    this.RepaintGraph(2, DR_HIGH_OFF);
                 }
                 else if (View == 2)
                 {
@@ -731,7 +731,7 @@ namespace Graph_Magics
                     splitHeightInitialized = this.splitter1.Visible = true;
                     this.pnlDescription.Visible = false;
                     this.UpdateScrollBars(false);
-                    this.RepaintGraph(2, -1);
+                    this.RepaintGraph(2, DR_HIGH_OFF);
                     this.RefreshMatrices();
                 }
                 else if (View == 4)
@@ -742,7 +742,7 @@ namespace Graph_Magics
                 }
                 // Coming back from the data-only view redraws the canvas when matrix_changed is set.
                 if ((q == 2) && (View == 1)&& this.matrix_changed)
-                    this.RepaintGraph(1, 1);
+                    this.RepaintGraph(1, DR_VIEW);
             }
         }
 
@@ -793,7 +793,7 @@ namespace Graph_Magics
             txtEdgeLabel.Visible = false;
             txtNodeName.Text = txtEdgeLabel.Text = "";
             this.RecalculateBounds(true);
-            this.RepaintGraph(1, 1);
+            this.RepaintGraph(1, DR_VIEW);
         }
 
         private void miZoomLevel_Click(object sender, System.EventArgs e)
@@ -856,7 +856,7 @@ namespace Graph_Magics
                 editEdgeFrom = -1;
                 txtEdgeLabel.Visible = false;
                 txtEdgeLabel.Text = "";
-                this.RepaintGraph(2, 1);
+                this.RepaintGraph(2, DR_VIEW);
             }
         }
 
@@ -908,7 +908,7 @@ namespace Graph_Magics
             txtNodeName.Text = "";
             // When the name changed, a relayout runs only if RecalculateBounds reports a change.
             if (b && (this.RecalculateBounds(false) != 0)) UpdateScrollBars(true);
-            this.RepaintGraph(2, 1);
+            this.RepaintGraph(2, DR_VIEW);
         }
 
         private int[] ToReversedIntArray(System.Collections.ArrayList nodeList)
@@ -1071,7 +1071,7 @@ namespace Graph_Magics
                 // While CurrentLayout is 0, the style is also written to the graph's own vertex record.
                 if (CurrentLayout == 0) graph.nodes[(int)selectionEnumerator.Value].style = s;
             }
-            this.RepaintGraph(1, 1);
+            this.RepaintGraph(1, DR_VIEW);
         }
     }
 }

@@ -45,7 +45,7 @@ namespace Graph_Magics
 					ResetStatusBar();
 					ResetScrollOffsets();
 					RefreshMatrices();
-					RepaintGraph(1,1);
+					RepaintGraph(1, DR_VIEW);
 					StrFile="untitled";
 					ShowFileName();
 				}
@@ -95,7 +95,7 @@ namespace Graph_Magics
 			DoNodeLayout();
 			RecalculateBounds(true);
 			RefreshMatrices();
-			RepaintGraph(1,1);
+			RepaintGraph(1, DR_VIEW);
 		}
 		/// <summary>
 		/// the OnKeyDown method is subscribed to the key down event for the master
@@ -179,7 +179,7 @@ namespace Graph_Magics
 			// While ignoreChange is set the panel repaints from the saved bitmap imgMain only when algoRunning is set;
 			// otherwise it is redrawn in full.
 			if(!ignoreChange)
-				RepaintGraph(2,-1);
+				RepaintGraph(2, DR_HIGH_OFF);
 			else if(algoRunning)
 				grView.DrawImage(imgMain,0,0);
 		}
@@ -526,7 +526,7 @@ namespace Graph_Magics
 			{
 				// because the available drawing area has changed we have to fix the scroll bar ranges.
 				UpdateScrollBars(false);
-				RepaintGraph(2,-1);
+				RepaintGraph(2, DR_HIGH_OFF);
 			}
 		}
 		/// <summary>
@@ -781,7 +781,7 @@ namespace Graph_Magics
 									if(laycur.NodesLayout==1 && !ShowingResult())
 										flagDrag=true;
 									else
-										RepaintGraph(1,-1);
+										RepaintGraph(1, DR_HIGH_OFF);
 								}
 							}
 							else if(button==System.Windows.Forms.MouseButtons.Right)
@@ -795,7 +795,7 @@ namespace Graph_Magics
 										lastNode=found;
 										SelectNodes(lastNode);
 										UpdateSelectionStatus();
-										RepaintGraph(1,-1);
+										RepaintGraph(1, DR_HIGH_OFF);
 									}
 									
 									ctxNodeMenu.Show(pnlMain, new Point(x - laycur.scrollx, y - laycur.scrolly));
@@ -890,7 +890,7 @@ namespace Graph_Magics
 										RecalculateBounds(true);
 									}
 									UpdateMatrixCells();
-									RepaintGraph(1,1);
+									RepaintGraph(1, DR_VIEW);
 								}
 							}
 						}
@@ -1141,7 +1141,7 @@ namespace Graph_Magics
 						ShowOffset(laycur.scrollx, laycur.scrolly);
 						
 						if(pnlMain.Enabled)
-							RepaintGraph(1, 1);
+							RepaintGraph(1, DR_VIEW);
 						break;
 				}
 			}

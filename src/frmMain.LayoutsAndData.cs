@@ -261,7 +261,7 @@ namespace Graph_Magics
 			Y0 = 0;
 			Y1 = 0;
 			RecalculateBounds(true);
-			RepaintGraph(1, 1);
+			RepaintGraph(1, DR_VIEW);
 		}
 
 		private void SetNodesLayout(int l, bool saveit)
@@ -957,7 +957,7 @@ namespace Graph_Magics
 		private void RedrawClick(object sender, System.EventArgs e)
 		{
 			ignoreChange = true;
-			RepaintGraph(2, 1);
+			RepaintGraph(2, DR_VIEW);
 			ignoreChange = false;
 		}
 
@@ -1056,7 +1056,7 @@ namespace Graph_Magics
 			DeleteSelectedVertices();
 			UpdateClipboardCommands();
 			RefreshMatrices();
-			RepaintGraph(1, 1);
+			RepaintGraph(1, DR_VIEW);
 		}
 
 		private void CopyClick(object sender, System.EventArgs e)
@@ -1106,7 +1106,7 @@ namespace Graph_Magics
 			ResetScrollOffsets();
 			ResetStatusBar();
 			RefreshMatrices();
-			RepaintGraph(1, 1);
+			RepaintGraph(1, DR_VIEW);
 		}
     }
 }

@@ -31,7 +31,7 @@ namespace Graph_Magics {
                 MoveResizeSelectedNodes(FromScreen(x - selStartX), FromScreen(y - selStartY), 0, 0);
             }
             RecalculateBounds(true);
-            RepaintGraph(1, 1);
+            RepaintGraph(1, DR_VIEW);
             break;
             // add vertice
             case 2:
@@ -78,7 +78,7 @@ namespace Graph_Magics {
             UpdateSelectionStatus();
             lastNode = j;
             RefreshMatrices();
-            RepaintGraph(1, 1);
+            RepaintGraph(1, DR_VIEW);
             break;
             // resize shape
             case 3:
@@ -112,7 +112,7 @@ namespace Graph_Magics {
             pnlMain.Cursor = Cursors.Default;
             flagDrag = false;
             RecalculateBounds(true);
-            RepaintGraph(1, 1);
+            RepaintGraph(1, DR_VIEW);
             break;
             // select
             case 4:
@@ -153,7 +153,7 @@ namespace Graph_Magics {
             }
             UpdateSelectionStatus();
             flagDrag = false;
-            RepaintGraph(1, -1);
+            RepaintGraph(1, DR_HIGH_OFF);
             break;
             default:
             flagDrag = false;
