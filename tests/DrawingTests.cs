@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Graph_Magics.Tests
 {
-    /// <summary>Drawing and editing the graph on the canvas (jobs J15 to J30).</summary>
+    /// <summary>Drawing and editing the graph on the canvas.</summary>
     public class DrawingTests
     {
         /// <summary>Opens the main window with vertices added by the Add tool at the given points.</summary>

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Graph_Magics.Tests
 {
-    /// <summary>Layouts, zoom, views, bars, edge labels and the data tables (J31 to J37).</summary>
+    /// <summary>Layouts, zoom, views, bars, edge labels and the data tables.</summary>
     public class ViewTests
     {
         /// <summary>
