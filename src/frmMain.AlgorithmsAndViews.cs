@@ -106,8 +106,8 @@ namespace Graph_Magics
         public void AlgoProgress(int algo, params object[] objs)
         {
             int i, j = 0, w, f, k, n, s, x, y;
-            int[] mnodes;
-            byte[] f1;
+            int[] algoNodes;
+            byte[] nodeState;
             StringBuilder sb;
 
             // The empty starting frame is saved once, before the first step, only when frame
@@ -116,22 +116,22 @@ namespace Graph_Magics
             switch (algo)
             {
                 case 1:
-                    mnodes = (int[])objs[0];
+                    algoNodes = (int[])objs[0];
                     y = (int)objs[1];
-                    int pfirst = (int)objs[2];
-                    long[] path = (long[])objs[3];
-                    int[] pathorder = (int[])objs[4];
-                    int[] donee = (int[])objs[5];
-                    f1 = (byte[])objs[6];
+                    int destIndex = (int)objs[2];
+                    long[] pathLengths = (long[])objs[3];
+                    int[] cameFrom = (int[])objs[4];
+                    int[] pathEdgeCounts = (int[])objs[5];
+                    nodeState = (byte[])objs[6];
                     int nlast = (int)objs[7];
-                    k = path.Length;
+                    k = pathLengths.Length;
 
                     grMain.Clear(this.pnlMain.BackColor);
                     this.algoFrameDrawn = 1;
                     graph.mrez = 1;
                     for (i = 0; i < k; i++)
-                        if (graph.mrez < donee[i])
-                            graph.mrez = donee[i];
+                        if (graph.mrez < pathEdgeCounts[i])
+                            graph.mrez = pathEdgeCounts[i];
                     graph.mrez2 = graph.mrez;
                     graph.nrez = graph.mrez;
                     for (i = 0; i < graph.n; i++)
@@ -145,23 +145,23 @@ namespace Graph_Magics
                                 // drawn twice.
                                 if ((w != 0) || (j >= i))
                                     this.DrawEdge(i, j, 10002, w, false, grMain,
-                                        (path[i] == lINF) ? "Inf" : Convert.ToString(path[i]),
-                                        (path[j] == lINF) ? "Inf" : Convert.ToString(path[j]));
+                                        (pathLengths[i] == lINF) ? "Inf" : Convert.ToString(pathLengths[i]),
+                                        (pathLengths[j] == lINF) ? "Inf" : Convert.ToString(pathLengths[j]));
                             }
                         }
                     for (i = 0; i < k; i++)
                     {
                         j = i;
-                        // Walk back along pathorder from node i for donee[i] steps, colouring each
+                        // Walk back along cameFrom from node i for pathEdgeCounts[i] steps, colouring each
                         // edge by its depth so that earlier edges on the path get lower colour
                         // indices.
-                        for (n = donee[i]; n >= 1; n--)
+                        for (n = pathEdgeCounts[i]; n >= 1; n--)
                         {
-                            s = mnodes[pathorder[j]];
-                            x = mnodes[j];
-                            this.DrawEdge(s, x, donee[i] - n + 3, GetArrowType(x, s), false, grMain,
-                                Convert.ToString(path[pathorder[j]]), Convert.ToString(path[j]));
-                            j = pathorder[j];
+                            s = algoNodes[cameFrom[j]];
+                            x = algoNodes[j];
+                            this.DrawEdge(s, x, pathEdgeCounts[i] - n + 3, GetArrowType(x, s), false, grMain,
+                                Convert.ToString(pathLengths[cameFrom[j]]), Convert.ToString(pathLengths[j]));
+                            j = cameFrom[j];
                         }
                     }
                     // Weights are drawn in a second pass after all edges so that the labels sit on
@@ -177,8 +177,8 @@ namespace Graph_Magics
                                     w = GetArrowType(i, j);
                                     if ((w != 0) || (j >= i))
                                         this.DrawEdge(i, j, 20000, w, true, grMain,
-                                            (path[i] == lINF) ? "Inf" : Convert.ToString(path[i]),
-                                            (path[j] == lINF) ? "Inf" : Convert.ToString(path[j]));
+                                            (pathLengths[i] == lINF) ? "Inf" : Convert.ToString(pathLengths[i]),
+                                            (pathLengths[j] == lINF) ? "Inf" : Convert.ToString(pathLengths[j]));
                                 }
                             }
                         }
@@ -188,108 +188,108 @@ namespace Graph_Magics
                     for (i = 0; i < graph.n; i++)
                     {
                         j = graph.SortedZOrder[i];
-                        if ((f1[j] == 0) && (path[j] < lINF))
-                            this.DrawNode(j, grMain, 20000, Convert.ToString(path[j]));
-                        else if (f1[j] == 1)
-                            this.DrawNode(j, grMain, graph.nrez + 2 - donee[j], Convert.ToString(path[j]));
+                        if ((nodeState[j] == 0) && (pathLengths[j] < lINF))
+                            this.DrawNode(j, grMain, 20000, Convert.ToString(pathLengths[j]));
+                        else if (nodeState[j] == 1)
+                            this.DrawNode(j, grMain, graph.nrez + 2 - pathEdgeCounts[j], Convert.ToString(pathLengths[j]));
                         else
                             this.DrawNode(j, grMain, 20001, "Inf");
                     }
                     // The last processed vertex is drawn again at the end so its highlight is on
                     // top.
-                    this.DrawNode(mnodes[nlast], grMain, 10002, Convert.ToString(path[nlast]));
+                    this.DrawNode(algoNodes[nlast], grMain, 10002, Convert.ToString(pathLengths[nlast]));
                     break;
                 case 2:
                     long[] distance = (long[])objs[0];
                     int[] parent = (int[])objs[1];
-                    f1 = (byte[])objs[2];
-                    mnodes = (int[])objs[3];
-                    int[] nodeadd = new int[graph.n];
-                    for (i = 0; i < nodeadd.Length; i++) nodeadd[i] = -1;
-                    // nodeadd maps a graph vertex to its index in mnodes; -1 marks vertices that
+                    nodeState = (byte[])objs[2];
+                    algoNodes = (int[])objs[3];
+                    int[] algoIndex = new int[graph.n];
+                    for (i = 0; i < algoIndex.Length; i++) algoIndex[i] = -1;
+                    // algoIndex maps a graph vertex to its index in algoNodes; -1 marks vertices that
                     // are not part of this run.
-                    for (i = 0; i < mnodes.Length; i++) nodeadd[mnodes[i]] = i;
+                    for (i = 0; i < algoNodes.Length; i++) algoIndex[algoNodes[i]] = i;
 
                     grMain.Clear(this.pnlMain.BackColor);
                     this.algoFrameDrawn = 1;
-                    for (i = 0; i < mnodes.Length; i++)
-                        for (j = i; j < mnodes.Length; j++)
-                            if (graph.map[mnodes[i], mnodes[j]] != 0)
-                                this.DrawEdge(mnodes[i], mnodes[j], 10002, 0, false, grMain,
-                                    (f1[i] == 0) ? "Inf" : Convert.ToString(distance[i]),
-                                    (f1[j] == 0) ? "Inf" : Convert.ToString(distance[j]));
-                    for (i = 0; i < mnodes.Length; i++)
+                    for (i = 0; i < algoNodes.Length; i++)
+                        for (j = i; j < algoNodes.Length; j++)
+                            if (graph.map[algoNodes[i], algoNodes[j]] != 0)
+                                this.DrawEdge(algoNodes[i], algoNodes[j], 10002, 0, false, grMain,
+                                    (nodeState[i] == 0) ? "Inf" : Convert.ToString(distance[i]),
+                                    (nodeState[j] == 0) ? "Inf" : Convert.ToString(distance[j]));
+                    for (i = 0; i < algoNodes.Length; i++)
                     {
                         if (parent[i] != -1)
                         {
-                            if (f1[i] == 1)
-                                this.DrawEdge(mnodes[i], mnodes[parent[i]], 10000, 0, false, grMain,
+                            if (nodeState[i] == 1)
+                                this.DrawEdge(algoNodes[i], algoNodes[parent[i]], 10000, 0, false, grMain,
                                     Convert.ToString(distance[i]), Convert.ToString(distance[i]));
-                            else if (f1[i] == 2)
-                                this.DrawEdge(mnodes[i], mnodes[parent[i]], 10001, 0, false, grMain,
+                            else if (nodeState[i] == 2)
+                                this.DrawEdge(algoNodes[i], algoNodes[parent[i]], 10001, 0, false, grMain,
                                     Convert.ToString(distance[i]), Convert.ToString(distance[i]));
                         }
                     }
                     if (laycur.EdgeWeights != 0)
                     {
-                        for (i = 0; i < mnodes.Length; i++)
+                        for (i = 0; i < algoNodes.Length; i++)
                         {
-                            for (j = i; j < mnodes.Length; j++)
-                                if (graph.map[mnodes[i], mnodes[j]] != 0)
-                                    this.DrawEdge(mnodes[i], mnodes[j], (f1[i] == 0 || f1[j] == 0) ? 20000 : 10001, 0, true, grMain,
-                                        (f1[i] == 0) ? "Inf" : Convert.ToString(distance[i]),
-                                        (f1[j] == 0) ? "Inf" : Convert.ToString(distance[j]));
+                            for (j = i; j < algoNodes.Length; j++)
+                                if (graph.map[algoNodes[i], algoNodes[j]] != 0)
+                                    this.DrawEdge(algoNodes[i], algoNodes[j], (nodeState[i] == 0 || nodeState[j] == 0) ? 20000 : 10001, 0, true, grMain,
+                                        (nodeState[i] == 0) ? "Inf" : Convert.ToString(distance[i]),
+                                        (nodeState[j] == 0) ? "Inf" : Convert.ToString(distance[j]));
                         }
                     }
                     for (i = 0; i < graph.n; i++)
                     {
                         j = graph.SortedZOrder[i];
-                        k = nodeadd[j];
+                        k = algoIndex[j];
                         if (k >= 0)
                         {
-                            if (f1[k] == 1)
-                                this.DrawNode(mnodes[k], grMain, 20000, Convert.ToString(distance[k]));
-                            else if (f1[nodeadd[j]] == 2)
-                                this.DrawNode(mnodes[k], grMain, 10001, Convert.ToString(distance[k]));
+                            if (nodeState[k] == 1)
+                                this.DrawNode(algoNodes[k], grMain, 20000, Convert.ToString(distance[k]));
+                            else if (nodeState[algoIndex[j]] == 2)
+                                this.DrawNode(algoNodes[k], grMain, 10001, Convert.ToString(distance[k]));
                             else
-                                this.DrawNode(mnodes[k], grMain, 20001, "Inf");
+                                this.DrawNode(algoNodes[k], grMain, 20001, "Inf");
                         }
                     }
                     break;
                 case 3:
                 case 4:
                     #region Max Independent Set, Max Clique
-                    f1 = new byte[graph.n];
-                    mnodes = (int[])objs[0];
+                    nodeState = new byte[graph.n];
+                    algoNodes = (int[])objs[0];
                     k = (int)objs[1];
                     int q = (int)objs[2];
-                    // Chosen vertices get colour 10000 + q; the others get 1, because f1 is 0 for
+                    // Chosen vertices get colour 10000 + q; the others get 1, because nodeState is 0 for
                     // them.
-                    for (i = 0; i < k; i++) f1[mnodes[i]] = 1;
+                    for (i = 0; i < k; i++) nodeState[algoNodes[i]] = 1;
                     for (i = 0; i < graph.n; i++)
-                        this.DrawNode(graph.SortedZOrder[i], grMain, f1[graph.SortedZOrder[i]] * (9999 + q) + 1, "");
+                        this.DrawNode(graph.SortedZOrder[i], grMain, nodeState[graph.SortedZOrder[i]] * (9999 + q) + 1, "");
                     #endregion
                     break;
                 case 9:
                 case 10: // Minimum Cost Maximum Flow
                     #region Maximum Flow
-                    mnodes = (int[])objs[0];
-                    int cpnode = (int)objs[1];
-                    int epnode = (int)objs[2];
-                    Graph.flux_muchie[] fm =
+                    algoNodes = (int[])objs[0];
+                    int sourceIndex = (int)objs[1];
+                    int sinkIndex = (int)objs[2];
+                    Graph.flux_muchie[] flowEdges =
                         (Graph.flux_muchie[])objs[3];
-                    int[] nmax = (int[])objs[4];
-                    int[] xo1 = new int[graph.n];
+                    int[] route = (int[])objs[4];
+                    int[] pathPosition = new int[graph.n];
                     n = (int)objs[5];
 
                     grMain.Clear(this.pnlMain.BackColor);
                     this.DrawBaseGraph(grMain, 1, false);
-                    k = mnodes.Length;
+                    k = algoNodes.Length;
 
-                    for (i = 0; i < fm.Length; i++)
+                    for (i = 0; i < flowEdges.Length; i++)
                     {
-                        s = mnodes[fm[i].p1];
-                        x = mnodes[fm[i].p2];
+                        s = algoNodes[flowEdges[i].p1];
+                        x = algoNodes[flowEdges[i].p2];
                         f = 0;
                         // f = 1 marks an edge stored as a directed edge from s to x, with -1 on
                         // the reverse entry; f = 3 marks a map value of 2; any other edge is drawn
@@ -300,89 +300,89 @@ namespace Graph_Magics
                     }
                     graph.mrez2 = n;
                     s = 0;
-                    w = mnodes[cpnode];
-                    // The path is rebuilt backwards from the sink cpnode. Each edge of the
+                    w = algoNodes[sourceIndex];
+                    // The path is rebuilt backwards from the sink sourceIndex. Each edge of the
                     // augmenting path moves w to the endpoint that was not yet reached and numbers
                     // that vertex by its position on the path.
-                    xo1[w] = n + 2;
+                    pathPosition[w] = n + 2;
                     for (i = n - 1; i >= 0; i--)
                     {
-                        s = mnodes[fm[nmax[i]].p1];
-                        x = mnodes[fm[nmax[i]].p2];
+                        s = algoNodes[flowEdges[route[i]].p1];
+                        x = algoNodes[flowEdges[route[i]].p2];
                         if (x == w) w = s;
                         else
                             w = x;
-                        xo1[w] = i + 2;
+                        pathPosition[w] = i + 2;
                         f = 0;
                         if ((graph.map[s, x] == 1) && (graph.map[x, s] == -1)) f = 1;
                         else if (graph.map[s, x] == 2) f = 3;
                         this.DrawEdge(s, x, 3 + i, f, false, grMain, "", "");
                     }
                     this.DrawBaseGraph(grMain, 1, true);
-                    // nrez is one more than the path length so the vertex colour index xo1 + 1
+                    // nrez is one more than the path length so the vertex colour index pathPosition + 1
                     // stays inside the palette.
                     graph.nrez = n + 1;
                     for (i = 0; i < graph.n; i++)
                     {
                         j = graph.SortedZOrder[i];
-                        this.DrawNode(j, grMain, xo1[j] + 1, "");
+                        this.DrawNode(j, grMain, pathPosition[j] + 1, "");
                     }
 
                     #endregion
                     break;
                 case 11: // Min Cut
                     #region Min Cut
-                    f1 = new byte[graph.n];
-                    mnodes = (int[])objs[0];
-                    byte[] empm = (byte[])objs[1];
-                    for (i = 0; i < empm.Length; i++)
-                        if (empm[i] != 0)
-                            f1[mnodes[i]] = 1;
+                    nodeState = new byte[graph.n];
+                    algoNodes = (int[])objs[0];
+                    byte[] reachable = (byte[])objs[1];
+                    for (i = 0; i < reachable.Length; i++)
+                        if (reachable[i] != 0)
+                            nodeState[algoNodes[i]] = 1;
                     grMain.Clear(this.pnlMain.BackColor);
                     this.DrawBaseGraph(grMain, 1, false);
                     // The graph is drawn twice with the flag false and then true, the same
                     // two-pass order the flood fill case uses for its edges.
                     this.DrawBaseGraph(grMain, 1, true);
-                    for (i = 0; i < f1.Length; i++)
-                        this.DrawNode(i, grMain, (f1[i] == 0) ? 1 : 10000, "");
+                    for (i = 0; i < nodeState.Length; i++)
+                        this.DrawNode(i, grMain, (nodeState[i] == 0) ? 1 : 10000, "");
                     #endregion
                     break;
                 case 12: // Flood Fill
                     #region Flood Fill
-                    mnodes = (int[])objs[0];
+                    algoNodes = (int[])objs[0];
                     short[] nrooms = (short[])objs[1];
-                    short[] nroomsn = new short[graph.n];
+                    short[] roomOfVertex = new short[graph.n];
                     f = (int)objs[2];
-                    k = mnodes.Length;
+                    k = algoNodes.Length;
 
                     grMain.Clear(this.pnlMain.BackColor);
                     this.DrawBaseGraph(grMain, 10002, false);
                     x = 0;
                     for (i = 0; i < k; i++)
                     {
-                        nroomsn[mnodes[i]] = nrooms[i];
+                        roomOfVertex[algoNodes[i]] = nrooms[i];
                         x = Math.Max(x, nrooms[i]);
                     }
                     graph.mrez2 = x;
                     graph.nrez = x + 1;
                     for (i = 0; i < k; i++)
                         for (n = 0; n < k; n++)
-                            if (i != n && nrooms[i] > 0 && nrooms[n] > 0 && graph.map[mnodes[i], mnodes[n]] > 0)
-                                this.DrawEdge(mnodes[i], mnodes[n], x + 2 - Math.Max(nrooms[i], nrooms[n]), GetArrowType(mnodes[i], mnodes[n]), false, grMain, "", "");
+                            if (i != n && nrooms[i] > 0 && nrooms[n] > 0 && graph.map[algoNodes[i], algoNodes[n]] > 0)
+                                this.DrawEdge(algoNodes[i], algoNodes[n], x + 2 - Math.Max(nrooms[i], nrooms[n]), GetArrowType(algoNodes[i], algoNodes[n]), false, grMain, "", "");
                     this.DrawBaseGraph(grMain, 10002, true);
                     for (i = 0; i < k; i++)
                         for (n = 0; n < k; n++)
-                            if (i != n && nrooms[i] > 0 && nrooms[n] > 0 && graph.map[mnodes[i], mnodes[n]] > 0)
-                                this.DrawEdge(mnodes[i], mnodes[n], x + 2 - Math.Max(nrooms[i], nrooms[n]), GetArrowType(mnodes[i], mnodes[n]), true, grMain, "", "");
+                            if (i != n && nrooms[i] > 0 && nrooms[n] > 0 && graph.map[algoNodes[i], algoNodes[n]] > 0)
+                                this.DrawEdge(algoNodes[i], algoNodes[n], x + 2 - Math.Max(nrooms[i], nrooms[n]), GetArrowType(algoNodes[i], algoNodes[n]), true, grMain, "", "");
                     for (i = 0; i < graph.n; i++)
                     {
                         j = graph.SortedZOrder[i];
                         // Vertices the fill never reached (room 0) get the neutral colour 20000.
-                        this.DrawNode(j, grMain, (nroomsn[j] == 0) ? 20000 : x + 3 - nroomsn[j] + 1, "");
+                        this.DrawNode(j, grMain, (roomOfVertex[j] == 0) ? 20000 : x + 3 - roomOfVertex[j] + 1, "");
                     }
                     // The start vertex f is drawn last with the highlight colour, over its room
                     // colour.
-                    this.DrawNode(mnodes[f], grMain, 10002, "");
+                    this.DrawNode(algoNodes[f], grMain, 10002, "");
                     #endregion
                     break;
             }
@@ -595,9 +595,9 @@ namespace Graph_Magics
                             // created at once at 0,0 instead of waiting for a click on the canvas.
                             int v = graph.AddNode(0, 0, 0, 0, (short)laycur.NodesStyle, General.NewNodeName(graph));
                             this.ShowCounting();
-                            SizeF st = grView.MeasureString(Convert.ToString(graph.n), this.Font);
-                            graph.nodes[v].TextW = (int)st.Width;
-                            graph.nodes[v].TextH = (int)st.Height;
+                            SizeF textSize = grView.MeasureString(Convert.ToString(graph.n), this.Font);
+                            graph.nodes[v].TextW = (int)textSize.Width;
+                            graph.nodes[v].TextH = (int)textSize.Height;
                             nodedata[v] = graph.nodes[v];
                             this.AllNodes.Add(v, v);
                             this.UnselectAll();
@@ -688,19 +688,19 @@ namespace Graph_Magics
             }
         }
 
-        private void SetView(int View1)
+        private void SetView(int newView)
         {
-            this.tbbViewGraph.Pushed = this.miViewModeGraph.Checked = (View1 == 1);
-            this.tbbViewData.Pushed = this.miViewModeData.Checked = (View1 == 2);
-            this.tbbViewGraphData.Pushed = this.miViewModeGraphData.Checked = (View1 == 3);
-            this.tbbViewDescription.Pushed = this.miViewModeDescription.Checked = (View1 == 4);
+            this.tbbViewGraph.Pushed = this.miViewModeGraph.Checked = (newView == 1);
+            this.tbbViewData.Pushed = this.miViewModeData.Checked = (newView == 2);
+            this.tbbViewGraphData.Pushed = this.miViewModeGraphData.Checked = (newView == 3);
+            this.tbbViewDescription.Pushed = this.miViewModeDescription.Checked = (newView == 4);
             this.txtCellEditor.Visible = false;
 
-            if (View1 != View)
+            if (newView != View)
             {
                 this.splitter1.Visible = false;
-                int q = View;
-                View = View1;
+                int oldView = View;
+                View = newView;
                 if (View == 1)
                 {
                     this.pnlMain.Visible = true;
@@ -741,7 +741,7 @@ namespace Graph_Magics
                     this.pnlMonitor.Visible = false;
                 }
                 // Coming back from the data-only view redraws the canvas when matrix_changed is set.
-                if ((q == 2) && (View == 1)&& this.matrix_changed)
+                if ((oldView == 2) && (View == 1)&& this.matrix_changed)
                     this.RepaintGraph(1, DR_VIEW);
             }
         }
@@ -879,9 +879,9 @@ namespace Graph_Magics
 
         private void CommitNodeNameEdit()
         {
-            bool b = (nodedata[lastNode].text.CompareTo(txtNodeName.Text) != 0);
+            bool nameChanged = (nodedata[lastNode].text.CompareTo(txtNodeName.Text) != 0);
             txtNodeName.Visible = false;
-            if (b)
+            if (nameChanged)
             {
                 AddUndo(1, "Change Vertex Name");
                 nodedata[lastNode].text = (graph.nodes[lastNode].text = txtNodeName.Text);
@@ -907,7 +907,7 @@ namespace Graph_Magics
             }
             txtNodeName.Text = "";
             // When the name changed, a relayout runs only if RecalculateBounds reports a change.
-            if (b && (this.RecalculateBounds(false) != 0)) UpdateScrollBars(true);
+            if (nameChanged && (this.RecalculateBounds(false) != 0)) UpdateScrollBars(true);
             this.RepaintGraph(2, DR_VIEW);
         }
 
@@ -918,24 +918,24 @@ namespace Graph_Magics
             System.Array.Reverse(reversed);
             return reversed;
         }
-        private int[] NodeTableToArray(System.Collections.Hashtable x1)
+        private int[] NodeTableToArray(System.Collections.Hashtable nodeTable)
         {
-            int[] x2 = (int[])(new System.Collections.ArrayList(x1.Values)).ToArray(typeof(int));
-            System.Array.Reverse(x2);
-            return x2;
+            int[] nodes = (int[])(new System.Collections.ArrayList(nodeTable.Values)).ToArray(typeof(int));
+            System.Array.Reverse(nodes);
+            return nodes;
         }
         private int[] GetAlgorithmNodes(int endpointFlags)
         {
             if (SelectedNodes.Count > 1)
             {
-                System.Collections.Hashtable d = (System.Collections.Hashtable)SelectedNodes.Clone();
+                System.Collections.Hashtable selection = (System.Collections.Hashtable)SelectedNodes.Clone();
                 // The bits of mnt ask for the start vertex (1) and the end vertex (2) to be added
                 // to the selection. With one or no vertices selected, every vertex in AllNodes is used.
-                if (((endpointFlags | 1) == endpointFlags) && (!d.Contains(graph.StartNode)))
-                    d.Add(graph.StartNode, graph.StartNode);
-                if (((endpointFlags | 2) == endpointFlags) && (!d.Contains(graph.EndNode)))
-                    d.Add(graph.EndNode, graph.EndNode);
-                return this.NodeTableToArray(d);
+                if (((endpointFlags | 1) == endpointFlags) && (!selection.Contains(graph.StartNode)))
+                    selection.Add(graph.StartNode, graph.StartNode);
+                if (((endpointFlags | 2) == endpointFlags) && (!selection.Contains(graph.EndNode)))
+                    selection.Add(graph.EndNode, graph.EndNode);
+                return this.NodeTableToArray(selection);
             }
             else
                 return this.NodeTableToArray(this.AllNodes);

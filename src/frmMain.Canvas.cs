@@ -18,12 +18,12 @@ namespace Graph_Magics
 			frmExpImp.ShowDialog(this);
 			if(frmExpImp.DialogResult == DialogResult.OK)
 			{
-				bool mExpOption = false;
+				bool exportOption = false;
 				if(PrefGUI.ExpType == 1)		// Adjacency Matrix
-					mExpOption = PrefGUI.ExpAdiacentaNegativ;
+					exportOption = PrefGUI.ExpAdiacentaNegativ;
 				else if(PrefGUI.ExpType == 3)	// Edge List
-					mExpOption = PrefGUI.ExpMuchiiCaps;
-				if(graph.Export(frmExpImp.FileName,PrefGUI.ExpType,mExpOption) != 0)
+					exportOption = PrefGUI.ExpMuchiiCaps;
+				if(graph.Export(frmExpImp.FileName,PrefGUI.ExpType,exportOption) != 0)
 					MessageBox.Show(this, "Error encountered while exporting the graph", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
@@ -342,24 +342,24 @@ namespace Graph_Magics
 				graph.MaxZOrder=graph.n-1;
 			}
 			CopyNodesFromGraph(start,end);
-			ArrayList temp=new ArrayList(end-start);
+			ArrayList indices=new ArrayList(end-start);
 			// Indices are collected from end-1 down to start, so layout functions receive them in
 			// descending order.
 			for(i=end-1;i>=start;i--)
-				temp.Add(i);
+				indices.Add(i);
 			switch(layout)
 			{
 				case 1:
-					CircularNodeLayout(ToReversedIntArray(temp),true);
+					CircularNodeLayout(ToReversedIntArray(indices),true);
 					break;
 				case 2:
 					// Layout 2 leaves the current positions unchanged.
 					break;
 				case 3:
-					LayeredNodeLayout(ToReversedIntArray(temp),true);
+					LayeredNodeLayout(ToReversedIntArray(indices),true);
 					break;
 				case 4:
-					ArrangeTree(ToReversedIntArray(temp),0,true);
+					ArrangeTree(ToReversedIntArray(indices),0,true);
 					break;
 			}
 			StoreCurrentLayout();
@@ -416,10 +416,10 @@ namespace Graph_Magics
 		/// Iterate through all graph vertices and their edges determining if the graph
 		/// is within/without the min/max clipping regions.
 		/// </summary>
-		/// <param name="optupdate">if true update the scroll bars when the min/max clipping regions
+		/// <param name="refreshScrollBars">if true update the scroll bars when the min/max clipping regions
 		///  are updated, false to not</param>
 		/// <returns>1 if the minmax clipping regions needed redefinition</returns>
-		private int RecalculateBounds(bool optupdate)
+		private int RecalculateBounds(bool refreshScrollBars)
 		{
 			int oldMinX=X0;
 			int oldMinY=Y0;
@@ -468,10 +468,10 @@ namespace Graph_Magics
 				}
 			}
 			// Only a change in any of the four bounds triggers a scroll bar update; the return
-			// value signals that change even when optupdate is false.
+			// value signals that change even when refreshScrollBars is false.
 			if(oldMinX!=X0 || oldMinY!=Y0 || oldMaxX!=X1 || oldMaxY!=Y1)
 			{
-				if(optupdate)
+				if(refreshScrollBars)
 					UpdateScrollBars(true);
 				return 1;
 			}
@@ -533,71 +533,71 @@ namespace Graph_Magics
 		/// size the drawing panel and the scroll bars to the min/max clipping regions
 		/// and recreate the graphics and back buffers
 		/// </summary>
-		/// <param name="optupdate">if TRUE the graphics buffers are kept when both scroll bars
+		/// <param name="keepBuffers">if TRUE the graphics buffers are kept when both scroll bars
 		///  already had the right visibility.</param>
-		private void UpdateScrollBars(bool optupdate = false)
+		private void UpdateScrollBars(bool keepBuffers = false)
 		{
 			// Skipped while minimized, while ignoreChange is set, and before the graph exists, since the
 			// client size is then meaningless.
 			if(WindowState == FormWindowState.Minimized || ignoreChange || graph == null)
 				return;
-			int ww = ClientSize.Width;
-			int wh = GetBottomPanelTop() - GetDrawingTop() - (pnlMonitor.Visible ? pnlMonitor.Height + splitter1.Height : 0);
-			bool sbx = false;
-			bool sby = false;
+			int panelWidth = ClientSize.Width;
+			int panelHeight = GetBottomPanelTop() - GetDrawingTop() - (pnlMonitor.Visible ? pnlMonitor.Height + splitter1.Height : 0);
+			bool needHScroll = false;
+			bool needVScroll = false;
 			int unchanged = 0;
-			int kx1 = X0;
-			int kw1 = X1;
-			int ky1 = Y0;
-			int kh1 = Y1;
+			int contentLeft = X0;
+			int contentRight = X1;
+			int contentTop = Y0;
+			int contentBottom = Y1;
 			if(graph.n > 0)
 			{
 				// A 75-pixel margin surrounds a non-empty graph, e.g. content from 0 to 500
-				// becomes -75 to 575, forcing a horizontal bar because kx1 < 0.
-				kx1 -= 75;
-				kw1 += 75;
-				ky1 -= 75;
-				kh1 += 75;
+				// becomes -75 to 575, forcing a horizontal bar because contentLeft < 0.
+				contentLeft -= 75;
+				contentRight += 75;
+				contentTop -= 75;
+				contentBottom += 75;
 			}
 			// if the graph is wider than the form add a horizontal scroll bar
-			if(ww - 4 < kw1 || kx1 < 0)
+			if(panelWidth - 4 < contentRight || contentLeft < 0)
 			{
-				sbx = true;
+				needHScroll = true;
 				// A horizontal bar costs 14 pixels of height, which can in turn make a vertical
 				// bar necessary.
-				wh -= 14;
+				panelHeight -= 14;
 			}
 			// if the graph is taller than the form add a vertical scroll bar
-			if(wh - 4 < kh1 || ky1 < 0)
+			if(panelHeight - 4 < contentBottom || contentTop < 0)
 			{
-				sby = true;
-				ww -= 14;
+				needVScroll = true;
+				panelWidth -= 14;
 			}
 			// the vertical scroll bar may have made the graph wider than the form
-			if(!sbx && ww - 4 < kw1)
+			if(!needHScroll && panelWidth - 4 < contentRight)
 			{
-				sbx = true;
-				wh -= 14;
+				needHScroll = true;
+				panelHeight -= 14;
 			}
-			pnlMain.SetBounds(0, GetDrawingTop(), ww, wh);
-			if(sbx)
+			pnlMain.SetBounds(0, GetDrawingTop(), panelWidth, panelHeight);
+			if(needHScroll)
 			{
 				hScrollBar1.SetBounds(0, pnlMain.Bottom, pnlMain.Width, 14);
-				if(kw1 + 14 > pnlMain.Width)
+				if(contentRight + 14 > pnlMain.Width)
 				{
 					// The range covers the overflow plus one 300-pixel LargeChange, so Maximum -
 					// LargeChange equals the last scrollable position.
-					hScrollBar1.Maximum = kw1 - pnlMain.Width + 14 + 300;
+					hScrollBar1.Maximum = contentRight - pnlMain.Width + 14 + 300;
 					hScrollBar1.LargeChange = 300;
 					// The minimum is at most 0, and lower when content starts left of the origin,
 					// 8 pixels beyond it.
-					hScrollBar1.Minimum = Math.Min(kx1 - 8, 0);
+					hScrollBar1.Minimum = Math.Min(contentLeft - 8, 0);
 				}
 				else
 				{
 					hScrollBar1.Maximum = 300;
 					hScrollBar1.LargeChange = 300;
-					hScrollBar1.Minimum = kx1 - 8;
+					hScrollBar1.Minimum = contentLeft - 8;
 				}
 				// The stored scroll offset is clamped into the new range before being assigned,
 				// because ScrollBar.Value throws outside Minimum..Maximum.
@@ -606,7 +606,7 @@ namespace Graph_Magics
 				hScrollBar1.Value = laycur.scrollx;
 				if(!hScrollBar1.Visible)
 					hScrollBar1.Visible = true;
-				else if(optupdate)
+				else if(keepBuffers)
 					unchanged++;
 			}
 			else
@@ -615,30 +615,30 @@ namespace Graph_Magics
 				laycur.scrollx = 0;
 				if(hScrollBar1.Visible)
 					hScrollBar1.Visible = false;
-				else if(optupdate)
+				else if(keepBuffers)
 					unchanged++;
 			}
-			if(sby)
+			if(needVScroll)
 			{
 				vScrollBar1.SetBounds(pnlMain.Right, GetDrawingTop(), 14, pnlMain.Height);
-				if(kh1 + 14 > pnlMain.Height)
+				if(contentBottom + 14 > pnlMain.Height)
 				{
-					vScrollBar1.Maximum = kh1 - pnlMain.Height + 14 + 300;
+					vScrollBar1.Maximum = contentBottom - pnlMain.Height + 14 + 300;
 					vScrollBar1.LargeChange = 300;
-					vScrollBar1.Minimum = Math.Min(ky1 - 8, 0);
+					vScrollBar1.Minimum = Math.Min(contentTop - 8, 0);
 				}
 				else
 				{
 					vScrollBar1.Maximum = 300;
 					vScrollBar1.LargeChange = 300;
-					vScrollBar1.Minimum = ky1 - 8;
+					vScrollBar1.Minimum = contentTop - 8;
 				}
 				if(laycur.scrolly > vScrollBar1.Maximum - vScrollBar1.LargeChange) laycur.scrolly = vScrollBar1.Maximum - vScrollBar1.LargeChange;
 				if(laycur.scrolly < vScrollBar1.Minimum) laycur.scrolly = vScrollBar1.Minimum;
 				vScrollBar1.Value = laycur.scrolly;
 				if(!vScrollBar1.Visible)
 					vScrollBar1.Visible = true;
-				else if(optupdate)
+				else if(keepBuffers)
 					unchanged++;
 			}
 			else
@@ -646,7 +646,7 @@ namespace Graph_Magics
 				laycur.scrolly = 0;
 				if(vScrollBar1.Visible)
 					vScrollBar1.Visible = false;
-				else if(optupdate)
+				else if(keepBuffers)
 					unchanged++;
 			}
 			// A zero-sized panel cannot back a Bitmap, so buffers are not rebuilt.
@@ -803,7 +803,7 @@ namespace Graph_Magics
 								else
 								{
 									// add or remove edges between every selected vertex and the clicked one
-									IDictionaryEnumerator enums=SelectedNodes.GetEnumerator();
+									IDictionaryEnumerator selectionEnumerator=SelectedNodes.GetEnumerator();
 									ctrl= GetKeyState(17) >> 7;
 									alt= GetKeyState(18) >> 7;
 									AddUndo(2,"Add/Remove Edges");
@@ -820,9 +820,9 @@ namespace Graph_Magics
 									else if( GetKeyState(65) >> 7 != 0 || GetKeyState(99) >> 7 != 0)
 										edgeType=-2;
 									
-									while(enums.MoveNext())	// iterate through each selected vertex
+									while(selectionEnumerator.MoveNext())	// iterate through each selected vertex
 									{
-										k=(int)enums.Value;
+										k=(int)selectionEnumerator.Value;
 										if(k!=found)
 										{
 											if(edgeType==0)
@@ -1169,7 +1169,7 @@ namespace Graph_Magics
 
 				string tip;
 				int left, right, top, bottom;
-				IDictionaryEnumerator enums;
+				IDictionaryEnumerator selectionEnumerator;
 
 				if(node >=0)
 				{
@@ -1190,10 +1190,10 @@ namespace Graph_Magics
 					// in line layout look for a resize handle of a selected vertex under the mouse
 					if(laycur.NodesLayout==1 && node<0 && !ShowingResult())
 					{
-						enums=SelectedNodes.GetEnumerator();
-						while(enums.MoveNext())
+						selectionEnumerator=SelectedNodes.GetEnumerator();
+						while(selectionEnumerator.MoveNext())
 						{
-							value=(int)enums.Value;
+							value=(int)selectionEnumerator.Value;
 							left=ToScreen(nodedata[value].PosX1);
 							right=ToScreen(nodedata[value].PosX2);
 							top=ToScreen(nodedata[value].PosY1);

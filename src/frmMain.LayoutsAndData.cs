@@ -50,40 +50,40 @@ namespace Graph_Magics
 		/// each child, so each child sits at the middle of its own span. width collects the
 		/// rightmost X reached.
 		/// </summary>
-		private void LayoutSubtree(int[] nodes, short[] sizes, short[] vised, short[] wise, 
-			int node, int p, int nx, int ny, int rd, ref int width)
+		private void LayoutSubtree(int[] nodes, short[] sizes, short[] childCounts, short[] placed, 
+			int node, int parent, int posX, int posY, int levelsLeft, ref int width)
 		{
-			int Y, i;
+			int nodeCount, i;
 			float half;
 
-			wise[node] = 1;
+			placed[node] = 1;
 
-			nodedata[nodes[node]].PosX1 = nx;
-			nodedata[nodes[node]].PosX2 = nx + nodedata[nodes[node]].TextW + 10;
-			nodedata[nodes[node]].PosY1 = ny;
-			nodedata[nodes[node]].PosY2 = ny + nodedata[nodes[node]].TextH + 10;
+			nodedata[nodes[node]].PosX1 = posX;
+			nodedata[nodes[node]].PosX2 = posX + nodedata[nodes[node]].TextW + 10;
+			nodedata[nodes[node]].PosY1 = posY;
+			nodedata[nodes[node]].PosY2 = posY + nodedata[nodes[node]].TextH + 10;
 			width = Math.Max(nodedata[nodes[node]].PosX2, width);
 
-			nx += nodedata[nodes[node]].TextW/2 + 5;
-			Y = nodes.Length;
+			posX += nodedata[nodes[node]].TextW/2 + 5;
+			nodeCount = nodes.Length;
 
 			// vised below 0 gives no centring offset, so the children start directly under the
 			// node.
-			if(vised[node] >= 0)
+			if(childCounts[node] >= 0)
 				half = -(sizes[node]-1)/(float)2;
 			else
 				half = 0;
 
-			for(i=0; i<Y; i++)
+			for(i=0; i<nodeCount; i++)
 			{
-				if (wise[i] == 0 && i != p && i != node && 
+				if (placed[i] == 0 && i != parent && i != node && 
 					(graph.map[nodes[node], nodes[i]] != 0 ||
 					graph.map[nodes[i], nodes[node]] != 0))
 				{
 					half += sizes[i]/2;
-					LayoutSubtree(nodes, sizes, vised, wise, i, node, 
-						nx + (int)(half * PrefGUI.ColHSpace) - 5 - nodedata[nodes[i]].TextW/2,
-						ny + PrefGUI.ColVSpace - nodedata[nodes[i]].TextH/2 - 10, rd - 1, ref width);
+					LayoutSubtree(nodes, sizes, childCounts, placed, i, node, 
+						posX + (int)(half * PrefGUI.ColHSpace) - 5 - nodedata[nodes[i]].TextW/2,
+						posY + PrefGUI.ColVSpace - nodedata[nodes[i]].TextH/2 - 10, levelsLeft - 1, ref width);
 					half += sizes[i] - sizes[i]/2 + 0.5f;
 				}
 			}
@@ -94,42 +94,42 @@ namespace Graph_Magics
 		/// side to its right. While a file is being read, the rooted pass is skipped, and nx comes
 		/// from MaxNodeWidth().
 		/// </summary>
-		private void ArrangeTree(int[] nodes, int node, bool fast)
+		private void ArrangeTree(int[] nodes, int root, bool centerOnPanel)
 		{
 			if(nodes.Length <= 0)
 				return;
 
-			short[] visit,  vis,   written, wri;
-			int nx, ny, wid, depth = 0, i;
+			short[] leafCounts,  childCounts,   written, placed;
+			int posX, posY, rightEdge, depth = 0, i;
 
-			visit   = new short[nodes.Length];
-			vis     = new short[nodes.Length];
+			leafCounts   = new short[nodes.Length];
+			childCounts     = new short[nodes.Length];
 			written = new short[nodes.Length];
-			wri     = new short[nodes.Length];
+			placed     = new short[nodes.Length];
 
 			if(!reading_in_progress)
 			{
-				NodeRecurseCount(nodes, visit, vis, written, node, -1, 0, ref depth);
-				lastTreeRoot = node;
+				NodeRecurseCount(nodes, leafCounts, childCounts, written, root, -1, 0, ref depth);
+				lastTreeRoot = root;
 			}
 
-			if(fast)
+			if(centerOnPanel)
 			{
-				ny = PrefGUI.ColVSpace;
-				if(reading_in_progress) nx = MaxNodeWidth();
-				else nx = pnlMain.Width/2 - nodedata[nodes[node]].TextW/2 - 5;
+				posY = PrefGUI.ColVSpace;
+				if(reading_in_progress) posX = MaxNodeWidth();
+				else posX = pnlMain.Width/2 - nodedata[nodes[root]].TextW/2 - 5;
 			}
 			else
 			{
-				nx = nodedata[nodes[node]].PosX1;
-				ny = nodedata[nodes[node]].PosY1;
+				posX = nodedata[nodes[root]].PosX1;
+				posY = nodedata[nodes[root]].PosY1;
 			}
 
-			wid = nx;
+			rightEdge = posX;
 			if(!reading_in_progress)
 			{
-				LayoutSubtree(nodes, visit, vis, wri, node, -1, nx, ny, depth, ref wid);
-				nx = wid + PrefGUI.ColHSpace;
+				LayoutSubtree(nodes, leafCounts, childCounts, placed, root, -1, posX, posY, depth, ref rightEdge);
+				posX = rightEdge + PrefGUI.ColHSpace;
 			}
 			
 			for(i=0; i<nodes.Length; i++)
@@ -137,30 +137,30 @@ namespace Graph_Magics
 				if (written[i] == 0)
 				{
 					depth = 0;
-					NodeRecurseCount(nodes, visit, vis, wri, i, -1, 0, ref depth);
+					NodeRecurseCount(nodes, leafCounts, childCounts, placed, i, -1, 0, ref depth);
 					// Shifts right by half the component's width in columns, rounded, so its root
 					// is centred over its subtree.
-					nx += (int)(((visit[i]*PrefGUI.ColHSpace)+0.5)/2);
-					LayoutSubtree(nodes, visit, vis, written, i, -1, 
-						nx - 5 - nodedata[nodes[i]].TextW/2,
-						ny, depth, ref wid);
-					nx = wid + PrefGUI.ColHSpace;
+					posX += (int)(((leafCounts[i]*PrefGUI.ColHSpace)+0.5)/2);
+					LayoutSubtree(nodes, leafCounts, childCounts, written, i, -1, 
+						posX - 5 - nodedata[nodes[i]].TextW/2,
+						posY, depth, ref rightEdge);
+					posX = rightEdge + PrefGUI.ColHSpace;
 				}
 			}
 		}
 
 		/// <summary>
-		/// Places the nodes row by row, nr per row (PrefGUI.ColsNr when nr &lt;= 0). In non-fast
+		/// Places the nodes row by row, columns per row (PrefGUI.ColsNr when columns &lt;= 0). In non-fast
 		/// mode the grid starts at the top-left of the nodes' current positions. nodes must not be
 		/// empty in that mode, because nodes[0] is read.
 		/// </summary>
-		private void ArrangeGrid(int[] nodes, int nr, bool fast)
+		private void ArrangeGrid(int[] nodes, int columns, bool useDefaultOrigin)
 		{
 			int x, y, i, j, c;
 
-			int SomeCount = nodes.Length;
+			int count = nodes.Length;
 
-			if(fast)
+			if(useDefaultOrigin)
 			{
 				x = PrefGUI.ColVSpace;
 				y = PrefGUI.ColHSpace;
@@ -170,7 +170,7 @@ namespace Graph_Magics
 				x = nodedata[nodes[0]].PosX1;
 				y = nodedata[nodes[0]].PosY1;
 
-				for(i=1; i < SomeCount; i++)
+				for(i=1; i < count; i++)
 				{
 					j = nodes[i];
 					x = Math.Min(x, nodedata[j].PosX1);
@@ -180,12 +180,12 @@ namespace Graph_Magics
 
 			i = j = 0;
 
-			if(nr <= 0)
-				nr = PrefGUI.ColsNr;
+			if(columns <= 0)
+				columns = PrefGUI.ColsNr;
 
-			while (j < SomeCount)
+			while (j < count)
 			{
-				for (c = 0; c < nr; c++)
+				for (c = 0; c < columns; c++)
 				{
 					int k = nodes[j];
 					nodedata[k].style = 1;
@@ -195,22 +195,22 @@ namespace Graph_Magics
 					nodedata[k].PosY2 = nodedata[k].PosY1 + PrefGUI.ColHeight;
 
 					// Stops mid-row when the nodes run out. The last row may be partial.
-					if(++j >= SomeCount)
+					if(++j >= count)
 						break;
 				}
 				i++;
 			}
 		}
 
-		private void StoreLayout(int l, Graph.node_struct[] nd)
+		private void StoreLayout(int layoutIndex, Graph.node_struct[] nodes)
 		{
-			for (int i = 0; i < nd.Length; i++)
+			for (int i = 0; i < nodes.Length; i++)
 			{
-				lays[l].PosX1[i] = nd[i].PosX1;
-				lays[l].PosX2[i] = nd[i].PosX2;
-				lays[l].PosY1[i] = nd[i].PosY1;
-				lays[l].PosY2[i] = nd[i].PosY2;
-				lays[l].styles[i] = nd[i].style;
+				lays[layoutIndex].PosX1[i] = nodes[i].PosX1;
+				lays[layoutIndex].PosX2[i] = nodes[i].PosX2;
+				lays[layoutIndex].PosY1[i] = nodes[i].PosY1;
+				lays[layoutIndex].PosY2[i] = nodes[i].PosY2;
+				lays[layoutIndex].styles[i] = nodes[i].style;
 			}
 		}
 
@@ -220,19 +220,19 @@ namespace Graph_Magics
 		}
 
 		/// <summary>
-		/// Saves the current positions into the current slot before switching when saveit is set.
+		/// Saves the current positions into the current slot before switching when saveCurrent is set.
 		/// Otherwise the edits made since the last store are lost. Only the first graph.n entries
 		/// are restored.
 		/// </summary>
-		private void LoadLayout(int l, bool saveit)
+		private void LoadLayout(int layoutIndex, bool saveCurrent)
 		{
-			if(saveit)
+			if(saveCurrent)
 			{
 				StoreCurrentLayout();
 				lays[CurrentLayout] = laycur;
 			}
 		
-			CurrentLayout = l;
+			CurrentLayout = layoutIndex;
 			laycur = lays[CurrentLayout];
 
 			for(int i=0; i<graph.n; i++)
@@ -264,17 +264,17 @@ namespace Graph_Magics
 			RepaintGraph(1, DR_VIEW);
 		}
 
-		private void SetNodesLayout(int l, bool saveit)
+		private void SetNodesLayout(int layoutType, bool recordUndo)
 		{
-			laycur.NodesLayout = l;
+			laycur.NodesLayout = layoutType;
 			
-			miLayoutFree.Checked = l == 1;
-			miLayoutCircle.Checked    = l == 2;
-			miLayoutBipartite.Checked    = l == 3;
-			miLayoutTree.Checked    = l == 4;
-			miLayoutGrid.Checked = l == 5; 
+			miLayoutFree.Checked = layoutType == 1;
+			miLayoutCircle.Checked    = layoutType == 2;
+			miLayoutBipartite.Checked    = layoutType == 3;
+			miLayoutTree.Checked    = layoutType == 4;
+			miLayoutGrid.Checked = layoutType == 5; 
 
-			switch (l)
+			switch (layoutType)
 			{
 			    case 1: 
 					StatusBarNodesLayout.Text = "Nodes Layout: FREE"; 
@@ -293,34 +293,34 @@ namespace Graph_Magics
 					break;
 			}
 
-			if(saveit && graph.n > 0 && Visible)
+			if(recordUndo && graph.n > 0 && Visible)
 				AddUndo(1, "Change Nodes Layout");
 
 			btnSelectVertex.Pushed = true;
 			HandleToolbarClick(btnSelectVertex, new ToolBarButtonClickEventArgs(btnSelectVertex));
 		}
 
-		private void SetNodesStyle(int NodeStyl)
+		private void SetNodesStyle(int style)
 		{
-			laycur.NodesStyle = NodeStyl;
+			laycur.NodesStyle = style;
 			
-			miDefaultShapeRectangle.Checked = NodeStyl == 1;
-			miDefaultShapeEllipse.Checked = NodeStyl == 2;
-			miDefaultShapeCircle.Checked = NodeStyl == 3;
-			miDefaultShapeSquare.Checked = NodeStyl == 4;
-			miDefaultShapeRhombus.Checked = NodeStyl == 5;	
+			miDefaultShapeRectangle.Checked = style == 1;
+			miDefaultShapeEllipse.Checked = style == 2;
+			miDefaultShapeCircle.Checked = style == 3;
+			miDefaultShapeSquare.Checked = style == 4;
+			miDefaultShapeRhombus.Checked = style == 5;	
 		}
 
-		private void SelectLayout(int l, bool saveit)
+		private void SelectLayout(int layoutIndex, bool saveCurrent)
 		{
-			if (l == CurrentLayout)
+			if (layoutIndex == CurrentLayout)
                 return;
 		
-			miGraphLayout1.Checked = (l == 0);
-			miGraphLayout2.Checked = (l == 1);
-			miGraphLayout3.Checked = (l == 2);
-			StatusBarGraphLayout.Text = "Graph Layout: NR. " + (l+1);
-			LoadLayout(l, saveit);
+			miGraphLayout1.Checked = (layoutIndex == 0);
+			miGraphLayout2.Checked = (layoutIndex == 1);
+			miGraphLayout3.Checked = (layoutIndex == 2);
+			StatusBarGraphLayout.Text = "Graph Layout: NR. " + (layoutIndex+1);
+			LoadLayout(layoutIndex, saveCurrent);
 		}
 
 		private void RefreshMatrices()
@@ -387,15 +387,15 @@ namespace Graph_Magics
 				cboDistVertexName.Items.Add(nodedata[i].text);
 				cboDistVertexId.Items.Add(graph.nodes[i].Index);
 
-				ArrayList kings = new ArrayList(N + 3);
-				kings.Add((i + 1).ToString());
-				kings.Add(graph.nodes[i].Index.ToString());
-				kings.Add(nodedata[i].text);
+				ArrayList rowCells = new ArrayList(N + 3);
+				rowCells.Add((i + 1).ToString());
+				rowCells.Add(graph.nodes[i].Index.ToString());
+				rowCells.Add(nodedata[i].text);
 
 				for (int j = 0; j < N; j++)
-					kings.Add(DistanceText(i, j));
+					rowCells.Add(DistanceText(i, j));
 
-				dtvDistances.Rows.Add(kings, i%2 == 1 ? Color.FromArgb(235,235,230) : Color.White);
+				dtvDistances.Rows.Add(rowCells, i%2 == 1 ? Color.FromArgb(235,235,230) : Color.White);
 			}
 
 			dtvDistances.Update();
@@ -422,15 +422,15 @@ namespace Graph_Magics
 				cboCapVertexName.Items.Add(nodedata[i].text);
 				cboCapVertexId.Items.Add(graph.nodes[i].Index);
 
-				ArrayList kings = new ArrayList(N + 3);
-				kings.Add((i + 1).ToString());
-				kings.Add(graph.nodes[i].Index.ToString());
-				kings.Add(nodedata[i].text);
+				ArrayList rowCells = new ArrayList(N + 3);
+				rowCells.Add((i + 1).ToString());
+				rowCells.Add(graph.nodes[i].Index.ToString());
+				rowCells.Add(nodedata[i].text);
 
 				for (int j = 0; j < N; j++)
-					kings.Add(CapacityText(i, j));
+					rowCells.Add(CapacityText(i, j));
 
-				dtvCapacities.Rows.Add(kings, i%2 == 1 ? Color.FromArgb(235,235,230) : Color.White);
+				dtvCapacities.Rows.Add(rowCells, i%2 == 1 ? Color.FromArgb(235,235,230) : Color.White);
 			}
 
 			dtvCapacities.Update();
@@ -441,17 +441,17 @@ namespace Graph_Magics
 			RefreshMatrices();
 		}
 
-		private void InitTableColumns(DataTableView tab)
+		private void InitTableColumns(DataTableView table)
 		{
-			tab.Clear();
+			table.Clear();
 
-			tab.Columns.Add("Nr", 40, StringAlignment.Near);
-			tab.Columns.Add("ID", 40, StringAlignment.Center);
-			tab.Columns.Add("Name", 100, StringAlignment.Center);
-			tab.MarginCols = 3;
+			table.Columns.Add("Nr", 40, StringAlignment.Near);
+			table.Columns.Add("ID", 40, StringAlignment.Center);
+			table.Columns.Add("Name", 100, StringAlignment.Center);
+			table.MarginCols = 3;
 
 			for (int i = 1; i <= graph.n; i++)
-				tab.Columns.Add(chkNamesAsHeaders.Checked ? graph.nodes[i-1].text : i.ToString(), 50, StringAlignment.Center);
+				table.Columns.Add(chkNamesAsHeaders.Checked ? graph.nodes[i-1].text : i.ToString(), 50, StringAlignment.Center);
 		}
 
 		/// <summary>
@@ -545,15 +545,15 @@ namespace Graph_Magics
 
 			for (int i = 0; i < N; i++)
 			{
-				DataTableView.Column c = dtvDistances.Columns[i+3];
-				DataTableView.Column e = dtvDistanceRow.Columns[i+3];
+				DataTableView.Column distColumn = dtvDistances.Columns[i+3];
+				DataTableView.Column distRowColumn = dtvDistanceRow.Columns[i+3];
 
 				string text;
 				if (!chkNamesAsHeaders.Checked) text = (i+1).ToString();
 				else text = nodedata[i].text;
 
-				c.name = text;
-				e.name = text;
+				distColumn.name = text;
+				distRowColumn.name = text;
 				dtvCapacities.Columns[i+3].name = dtvCapacityRow.Columns[i+3].name = text;
 			}
 
@@ -574,24 +574,24 @@ namespace Graph_Magics
 			dtvDistanceRow.Rows.Clear();
 			dtvCapacityRow.Rows.Clear();
 
-			ArrayList kings1 = new ArrayList(N + 3);
-			ArrayList kings2 = new ArrayList(N + 3);
+			ArrayList distanceCells = new ArrayList(N + 3);
+			ArrayList capacityCells = new ArrayList(N + 3);
 
-			kings1.Add((i + 1).ToString());
-			kings2.Add((i + 1).ToString());
-			kings1.Add(graph.nodes[i].Index.ToString());
-			kings1.Add(nodedata[i].text);
-			kings2.Add(graph.nodes[i].Index.ToString());
-			kings2.Add(nodedata[i].text);
+			distanceCells.Add((i + 1).ToString());
+			capacityCells.Add((i + 1).ToString());
+			distanceCells.Add(graph.nodes[i].Index.ToString());
+			distanceCells.Add(nodedata[i].text);
+			capacityCells.Add(graph.nodes[i].Index.ToString());
+			capacityCells.Add(nodedata[i].text);
 
 			for (j = 0; j < N; j++)
 			{
-				kings1.Add(dtvDistances.Rows[i][j+3]);
-				kings2.Add(dtvCapacities.Rows[i][j+3]);
+				distanceCells.Add(dtvDistances.Rows[i][j+3]);
+				capacityCells.Add(dtvCapacities.Rows[i][j+3]);
 			}
 
-			dtvDistanceRow.Rows.Add(kings1);
-			dtvCapacityRow.Rows.Add(kings2);
+			dtvDistanceRow.Rows.Add(distanceCells);
+			dtvCapacityRow.Rows.Add(capacityCells);
 
 			dtvDistanceRow.Update();
 			dtvCapacityRow.Update();
@@ -631,42 +631,42 @@ namespace Graph_Magics
 			}
 		}
 
-		private void TableColumnResized(object sender, int row)
+		private void TableColumnResized(object sender, int col)
 		{
 			EndCellEdit();
 		}
 
-		private void TableScrolledHorizontal(object sender, int w)
+		private void TableScrolledHorizontal(object sender, int amount)
 		{
 			if(txtCellEditor.Visible && txtCellEditor.Parent == sender)
-				txtCellEditor.Left -= w;
+				txtCellEditor.Left -= amount;
 		}
 
-		private void TableScrolledVertical(object sender, int w)
+		private void TableScrolledVertical(object sender, int amount)
 		{
 			if(txtCellEditor.Visible && txtCellEditor.Parent == sender)
-				txtCellEditor.Top -= w;
+				txtCellEditor.Top -= amount;
 		}
 
 		/// <summary>
 		/// Closes any open edit first, so the previous cell is committed before the editor moves.
 		/// editCellCol stores the column and editCellRow stores the row; EndCellEdit reads them the same way.
 		/// </summary>
-		private void BeginCellEdit(DataTableView tab, int iRow, int iCol)
+		private void BeginCellEdit(DataTableView table, int iRow, int iCol)
 		{
             EndCellEdit();
 
-			Rectangle rect = tab.GetItemBounds(iRow, iCol);
+			Rectangle rect = table.GetItemBounds(iRow, iCol);
 
 			editCellCol = iCol;
 			editCellRow = iRow;
-			txtCellEditor.Parent = tab;
+			txtCellEditor.Parent = table;
 			txtCellEditor.Bounds = rect;
-			txtCellEditor.Text   = tab.Rows[editCellRow][editCellCol];
+			txtCellEditor.Text   = table.Rows[editCellRow][editCellCol];
 
 			// Missing distance cells show as "" when zero display is off, so the editor starts
 			// from "0" instead.
-			if (txtCellEditor.Text == "" && (tab == dtvDistances || tab == dtvDistanceRow))
+			if (txtCellEditor.Text == "" && (table == dtvDistances || table == dtvDistanceRow))
 				txtCellEditor.Text = "0";
 
 			txtCellEditor.Visible = true;
@@ -682,13 +682,13 @@ namespace Graph_Magics
 			{
 				txtCellEditor.Visible = false;
 
-				bool changedRow = (txtCellEditor.Parent == dtvDistanceRow || txtCellEditor.Parent == dtvCapacityRow);
+				bool onSingleRowTable = (txtCellEditor.Parent == dtvDistanceRow || txtCellEditor.Parent == dtvCapacityRow);
 				int val, x, y;
 
 				x = editCellRow;
 				y = editCellCol - 3;
 
-				if (changedRow)
+				if (onSingleRowTable)
 					x += shownNodeIndex;
 
 				// Column 2 (y == -1) is the Name column. Editing it renames the node, and also
@@ -764,13 +764,13 @@ namespace Graph_Magics
 		/// A value of 0 for distance, or int.MinValue for capacity, removes the edge. An entry of 2
 		/// in map[y, x] is kept on removal, so the reverse direction survives.
 		/// </summary>
-		private void SetEdgeValue(int x, int y, int val, bool isdist)
+		private void SetEdgeValue(int x, int y, int val, bool isDistance)
 		{
 			matrix_changed = true;
 
 			// Capacity uses int.MinValue as its "delete" marker because 0 is a valid capacity.
 			// Distance uses 0, since an empty distance cell is edited as "0".
-			if ((val == 0 && isdist) || (!isdist && val == int.MinValue))
+			if ((val == 0 && isDistance) || (!isDistance && val == int.MinValue))
 			{
 				graph.map[x, y] = 0;
 
@@ -779,15 +779,15 @@ namespace Graph_Magics
 			}
 			else
 			{
-				bool haseupdat;
+				bool edgeExists;
 
 				// With chkDirected unchecked, values are mirrored into [y, x] unless map[x, y] is 2. A
 				// negative value marks the edge as -1 one way and 1 the other way.
 				if (!chkDirected.Checked)
 				{
-					haseupdat = (graph.map[x, y] != 0 || graph.map[y, x] != 0);
+					edgeExists = (graph.map[x, y] != 0 || graph.map[y, x] != 0);
 
-					if (isdist)
+					if (isDistance)
 					{
 						graph.dist[x, y] = Math.Abs(val);
 
@@ -819,12 +819,12 @@ namespace Graph_Magics
 					// A brand-new edge gets the default for the other quantity, so both matrices
 					// stay filled. For example, a new distance cell also gets PrefGUI.DefCap as
 					// its capacity.
-					if (!haseupdat)
+					if (!edgeExists)
 					{
 						if (val >= 0)
 							graph.map[y, x] = graph.map[x, y] = 1;
 
-						if (!isdist)
+						if (!isDistance)
 							graph.dist[y, x] = graph.dist[x, y] = PrefGUI.DefWeight;
 						else
 							graph.cap[y, x] = graph.cap[x, y] = PrefGUI.DefCap;
@@ -836,21 +836,21 @@ namespace Graph_Magics
 					// only rebuilt, and the other quantity reset to its default, when the sign
 					// pair does not already match the sign of val.
 					if (val < 0)
-						haseupdat = (graph.map[x, y] == -1 && graph.map[y, x] == 1);
+						edgeExists = (graph.map[x, y] == -1 && graph.map[y, x] == 1);
 					else
-						haseupdat = (graph.map[x, y] == 1 && graph.map[y, x] == -1);
+						edgeExists = (graph.map[x, y] == 1 && graph.map[y, x] == -1);
 
-					if (isdist)
+					if (isDistance)
 						graph.dist[y, x] = graph.dist[x, y] = Math.Abs(val);
 					else
 						graph.cap[y, x] = graph.cap[x, y] = Math.Abs(val);
 
-					if (!haseupdat)
+					if (!edgeExists)
 					{
 						graph.map[x, y] = (sbyte) ((val < 0) ? -1 : 1);
 						graph.map[y, x] = (sbyte) (-graph.map[x, y]);
 
-						if (!isdist)
+						if (!isDistance)
 							graph.dist[y, x] = graph.dist[x, y] = PrefGUI.DefWeight;
 						else
 							graph.cap[y, x] = graph.cap[x, y] = PrefGUI.DefCap;
@@ -976,27 +976,27 @@ namespace Graph_Magics
 		/// saved so it can be redone. A type 1 undo restores only positions, for its layout slot,
 		/// and copies them to the screen only when that slot is shown.
 		/// </summary>
-		private void ApplyUndoRedo(int undo)
+		private void ApplyUndoRedo(int redo)
 		{
-			Undo.UndoInfo undinf;
+			Undo.UndoInfo info;
 
-			if (undo == 0)
+			if (redo == 0)
 			{
 				if (this.undo.CurLevel+1 == this.undo.Levels)
 					AddLastRedo();
-				undinf = this.undo.ApplyUndo();
+				info = this.undo.ApplyUndo();
 			}
 			else
-				undinf = this.undo.ApplyRedo();
+				info = this.undo.ApplyRedo();
 	
-			if (undo == 0 && undinf.type == 1)
+			if (redo == 0 && info.type == 1)
 			{
-				StoreLayout(undinf.data1, undinf.nodes);
+				StoreLayout(info.data1, info.nodes);
 				RefreshCountStatus();
 
-				if (undinf.data1 == CurrentLayout)
+				if (info.data1 == CurrentLayout)
 				{
-					Array.Copy(undinf.nodes, nodedata, undinf.nodes.Length);
+					Array.Copy(info.nodes, nodedata, info.nodes.Length);
 					graph.zsorted = false;
 					RecalculateBounds(true);
 					RepaintGraphIgnoringChanges();
@@ -1004,24 +1004,24 @@ namespace Graph_Magics
 			}
 			else
 			{
-				this.undo.GetEdgeUndo(graph, undinf);
+				this.undo.GetEdgeUndo(graph, info);
 				graph.zsorted = false;
 				RefillAllNodes();
 
-				StoreLayout(undinf.data1, undinf.nodes);
+				StoreLayout(info.data1, info.nodes);
 				UnselectAll();
 				RefreshCountStatus();
-				graph.StartNode = undinf.StartNode;
-				graph.EndNode = undinf.EndNode;
-				Array.Copy(undinf.nodes, nodedata, undinf.nodes.Length);
+				graph.StartNode = info.StartNode;
+				graph.EndNode = info.EndNode;
+				Array.Copy(info.nodes, nodedata, info.nodes.Length);
 				RefreshMatrices();
 
 				RecalculateBounds(true);
 				RepaintGraphIgnoringChanges();
 			}
 			// Names are the graph's, not a layout's: the restored ones reach it too.
-			for (int i = 0; i < undinf.n; i++)
-				graph.nodes[i].text = undinf.nodes[i].text;
+			for (int i = 0; i < info.n; i++)
+				graph.nodes[i].text = info.nodes[i].text;
 
 			System.GC.Collect();
 			UpdateUndoRedo();
@@ -1029,19 +1029,19 @@ namespace Graph_Magics
 
 		private void UpdateClipboardCommands()
 		{
-			bool haseup = (SelectedNodes.Count > 0 && !ShowingResult());
+			bool enable = (SelectedNodes.Count > 0 && !ShowingResult());
 
 			// The toolbar buttons are compared too: UpdateEditingState re-enables the whole toolbar.
-			if(miEditCutVertices.Enabled != haseup || tbbCopy.Enabled != haseup)
+			if(miEditCutVertices.Enabled != enable || tbbCopy.Enabled != enable)
 			{
-				miEditCutVertices.Enabled = miEditCopyVertices.Enabled = miCutNode.Enabled = tbbCopy.Enabled = miEditDeleteVertices.Enabled = miCopyNode.Enabled = haseup;
+				miEditCutVertices.Enabled = miEditCopyVertices.Enabled = miCutNode.Enabled = tbbCopy.Enabled = miEditDeleteVertices.Enabled = miCopyNode.Enabled = enable;
 			}
 
-			haseup = (ClipData.n > 0 && !ShowingResult());
+			enable = (ClipData.n > 0 && !ShowingResult());
 
-			if(miEditPasteVertices.Enabled != haseup || tbbPaste.Enabled != haseup)
+			if(miEditPasteVertices.Enabled != enable || tbbPaste.Enabled != enable)
 			{
-				miEditPasteVertices.Enabled = miPasteHere.Enabled = tbbPaste.Enabled = haseup;
+				miEditPasteVertices.Enabled = miPasteHere.Enabled = tbbPaste.Enabled = enable;
 			}
 		}
 
@@ -1082,26 +1082,26 @@ namespace Graph_Magics
 				return;
 			}
 
-			int old_n_nod = graph.n;
+			int oldNodeCount = graph.n;
 
 			if (sender == miPasteHere)
 				ClipData.Paste(false, lastX, lastY);
 			else
 				ClipData.Paste(true, 0, 0);
 
-			UpdateGraphics(-1, old_n_nod, graph.n, false);
+			UpdateGraphics(-1, oldNodeCount, graph.n, false);
 
-			lastNode = old_n_nod;
+			lastNode = oldNodeCount;
 			UnselectAll();
 
-			// Selects exactly the nodes that were pasted, which are appended from index old_n_nod
+			// Selects exactly the nodes that were pasted, which are appended from index oldNodeCount
 			// up.
-			ArrayList sel = new ArrayList();
+			ArrayList pastedNodes = new ArrayList();
 
-			for (int i = old_n_nod; i < graph.n; i++)
-				sel.Add(i);
+			for (int i = oldNodeCount; i < graph.n; i++)
+				pastedNodes.Add(i);
 
-			SelectNodes(sel);
+			SelectNodes(pastedNodes);
 			UpdateClipboardCommands();
 			ResetScrollOffsets();
 			ResetStatusBar();

@@ -13,20 +13,20 @@ namespace Graph_Magics
             int i;
             // Defaults to 4 when the sender is neither menu item, so an unknown sender sets style
             // 4.
-            short ns = 4;
+            short newStyle = 4;
 
             if (sender == miVertexShapeCircle)
-                ns = 3;
+                newStyle = 3;
             else
                 if (sender == miVertexShapeSquare)
-                    ns = 4;
+                    newStyle = 4;
 
             // Applies to every selected node; with no selection only the redraw happens.
-            IDictionaryEnumerator enm = SelectedNodes.GetEnumerator();
-            while (enm.MoveNext())
+            IDictionaryEnumerator selectionEnumerator = SelectedNodes.GetEnumerator();
+            while (selectionEnumerator.MoveNext())
             {
-                i = (int)enm.Value;
-                nodedata[i].style = ns;
+                i = (int)selectionEnumerator.Value;
+                nodedata[i].style = newStyle;
                 // Squares the bounding box by widening it to the larger of its width and height,
                 // so a 40x20 box at (10,10) becomes 40x40 with PosX2 = 50 and PosY2 = 50.
                 nodedata[i].PosX2 = nodedata[i].PosX1 + Math.Max(nodedata[i].PosX2 - nodedata[i].PosX1, nodedata[i].PosY2 - nodedata[i].PosY1);
@@ -36,7 +36,7 @@ namespace Graph_Magics
                 // keep their own sizes in nodedata.
                 if (CurrentLayout == 0)
                 {
-                    graph.nodes[i].style = ns;
+                    graph.nodes[i].style = newStyle;
                     // Copies the squared size onto the graph node's own origin, which may differ
                     // from the nodedata origin.
                     graph.nodes[i].PosX2 = graph.nodes[i].PosX1 + (nodedata[i].PosX2 - nodedata[i].PosX1);
@@ -117,15 +117,15 @@ namespace Graph_Magics
 
         void mnuAddLoop_Click(object sender, EventArgs e)
         {
-            IDictionaryEnumerator itr = SelectedNodes.GetEnumerator();
+            IDictionaryEnumerator selectionEnumerator = SelectedNodes.GetEnumerator();
             // Stays -1 when nothing is selected, in which case neither focus call below runs.
             int j = -1;
 
             AddUndo((int)UnDo_Type.machine_changed, "Add Loop (Self-Edge)");
 
-            while (itr.MoveNext())
+            while (selectionEnumerator.MoveNext())
             {
-                j = (int)itr.Value;
+                j = (int)selectionEnumerator.Value;
                 // A loop is stored on the diagonal of the adjacency matrix, with default weight
                 // and capacity.
                 graph.map[j, j] = 1;
@@ -145,14 +145,14 @@ namespace Graph_Magics
 
         void mnuRemoveLoop_Click(object sender, EventArgs e)
         {
-            IDictionaryEnumerator itr = SelectedNodes.GetEnumerator();
+            IDictionaryEnumerator selectionEnumerator = SelectedNodes.GetEnumerator();
 
             AddUndo((int)UnDo_Type.machine_changed, "Remove Loop (Self-Edge)");
 
             int j = -1;
-            while (itr.MoveNext())
+            while (selectionEnumerator.MoveNext())
             {
-                j = (int)itr.Value;
+                j = (int)selectionEnumerator.Value;
                 // Only the map entry is cleared; the weight and capacity on the diagonal are left
                 // as they were.
                 graph.map[j, j] = 0;
@@ -170,28 +170,28 @@ namespace Graph_Magics
         {
             // Ends as the shared style when every selected node has the same one, otherwise -1,
             // which unchecks every style item below.
-            int nstyle = -1;
-            IDictionaryEnumerator enm = SelectedNodes.GetEnumerator();
-            while (enm.MoveNext())
+            int sharedStyle = -1;
+            IDictionaryEnumerator selectionEnumerator = SelectedNodes.GetEnumerator();
+            while (selectionEnumerator.MoveNext())
             {
-                if (nstyle < 0)
-                    nstyle = nodedata[(int)enm.Value].style;
+                if (sharedStyle < 0)
+                    sharedStyle = nodedata[(int)selectionEnumerator.Value].style;
                 else
-                    if (nstyle != nodedata[(int)enm.Value].style)
+                    if (sharedStyle != nodedata[(int)selectionEnumerator.Value].style)
                     {
-                        nstyle = -1;
+                        sharedStyle = -1;
                         break;
                     }
             }
 
             // A second pass over the same enumerator, restarted with Reset.
-            enm.Reset();
+            selectionEnumerator.Reset();
             // Bit 1 is set when some selected node has a loop and bit 2 when some has none; 3
             // means a mix and 0 means no selection.
             int loops = 0;
-            while (enm.MoveNext())
+            while (selectionEnumerator.MoveNext())
             {
-                if (graph.map[(int)enm.Value, (int)enm.Value] > 0)
+                if (graph.map[(int)selectionEnumerator.Value, (int)selectionEnumerator.Value] > 0)
                     loops |= 1;
                 else
                     loops |= 2;
@@ -202,11 +202,11 @@ namespace Graph_Magics
             miAddLoop.Enabled = !ShowingResult() && loops != 1;
             miRemoveLoop.Enabled = !ShowingResult() && loops != 2;
 
-            miVertexShapeRectangle.Checked = (nstyle == 1);
-            miVertexShapeSquare.Checked = (nstyle == 4);
-            miVertexShapeEllipse .Checked = (nstyle == 2);
-            miVertexShapeCircle .Checked = (nstyle == 3);
-            miVertexShapeRhombus .Checked = (nstyle == 5);
+            miVertexShapeRectangle.Checked = (sharedStyle == 1);
+            miVertexShapeSquare.Checked = (sharedStyle == 4);
+            miVertexShapeEllipse .Checked = (sharedStyle == 2);
+            miVertexShapeCircle .Checked = (sharedStyle == 3);
+            miVertexShapeRhombus .Checked = (sharedStyle == 5);
 
             miSetAsRoot.Enabled = (ShowingResult() == false && laycur. NodesLayout == 4);
 
@@ -246,18 +246,18 @@ namespace Graph_Magics
             mnuAlgoAllShortestPaths.Enabled = mnuAlgoFloodFill.Enabled = graph.StartNode >=0;
         }
 
-        void ShowEditor(bool Show)
+        void ShowEditor(bool show)
         {
             // Shows the editor and hides the info panel, or the reverse; does nothing when the
             // requested panel is already visible.
-            if (Show == true && pnlEditor.Visible == false)
+            if (show == true && pnlEditor.Visible == false)
             {
                 pnlEditor.Visible = true;
                 pnlEditor.BringToFront();
                 pnlResultInfo.Visible = false;
             }
             else
-                if (Show == false && pnlResultInfo.Visible == false)
+                if (show == false && pnlResultInfo.Visible == false)
                 {
                     pnlResultInfo.Visible = true;
                     pnlResultInfo.BringToFront();
@@ -319,7 +319,7 @@ namespace Graph_Magics
                 }
                 else
                 {
-                    if (MonitorResizeIsOn() == true && pnlMonitor.Visible == false)
+                    if (IsDataOnlyViewShown() == true && pnlMonitor.Visible == false)
                     {
                         pnlMonitor.BringToFront();
                         pnlMonitor.Visible = true;
@@ -338,24 +338,24 @@ namespace Graph_Magics
                 ShowEditor(true);
         }
 
-        void EnableMenuItems(Menu mnu, bool ToEnable)
+        void EnableMenuItems(Menu mnu, bool enable)
         {
             foreach (MenuItem mi in mnu.MenuItems)
-                mi.Enabled = ToEnable;
+                mi.Enabled = enable;
         }
 
-        void EnableToolbarButtons(ToolBar tlb, bool ToEnable)
+        void EnableToolbarButtons(ToolBar tlb, bool enable)
         {
             foreach (ToolBarButton tbb in tlb.Buttons)
-                tbb.Enabled = ToEnable;
+                tbb.Enabled = enable;
         }
 
         void miVertexClearEachOutgoing_Click(object sender, EventArgs e)
         {
-            IDictionaryEnumerator itr = SelectedNodes.GetEnumerator();
-            while (itr.MoveNext())
+            IDictionaryEnumerator selectionEnumerator = SelectedNodes.GetEnumerator();
+            while (selectionEnumerator.MoveNext())
             {
-                ClearOutgoingEdges((int)itr.Value);
+                ClearOutgoingEdges((int)selectionEnumerator.Value);
             }
             RepaintGraph(1, DR_VIEW );
         }
@@ -513,28 +513,28 @@ namespace Graph_Magics
 
         void miDefaultShape_Click(object sender, EventArgs e)
         {
-            int Style = 1;
+            int newStyle = 1;
 
             if (sender == miDefaultShapeRectangle)
-                Style = 1;
+                newStyle = 1;
             else
                 if (sender == miDefaultShapeSquare)
-                    Style = 4;
+                    newStyle = 4;
             else
                     if (sender == miDefaultShapeCircle)
-                        Style = 3;
+                        newStyle = 3;
                 else
                         if (sender == miDefaultShapeEllipse )
-                            Style = 2;
+                            newStyle = 2;
                 else
                             if(sender == miDefaultShapeRhombus )
-                            Style = 5;
+                            newStyle = 5;
 
             // Picking the current style again does nothing.
-            if (laycur.NodesStyle == Style)
+            if (laycur.NodesStyle == newStyle)
                 return;
 
-            SetNodesStyle(Style);
+            SetNodesStyle(newStyle);
         }
 
         void mnuLayoutManual_Click(object sender, EventArgs e)
@@ -726,43 +726,43 @@ namespace Graph_Magics
             {
 				// Result counters are zeroed before any generated graph is added.
 				graph.nrez = graph.mrez2 = graph.mrez = 0;
-                frmGenGraph.ExpInfo gginf;
+                frmGenGraph.ExpInfo genInfo;
 
                 for (int i = 0; i < nr; i++)
                 {
-                    gginf = (frmGenGraph.ExpInfo)frmGen.exportat[i];
-                    LastGeneratedW = gginf. n1;
+                    genInfo = (frmGenGraph.ExpInfo)frmGen.exportat[i];
+                    LastGeneratedW = genInfo. n1;
                     // lastws marks that the generated part was placed after existing vertices; it
                     // is reset after the loop.
-                    reading_in_progress = gginf.n1 > 0;
+                    reading_in_progress = genInfo.n1 > 0;
                     // When the first generated part goes after existing vertices, the manual
                     // layout is chosen.
-                    if (i == 0 && gginf.n1 > 0)
+                    if (i == 0 && genInfo.n1 > 0)
                         SetNodesLayout(1, false);
-                    switch (gginf.type)
+                    switch (genInfo.type)
                     {
                         case 1:
                             // A single generated graph on an empty start switches to that graph's
                             // own layout; types 3 and 4 both use the tree layout.
-                            if (nr == 1 && gginf.n1 == 0)
+                            if (nr == 1 && genInfo.n1 == 0)
 							{
                                 SetNodesLayout(1, false); 
 							}
-                            UpdateGraphics(1, gginf.n1, gginf.n2, nr == 1 && gginf.n1 == 0);
+                            UpdateGraphics(1, genInfo.n1, genInfo.n2, nr == 1 && genInfo.n1 == 0);
                             break;
                         case 2:
-                            if (nr == 1 && gginf.n1 == 0)
+                            if (nr == 1 && genInfo.n1 == 0)
 							{
                                 SetNodesLayout(3, false); 
 							}
-                            UpdateGraphics(3, gginf.n1, gginf.n2, nr == 1 && gginf.n1 == 0);
+                            UpdateGraphics(3, genInfo.n1, genInfo.n2, nr == 1 && genInfo.n1 == 0);
                             break;
                         case 3: case 4:
-                            if (nr == 1 && gginf.n1 == 0)
+                            if (nr == 1 && genInfo.n1 == 0)
 							{
                                 SetNodesLayout(4, false); 
 							}
-                            UpdateGraphics(4, gginf.n1, gginf.n2, nr == 1 && gginf.n1 == 0);
+                            UpdateGraphics(4, genInfo.n1, genInfo.n2, nr == 1 && genInfo.n1 == 0);
                             break;
                     }
                 }	
@@ -905,12 +905,12 @@ namespace Graph_Magics
 
         void AddToRecent(string newfile)
         {
-            int npos;
+            int slot;
             // A file already listed moves to the top instead of being added twice; comparison
             // ignores case.
-            if ((npos = FindInRecent(newfile)) >= 0)
+            if ((slot = FindInRecent(newfile)) >= 0)
             {
-                ShiftRFiles(npos);
+                ShiftRFiles(slot);
             }
             else
             {
@@ -918,18 +918,18 @@ namespace Graph_Magics
                 // below.
                 if (curRecentNum < 8)
                     curRecentNum++;
-                for (npos = curRecentNum - 1; npos > 0; npos--)
-                    recentFiles[npos] = recentFiles[npos - 1];
+                for (slot = curRecentNum - 1; slot > 0; slot--)
+                    recentFiles[slot] = recentFiles[slot - 1];
                 recentFiles[0] = newfile;
                 ShowRFiles();
             }
         }
 
-        int FindInRecent(string newfile)
+        int FindInRecent(string fileName)
         {
-            for (int npos = 0; npos < curRecentNum; npos++)
-                if (String.Compare(newfile, recentFiles[npos], true) == 0)
-                    return npos;
+            for (int slot = 0; slot < curRecentNum; slot++)
+                if (String.Compare(fileName, recentFiles[slot], true) == 0)
+                    return slot;
             return -1;
         }
 
@@ -942,13 +942,13 @@ namespace Graph_Magics
             ShowRFiles();
         }
 
-        void ShiftRFiles(int nod)
+        void ShiftRFiles(int slot)
         {
-            string newfile = recentFiles[nod];
-            // Moves slot nod to the top and pushes the entries above it down one place.
-            for (int npos = nod; npos > 0; npos--)
-                recentFiles[npos] = recentFiles[npos - 1];
-            recentFiles[0] = newfile;
+            string movedFile = recentFiles[slot];
+            // Moves the entry at slot to the top and pushes the entries above it down one place.
+            for (int i = slot; i > 0; i--)
+                recentFiles[i] = recentFiles[i - 1];
+            recentFiles[0] = movedFile;
             ShowRFiles();
         }
 
@@ -956,9 +956,9 @@ namespace Graph_Magics
         {
             // The recent-file menu text has the form "&N path", so the character at index 1 is the
             // one-based slot digit; this relies on at most 8 entries, keeping N a single digit.
-            int nod = int.Parse(((MenuItem)sender).Text.Substring(1, 1)) - 1;
+            int slot = int.Parse(((MenuItem)sender).Text.Substring(1, 1)) - 1;
             // PromptFileOpen moves the entry to the top when it opens, and removes it on failure.
-            PromptFileOpen(recentFiles[nod]);
+            PromptFileOpen(recentFiles[slot]);
         }
 
         void ShowRFiles()
@@ -977,20 +977,20 @@ namespace Graph_Magics
 
         void mnuShowHelp_Click(object sender, EventArgs e)
         {
-            bool proc = true;
+            bool helpExited = true;
             try
             {
                 // HasExited throws when the process was never started, which is treated as "not
                 // running".
-                proc = proHelp.HasExited;
+                helpExited = proHelp.HasExited;
             }
             catch
             {
-                proc = true;
+                helpExited = true;
             }
             // Starts help only when it is not already running, so repeated clicks open no second
             // copy.
-            if (proc == true)
+            if (helpExited == true)
             {
                 try { proHelp.Start(); }
                 catch
@@ -1002,9 +1002,9 @@ namespace Graph_Magics
 
         void miRegister_Click(object sender, EventArgs e)
         {
-            string backuppath = RNume;
+            string oldName = RNume;
             frmReg.ShowDialog(this);
-            if (String.Compare(RNume, backuppath) != 0)
+            if (String.Compare(RNume, oldName) != 0)
                 this.Text = "Graph Magics - " + RNume;
         }
 
@@ -1110,14 +1110,14 @@ namespace Graph_Magics
             if ((s = graph.Open(fname)) == 0)
             {
                 AddToRecent(fname);
-                SizeF larger;
+                SizeF textSize;
                 for (int i = 0; i < graph.n; i++)
                 {
                     // Text size is measured again on this machine's font rather than taken from
                     // the file.
-                    larger = grView.MeasureString(graph.nodes[i].text, this.Font);
-                    graph.nodes[i].TextW = (int)larger.Width;
-                    graph.nodes[i].TextH = (int)larger.Height;
+                    textSize = grView.MeasureString(graph.nodes[i].text, this.Font);
+                    graph.nodes[i].TextW = (int)textSize.Width;
+                    graph.nodes[i].TextH = (int)textSize.Height;
                     // Every loaded vertex becomes right-selected, so later layout commands act on
                     // the whole graph.
                     AllNodes.Add(i, i);
@@ -1159,7 +1159,7 @@ namespace Graph_Magics
             {
                 AddToRecent(fname);
                 LastGeneratedW = oldn;
-                SizeF larger;
+                SizeF textSize;
                 // Appended vertices are moved right so their leftmost one starts at the layout
                 // end; with an empty graph minx is 0, so they move by the full layout end.
                 int xnou = MaxNodeWidth();
@@ -1172,9 +1172,9 @@ namespace Graph_Magics
                             minx = Math.Min(minx, graph.nodes[s].PosX1);
                     for (s = oldn; s < graph.n; s++)
                     {
-                        larger = grView.MeasureString(graph.nodes[s].text, this.Font);
-                        graph.nodes[s].TextW = (int)larger.Width;
-                        graph.nodes[s].TextH = (int)larger.Height;
+                        textSize = grView.MeasureString(graph.nodes[s].text, this.Font);
+                        graph.nodes[s].TextW = (int)textSize.Width;
+                        graph.nodes[s].TextH = (int)textSize.Height;
                         graph.nodes[s].PosX1 += (xnou - minx);
                         graph.nodes[s].PosX2 += (xnou - minx);
                         AllNodes.Add(s, s);

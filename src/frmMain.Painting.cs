@@ -314,10 +314,10 @@ namespace Graph_Magics
 
 		private Point GetBezierPoint(Point p1, Point p2)
 		{
-			int X, Y, BezHeight, XX, YY;
+			int midX, midY, BezHeight, offsetX, offsetY;
 
-			X         = (p1.X + p2.X) / 2;
-			Y         = (p1.Y + p2.Y) / 2;
+			midX         = (p1.X + p2.X) / 2;
+			midY         = (p1.Y + p2.Y) / 2;
 			// The bulge of the curve grows with the square root of the edge length. Below 50
 			// pixels it is a flat 10. At 200 pixels it is √(200/50)·10 = 20. At exactly 50 both
 			// rules give 10, so the size does not jump.
@@ -335,36 +335,36 @@ namespace Graph_Magics
 
 			if (p1.Y == p2.Y)
 			{
-				XX = 0;
-				YY = BezHeight;
+				offsetX = 0;
+				offsetY = BezHeight;
 			}
 			else if (p1.X == p2.X)
 			{
-				XX = BezHeight;
-				YY = 0;
+				offsetX = BezHeight;
+				offsetY = 0;
 			}
 			else
 			{
 				double SlopeP = (double) (p1.Y - p2.Y) / (p2.X - p1.X);
 				// This is the slope of the perpendicular. The offset is split so that its length
 				// along the perpendicular is zoom·BezHeight: distance is the x part and
-				// |Cosq|·distance is the y part.
-				double Cosq   = -1 / SlopeP;
-				distance = Math.Sqrt(laycur.zoom * laycur.zoom * BezHeight * BezHeight / (Cosq * Cosq + 1));
-				YY       = (int) (Math.Sign(SlopeP) * distance * Math.Abs(Cosq));
-				XX = (int) distance;
+				// |perpSlope|·distance is the y part.
+				double perpSlope   = -1 / SlopeP;
+				distance = Math.Sqrt(laycur.zoom * laycur.zoom * BezHeight * BezHeight / (perpSlope * perpSlope + 1));
+				offsetY       = (int) (Math.Sign(SlopeP) * distance * Math.Abs(perpSlope));
+				offsetX = (int) distance;
 			}
 
 			// The control point is placed on the side fixed by the turn p1 → midpoint → p2.
 			// Swapping p1 and p2 flips the side, so two curved edges between the same pair of
 			// nodes bow apart.
-			if (Sign(p1.X, p1.Y, X + XX, Y + YY, p2.X, p2.Y) >= 0)
+			if (Sign(p1.X, p1.Y, midX + offsetX, midY + offsetY, p2.X, p2.Y) >= 0)
 			{
-				return new Point(X + XX, Y + YY);
+				return new Point(midX + offsetX, midY + offsetY);
 			}
 			else
 			{
-				return new Point(X - XX, Y - YY);
+				return new Point(midX - offsetX, midY - offsetY);
 			}
 		}
 
@@ -375,14 +375,14 @@ namespace Graph_Magics
 			return Math.Sign((x1 - x2) * (y3 - y2) - (y1 - y2) * (x3 - x2));
 		}
 
-		private Rectangle[] GetTextRect(int node_1, int node_2, System.Drawing.Graphics gr, int lookX,
-		    int lookY, int p, int r)
+		private Rectangle[] GetTextRect(int node_1, int node_2, System.Drawing.Graphics gr, int startX,
+		    int startY, int endX, int endY)
 		{
 			Rectangle[] rects    = new Rectangle[3];
 			string      distText = Convert.ToString(graph.dist[node_1, node_2]);
 			string      capText  = GetCapInfo(node_1, node_2);
 
-			ToScreen(ref lookX,  ref lookY,  ref p, ref r);
+			ToScreen(ref startX,  ref startY,  ref endX, ref endY);
 
 			SizeF distSize = new SizeF(0.0f, 0.0f);
 			SizeF capSize  = new SizeF(0.0f, 0.0f);
@@ -426,15 +426,15 @@ namespace Graph_Magics
 			// on the midpoint of the straight line.
 			if (graph.map[node_1, node_2] == 2)
 			{
-				var bezier = GetBezierPoint(new Point(lookX, lookY), new Point(p, r));
+				var bezier = GetBezierPoint(new Point(startX, startY), new Point(endX, endY));
 
 				left = bezier.X - totalW / 2 - laycur.scrollx - 2;
 				top  = bezier.Y - totalH / 2 - laycur.scrolly - 2;
 			}
 			else
 			{
-				left = (lookX + p - totalW) / 2 - (laycur.scrollx + 2);
-				top  = (lookY + r - totalH) / 2 - (laycur.scrolly + 2);
+				left = (startX + endX - totalW) / 2 - (laycur.scrollx + 2);
+				top  = (startY + endY - totalH) / 2 - (laycur.scrolly + 2);
 			}
 
 			// The height grows by 4 only after centring, so the padding goes below the text.
@@ -661,10 +661,10 @@ namespace Graph_Magics
 			}
 		}
 
-		private int LocInBMP(System.Drawing.Graphics bmp, int scX, int scY)
+		private int LocInBMP(System.Drawing.Graphics gr, int destX, int destY)
 		{
 			// The scroll is moved so that the top-left of the drawing extent (X0, Y0) lands at
-			// (scX, scY) on the target. Then the old scroll is put back, and 0 is returned, or 1
+			// (destX, destY) on the target. Then the old scroll is put back, and 0 is returned, or 1
 			// after an exception.
 			var scrollx_old = laycur.scrollx;
 			var scrolly_old = laycur.scrolly;
@@ -673,9 +673,9 @@ namespace Graph_Magics
 
 			try
 			{
-				laycur.scrollx = X0 - scX;
-				laycur.scrolly = Y0 - scY;
-				RenderGraph(bmp, false);
+				laycur.scrollx = X0 - destX;
+				laycur.scrolly = Y0 - destY;
+				RenderGraph(gr, false);
 			}
 			catch
 			{
@@ -703,13 +703,13 @@ namespace Graph_Magics
 			}
 		}
 
-		private void DoPrintPreview(object sender, System.EventArgs a)
+		private void DoPrintPreview(object sender, System.EventArgs e)
 		{
 			PrintDocument1.PrintController = new StandardPrintController();
 			PrintPreviewDialog1.ShowDialog(this);
 		}
 
-		private void DoPrint(object sender, System.EventArgs a)
+		private void DoPrint(object sender, System.EventArgs e)
 		{
 			// Mono's print preview leaves its preview controller on the document.
 			PrintDocument1.PrintController = new PrintControllerWithStatusDialog(new StandardPrintController());
@@ -731,7 +731,7 @@ namespace Graph_Magics
 			e.HasMorePages = false;
 		}
 
-		private void ShowPrintPageSetup(object sender, System.EventArgs a)
+		private void ShowPrintPageSetup(object sender, System.EventArgs e)
 		{
 			try
 			{
@@ -788,35 +788,35 @@ namespace Graph_Magics
 				var imageGraphics = System.Drawing.Graphics.FromImage(newImage);
 
 				var        imageCodecInfo = General.GetEncoderInfo(format);
-				int        comp;
-				var epary = new EncoderParameters(3);
-				epary.Param[0] = new EncoderParameter(Encoder.Quality, ImgPaintQuality);
+				int        compressionValue;
+				var encoderParams = new EncoderParameters(3);
+				encoderParams.Param[0] = new EncoderParameter(Encoder.Quality, ImgPaintQuality);
 
-				epary.Param[1] = new EncoderParameter(Encoder.ColorDepth, ImgPaintColorDepth);
+				encoderParams.Param[1] = new EncoderParameter(Encoder.ColorDepth, ImgPaintColorDepth);
 
 				// These are GDI+ EncoderValue codes: 6 is CompressionNone, 5 is CompressionRle and
 				// 2 is CompressionLZW.
 				if (ImgPaintCompression == 0)
 				{
-					comp = 6;
+					compressionValue = 6;
 				}
 				else if (ImgPaintCompression == 1)
 				{
-					comp = 5;
+					compressionValue = 5;
 				}
 				else
 				{
-					comp = 2;
+					compressionValue = 2;
 				}
 
-				epary.Param[2] = new EncoderParameter(Encoder.Compression, comp);
+				encoderParams.Param[2] = new EncoderParameter(Encoder.Compression, compressionValue);
 
 				if (LocInBMP(imageGraphics,
 				        ImgPaintMarginW + ImgPaintBorderW, ImgPaintMarginW + ImgPaintBorderW) != 0)
 				{
 					imageGraphics.Dispose();
 					newImage.Dispose();
-					epary.Dispose();
+					encoderParams.Dispose();
 					return 1;
 				}
 
@@ -838,10 +838,10 @@ namespace Graph_Magics
 				brush.Dispose();
 				borderGraphics.Dispose();
 
-				newImage.Save(fileName, imageCodecInfo, epary);
+				newImage.Save(fileName, imageCodecInfo, encoderParams);
 				imageGraphics.Dispose();
 				newImage.Dispose();
-				epary.Dispose();
+				encoderParams.Dispose();
 
 				// Bitmaps hold unmanaged memory, so a collection is forced after each export,
 				// including a failed one.
@@ -857,7 +857,7 @@ namespace Graph_Magics
 			}
 		}
 
-		private void DrawResizeRect(int x, int y, bool selected, System.Drawing.Graphics b)
+		private void DrawResizeRect(int x, int y, bool selected, System.Drawing.Graphics g)
 		{
 			x = x - laycur.scrollx;
 			y = y - laycur.scrolly;
@@ -866,24 +866,24 @@ namespace Graph_Magics
 			{
 				// Handles are 6×6 squares. Selected handles are white outlined in black, the rest
 				// are inverted.
-				b.FillRectangle(Brushes.White, x, y, 6, 6);
-				b.DrawRectangle(Pens.Black,    x, y, 6, 6);
+				g.FillRectangle(Brushes.White, x, y, 6, 6);
+				g.DrawRectangle(Pens.Black,    x, y, 6, 6);
 			}
 			else
 			{
-				b.FillRectangle(Brushes.Black, x, y, 6, 6);
-				b.DrawRectangle(Pens.White,    x, y, 6, 6);
+				g.FillRectangle(Brushes.Black, x, y, 6, 6);
+				g.DrawRectangle(Pens.White,    x, y, 6, 6);
 			}
 		}
 
-		private void DrawNodeSel(int node, bool selected, System.Drawing.Graphics b)
+		private void DrawNodeSel(int node, bool selected, System.Drawing.Graphics g)
 		{
-			var X1 = nodedata[node].PosX1;
-			var Y1 = nodedata[node].PosY1;
-			var X2 = nodedata[node].PosX2;
-			var Y2 = nodedata[node].PosY2;
+			var left = nodedata[node].PosX1;
+			var top = nodedata[node].PosY1;
+			var right = nodedata[node].PosX2;
+			var bottom = nodedata[node].PosY2;
 
-			ToScreen(ref X1, ref Y1, ref X2, ref Y2);
+			ToScreen(ref left, ref top, ref right, ref bottom);
 
 			// Handles sit 7 pixels outside the box, clockwise from the top-left. Corner handles
 			// are drawn only for styles 1 and 4, while the other styles get the four side
@@ -892,31 +892,31 @@ namespace Graph_Magics
 			{
 				if (nodedata[node].style == 1 || nodedata[node].style == 4)
 				{
-					DrawResizeRect(X1 - 6 - 1, Y1 - 6 - 1, selected, b);
+					DrawResizeRect(left - 6 - 1, top - 6 - 1, selected, g);
 				}
 
-				DrawResizeRect((X1 + X2 - 6) / 2, Y1 - 6 - 1,  selected, b);
+				DrawResizeRect((left + right - 6) / 2, top - 6 - 1,  selected, g);
 
 				if (nodedata[node].style == 1 || nodedata[node].style == 4)
 				{
-					DrawResizeRect(X2 + 1, Y1 - 6 - 1, selected, b);
+					DrawResizeRect(right + 1, top - 6 - 1, selected, g);
 				}
 
-				DrawResizeRect(X2 + 1, (Y1 + Y2 - 6) / 2, selected, b);
+				DrawResizeRect(right + 1, (top + bottom - 6) / 2, selected, g);
 
 				if (nodedata[node].style == 1 || nodedata[node].style == 4)
 				{
-					DrawResizeRect(X2                 + 1, Y2 + 1, selected, b);
+					DrawResizeRect(right                 + 1, bottom + 1, selected, g);
 				}
 
-				DrawResizeRect((X1 + X2 - 6) / 2, Y2 + 1, selected, b);
+				DrawResizeRect((left + right - 6) / 2, bottom + 1, selected, g);
 
 				if (nodedata[node].style == 1 || nodedata[node].style == 4)
 				{
-					DrawResizeRect(X1            - 6 - 1, Y2 + 1, selected, b);
+					DrawResizeRect(left            - 6 - 1, bottom + 1, selected, g);
 				}
 
-				DrawResizeRect(X1 - 6 - 1, (Y1 + Y2 - 6) / 2, selected, b);
+				DrawResizeRect(left - 6 - 1, (top + bottom - 6) / 2, selected, g);
 			}
 			else
 			{
@@ -930,148 +930,148 @@ namespace Graph_Magics
 				yAdaug = ToScreen((int) textSize.Height + 10);
 				if (nodedata[node].style == 1 || nodedata[node].style == 4)
 				{
-					DrawResizeRect(X1 - 6 - 1, Y1 - 6 - 1, selected, b);
+					DrawResizeRect(left - 6 - 1, top - 6 - 1, selected, g);
 				}
 
-				DrawResizeRect((X1 * 2 + xAdaug - 6) / 2, Y1 - 6 - 1,        selected, b);
+				DrawResizeRect((left * 2 + xAdaug - 6) / 2, top - 6 - 1,        selected, g);
 
 				if (nodedata[node].style == 1 || nodedata[node].style == 4)
 				{
-					DrawResizeRect(X1 + xAdaug                   + 1, Y1 - 6 - 1, selected, b);
+					DrawResizeRect(left + xAdaug                   + 1, top - 6 - 1, selected, g);
 				}
 
-				DrawResizeRect(X1 + xAdaug + 1, (Y1 * 2 + yAdaug - 6) / 2, selected, b);
+				DrawResizeRect(left + xAdaug + 1, (top * 2 + yAdaug - 6) / 2, selected, g);
 
 				if (nodedata[node].style == 1 || nodedata[node].style == 4)
 				{
-					DrawResizeRect(X1 + xAdaug                   + 1, Y1 + yAdaug + 1, selected, b);
+					DrawResizeRect(left + xAdaug                   + 1, top + yAdaug + 1, selected, g);
 				}
 
-				DrawResizeRect((X1 * 2 + xAdaug - 6) / 2, Y1 + yAdaug + 1, selected, b);
+				DrawResizeRect((left * 2 + xAdaug - 6) / 2, top + yAdaug + 1, selected, g);
 
 				if (nodedata[node].style == 1 || nodedata[node].style == 4)
 				{
-					DrawResizeRect(X1            - 6 - 1, Y1 + yAdaug + 1, selected, b);
+					DrawResizeRect(left            - 6 - 1, top + yAdaug + 1, selected, g);
 				}
 
-				DrawResizeRect(X1 - 6 - 1, (Y1 * 2 + yAdaug - 6) / 2, selected, b);
+				DrawResizeRect(left - 6 - 1, (top * 2 + yAdaug - 6) / 2, selected, g);
 			}
 		}
 
 		private void DrawSelected(System.Drawing.Graphics gr)
 		{
-			int k1;
+			int node;
 			System.Collections.IDictionaryEnumerator selEnum = SelectedNodes.GetEnumerator();
 
 			while (selEnum.MoveNext())
 			{
-				k1 = (int) selEnum.Value;
+				node = (int) selEnum.Value;
 
-				if (k1 == lastNode)
+				if (node == lastNode)
 				{
-					DrawNodeSel(k1, true,  gr);
+					DrawNodeSel(node, true,  gr);
 				}
 				else
 				{
-					DrawNodeSel(k1, false, gr);
+					DrawNodeSel(node, false, gr);
 				}
 			}
 		}
 
-		private void DrawRectRubber(int mx, int my, int delx, int dely, int c)
+		private void DrawRectRubber(int moveX, int moveY, int growX, int growY, int handle)
 		{
 			System.Collections.IDictionaryEnumerator selEnum = SelectedNodes.GetEnumerator();
 
 			while (selEnum.MoveNext())
 			{
-				int elem = (int) selEnum.Value;
-				DrawResizeRectRawDimensions(ToScreen(nodedata[elem].PosX1) + mx - laycur.scrollx,
-				    ToScreen(nodedata[elem].PosY1)                         + my - laycur.scrolly,
-				    ToScreen(nodedata[elem].PosX2) + mx + delx - laycur.scrollx,
-				    ToScreen(nodedata[elem].PosY2) + my + dely - laycur.scrolly,
-				    nodedata[elem].style, c, grView, false);
+				int node = (int) selEnum.Value;
+				DrawResizeRectRawDimensions(ToScreen(nodedata[node].PosX1) + moveX - laycur.scrollx,
+				    ToScreen(nodedata[node].PosY1)                         + moveY - laycur.scrolly,
+				    ToScreen(nodedata[node].PosX2) + moveX + growX - laycur.scrollx,
+				    ToScreen(nodedata[node].PosY2) + moveY + growY - laycur.scrolly,
+				    nodedata[node].style, handle, grView, false);
 			}
 		}
 
-		private void DrawResizeRectRawDimensions(int r1, int r2, int r3, int r4, int style,
-		    int direction, System.Drawing.Graphics dc, bool bUnZoom)
+		private void DrawResizeRectRawDimensions(int left, int top, int right, int bottom, int style,
+		    int direction, System.Drawing.Graphics g, bool subtractScroll)
 		{
-			var ifDelta = 0;
+			var squareSide = 0;
 
 			// Styles 3 and 4 keep a square. Corner directions 0, 2, 4 and 6 move the dragged
 			// corner out to the larger side and keep the opposite corner fixed. Side directions
 			// copy the other side's length.
 			if (style == 3 || style == 4)
 			{
-				ifDelta = Math.Max(Math.Abs(r3 - r1), Math.Abs(r4 - r2));
+				squareSide = Math.Max(Math.Abs(right - left), Math.Abs(bottom - top));
 
 				switch (direction)
 				{
 					case 0:
-						r2 = r4 - (ifDelta * Math.Sign(r4 - r2));
-						r1 = r3 - (ifDelta * Math.Sign(r3 - r1));
+						top = bottom - (squareSide * Math.Sign(bottom - top));
+						left = right - (squareSide * Math.Sign(right - left));
 						break;
 					case 2:
-						r2 = r4 - (ifDelta * Math.Sign(r4 - r2));
-						r3 = r1 + (ifDelta * Math.Sign(r3 - r1));
+						top = bottom - (squareSide * Math.Sign(bottom - top));
+						right = left + (squareSide * Math.Sign(right - left));
 						break;
 					case 4:
-						r4 = r2 + (ifDelta * Math.Sign(r4 - r2));
-						r3 = r1 + (ifDelta * Math.Sign(r3 - r1));
+						bottom = top + (squareSide * Math.Sign(bottom - top));
+						right = left + (squareSide * Math.Sign(right - left));
 						break;
 					case 6:
-						r4 = r2 + (ifDelta * Math.Sign(r4 - r2));
-						r1 = r3 - (ifDelta * Math.Sign(r3 - r1));
+						bottom = top + (squareSide * Math.Sign(bottom - top));
+						left = right - (squareSide * Math.Sign(right - left));
 						break;
 					case 3:
 					case 7:
-						r4 = r2 + Math.Abs(r3 - r1);
+						bottom = top + Math.Abs(right - left);
 						break;
 					case 1:
 					case 5:
-						r3 = r1 + Math.Abs(r4 - r2);
+						right = left + Math.Abs(bottom - top);
 						break;
 				}
 			}
 
 			// Corners are swapped into order, so a drag past the anchor still gives a valid
 			// rectangle.
-			if (r1 > r3)
+			if (left > right)
 			{
-				ifDelta = r1;
-				r1      = r3;
-				r3      = ifDelta;
+				squareSide = left;
+				left      = right;
+				right      = squareSide;
 			}
 
-			if (r2 > r4)
+			if (top > bottom)
 			{
-				ifDelta = r2;
-				r2      = r4;
-				r4      = ifDelta;
+				squareSide = top;
+				top      = bottom;
+				bottom      = squareSide;
 			}
 
 			// DrawFocusRect draws by XOR, so drawing the same rectangle again erases it. The HDC
 			// must be released before the Graphics is used again.
-			var hdc = dc.GetHdc();
+			var hdc = g.GetHdc();
 
-			if (bUnZoom)
+			if (subtractScroll)
 			{
 				DrawFocusRect(hdc,
-				    new RECT(r1 - laycur.scrollx, r2 - laycur.scrolly, r3 - laycur.scrollx,
-				        r4 - laycur.scrolly));
+				    new RECT(left - laycur.scrollx, top - laycur.scrolly, right - laycur.scrollx,
+				        bottom - laycur.scrolly));
 			}
 			else
 			{
-				DrawFocusRect(hdc, new RECT(r1, r2, r3, r4));
+				DrawFocusRect(hdc, new RECT(left, top, right, bottom));
 			}
 
-			dc.ReleaseHdc(hdc);
+			g.ReleaseHdc(hdc);
 
 			// The last drawn frame is kept so it can be erased or applied later.
-			lastFocusRectLeft = r1;
-			lastFocusRectRight = r3;
-			lastFocusRectTop = r2;
-			lastFocusRectBottom = r4;
+			lastFocusRectLeft = left;
+			lastFocusRectRight = right;
+			lastFocusRectTop = top;
+			lastFocusRectBottom = bottom;
 		}
 
 		private void DoNodeLayout()
@@ -1141,11 +1141,11 @@ namespace Graph_Magics
 			return maxWidth;
 		}
 
-		private void CircularNodeLayout(int[] hashtable, bool centerOnPanel)
+		private void CircularNodeLayout(int[] nodes, bool centerOnPanel)
 		{
 			int posX, posY, i, centerX, centerY;
-			var count  = hashtable.Length;
-			var indCur = 0;
+			var count  = nodes.Length;
+			var node = 0;
 
 			if (count <= 0)
 			{
@@ -1178,9 +1178,9 @@ namespace Graph_Magics
 
 				for (i = 0; i < count; i++)
 				{
-					indCur  =  hashtable[i];
-					centerX += (nodedata[indCur].PosX1 + nodedata[indCur].PosX2) / 2;
-					centerY += (nodedata[indCur].PosY1 + nodedata[indCur].PosY2) / 2;
+					node  =  nodes[i];
+					centerX += (nodedata[node].PosX1 + nodedata[node].PosX2) / 2;
+					centerY += (nodedata[node].PosY1 + nodedata[node].PosY2) / 2;
 				}
 
 				centerX /= count;
@@ -1189,15 +1189,15 @@ namespace Graph_Magics
 
 			for (i = 0; i < count; i++)
 			{
-				indCur = hashtable[i];
+				node = nodes[i];
 				posX   = (int) (PrefGUI.CircRad * Math.Cos(Math.PI / 2 - step * i)) + centerX;
 				posY   = -(int) (PrefGUI.CircRad * Math.Sin(Math.PI / 2 - step * i)) + centerY;
 
 				// Each box is centred on its point, with 5 pixels of padding around the text.
-				nodedata[indCur].PosX1 = posX - nodedata[indCur].TextW / 2 - 5;
-				nodedata[indCur].PosY1 = posY - nodedata[indCur].TextH / 2 - 5;
-				nodedata[indCur].PosX2 = posX + nodedata[indCur].TextW / 2 + 5;
-				nodedata[indCur].PosY2 = posY + nodedata[indCur].TextH / 2 + 5;
+				nodedata[node].PosX1 = posX - nodedata[node].TextW / 2 - 5;
+				nodedata[node].PosY1 = posY - nodedata[node].TextH / 2 - 5;
+				nodedata[node].PosX2 = posX + nodedata[node].TextW / 2 + 5;
+				nodedata[node].PosY2 = posY + nodedata[node].TextH / 2 + 5;
 			}
 		}
 
@@ -1207,7 +1207,7 @@ namespace Graph_Magics
 			int rightY, leftY;
 			int count;
 			int color, cur, posX, posY;
-			var indCur = 0;
+			var node = 0;
 
 			count = nodes.Length;
 
@@ -1239,12 +1239,12 @@ namespace Graph_Magics
 
 				for (i = 0; i < count; i++)
 				{
-					indCur  =  nodes[i];
-					centerX += (nodedata[indCur].PosX1 + nodedata[indCur].PosX2) / 2;
+					node  =  nodes[i];
+					centerX += (nodedata[node].PosX1 + nodedata[node].PosX2) / 2;
 
-					if (nodedata[indCur].PosY1 < leftY)
+					if (nodedata[node].PosY1 < leftY)
 					{
-						leftY = nodedata[indCur].PosY1;
+						leftY = nodedata[node].PosY1;
 					}
 				}
 
@@ -1305,7 +1305,7 @@ namespace Graph_Magics
 
 			for (i = 0; i < count; i++)
 			{
-				indCur = nodes[i];
+				node = nodes[i];
 
 				// Colour 1 goes to the left column and colour 2 to the right. Each column stacks
 				// downward by text height + 5 + ColVSpace.
@@ -1313,19 +1313,19 @@ namespace Graph_Magics
 				{
 					posX  =  centerX - PrefGUI.ColHSpace;
 					posY  =  leftY;
-					leftY += nodedata[indCur].TextH + 5 + PrefGUI.ColVSpace;
+					leftY += nodedata[node].TextH + 5 + PrefGUI.ColVSpace;
 				}
 				else
 				{
 					posX   =  centerX + PrefGUI.ColHSpace;
 					posY   =  rightY;
-					rightY += nodedata[indCur].TextH + 5 + PrefGUI.ColVSpace;
+					rightY += nodedata[node].TextH + 5 + PrefGUI.ColVSpace;
 				}
 
-				nodedata[indCur].PosX1 = posX - nodedata[indCur].TextW / 2 - 5;
-				nodedata[indCur].PosY1 = posY - nodedata[indCur].TextH / 2 - 5;
-				nodedata[indCur].PosX2 = posX + nodedata[indCur].TextW / 2 + 5;
-				nodedata[indCur].PosY2 = posY + nodedata[indCur].TextH / 2 + 5;
+				nodedata[node].PosX1 = posX - nodedata[node].TextW / 2 - 5;
+				nodedata[node].PosY1 = posY - nodedata[node].TextH / 2 - 5;
+				nodedata[node].PosX2 = posX + nodedata[node].TextW / 2 + 5;
+				nodedata[node].PosY2 = posY + nodedata[node].TextH / 2 + 5;
 			}
 		}
 
@@ -1339,12 +1339,12 @@ namespace Graph_Magics
 
 			visited[cur] = 1;
 
-			var nSum     = 0;
+			var childCount     = 0;
 			var subTotal = 0;
 
-			var nNr = nodes.Length;
+			var nodeCount = nodes.Length;
 
-			for (var i = 0; i < nNr; i++)
+			for (var i = 0; i < nodeCount; i++)
 			{
 				// Only unvisited nodes are walked, so cycles are cut and the search forms a
 				// spanning tree. Links in either direction count.
@@ -1354,14 +1354,14 @@ namespace Graph_Magics
 				{
 					subTotal += NodeRecurseCount(nodes, leafCounts, childCounts, visited, i, cur, depth + 1,
 					    ref maxDepth);
-					nSum++;
+					childCount++;
 				}
 			}
 
 			// A leaf gives max(1, 0 + 0 - 1) = 1. A node with two leaf children gives 2 + 2 - 1 =
 			// 3.
-			leafCounts[cur]  = (short) Math.Max(1, subTotal + nSum - 1);
-			childCounts[cur] = (short) nSum;
+			leafCounts[cur]  = (short) Math.Max(1, subTotal + childCount - 1);
+			childCounts[cur] = (short) childCount;
 
 			return leafCounts[cur];
 		}

@@ -46,17 +46,17 @@ namespace Graph_Magics {
             // vertex is created.
             FromScreen(ref selStartX, ref selStartY, ref x, ref y);
             AddUndo(2, "Add Vertex");
-            SizeF sizeF = grView.MeasureString(General.NewNodeName(frmMain.graph), Font);
+            SizeF nameSize = grView.MeasureString(General.NewNodeName(frmMain.graph), Font);
             // With SizeToName set, the dragged size is ignored and the box is the measured name
             // plus 10 units of padding on each axis.
             if (!(!laycur.SizeToName)) {
-                j = graph.AddNode(selStartX, selStartY, selStartX + (int)sizeF.Width + 10, selStartY + (int)sizeF.Height + 10, laycur.NodesStyle, General.NewNodeName(frmMain.graph));
+                j = graph.AddNode(selStartX, selStartY, selStartX + (int)nameSize.Width + 10, selStartY + (int)nameSize.Height + 10, laycur.NodesStyle, General.NewNodeName(frmMain.graph));
             } else {
                 j = graph.AddNode(selStartX, selStartY, x, y, laycur.NodesStyle, General.NewNodeName(frmMain.graph));
             }
             ShowCounting();
-            graph.nodes[j].TextW = (int)sizeF.Width;
-            graph.nodes[j].TextH = (int)sizeF.Height;
+            graph.nodes[j].TextW = (int)nameSize.Width;
+            graph.nodes[j].TextH = (int)nameSize.Height;
             nodedata[j] = graph.nodes[j];
             // The new vertex's box and style are copied into every layout, so switching layouts
             // never finds it without a position.
@@ -313,9 +313,9 @@ namespace Graph_Magics {
             // While a longest-path algorithm is shown and ShowingResult() holds, the hit box follows the
             // displayed text of GetNodeData(node) plus 10 units of padding instead of the stored box.
             if (ShowingResult() && SizeNodesToResult()) {
-                SizeF sizeF = grView.MeasureString(GetNodeData(node), fontNode);
-                x2 = x1 + (int)sizeF.Width + 10;
-                y2 = y1 + (int)sizeF.Height + 10;
+                SizeF textSize = grView.MeasureString(GetNodeData(node), fontNode);
+                x2 = x1 + (int)textSize.Width + 10;
+                y2 = y1 + (int)textSize.Height + 10;
             } else {
                 x2 = nodedata[node].PosX2;
                 y2 = nodedata[node].PosY2;
@@ -539,9 +539,9 @@ namespace Graph_Magics {
                     l = nodedata[node].PosY1 - k;
                 }
             } else {
-                SizeF sizeF = grView.MeasureString(text, fontNode);
-                i = (int)Math.Round(sizeF.Width) + 10;
-                l = (int)Math.Round(sizeF.Height) + 10;
+                SizeF textSize = grView.MeasureString(text, fontNode);
+                i = (int)Math.Round(textSize.Width) + 10;
+                l = (int)Math.Round(textSize.Height) + 10;
                 j = nodedata[node].PosX1 < nodedata[node].PosX2 ? nodedata[node].PosX1 : nodedata[node].PosX2;
                 k = nodedata[node].PosY1 < nodedata[node].PosY2 ? nodedata[node].PosY1 : nodedata[node].PosY2;
             }
@@ -556,108 +556,108 @@ namespace Graph_Magics {
                 return;
             }
             StringFormat stringFormat = new StringFormat();
-            SolidBrush solidBrush = new SolidBrush(Color.Black);
-            SolidBrush solidBrush2 = new SolidBrush(Color.Black);
-            Pen pen = new Pen(Color.Black);
-            Pen pen2 = new Pen(Color.LightGray);
-            Pen pen3 = new Pen(Color.Black);
+            SolidBrush fillBrush = new SolidBrush(Color.Black);
+            SolidBrush textBrush = new SolidBrush(Color.Black);
+            Pen outlinePen = new Pen(Color.Black);
+            Pen outerFramePen = new Pen(Color.LightGray);
+            Pen innerBorderPen = new Pen(Color.Black);
             g.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
             switch (state) {
             // normal
             case 1:
-            solidBrush.Color = frmMain.PrefGUI.NodeColor;
-            solidBrush2.Color = Color.Black;
+            fillBrush.Color = frmMain.PrefGUI.NodeColor;
+            textBrush.Color = Color.Black;
             if (graph.StartNode == node || graph.EndNode == node) {
-                pen3.Width = 2;
-                pen3.Color = graph.StartNode == node ? Color.Red : Color.Blue;
-                pen.Color = pen3.Color;
+                innerBorderPen.Width = 2;
+                innerBorderPen.Color = graph.StartNode == node ? Color.Red : Color.Blue;
+                outlinePen.Color = innerBorderPen.Color;
             } else {
-                pen3.Color = General.SetBrightness(solidBrush.Color, 0.75);
+                innerBorderPen.Color = General.SetBrightness(fillBrush.Color, 0.75);
             }
             break;
             // selected
             case 10000:
-            solidBrush.Color = Color.DarkRed;
-            solidBrush2.Color = Color.White;
-            pen3.Color = Color.FromArgb(100, 0, 0);
+            fillBrush.Color = Color.DarkRed;
+            textBrush.Color = Color.White;
+            innerBorderPen.Color = Color.FromArgb(100, 0, 0);
             break;
             // current
             case 10001:
-            solidBrush.Color = Color.Red;
-            solidBrush2.Color = Color.White;
-            pen3.Color = Color.FromArgb(210, 0, 0);
+            fillBrush.Color = Color.Red;
+            textBrush.Color = Color.White;
+            innerBorderPen.Color = Color.FromArgb(210, 0, 0);
             break;
             // old position
             case 10002:
-            solidBrush.Color = Color.Blue;
-            solidBrush2.Color = Color.White;
-            pen3.Color = Color.FromArgb(0, 0, 210);
+            fillBrush.Color = Color.Blue;
+            textBrush.Color = Color.White;
+            innerBorderPen.Color = Color.FromArgb(0, 0, 210);
             break;
             // ghost deselected
             case 20000:
-            solidBrush.Color = Color.FromArgb(245, 245, 245);
-            solidBrush2.Color = Color.Gray;
-            pen3.Color = Color.LightGray;
+            fillBrush.Color = Color.FromArgb(245, 245, 245);
+            textBrush.Color = Color.Gray;
+            innerBorderPen.Color = Color.LightGray;
             break;
             // ghost selected
             case 20001:
-            solidBrush.Color = Color.White;
-            solidBrush2.Color = Color.Gray;
-            pen3.Color = Color.LightGray;
+            fillBrush.Color = Color.White;
+            textBrush.Color = Color.Gray;
+            innerBorderPen.Color = Color.LightGray;
             break;
             // greedy paths
             default:
             // Path ranks map linearly onto shades of red: state 2 gives 75, and state nrez + 2
             // gives 255. With nrez = 4, state 4 gives 75 + 90 = 165.
-            solidBrush.Color = Color.FromArgb(75 + 180 * (state - 2) / graph.nrez, 0, 0);
-            pen3.Color = Color.FromArgb(75 + 180 * (state - 2) / graph.nrez, 0, 0);
-            solidBrush2.Color = Color.White;
+            fillBrush.Color = Color.FromArgb(75 + 180 * (state - 2) / graph.nrez, 0, 0);
+            innerBorderPen.Color = Color.FromArgb(75 + 180 * (state - 2) / graph.nrez, 0, 0);
+            textBrush.Color = Color.White;
             break;
             }
             switch (nodedata[node].style) {
             case 1:
             case 4:
             // The fill is shrunk by 1 so that the outline drawn with pen falls on the box's last
-            // pixel. The light-grey frame is drawn one pixel outside and pen3 one pixel inside.
-            g.FillRectangle(solidBrush, j, k, i - 1, l - 1);
-            g.DrawLine(pen2, j, k - 1, j + i - 1, k - 1);
-            g.DrawLine(pen2, j, k + l, j + i - 1, k + l);
-            g.DrawLine(pen2, j - 1, k, j - 1, k + l - 1);
-            g.DrawLine(pen2, j + i, k, j + i, k + l - 1);
-            g.DrawLine(pen3, j + 1, k + 1, j + i - 2, k + 1);
-            g.DrawLine(pen3, j + 1, k + l - 2, j + i - 2, k + l - 2);
-            g.DrawLine(pen3, j + 1, k + 1, j + 1, k + l - 2);
-            g.DrawLine(pen3, j + i - 2, k + 1, j + i - 2, k + l - 2);
-            g.DrawRectangle(pen, j, k, i - 1, l - 1);
+            // pixel. The light-grey frame is drawn one pixel outside and innerBorderPen one pixel inside.
+            g.FillRectangle(fillBrush, j, k, i - 1, l - 1);
+            g.DrawLine(outerFramePen, j, k - 1, j + i - 1, k - 1);
+            g.DrawLine(outerFramePen, j, k + l, j + i - 1, k + l);
+            g.DrawLine(outerFramePen, j - 1, k, j - 1, k + l - 1);
+            g.DrawLine(outerFramePen, j + i, k, j + i, k + l - 1);
+            g.DrawLine(innerBorderPen, j + 1, k + 1, j + i - 2, k + 1);
+            g.DrawLine(innerBorderPen, j + 1, k + l - 2, j + i - 2, k + l - 2);
+            g.DrawLine(innerBorderPen, j + 1, k + 1, j + 1, k + l - 2);
+            g.DrawLine(innerBorderPen, j + i - 2, k + 1, j + i - 2, k + l - 2);
+            g.DrawRectangle(outlinePen, j, k, i - 1, l - 1);
             break;
             case 2:
             case 3:
-            g.FillEllipse(solidBrush, j, k, i - 1, l - 1);
-            pen2.Width = 2;
-            g.DrawEllipse(pen2, j, k, i - 1, l - 1);
+            g.FillEllipse(fillBrush, j, k, i - 1, l - 1);
+            outerFramePen.Width = 2;
+            g.DrawEllipse(outerFramePen, j, k, i - 1, l - 1);
             // Four offset ellipses thicken the inner border to about two pixels.
-            g.DrawEllipse(pen3, j, k, i - 2, l - 2);
-            g.DrawEllipse(pen3, j + 1, k, i - 2, l - 2);
-            g.DrawEllipse(pen3, j, k + 1, i - 2, l - 2);
-            g.DrawEllipse(pen3, j + 1, k + 1, i - 2, l - 2);
-            g.DrawEllipse(pen, j, k, i - 1, l - 1);
+            g.DrawEllipse(innerBorderPen, j, k, i - 2, l - 2);
+            g.DrawEllipse(innerBorderPen, j + 1, k, i - 2, l - 2);
+            g.DrawEllipse(innerBorderPen, j, k + 1, i - 2, l - 2);
+            g.DrawEllipse(innerBorderPen, j + 1, k + 1, i - 2, l - 2);
+            g.DrawEllipse(outlinePen, j, k, i - 1, l - 1);
             break;
             case 5:
-            Point[] point4 = new Point[] { new Point(j, k + l / 2), new Point(j + i / 2, k), new Point(j + i, k + l / 2), new Point(j + i / 2, k + l) };
-            Point[] point5 = new Point[] { new Point(j + 1, k + l / 2), new Point(j + i / 2, k + 1), new Point(j + i - 1, k + l / 2), new Point(j + i / 2, k + l - 1) };
-            g.FillPolygon(solidBrush, point4);
-            pen2.Width = 2;
-            g.DrawPolygon(pen2, point4);
-            pen3.Width = 2;
-            g.DrawPolygon(pen3, point5);
-            g.DrawPolygon(pen, point4);
+            Point[] diamond = new Point[] { new Point(j, k + l / 2), new Point(j + i / 2, k), new Point(j + i, k + l / 2), new Point(j + i / 2, k + l) };
+            Point[] innerDiamond = new Point[] { new Point(j + 1, k + l / 2), new Point(j + i / 2, k + 1), new Point(j + i - 1, k + l / 2), new Point(j + i / 2, k + l - 1) };
+            g.FillPolygon(fillBrush, diamond);
+            outerFramePen.Width = 2;
+            g.DrawPolygon(outerFramePen, diamond);
+            innerBorderPen.Width = 2;
+            g.DrawPolygon(innerBorderPen, innerDiamond);
+            g.DrawPolygon(outlinePen, diamond);
             break;
             }
             stringFormat.Alignment = StringAlignment.Center;
             stringFormat.LineAlignment = StringAlignment.Center;
-            g.DrawString(text, fontNode, solidBrush2, new Rectangle(new Point(j, k), new Size(i, l)), stringFormat);
-            stringFormat.Dispose(); solidBrush.Dispose(); solidBrush2.Dispose();
-            pen.Dispose(); pen2.Dispose(); pen3.Dispose();
+            g.DrawString(text, fontNode, textBrush, new Rectangle(new Point(j, k), new Size(i, l)), stringFormat);
+            stringFormat.Dispose(); fillBrush.Dispose(); textBrush.Dispose();
+            outlinePen.Dispose(); outerFramePen.Dispose(); innerBorderPen.Dispose();
         }
 
         /// <summary>
@@ -668,41 +668,41 @@ namespace Graph_Magics {
             double r;
             DrawTextPlaceInfo(source, target, out j, out k, out i, out l, out r, sourceText, targetText);
             Pen pen;
-            SolidBrush solidBrush;
+            SolidBrush arrowBrush;
             if (!labels) {
                 pen = new Pen(Color.FromArgb(0, 50, 0));
-                solidBrush = new SolidBrush(Color.FromArgb(0, 150, 0));
+                arrowBrush = new SolidBrush(Color.FromArgb(0, 150, 0));
                 switch (state) {
                 // normal edge
                 case 1:
                 pen.Width = 1f;
                 pen.Color = frmMain.PrefGUI.EdgeColor;
-                solidBrush.Color = General.SetBrightness(frmMain.PrefGUI.EdgeColor, 1.5);
+                arrowBrush.Color = General.SetBrightness(frmMain.PrefGUI.EdgeColor, 1.5);
                 break;
                 // NO edge
                 case 10000:
                 pen.Width = 2f;
                 pen.Color = Color.Gray;
-                solidBrush.Color = Color.Gray;
+                arrowBrush.Color = Color.Gray;
                 break;
                 // selected
                 case 10001:
                 pen.Width = 3f;
                 pen.Color = Color.Red;
-                solidBrush.Color = Color.FromArgb(255, 50, 50);
+                arrowBrush.Color = Color.FromArgb(255, 50, 50);
                 break;
                 // original pos
                 case 10002:
                 pen.Width = 1f;
                 pen.Color = Color.Gray;
-                solidBrush.Color = Color.FromArgb(230, 230, 230);
+                arrowBrush.Color = Color.FromArgb(230, 230, 230);
                 break;
                 // greedy paths
                 default:
                 pen.Width = 2;
                 // Edge path ranks use the same 75 to 255 red ramp, scaled by mrez2.
                 pen.Color = Color.FromArgb(75 + 180 * (state - 2) / graph.mrez2, 0, 0);
-                solidBrush.Color = Color.FromArgb(75 + 180 * (state - 2) / graph.mrez2, 0, 0);
+                arrowBrush.Color = Color.FromArgb(75 + 180 * (state - 2) / graph.mrez2, 0, 0);
                 break;
                 }
                 // The endpoints from DrawTextPlaceInfo are in graph units, so they are zoomed and then shifted by
@@ -714,17 +714,17 @@ namespace Graph_Magics {
                 l -= laycur.scrolly;
 
                 if (source != target) {
-                    Point point = new Point(j, k);
-                    Point point2 = new Point(i, l);
-                    Point point3 = Point.Empty;
+                    Point startPoint = new Point(j, k);
+                    Point endPoint = new Point(i, l);
+                    Point bendPoint = Point.Empty;
 
                     // Types 0 to 2 are straight lines. Type 3 and above is a curve bent through
                     // the point returned by GetBezierPoint.
                     if (edgeType < 3) {
-                        g.DrawLine(pen, point, point2);
+                        g.DrawLine(pen, startPoint, endPoint);
                     } else {
-                        point3 = GetBezierPoint(point, point2);
-                        g.DrawCurve(pen, new Point[] { point, point3, point2 });
+                        bendPoint = GetBezierPoint(startPoint, endPoint);
+                        g.DrawCurve(pen, new Point[] { startPoint, bendPoint, endPoint });
                     }
 
                     // For types 1 and 3 the endpoints are swapped, so the arrowhead, always drawn
@@ -740,29 +740,29 @@ namespace Graph_Magics {
                     // For a curve, the arrow follows the chord from the bend point, and the slope
                     // is recomputed. The y difference is reversed because screen y grows downward.
                     if (edgeType == 3) {
-                        i = point3.X;
-                        l = point3.Y;
+                        i = bendPoint.X;
+                        l = bendPoint.Y;
                         r = i - j != 0 ? (l - k) / (double)(j - i) : 0;
                     }
                     if (edgeType > 0) {
                         pen.Width = 1;
                         // Atan gives only -90 to 90 degrees, so the branches below add pi when the
                         // edge points left and use plus or minus pi/2 when it is vertical.
-                        double d1 = Math.Atan(r);
-                        double d2;
+                        double slopeAngle = Math.Atan(r);
+                        double arrowAngle;
                         if (i > j) {
-                            d2 = d1;
+                            arrowAngle = slopeAngle;
                         } else if (j == i) {
-                            d2 = Math.PI / 2 * (k >= l ? 1 : -1);
+                            arrowAngle = Math.PI / 2 * (k >= l ? 1 : -1);
                         } else {
-                            d2 = Math.PI + d1;
+                            arrowAngle = Math.PI + slopeAngle;
                         }
                         // The arrowhead is a triangle at the tip, with two sides 10 zoomed units
                         // long at plus and minus 30 degrees from the edge direction. Sin is
                         // subtracted because screen y points down.
-                        Point[] point4 = new Point[]{new Point(j, k), new Point(j + (int)(ToScreen(10) * Math.Cos(d2 + Math.PI / 6)), k - (int)(ToScreen(10) * Math.Sin(d2 + Math.PI / 6))), new Point(j + (int)(ToScreen(10) * Math.Cos(d2 - (Math.PI / 6))), k - (int)(ToScreen(10) * Math.Sin(d2 - (Math.PI / 6))))};
-                        g.FillPolygon(solidBrush, point4);
-                        g.DrawPolygon(pen, point4);
+                        Point[] arrowHead = new Point[]{new Point(j, k), new Point(j + (int)(ToScreen(10) * Math.Cos(arrowAngle + Math.PI / 6)), k - (int)(ToScreen(10) * Math.Sin(arrowAngle + Math.PI / 6))), new Point(j + (int)(ToScreen(10) * Math.Cos(arrowAngle - (Math.PI / 6))), k - (int)(ToScreen(10) * Math.Sin(arrowAngle - (Math.PI / 6))))};
+                        g.FillPolygon(arrowBrush, arrowHead);
+                        g.DrawPolygon(pen, arrowHead);
                     }
                 } else {
                     pen.Width = 1f;
@@ -771,59 +771,59 @@ namespace Graph_Magics {
                     g.DrawEllipse(pen, j, k, ToScreen(B50AA), ToScreen(B50AA));
                     j += ToScreen(B50AA / 2d * (1d - dCosAux));
                     k += ToScreen(B50AA / 2d * (1d + dSinAux));
-                    double d1 = Math.Atan(r);
-                    double d2 = Math.PI + d1;
-                    Point[] point4 = new Point[]{new Point(j, k), new Point(j + (int)(ToScreen(10) * Math.Cos(d2 + (Math.PI / 6))), k - (int)(ToScreen(10) * Math.Sin(d2 + (Math.PI / 6)))), new Point(j + (int)(ToScreen(10) * Math.Cos(d2 - (Math.PI / 6))), k - (int)(ToScreen(10) * Math.Sin(d2 - (Math.PI / 6))))};
-                    g.FillPolygon(solidBrush, point4);
-                    g.DrawPolygon(pen, point4);
+                    double slopeAngle = Math.Atan(r);
+                    double arrowAngle = Math.PI + slopeAngle;
+                    Point[] arrowHead = new Point[]{new Point(j, k), new Point(j + (int)(ToScreen(10) * Math.Cos(arrowAngle + (Math.PI / 6))), k - (int)(ToScreen(10) * Math.Sin(arrowAngle + (Math.PI / 6)))), new Point(j + (int)(ToScreen(10) * Math.Cos(arrowAngle - (Math.PI / 6))), k - (int)(ToScreen(10) * Math.Sin(arrowAngle - (Math.PI / 6))))};
+                    g.FillPolygon(arrowBrush, arrowHead);
+                    g.DrawPolygon(pen, arrowHead);
                 }
                 pen.Dispose();
-                solidBrush.Dispose();
+                arrowBrush.Dispose();
             } else {
                 // CHAA1 returns three label boxes. An empty rectangle means that label is not
                 // shown and is skipped.
-                Rectangle[] rectangle = GetTextRect(source, target, g, j, k, i, l);
-                SolidBrush[] solidBrushAr = new[]{new SolidBrush(Color.FromArgb(0, 200, 0)), new SolidBrush(Color.FromArgb(0, 200, 200)), new SolidBrush(Color.FromArgb(200, 200, 0))};
+                Rectangle[] labelRects = GetTextRect(source, target, g, j, k, i, l);
+                SolidBrush[] labelBrushes = new[]{new SolidBrush(Color.FromArgb(0, 200, 0)), new SolidBrush(Color.FromArgb(0, 200, 200)), new SolidBrush(Color.FromArgb(200, 200, 0))};
                 // Any state above 1 gives the weight label a salmon fill. Only 10001 and 20000
                 // also turn the label borders grey.
                 if (state > 1) {
-                    solidBrushAr[0].Color = Color.LightSalmon;
+                    labelBrushes[0].Color = Color.LightSalmon;
                 }
-                bool flag = false;
+                bool greyBorders = false;
                 switch (state) {
                 case 10001:
-                solidBrushAr[0].Color = Color.LightSalmon;
-                flag = true;
+                labelBrushes[0].Color = Color.LightSalmon;
+                greyBorders = true;
                 break;
                 case 20000:
-                solidBrushAr[0].Color = Color.Honeydew;
-                flag = true;
+                labelBrushes[0].Color = Color.Honeydew;
+                greyBorders = true;
                 break;
                 }
-                Pen[] pen2 = new[]{new Pen(flag ? Color.Gray : General.SetBrightness(solidBrushAr[0].Color, 1.15)), new Pen(flag ? Color.Gray : General.SetBrightness(solidBrushAr[1].Color, 1.15)), new Pen(flag ? Color.Gray : General.SetBrightness(solidBrushAr[2].Color, 1.15))};
+                Pen[] labelPens = new[]{new Pen(greyBorders ? Color.Gray : General.SetBrightness(labelBrushes[0].Color, 1.15)), new Pen(greyBorders ? Color.Gray : General.SetBrightness(labelBrushes[1].Color, 1.15)), new Pen(greyBorders ? Color.Gray : General.SetBrightness(labelBrushes[2].Color, 1.15))};
                 // The first label shows dist[source, target], the second the text from GetCapInfo, and the
                 // third the edge's flow.
-                string[] textAr = new[]{rectangle[0].IsEmpty ? "" : graph.dist[source, target].ToString(), rectangle[1].IsEmpty ? "" : GetCapInfo(source, target), rectangle[2].IsEmpty ? "" : GetFlowInfo(source, target)};
+                string[] labelTexts = new[]{labelRects[0].IsEmpty ? "" : graph.dist[source, target].ToString(), labelRects[1].IsEmpty ? "" : GetCapInfo(source, target), labelRects[2].IsEmpty ? "" : GetFlowInfo(source, target)};
                 q = 0;
                 while (q < 3) {
-                    if (!rectangle[q].IsEmpty) {
+                    if (!labelRects[q].IsEmpty) {
                         switch (frmMain.PrefGUI.EdgesStyle) {
                         case 1:
-                        g.FillRectangle(solidBrushAr[q], rectangle[q].X, rectangle[q].Y, rectangle[q].Width, rectangle[q].Height);
-                        g.DrawRectangle(pen2[q], rectangle[q].X, rectangle[q].Y, rectangle[q].Width, rectangle[q].Height);
+                        g.FillRectangle(labelBrushes[q], labelRects[q].X, labelRects[q].Y, labelRects[q].Width, labelRects[q].Height);
+                        g.DrawRectangle(labelPens[q], labelRects[q].X, labelRects[q].Y, labelRects[q].Width, labelRects[q].Height);
                         break;
                         case 2:
-                        g.FillEllipse(solidBrushAr[q], rectangle[q].X, rectangle[q].Y, rectangle[q].Width, rectangle[q].Height);
-                        g.DrawEllipse(pen2[q], rectangle[q].X, rectangle[q].Y, rectangle[q].Width, rectangle[q].Height);
+                        g.FillEllipse(labelBrushes[q], labelRects[q].X, labelRects[q].Y, labelRects[q].Width, labelRects[q].Height);
+                        g.DrawEllipse(labelPens[q], labelRects[q].X, labelRects[q].Y, labelRects[q].Width, labelRects[q].Height);
                         break;
                         }
-                        g.DrawString(textAr[q], fontEdge, Brushes.Black, rectangle[q].X + 2, rectangle[q].Y + 2);
+                        g.DrawString(labelTexts[q], fontEdge, Brushes.Black, labelRects[q].X + 2, labelRects[q].Y + 2);
                     }
                     q++;
                 }
                 for (q = 0; q < 3; q++) {
-                    solidBrushAr[q].Dispose();
-                    pen2[q].Dispose();
+                    labelBrushes[q].Dispose();
+                    labelPens[q].Dispose();
                 }
             }
         }

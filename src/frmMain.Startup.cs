@@ -163,7 +163,7 @@ namespace Graph_Magics
 			UpdateScrollBars (false);
 		}
 
-		private bool MonitorResizeIsOn ()
+		private bool IsDataOnlyViewShown ()
 		{
 			return View==2;
 		}
