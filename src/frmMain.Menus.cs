@@ -935,7 +935,7 @@ namespace Graph_Magics
 
         void RemoveRecentFile(int i)
         {
-            // Removes slot i and closes the gap; assumes 0 <= i < maxFiles.
+            // Removes slot i and closes the gap; assumes 0 <= i < curRecentNum.
             curRecentNum--;
             for (int ii = i; ii < curRecentNum; ii++)
                 recentFiles[ii] = recentFiles[ii + 1];
@@ -1126,7 +1126,7 @@ namespace Graph_Magics
                 txtNodeName.Hide();
                 UpdateScrollBars();
                 CopyNodesFromGraph(0, graph.n);
-                // -1 makes SwitchToTab treat tab 0 as a new tab and load its layout.
+                // -1 makes SelectLayout treat layout 0 as newly chosen and load it.
                 CurrentLayout = -1;
                 SelectLayout(0, false);
                 RefreshCountStatus();

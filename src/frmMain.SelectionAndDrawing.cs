@@ -780,7 +780,7 @@ namespace Graph_Magics {
                 pen.Dispose();
                 arrowBrush.Dispose();
             } else {
-                // CHAA1 returns three label boxes. An empty rectangle means that label is not
+                // GetTextRect returns three label boxes. An empty rectangle means that label is not
                 // shown and is skipped.
                 Rectangle[] labelRects = GetTextRect(source, target, g, j, k, i, l);
                 SolidBrush[] labelBrushes = new[]{new SolidBrush(Color.FromArgb(0, 200, 0)), new SolidBrush(Color.FromArgb(0, 200, 200)), new SolidBrush(Color.FromArgb(200, 200, 0))};

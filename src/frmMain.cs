@@ -729,7 +729,7 @@ namespace Graph_Magics
         public frmMain()
         {
             InitializeComponent();
-            // One shared handler serves every recent item, so RecentFile_Click has to tell them
+            // One shared handler serves every recent item, so HandleRecentClick has to tell them
             // apart from its sender.
             EventHandler recentClick = new EventHandler(HandleRecentClick);
             for (int i = 0; i < 8; i++)
@@ -741,7 +741,7 @@ namespace Graph_Magics
                 recent[i].Visible = false;
                 miRecent.MenuItems.Add(recent[i]);
             }
-            // InitializeApp runs last, after the recent items exist, so any recent-file loading it
+            // InitializeMyComponent runs last, after the recent items exist, so any recent-file loading it
             // does can fill them.
             InitializeMyComponent();
         }
