@@ -1200,7 +1200,7 @@ namespace Graph_Magics {
                     exportat.Add(range);
                     // The undo step is recorded before the append, so it captures the graph as it
                     // was before.
-                    frmMain.AddUndo((int)frmMain.UnDo_Type.machine_changed, "Append Graph");
+                    frmMain.AddUndo((int)frmMain.UnDo_Type.edges_changed, "Append Graph");
                     gen.graph.Append(frmMain.graph);
                 }
             } else {

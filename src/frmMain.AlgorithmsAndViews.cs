@@ -590,7 +590,7 @@ namespace Graph_Magics
                         case 3:
                         case 4:
                         case 5:
-                            AddUndo(2, "Add Vertex");
+                            AddUndo((int)UnDo_Type.edges_changed, "Add Vertex");
                             // These node layouts place vertices themselves, so the vertex is
                             // created at once at 0,0 instead of waiting for a click on the canvas.
                             int v = graph.AddNode(0, 0, 0, 0, (short)laycur.NodesStyle, General.NewNodeName(graph));
@@ -832,7 +832,7 @@ namespace Graph_Magics
                         if ((w < 0) || (w > Int32.MaxValue)) throw (new Exception());
                         if (graph.dist[editEdgeFrom, editEdgeTo] != w)
                         {
-                            AddUndo(2, "Change Edge Weight");
+                            AddUndo((int)UnDo_Type.edges_changed, "Change Edge Weight");
                             graph.dist[editEdgeFrom, editEdgeTo] = w;
                             // A map value of 2 marks a one-way edge, so only that direction's
                             // weight changes; otherwise both directions are kept equal.
@@ -845,7 +845,7 @@ namespace Graph_Magics
                         if ((w < 0) || (w > Int32.MaxValue)) throw (new Exception());
                         if (graph.cap[editEdgeFrom, editEdgeTo] != w)
                         {
-                            AddUndo(2, "Change Edge Capacity");
+                            AddUndo((int)UnDo_Type.edges_changed, "Change Edge Capacity");
                             // Capacity is always written in both directions.
                             graph.cap[editEdgeTo, editEdgeFrom] = (graph.cap[editEdgeFrom, editEdgeTo] = w);
                         }

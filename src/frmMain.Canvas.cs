@@ -89,7 +89,7 @@ namespace Graph_Magics
 		}
 		private void DeleteSelectedVertices()
 		{
-			AddUndo(2,"Delete Vertices");
+			AddUndo((int)UnDo_Type.edges_changed, "Delete Vertices");
 			DeleteMarkedNodes();
 			graph.ClearResults();
 			DoNodeLayout();
@@ -806,7 +806,7 @@ namespace Graph_Magics
 									IDictionaryEnumerator selectionEnumerator=SelectedNodes.GetEnumerator();
 									ctrl= GetKeyState(17) >> 7;
 									alt= GetKeyState(18) >> 7;
-									AddUndo(2,"Add/Remove Edges");
+									AddUndo((int)UnDo_Type.edges_changed, "Add/Remove Edges");
 									int edgeType= AddDirectedEdges?1:0;
 									if( GetKeyState(32) >> 7 != 0)
 										// space adds a neutral edge

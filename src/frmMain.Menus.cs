@@ -121,7 +121,7 @@ namespace Graph_Magics
             // Stays -1 when nothing is selected, in which case neither focus call below runs.
             int j = -1;
 
-            AddUndo((int)UnDo_Type.machine_changed, "Add Loop (Self-Edge)");
+            AddUndo((int)UnDo_Type.edges_changed, "Add Loop (Self-Edge)");
 
             while (selectionEnumerator.MoveNext())
             {
@@ -147,7 +147,7 @@ namespace Graph_Magics
         {
             IDictionaryEnumerator selectionEnumerator = SelectedNodes.GetEnumerator();
 
-            AddUndo((int)UnDo_Type.machine_changed, "Remove Loop (Self-Edge)");
+            AddUndo((int)UnDo_Type.edges_changed, "Remove Loop (Self-Edge)");
 
             int j = -1;
             while (selectionEnumerator.MoveNext())
@@ -398,7 +398,7 @@ namespace Graph_Magics
 
         void miVertexClearEdges_Click(object sender, EventArgs e)
         {
-            AddUndo((int)UnDo_Type.machine_changed, "Clear All Edges");
+            AddUndo((int)UnDo_Type.edges_changed, "Clear All Edges");
             graph.ClearEdges(NodeTableToArray(SelectedNodes));
             RepaintGraph(2, DR_VIEW );
             UpdateMatrixCells();
@@ -406,7 +406,7 @@ namespace Graph_Magics
 
         void miVertexCompleteGraph_Click(object sender, EventArgs e)
         {
-            AddUndo((int)UnDo_Type.machine_changed, "Create Complete Graph");
+            AddUndo((int)UnDo_Type.edges_changed, "Create Complete Graph");
             graph.CreateCompleteGraph(NodeTableToArray(SelectedNodes), PrefGUI.DefWeight, PrefGUI.DefCap);
             RepaintGraph(2, DR_VIEW );
             UpdateMatrixCells();
@@ -414,7 +414,7 @@ namespace Graph_Magics
 
         void miVertexDeleteOutgoing_Click(object sender, EventArgs e)
         {
-            AddUndo((int)UnDo_Type.machine_changed, "Delete Out-Going Edges");
+            AddUndo((int)UnDo_Type.edges_changed, "Delete Out-Going Edges");
             graph.DelOutEdges(NodeTableToArray(SelectedNodes));
             RepaintGraph(2, DR_VIEW );
             UpdateMatrixCells();
@@ -422,7 +422,7 @@ namespace Graph_Magics
 
         void miVertexDeleteIncoming_Click(object sender, EventArgs e)
         {
-            AddUndo((int)UnDo_Type.machine_changed, "Delete Incoming Edges");
+            AddUndo((int)UnDo_Type.edges_changed, "Delete Incoming Edges");
             graph.DelInEdges(NodeTableToArray(SelectedNodes));
             RepaintGraph(2, DR_VIEW );
             UpdateMatrixCells();
@@ -430,7 +430,7 @@ namespace Graph_Magics
 
         void miClearAllEdges_Click(object sender, EventArgs e)
         {
-            AddUndo((int)UnDo_Type.machine_changed, "Clear All Edges");
+            AddUndo((int)UnDo_Type.edges_changed, "Clear All Edges");
             graph.ClearEdges(NodeTableToArray(AllNodes));
             RepaintGraph(2, DR_VIEW );
             UpdateMatrixCells();
@@ -438,7 +438,7 @@ namespace Graph_Magics
 
         void miCreateCompleteGraph_Click(object sender, EventArgs e)
         {
-            AddUndo((int)UnDo_Type.machine_changed, "Create Complete Graph");
+            AddUndo((int)UnDo_Type.edges_changed, "Create Complete Graph");
             graph.CreateCompleteGraph(NodeTableToArray(AllNodes), PrefGUI.DefWeight, PrefGUI.DefCap);
             RepaintGraph(2, DR_VIEW );
             UpdateMatrixCells();
@@ -644,7 +644,7 @@ namespace Graph_Magics
 
         void mnuGraphDelNodes_Click(object sender, EventArgs e)
         {
-            AddUndo((int)UnDo_Type.machine_changed, "Delete Vertices");
+            AddUndo((int)UnDo_Type.edges_changed, "Delete Vertices");
             DeleteMarkedNodes();
             RepaintGraph(1, DR_VIEW );
             RefreshMatrices();

@@ -45,7 +45,7 @@ namespace Graph_Magics {
             // Both drag corners are converted from zoomed screen pixels to graph units before the
             // vertex is created.
             FromScreen(ref selStartX, ref selStartY, ref x, ref y);
-            AddUndo(2, "Add Vertex");
+            AddUndo((int)UnDo_Type.edges_changed, "Add Vertex");
             SizeF nameSize = grView.MeasureString(General.NewNodeName(frmMain.graph), Font);
             // With SizeToName set, the dragged size is ignored and the box is the measured name
             // plus 10 units of padding on each axis.

@@ -433,7 +433,7 @@ namespace Graph_Magics
         private const int DR_HIGH_OFF = -1;
         private const int DR_EDIT_GRAPH = 3;
         private const int B50AA = 25;
-        public enum UnDo_Type { machine_changed = 2 }
+        public enum UnDo_Type { edges_changed = 2 }
         private string lastToolTipText;
         private int shownNodeIndex = -1;
         private bool splitHeightInitialized;

@@ -70,7 +70,7 @@ namespace Graph_Magics.Tests
         public void EdgeStepRestoresTheEdges()
         {
             Graph g = Edge();
-            Undo.UndoInfo info = new Undo.UndoInfo((int)frmMain.UnDo_Type.machine_changed, 10, "Add Edge", new Graph.node_struct[2], 0, 0, g);
+            Undo.UndoInfo info = new Undo.UndoInfo((int)frmMain.UnDo_Type.edges_changed, 10, "Add Edge", new Graph.node_struct[2], 0, 0, g);
             g.map[0, 1] = g.map[1, 0] = 0;
             g.dist[0, 1] = 0;
             g.n = 5;
