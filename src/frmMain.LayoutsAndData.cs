@@ -650,7 +650,6 @@ namespace Graph_Magics
 
 		/// <summary>
 		/// Closes any open edit first, so the previous cell is committed before the editor moves.
-		/// editCellCol stores the column and editCellRow stores the row; EndCellEdit reads them the same way.
 		/// </summary>
 		private void BeginCellEdit(DataTableView table, int iRow, int iCol)
 		{
